@@ -1,6 +1,4 @@
 using System;
-using Drameza.ELVERIX.AS60.Structures;
-using Drameza.ELVERIX.AS60.DataAccess;
 
 namespace Drameza.ELVERIX.AS60
 {

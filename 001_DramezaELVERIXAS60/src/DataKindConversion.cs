@@ -1,6 +1,5 @@
 using System;
 using Drameza.ELVERIX.AS60;
-using Drameza.ELVERIX.Common;
 
 namespace Drameza.ELVERIX.AS60
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Drameza.ELVERIX.AS60.DataProcess;
-using Drameza.ELVERIX.AS60.GraphUtility;
 using Drameza.ELVERIX.AS60.Report;
-using Drameza.ELVERIX.AS60.Tool;
 
 namespace Drameza.ELVERIX.AS60
 {

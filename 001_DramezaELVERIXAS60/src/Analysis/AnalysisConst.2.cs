@@ -1,10 +1,5 @@
 using System.Collections.Generic;
-using AS60data_management;
-using Coordinator;
-using myDataConverterCOLATime;
 using Drameza.ELVERIX.AS60.DataProcess;
-using Drameza.ELVERIX.AS60.GUI;
-using Shell;
 
 namespace Drameza.ELVERIX.AS60.Analysis
 {

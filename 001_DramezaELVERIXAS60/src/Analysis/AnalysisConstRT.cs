@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Drameza.ELVERIX.AS60.DataStorage;
-using Drameza.ELVERIX.AS60.Setting;
 
 namespace Drameza.ELVERIX.AS60.Analysis
 {

@@ -7,14 +7,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
     using System.ComponentModel;
     using System.IO.Compression;
     using System.Windows.Forms;
-    using Common;
-    using Dialogs;
-    using AS60.Graphics;
-    using AS60.Limit;
     using DataProcess;
     using WMPLib;
-    using Graphics;
-    using InteropCrossDomaint;
 
     #endregion
 

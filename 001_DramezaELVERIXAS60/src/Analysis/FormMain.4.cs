@@ -5,15 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Drameza.ELVERIX.AS60.DataProcess;
-using Drameza.ELVERIX.Wave.Audio;
-using Drameza.ELVERIX.Wave.DataSource;
-using Drameza.ELVERIX.Wave.DataStore;
-using Drameza.ELVERIX.Wave.Graph;
-using Drameza.ELVERIX.Wave.GraphParts;
-using Drameza.ELVERIX.Wave.GraphSync;
-using Drameza.ELVERIX.Wave.Multimedia;
-using Drameza.ELVERIX.AS60.Common;
-using Drameza.ELVERIX.AS60.QuickGraph;
 using Drameza.ELVERIX.AS60.Analysis.Properties;
 
 namespace Drameza.ELVERIX.AS60.Analysis

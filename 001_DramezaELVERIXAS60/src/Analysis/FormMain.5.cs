@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using Drameza.ELVERIX.AS60.Analysis.Properties;
 using Drameza.ELVERIX.AS60.DataProcess;
-using Drameza.ELVERIX.AS60.UI;
 using Drameza.ELVERIX.AS60.Analysis;
 
 #endregion //Using

@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Drameza.ELVERIX.AS60.Resources;
 using Drameza.ELVERIX.AS60;
 using Drameza.ELVERIX.AS60.Analysis.Properties;
 using System.IO;
 using System.Diagnostics;
 using Drameza.ELVERIX.AS60.DataProcess;
-using Drameza.Extensions;
 
 namespace Drameza.ELVERIX.AS60.Analysis
 {

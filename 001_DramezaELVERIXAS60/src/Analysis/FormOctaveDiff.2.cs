@@ -1,5 +1,4 @@
 namespace Drameza.ELVERIX.AS60.Analysis {
-    using Drameza.ELVERIX.AS60.DataFile;
     using Steema.TeeChart.Drawing;
     using Steema.TeeChart.Styles;
     using Steema.TeeChart.Tools;

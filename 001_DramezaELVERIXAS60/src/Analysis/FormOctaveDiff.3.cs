@@ -6,20 +6,10 @@ using System.Linq;
 using System.Windows.Forms;
 using AxWMPLib;
 using Drameza.ELVERIX.AS60.Analysis.Properties;
-using Drameza.ELVERIX.AS60.BNV;
-using Drameza.ELVERIX.AS60.Compare;
 using Drameza.ELVERIX.AS60.DataProcess;
-using Drameza.ELVERIX.AS60.Graph.OctaveDiff;
-using Drameza.ELVERIX.AS60.StatisticsCalculation;
-using Drameza.ELVERIX.AS60.Utility;
-using Drameza.ELVERIX.AS60.Version;
-using Drameza.ELVERIX.AS60.XML;
-using Drameza.ELVERIX.AS60.XML.AS60DAConstants;
-using Drameza.ELVERIX.AS60.Xml;
 using Drameza.ELVERIX.AS60;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
-using Drameza.ELVERIX.AS60.Analysis.Controls;
 
 namespace Drameza.ELVERIX.AS60.Analysis
 {

@@ -12,7 +12,7 @@ using Steema.TeeChart.Tools;
 
 using Drameza.ELVERIX.AS60.DataProcess;
 
-using Common = Drameza.ELVERIX.AS60.DataProcess.Common;
+using Common = Drameza.ELVERIX.AS60.Common;
 #endregion
 
 namespace Drameza.ELVERIX.AS60.Analysis

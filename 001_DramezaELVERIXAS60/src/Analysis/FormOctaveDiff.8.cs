@@ -4,14 +4,9 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Drameza.ELVERIX.AS60.DataProcess;
-using Drameza.ELVERIX.AS60.Graph;
-using Drameza.ELVERIX.AS60.Graph.GraphObject;
-using Drameza.ELVERIX.AS60.LogManager;
-using Drameza.ELVERIX.LogManager;
 using Drameza.ELVERIX.AS60.Report;
 using Drameza.ELVERIX.AS60;
 using System.Linq;
-using Drameza.ELVERIX.AS60.Object;
 
 namespace Drameza.ELVERIX.AS60.Analysis
 {

@@ -2,9 +2,6 @@ namespace Drameza.ELVERIX.AS60.Analysis
 {
     using Drameza.ELVERIX.AS60.Analysis.Properties;
     using Drameza.ELVERIX.AS60.DataProcess;
-    using Drameza.ELVERIX.AS60.Export;
-    using Drameza.ELVERIX.AS60.Presentation;
-    using Drameza.ELVERIX.AS60.Presentation.TeeChartService;
     using Steema.TeeChart;
     using Steema.TeeChart.Styles;
     using System.Collections.Generic;

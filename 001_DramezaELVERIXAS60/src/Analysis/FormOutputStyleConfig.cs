@@ -1,11 +1,9 @@
 using System;
 using System.Windows.Forms;
 using Newtone.ProtectKit.Win.Password;
-using Oden;
 
 
 
-using Oden.Resource;
 
 namespace Drameza.ELVERIX.AS60.Analysis
 {

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using Drameza.ELVERIX.AS60.DBConnectivity;
 using Drameza.ELVERIX.AS60.DataProcess;
 using System.Globalization;
-using Drameza.ELVERIX.AS60.PCConfig;
-using NskTableComponents;
 using Steema.TeeChart;
 
 namespace Drameza.ELVERIX.AS60.Analysis

@@ -6,7 +6,6 @@ using Steema.TeeChart.Tools;
 using Steema.TeeChart.Styles;
 using System.Collections.Generic;
 using System.Text;
-using Drameza.ELVERIX.AS60.IO;
 using Drameza.ELVERIX.AS60.Analysis;
 using Drameza.ELVERIX.AS60.DataProcess;
 

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 
-using Drameza.ELVERIX.AS60.DataFile;
 using Drameza.ELVERIX.AS60.DataProcess;
 using Drameza.ELVERIX.AS60.Analysis.Properties;
 

@@ -2,9 +2,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
 
-using Drameza.ELVERIX.AS60.AS60Common;
 using Drameza.ELVERIX.AS60.DataProcess;
-using Drameza.ELVERIX.AS60.Data;
 
 namespace Drameza.ELVERIX.AS60.Analysis
 {

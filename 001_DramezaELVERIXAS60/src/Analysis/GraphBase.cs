@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Drameza.ELVERIX.AS60.Common;
 using Drameza.ELVERIX.AS60.DataProcess;
 #region(DllImport)
 using System.Runtime.InteropServices;

@@ -6,7 +6,6 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Newtone.ProtectKit;
-using Drameza.ELVERIX.AS60.Exchange;
 using Drameza.ELVERIX.AS60.Analysis;
 using Drameza.ELVERIX.AS60.DataProcess;
 using System.IO;

@@ -15,7 +15,6 @@ using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Drawing;
 
-using Drameza.ELVERIX.AS60.Data;
 using Drameza.ELVERIX.AS60.DataProcess;
 using Drameza.ELVERIX.AS60.Analysis.Properties;
 

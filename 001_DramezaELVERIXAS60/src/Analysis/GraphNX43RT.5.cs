@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Drameza.ELVERIX.AS60.Analysis.Properties;
-using Drameza.ELVERIX.AS60.DataAccess;
 using Drameza.ELVERIX.AS60.DataProcess;
 
 namespace Drameza.ELVERIX.AS60.Analysis

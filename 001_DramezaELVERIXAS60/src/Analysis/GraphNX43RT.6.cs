@@ -8,7 +8,6 @@ using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using System.Drawing;
 using System.Globalization;
-using FileUtility.Manage;
 using Drameza.ELVERIX.AS60.Analysis.Properties;
 
 namespace Drameza.ELVERIX.AS60.Analysis

@@ -5,10 +5,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Steema.TeeChart;
 using Steema.TeeChart.Tools;
-using Drameza.ELVERIX.AS60.Analysis.Control;
-using Drameza.ELVERIX.AS60.DataControl;
 using Drameza.ELVERIX.AS60.DataProcess;
-using Drameza.ELVERIX.AS60.Analysis.Common;
 using Drameza.ELVERIX.AS60.Analysis.Properties;
 
 namespace Drameza.ELVERIX.AS60.Analysis

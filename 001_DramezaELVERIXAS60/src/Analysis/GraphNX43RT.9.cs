@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Steema.TeeChart;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Styles;
-using Drameza.ELVERIX.AS60.CaptureForm;
 using Drameza.ELVERIX.AS60.DataProcess;
 using System.Globalization;
 using System.Runtime.Remoting;

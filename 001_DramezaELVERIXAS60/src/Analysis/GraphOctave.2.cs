@@ -6,13 +6,10 @@ using Steema.TeeChart.Tools;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Export;
 using System.Drawing;
-using Drameza.ELVERIX.AS60.FileAccess.Octave;
 using Drameza.ELVERIX.AS60.Analysis.Properties;
 using WMPLib;
 using System.IO;
 using System.Runtime.InteropServices;
-using Drameza.ELVERIX.AS60.Analysis.Data;
-using Drameza.ELVERIX.AS60.Analysis.Data.WaveFile;
 
 namespace Drameza.ELVERIX.AS60.Analysis
 {

@@ -11,7 +11,6 @@ using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 
 using Drameza.ELVERIX.AS60.DataProcess;
-using Drameza.ELVERIX.AS60.DataProcess.Graph;
 
 namespace Drameza.ELVERIX.AS60.Analysis
 {

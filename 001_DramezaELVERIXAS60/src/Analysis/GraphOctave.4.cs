@@ -4,7 +4,6 @@ using System.Text;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using System.Windows.Forms;
-using Drameza.ELVERIX.AS60.DataInterface;
 using Drameza.ELVERIX.AS60.Analysis.Properties;
 using Drameza.ELVERIX.AS60.DataProcess;
 using System.Globalization;

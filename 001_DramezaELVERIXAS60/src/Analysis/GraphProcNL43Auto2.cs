@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 
-using Drameza.ELVERIX.AS60.Calc;
 using Drameza.ELVERIX.AS60.DataProcess;
 using System.Drawing;
 

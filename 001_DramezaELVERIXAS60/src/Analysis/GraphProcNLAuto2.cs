@@ -5,7 +5,6 @@ using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Styles;
 using System.Windows.Forms;
 using System.Drawing;
-using Drameza.ELVERIX.AS60.DataAccess;
 using Drameza.ELVERIX.AS60.DataProcess;
 
 namespace Drameza.ELVERIX.AS60.Analysis

@@ -1,7 +1,6 @@
 using System;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
-using Drameza.ELVERIX.Windows.Forms.Controls.ListViewCustomGradient;
 using Drameza.ELVERIX.AS60.DataProcess;
 using System.Windows.Forms;
 

@@ -5,14 +5,8 @@ using System.Windows.Forms;
 
 // Import data process
 using Drameza.ELVERIX.AS60.DataProcess;
-using Drameza.ELVERIX.AS60.DataProcess.Workspace;
-using Drameza.ELVERIX.AS60.Analysis.Tools;
 using Drameza.ELVERIX.AS60.Analysis.Properties;
 using Steema.TeeChart.Drawing;
-using Drameza.ELVERIX.Report.Common.Util;
-using Drameza.ELVERIX.AS60.Analysis.Export;
-using Drameza.ELVERIX.Control;
-using Drameza.ELVERIX.Report.Common.Setting;
 using Steema.TeeChart.Styles;
 
 #pragma warning disable CS1591

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using AS60.Analysis;
 using Drameza.ELVERIX.AS60.DataProcess;
 using Drameza.ELVERIX.AS60.Analysis.Properties;
 

@@ -1,9 +1,6 @@
 namespace Drameza.ELVERIX.AS60.Analysis
 {
     using Drameza.ELVERIX.AS60;
-    using Drameza.ELVERIX.AS60.GuiCommon;
-    using Drameza.ELVERIX.Common;
-    using Drameza.ELVERIX.Common.Graph;
     using Steema.TeeChart;
     using Steema.TeeChart.Drawing;
     using Steema.TeeChart.Styles;

@@ -11,9 +11,6 @@ using Steema.TeeChart.Drawing;
 using Drameza.ELVERIX.AS60;
 using Drameza.ELVERIX.AS60.DataProcess;
 using Drameza.ELVERIX.AS60.Analysis.Properties;
-using Drameza.ELVERIX.CommonData.Rawb;
-using Drameza.ELVERIX.CodeStrings;
-using Common;
 
 namespace Drameza.ELVERIX.AS60.Analysis
 {

@@ -7,7 +7,6 @@ using Steema.TeeChart.Editors;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using Drameza.ELVERIX.AS60.DataProcess;
-using Drameza.ELVERIX.AS60.File;
 using Drameza.ELVERIX.AS60.Analysis.Properties;
 
 namespace Drameza.ELVERIX.AS60.Analysis

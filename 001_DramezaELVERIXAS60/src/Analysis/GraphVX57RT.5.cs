@@ -11,7 +11,7 @@ using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Editors;
 using Drameza.ELVERIX.AS60.DataProcess;
-using DataKind = Drameza.ELVERIX.AS60.DataProcess.DataKind;
+using DataKind = Drameza.ELVERIX.AS60.DataKind;
 
 namespace Drameza.ELVERIX.AS60.Analysis
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Endscape;
-using Drameza.ELVERIX.AS60.Data;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Tools;
 

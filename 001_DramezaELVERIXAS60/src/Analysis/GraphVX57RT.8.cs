@@ -1,15 +1,10 @@
 using System.Windows.Forms;
 using Drameza.ELVERIX.AS60.DataProcess;
 using Drameza.ELVERIX.AS60;
-using Drameza.ELVERIX.AS60.DataItem;
-using Drameza.Grsp.Control;
-using Drameza.ELVERIX.Tools;
-using Drameza.ELVERIX.Graphics.DataItem;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using Drameza.ELVERIX.AS60.Analysis.Properties;
-using Drameza.ELVERIX.Tools.Common;
 
 namespace Drameza.ELVERIX.AS60.Analysis
 {

@@ -9,8 +9,6 @@ using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 
 using Drameza.ELVERIX.AS60.DataProcess;
-using Drameza.ELVERIX.AS60.Analysis.Const;
-using Drameza.ELVERIX.AS60.DataFormat;
 using Drameza.ELVERIX.AS60;
 
 namespace Drameza.ELVERIX.AS60.Analysis

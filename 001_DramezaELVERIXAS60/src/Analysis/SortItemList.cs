@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Drameza.ELVERIX.AS60.Common;
 using Drameza.ELVERIX.AS60.DataProcess;
 
 namespace Drameza.ELVERIX.AS60.Analysis

@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using Drameza.Analysis.DataFile;
 
 namespace Drameza.ELVERIX.AS60.DataProcess
 {

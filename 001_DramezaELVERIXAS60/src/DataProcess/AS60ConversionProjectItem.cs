@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Drameza.ELVERIX.AS60.DataProcess.DataManagementCache;
 #endregion
 namespace Drameza.ELVERIX.AS60.DataProcess
 {

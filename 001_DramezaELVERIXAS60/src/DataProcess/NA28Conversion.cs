@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using Drameza.ELVERIX.AS60.Data;
-using Drameza.ELVERIX.AS60.Common;
 
 namespace Drameza.ELVERIX.AS60.DataProcess
 {

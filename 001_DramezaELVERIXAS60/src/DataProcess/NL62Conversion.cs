@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 
 using System.IO;
-using AS60DLL;
 using System.Windows.Forms;
 
 using Drameza.ELVERIX.AS60.DataProcess;
-using Drameza.ELVERIX.AS60.DataConversion;
 
 namespace Drameza.ELVERIX.AS60.DataProcess
 {

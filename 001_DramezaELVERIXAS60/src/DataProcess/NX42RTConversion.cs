@@ -8,10 +8,6 @@ using System.Resources;
 using System.Threading;
 
 using Drameza.ELVERIX.AS60.DataProcess;
-using Drameza.ELVERIX.AS60.Data;
-using Drameza.ELVERIX.Common;
-using Drameza.ELVERIX.AS60.Spectra;
-using Drameza.ELVERIX.Definition;
 
 namespace Drameza.ELVERIX.AS60.DataProcess
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.IO;
 using System.Threading;
 
-using AS60CommonLibrary;
 namespace Drameza.ELVERIX.AS60.DataProcess
 {
     /// <summary>

@@ -1,12 +1,7 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
-using Drameza.StoreInformationDatabase_ns;
-using Drameza.SVM.AS60.StoreDataImport;
-using Drameza.FixedSizeQueue_ns;
-using Drameza.Log;
 
-using ACoreDateBase.Import;
 
 namespace Drameza.ELVERIX.AS60.DataProcess
 {

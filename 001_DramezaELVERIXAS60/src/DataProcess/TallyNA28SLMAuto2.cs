@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Data.SQLite;
 
 using Drameza.ELVERIX.AS60.CLCalculation;
-using Drameza.ELVERIX.AS60.CLData;
 
 namespace Drameza.ELVERIX.AS60.DataProcess
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
-using Drameza.ELVERIX.AS60.CommonHogan;
 using Drameza.ELVERIX.AS60.CLCalculation;
 
 namespace Drameza.ELVERIX.AS60.DataProcess

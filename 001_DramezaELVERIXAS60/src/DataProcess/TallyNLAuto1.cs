@@ -1,6 +1,5 @@
 using System;
 using Drameza.ELVERIX.AS60.CLCalculation;
-using Drameza.ELVERIX.AS60.Config;
 
 namespace Drameza.ELVERIX.AS60.DataProcess
 {

@@ -1,7 +1,6 @@
 using System;
 
 using Drameza.ELVERIX.AS60.CLCalculation;
-using Drameza.ELVERIX.AS60.MVVM.CLUtility;
 
 namespace Drameza.ELVERIX.AS60.DataProcess
 {

@@ -1,6 +1,4 @@
 using System;
-using Drameza.ELVERIX.AS60.FileIO;
-using Drameza.ELVERIX.Common;
 using Drameza.ELVERIX.AS60.CLCalculation;
 
 namespace Drameza.ELVERIX.AS60.DataProcess

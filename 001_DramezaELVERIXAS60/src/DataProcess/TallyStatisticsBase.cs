@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Drameza.ELVERIX.AS60.CLCalculation;
-using Drameza.ELVERIX.AS60.DataLib;
 
 namespace Drameza.ELVERIX.AS60.DataProcess
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using Drameza.ELVERIX.AS60.Conversion;
-using Drameza.ELVERIX.AS60.FileIOHandle;
 using System.ComponentModel;
 using System.Diagnostics;
 

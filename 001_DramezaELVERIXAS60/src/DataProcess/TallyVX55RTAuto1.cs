@@ -1,14 +1,8 @@
 using System.Collections.Generic;
 using System.Data.SQLite;
 
-using Drameza.ELVERIX.AS60.Common.Utils;
 using Drameza.ELVERIX.AS60.CLCalculation;
-using Drameza.ELVERIX.AS60.DB;
-using Drameza.ELVERIX.AS60.LogManager;
-using Drameza.ELVERIX.AS60.Object;
 using Drameza.ELVERIX.AS60.Report;
-using Drameza.ELVERIX.CL;
-using Drameza.ELVERIX.LogManager;
 
 
 namespace Drameza.ELVERIX.AS60.DataProcess

@@ -1,4 +1,3 @@
-using Drameza.ELVERIX.AS60.Common.Utils;
 
 namespace Drameza.ELVERIX.AS60.DataProcess
 {

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
-using Drameza.ELVERIX.AS60.Main;
 using System.Linq;
 
 namespace Drameza.ELVERIX.AS60.DataProcess

@@ -1,8 +1,4 @@
-using Drameza.CalcManager;
-using Drameza.CalcManager.DataProcessor;
-using Drameza.CalcManager.FileAccess;
 using Drameza.ELVERIX.AS60.DataProcess;
-using Drameza.ELVERIX.AS60.Properties;
 using System.Windows.Forms;
 
 namespace Drameza.ELVERIX.AS60.DataProcess

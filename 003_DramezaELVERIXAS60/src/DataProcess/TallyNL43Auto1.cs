@@ -4,7 +4,6 @@ namespace Drameza.ELVERIX.AS60.DataProcess
     using System.Collections.Generic;
     using System.Linq;
     using Drameza.ELVERIX.AS60.CLCalculation;
-    using Drameza.ELVERIX.AS60.DataProcess.DataConversion;
 
     /// <summary>
     /// Per-channel tally for report items. Init creates one accumulator per displayed kind and

@@ -3,8 +3,6 @@ namespace Drameza.ELVERIX.AS60.DataProcess
     using System;
     using System.Collections.Generic;
     using System.IO;
-    using Drameza.ELVERIX.AS60.ApplicationHelper;
-    using Drameza.ELVERIX.AS60.StoreClass;
 
     /// <summary>
     /// VX57RTの変換クラス

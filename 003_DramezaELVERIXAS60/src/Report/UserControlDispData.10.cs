@@ -8,11 +8,7 @@ using Steema.TeeChart;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
-using Drameza.ELVERIX.AS60.CommonFunction.Math;
 using Drameza.ELVERIX.AS60.DataProcess;
-using Drameza.ELVERIX.AS60.Framework;
-using Drameza.ELVERIX.AS60.Graph;
-using Drameza.ELVERIX.AS60.Graph.Property;
 
 namespace Drameza.ELVERIX.AS60.Report
 {

@@ -2,9 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Drameza.ELVERIX.AS60.DataProcess;
-using Drameza.ELVERIX.AS60.Utility;
-using Drameza.ELVERIX.AS60.Core;
-using Drameza.ELVERIX.AS60.FormatCode;
 using SpreadsheetGear;
 
 namespace Drameza.ELVERIX.AS60.Report

@@ -1,4 +1,3 @@
-using Drameza.ELVERIX.AS60.Common;
 using Drameza.ELVERIX.AS60.DataProcess;
 
 namespace Drameza.ELVERIX.AS60.Report

@@ -9,8 +9,6 @@ using System.Windows.Forms;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 
-using Drameza.ELVERIX.AS60.Common;
-using Drameza.ELVERIX.AS60.DataAccess;
 using Drameza.ELVERIX.AS60.DataProcess;
 using Drameza.ELVERIX.AS60.Report.Properties;
 
