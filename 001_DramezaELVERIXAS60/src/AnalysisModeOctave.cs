@@ -2996,6 +2996,24 @@ namespace Drameza.ELVERIX.AS60
 	}
 
 	/// <summary>
+	/// リストのソート種別
+	/// </summary>
+	/// <remarks>
+	/// Value is 0, so an unset field sorts by level.
+	/// </remarks>
+	public enum SortType : int
+	{
+		/// <summary>
+		/// 値の降順
+		/// </summary>
+		Value,
+		/// <summary>
+		/// 種類（オクターブ）の昇順
+		/// </summary>
+		Type,
+	}
+
+	/// <summary>
 	/// channels
 	/// </summary>
 	public enum SoundChannel : int
@@ -3090,5 +3108,397 @@ namespace Drameza.ELVERIX.AS60
 		/// EU
 		/// </summary>
 		EU = 1
+	}
+
+	/// <summary>
+	/// ストア読込エラー
+	/// </summary>
+	/// <remarks>
+	/// The order follows the message numbers the handlers show: DataNon S-01 up to VersionError
+	/// S-26. DataNon is 0, so it is also the second code of a StoreDataException made with one
+	/// code.
+	/// </remarks>
+	public enum StoreError : int
+	{
+		/// <summary>
+		/// データなし
+		/// </summary>
+		DataNon,
+		/// <summary>
+		/// ポーズデータあり（警告）
+		/// </summary>
+		PauseData,
+		/// <summary>
+		/// 範囲外
+		/// </summary>
+		OverArea,
+		/// <summary>
+		/// NL-42 範囲外
+		/// </summary>
+		NL42OverArea,
+		/// <summary>
+		/// DA-40 範囲外
+		/// </summary>
+		DA40OverArea,
+		/// <summary>
+		/// LN設定不一致（警告）
+		/// </summary>
+		LNConfig,
+		/// <summary>
+		/// LN設定不一致とポーズデータあり（警告2つ）
+		/// </summary>
+		LNConfigPause,
+		/// <summary>
+		/// サウンド変換エラー
+		/// </summary>
+		SoundConv,
+		/// <summary>
+		/// チェックオフ
+		/// </summary>
+		CheckOff,
+		/// <summary>
+		/// ディスク容量不足
+		/// </summary>
+		DiskFull,
+		/// <summary>
+		/// ファイルなし
+		/// </summary>
+		NonFile,
+		/// <summary>
+		/// 使用中
+		/// </summary>
+		Busy,
+		/// <summary>
+		/// レポート対象外
+		/// </summary>
+		ReportOff,
+		/// <summary>
+		/// ポーズなし
+		/// </summary>
+		PauseNon,
+		/// <summary>
+		/// バージョンエラー
+		/// </summary>
+		VersionError,
+		/// <summary>
+		/// 保存エラー
+		/// </summary>
+		SaveError,
+		/// <summary>
+		/// キャンセル
+		/// </summary>
+		Cancel,
+		/// <summary>
+		/// その他のエラー
+		/// </summary>
+		Error,
+	}
+
+	/// <summary>
+	/// 計測モード
+	/// </summary>
+	/// <remarks>
+	/// Lp is 0 and Leq is 1: the report window turns tab index n into the value n, and each store
+	/// gives its Lp item before its Leq item. The project file holds the member name.
+	/// </remarks>
+	public enum StoreMeasurementMode : int
+	{
+		/// <summary>
+		/// Lp
+		/// </summary>
+		Lp,
+		/// <summary>
+		/// Leq
+		/// </summary>
+		Leq,
+		/// <summary>
+		/// LN
+		/// </summary>
+		LN,
+		/// <summary>
+		/// LXS
+		/// </summary>
+		LXS,
+		/// <summary>
+		/// Lv
+		/// </summary>
+		Lv,
+		/// <summary>
+		/// レベルレコーダ
+		/// </summary>
+		Level_Recorder,
+		/// <summary>
+		/// 自動演算1
+		/// </summary>
+		Auto1,
+		/// <summary>
+		/// マニュアル
+		/// </summary>
+		Manual,
+	}
+
+	/// <summary>
+	/// 同期処理種別
+	/// </summary>
+	public enum SyncProcType : int
+	{
+		/// <summary>
+		/// 演算
+		/// </summary>
+		Calc,
+		/// <summary>
+		/// 除外範囲解除
+		/// </summary>
+		InvalidAreaOff,
+		/// <summary>
+		/// 除外範囲設定
+		/// </summary>
+		InvalidAreaOn,
+		/// <summary>
+		/// マーカー解除
+		/// </summary>
+		MarkerOff,
+		/// <summary>
+		/// マーカー設定
+		/// </summary>
+		MarkerOn,
+	}
+
+	/// <summary>
+	/// 統計エラー
+	/// </summary>
+	public enum TallyError : int
+	{
+		/// <summary>
+		/// ファイルなし
+		/// </summary>
+		NotFile,
+		/// <summary>
+		/// 演算エラー
+		/// </summary>
+		CalcError,
+		/// <summary>
+		/// 演算時間超過
+		/// </summary>
+		CalcTimeOver,
+		/// <summary>
+		/// キャンセル
+		/// </summary>
+		Cancel,
+	}
+
+	/// <summary>
+	/// 統計処理種類
+	/// </summary>
+	public enum TallyProcessType : int
+	{
+		/// <summary>
+		/// 統計開始
+		/// </summary>
+		TallyStart,
+		/// <summary>
+		/// 演算開始
+		/// </summary>
+		CalcStart,
+		/// <summary>
+		/// 時間平均開始
+		/// </summary>
+		HourAveStart,
+		/// <summary>
+		/// 時間帯開始
+		/// </summary>
+		TimeZoneStart,
+		/// <summary>
+		/// 任意区間開始
+		/// </summary>
+		ArbitrarilyStart,
+		/// <summary>
+		/// 任意区間終了
+		/// </summary>
+		ArbitrarilyEnd,
+		/// <summary>
+		/// 統計終了
+		/// </summary>
+		TallyEnd,
+		/// <summary>
+		/// データ表示開始
+		/// </summary>
+		DataDisplayStart,
+		/// <summary>
+		/// 進捗
+		/// </summary>
+		Progress,
+		/// <summary>
+		/// キャンセル
+		/// </summary>
+		Cancel,
+	}
+
+	/// <summary>
+	/// 時間帯補正値の種類（Lden / Ldn）
+	/// </summary>
+	/// <remarks>
+	/// The member name is printed as the label of the value.
+	/// </remarks>
+	public enum TimeZoneTransmission : int
+	{
+		/// <summary>
+		/// Lden
+		/// </summary>
+		Lden,
+		/// <summary>
+		/// Ldn
+		/// </summary>
+		Ldn,
+	}
+
+	/// <summary>
+	/// VM-55 Lv / Lva
+	/// </summary>
+	[System.Flags]
+	public enum VM55LvLva : int
+	{
+		/// <summary>
+		/// なし
+		/// </summary>
+		Non = 0,
+		/// <summary>
+		/// Lv
+		/// </summary>
+		Lv = 1 << 0,
+		/// <summary>
+		/// Lva
+		/// </summary>
+		Lva = 1 << 1,
+	}
+
+	/// <summary>
+	/// 振動計の測定チャンネル設定
+	/// </summary>
+	/// <remarks>
+	/// The store header gives the member name, read with Enum.Parse.
+	/// </remarks>
+	public enum VMChannel : int
+	{
+		/// <summary>
+		/// X
+		/// </summary>
+		X,
+		/// <summary>
+		/// Y
+		/// </summary>
+		Y,
+		/// <summary>
+		/// Z
+		/// </summary>
+		Z,
+		/// <summary>
+		/// XYZ
+		/// </summary>
+		XYZ,
+	}
+
+	/// <summary>
+	/// 表示周波数レンジ（VX55RT）
+	/// </summary>
+	/// <remarks>
+	/// The value is the index of the range combo box: Range80Hz is 0 and Range160Hz is 1.
+	/// </remarks>
+	public enum VX55RTBandRange : int
+	{
+		/// <summary>
+		/// ～80Hz
+		/// </summary>
+		Range80Hz,
+		/// <summary>
+		/// ～160Hz
+		/// </summary>
+		Range160Hz,
+	}
+
+	/// <summary>
+	/// 有効 / 無効
+	/// </summary>
+	/// <remarks>
+	/// Settings hold the member name and read back only "ON" as ON. Invalid and Valid are other
+	/// names for OFF and ON.
+	/// </remarks>
+	public enum Valid : int
+	{
+		/// <summary>
+		/// 無効
+		/// </summary>
+		OFF,
+		/// <summary>
+		/// 有効
+		/// </summary>
+		ON,
+	}
+
+	/// <summary>
+	/// 振動チャンネル
+	/// </summary>
+	/// <remarks>
+	/// X, Y and Z are single bits and combine; DispChStr and the display-channel tests read them
+	/// bit by bit. All is the three axes together.
+	/// </remarks>
+	[System.Flags]
+	public enum VibrationChannel : int
+	{
+		/// <summary>
+		/// なし
+		/// </summary>
+		Non = 0,
+		/// <summary>
+		/// X
+		/// </summary>
+		X = 1 << 0,
+		/// <summary>
+		/// Y
+		/// </summary>
+		Y = 1 << 1,
+		/// <summary>
+		/// Z
+		/// </summary>
+		Z = 1 << 2,
+		/// <summary>
+		/// X, Y, Z
+		/// </summary>
+		All = X | Y | Z,
+		/// <summary>
+		/// 合成
+		/// </summary>
+		Resultant = 1 << 3,
+	}
+
+	/// <summary>
+	/// 振動レベル表示色の選択
+	/// </summary>
+	/// <remarks>
+	/// The value is the position of the colour scheme in the gradation lists, in the same order
+	/// as SoundGradation: Channel 0, Calc 1.
+	/// </remarks>
+	public enum VibrationGradation : int
+	{
+		Channel,
+		Calc,
+	}
+
+	/// <summary>
+	/// Yスケールモード
+	/// </summary>
+	/// <remarks>
+	/// Auto is 0 and Manual 1, the order of the items in the scale combo boxes.
+	/// </remarks>
+	public enum YScaleModeCode : int
+	{
+		/// <summary>
+		/// 自動
+		/// </summary>
+		Auto,
+		/// <summary>
+		/// 手動
+		/// </summary>
+		Manual,
 	}
 }

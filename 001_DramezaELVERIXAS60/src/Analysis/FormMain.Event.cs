@@ -650,7 +650,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 						_Canceld = false;
 						_ProgressDialogForm.Owner = this;
 						_ProgressDialogForm.CancelVisible = true;
-						_ProgressDialogForm.StoreEvent += new StoreEventHandler(ProgressCancel);
+						_ProgressDialogForm.StoreEvent += new StoreHandler(ProgressCancel);
 						_ProgressDialogForm.Title = CommonResource.ProgressTitle;
 						_ProgressDialogForm.Message = CommonResource.ProgressMsgReadStoreData;
 						_ProgressDialogForm.Show(this);
@@ -660,7 +660,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 						_Canceld = false;
 						_ProgressDialogForm.Owner = this;
 						_ProgressDialogForm.CancelVisible = true;
-						_ProgressDialogForm.StoreEvent += new StoreEventHandler(ProgressCancel);
+						_ProgressDialogForm.StoreEvent += new StoreHandler(ProgressCancel);
 						_ProgressDialogForm.Title = CommonResource.ProgressTitle;
 						_ProgressDialogForm.Message = CommonResource.S27ErrorMessage;
 						_ProgressDialogForm.ProgressUpperValue = 0;

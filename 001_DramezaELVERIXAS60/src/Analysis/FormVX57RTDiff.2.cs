@@ -32,8 +32,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		private bool _CursorControl = true;
 		private bool _FirstCursor = true;
 		private bool _FirstCursorOct = true;
-		private VibrationChannel _DispCh = VibrationChannel.XYZ;
-		private VibrationChannel _DispChDiff = VibrationChannel.XYZ;
+		private VibrationChannel _DispCh = VibrationChannel.All;
+		private VibrationChannel _DispChDiff = VibrationChannel.All;
 
 		public FormVX57RTDiff()
 		{

@@ -11,7 +11,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
     public partial class FormWait : Form
     {
 		// 呼び出し元のイベント
-		public event Drameza.ELVERIX.AS60.DataProcess.StoreEventHandler StoreEvent;
+		public event Drameza.ELVERIX.AS60.DataProcess.StoreHandler StoreEvent;
 
 		public FormWait()
         {

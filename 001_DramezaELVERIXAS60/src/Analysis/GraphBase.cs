@@ -260,7 +260,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 _ProgressDialogForm = new FormWait();
             }
-            _ProgressDialogForm.StoreEvent += new StoreEventHandler(ProgressCancel);
+            _ProgressDialogForm.StoreEvent += new StoreHandler(ProgressCancel);
             _ProgressDialogForm.Message = CommonResource.S28ErrorMessage;
             _ProgressDialogForm.CancelVisible = true;
 		}
@@ -271,7 +271,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 // A new delegate for the same instance method compares equal, so this removes the
                 // handler added earlier.
-                _ProgressDialogForm.StoreEvent -= new StoreEventHandler(ProgressCancel);
+                _ProgressDialogForm.StoreEvent -= new StoreHandler(ProgressCancel);
                 _ProgressDialogForm.Dispose();
                 _ProgressDialogForm = null;
             }
@@ -292,7 +292,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             _ProgressDialogForm.Message = CommonResource.ProgressMsgFileOutPut;
             _ProgressDialogForm.CancelVisible = true;
             _ProgressDialogForm.ProgressBarMarqueeVisible = true;
-            _ProgressDialogForm.StoreEvent += new StoreEventHandler(ProgressCancel);
+            _ProgressDialogForm.StoreEvent += new StoreHandler(ProgressCancel);
             _ProgressDialogForm.Show();
 
             // Lets the dialog paint before the export blocks the UI thread.
@@ -303,7 +303,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             if (_ProgressDialogForm != null)
             {
-                _ProgressDialogForm.StoreEvent -= new StoreEventHandler(ProgressCancel);
+                _ProgressDialogForm.StoreEvent -= new StoreHandler(ProgressCancel);
                 _ProgressDialogForm.Close();
                 _ProgressDialogForm.Dispose();
                 _ProgressDialogForm = null;

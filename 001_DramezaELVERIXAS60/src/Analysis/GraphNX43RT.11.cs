@@ -351,7 +351,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		{
 			// The sort icon is always Descending. Column 0 is used for sort by kind, and column 1
 			// for any other sort type.
-			if (this._SortTypeCursor == SortType.Kind)
+			if (this._SortTypeCursor == SortType.Type)
 				ListViewExtensions.SetSortIcon(this.listViewCursor, 0, SortOrder.Descending);
 			else
 				ListViewExtensions.SetSortIcon(this.listViewCursor, 1, SortOrder.Descending);
@@ -362,7 +362,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		/// </summary>
 		private void DrawlistViewSortMarkCalc()
 		{
-			if (this._SortTypeCalc == SortType.Kind)
+			if (this._SortTypeCalc == SortType.Type)
 				ListViewExtensions.SetSortIcon(this.listViewCalc, 0, SortOrder.Descending);
 			else
 				ListViewExtensions.SetSortIcon(this.listViewCalc, 1, SortOrder.Descending);

@@ -231,9 +231,9 @@ namespace Drameza.ELVERIX.AS60.Analysis
         private void DrawlistViewSortMarkCursor()
         {
 
-            // The sort type is shown by which column carries the icon: column 0 for Descending,
+            // The sort type is shown by which column carries the icon: column 0 for Type,
             // column 1 otherwise. Both use the descending arrow.
-            if (_SortTypeCursor == SortType.Descending)
+            if (_SortTypeCursor == SortType.Type)
             {
                 this.listViewCursor.SetSortIcon(0, SortOrder.Descending);
             }
@@ -249,7 +249,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         private void DrawlistViewSortMarkCalc()
         {
 
-            if (_SortTypeCalc == SortType.Descending)
+            if (_SortTypeCalc == SortType.Type)
             {
                 this.listViewCalc.SetSortIcon(0, SortOrder.Descending);
             }

@@ -225,11 +225,11 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
         private void DrawlistViewSortMarkCursor()
         {
-            // Channel sort marks column 0. Every other sort type marks column 1, always with the
+            // Type sort marks column 0. Every other sort type marks column 1, always with the
             // descending icon.
             switch (_SortTypeCursor)
             {
-                case SortType.Channel:
+                case SortType.Type:
                     listViewCursor.SetSortIcon(0, SortOrder.Descending);
                     break;
                 default:
@@ -242,7 +242,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             switch (_SortTypeCalc)
             {
-                case SortType.Channel:
+                case SortType.Type:
                     listViewCalc.SetSortIcon(0, SortOrder.Descending);
                     break;
                 default:

@@ -216,7 +216,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// </summary>
         private void DrawlistViewSortMarkCursor()
         {
-            if (_SortTypeCursor == SortType.ASC)
+            if (_SortTypeCursor == SortType.Type)
             {
                 this.listViewCursor.SetSortIcon(0, SortOrder.Descending);
             }
@@ -231,7 +231,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// </summary>
         private void DrawlistViewSortMarkCalc()
         {
-            if (_SortTypeCalc == SortType.ASC)
+            if (_SortTypeCalc == SortType.Type)
             {
                 this.listViewCalc.SetSortIcon(0, SortOrder.Descending);
             }

@@ -84,7 +84,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// <summary>選択したグラフを処理した場合にイベントを発生させる(2010/2/24)</summary>
         private SetCursorPoint _OnSetCursorPoint = null;
 
-        private VibrationChannel _SelCh = VibrationChannel.F0;
+        private VibrationChannel _SelCh = VibrationChannel.All;
         /// <summary>イベントからのアクセスマッパー(2010/2/24)</summary>
         public SetCursorPoint OnSetCursorPoint { get { return _OnSetCursorPoint; } set { _OnSetCursorPoint = value; } }
 

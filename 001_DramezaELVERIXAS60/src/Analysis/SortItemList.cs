@@ -69,7 +69,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 int signFlg;
                 // Octave mode sorts by band order, lowest first. Value mode sorts by level,
                 // highest first. List.Sort is not stable, so equal keys may change places.
-                if (type == SortType.Octave)
+                if (type == SortType.Type)
                 {
                     signFlg = item1.Octave - item2.Octave;
                 }
@@ -95,7 +95,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 // Same ordering as the octave list above.
                 int signFlg;
-                if (type == SortType.Octave)
+                if (type == SortType.Type)
                 {
                     signFlg = item1.Octave - item2.Octave;
                 }
@@ -207,7 +207,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             _Rt1List.Sort(delegate(AS60ConversionItems item1, AS60ConversionItems item2)
             {
                 int signFlg;
-                if (type == SortType.Octave)
+                if (type == SortType.Type)
                 {
                     signFlg = item1.Octave - item2.Octave;
                 }
@@ -226,7 +226,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             _Rt2List.Sort(delegate(AS60ConversionItems item1, AS60ConversionItems item2)
             {
                 int signFlg;
-                if (type == SortType.Octave)
+                if (type == SortType.Type)
                 {
                     signFlg = item1.Octave - item2.Octave;
                 }

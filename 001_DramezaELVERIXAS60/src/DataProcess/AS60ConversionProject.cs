@@ -48,7 +48,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         /// </summary>
         private bool ShellExe = false;
 
-        public event StoreEventHandler StoreEvent;
+        public event StoreHandler StoreEvent;
         protected ConversionEventArgs _ConversionEventArgs;  // A storage event object
         AS60DataOutputFile SelectTextOut;
 

@@ -27,8 +27,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         private DataDisplayKind _TimeLevelKind =  DataDisplayKind.Leq;
         private DataDisplayKind _OctaveCursorKind = DataDisplayKind.Leq;
         private DataDisplayKind _OctaveCalculationKind = DataDisplayKind.Leq;
-        private VibrationChannel _OctaveCursorCh = VibrationChannel.Vertical;
-        private VibrationChannel _OctaveCalculationCh = VibrationChannel.Vertical;
+        private VibrationChannel _OctaveCursorCh = VibrationChannel.All;
+        private VibrationChannel _OctaveCalculationCh = VibrationChannel.All;
         private DataDisplayBandKind _OctaveCursorDspBandKind;
         private DataDisplayBandKind _OctaveCalculationDspBandKind;
 
@@ -60,7 +60,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             _TimeLevelKind = DataDisplayKind.Leq; 
             _OctaveCursorKind = DataDisplayKind.Leq;
             _OctaveCalculationKind = DataDisplayKind.Leq;
-            _OctaveCursorCh = VibrationChannel.Vertical;
+            _OctaveCursorCh = VibrationChannel.All;
             // This must come after the cursor channel line, because the calculation channel starts
             // as a copy of it (Vertical).
             _OctaveCalculationCh = _OctaveCursorCh;

@@ -271,11 +271,11 @@ namespace Drameza.ELVERIX.AS60.Report
 				AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcTime = ReportConfig.HourToMinute(int.Parse(this.textBoxAuto1Hour.Text)) + int.Parse(this.textBoxAuto1Minute.Text);
 				AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcSecond = int.Parse(this.textBoxAuto1Sec.Text);
 			}
-			AS60Config.Instance().ReportConfig.Auto1SpecifiedCalc = this.radioButtonAuto1SpecifiedCalc.Checked ? Valid.Valid : Valid.Invalid;
+			AS60Config.Instance().ReportConfig.Auto1SpecifiedCalc = this.radioButtonAuto1SpecifiedCalc.Checked ? Valid.ON : Valid.OFF;
 
 			// 上限値表示
 			//    500秒固定
-			AS60Config.Instance().ReportConfig.Auto1CalcTime500s = this.radioButtonAuto1500s.Checked ? Valid.Valid : Valid.Invalid;
+			AS60Config.Instance().ReportConfig.Auto1CalcTime500s = this.radioButtonAuto1500s.Checked ? Valid.ON : Valid.OFF;
 			//    測定時間指定
 			if( this.radioButtonAuto2CalcTime.Checked )
 			{
@@ -287,9 +287,9 @@ namespace Drameza.ELVERIX.AS60.Report
                 AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcTime = ReportConfig.HourToMinute(int.Parse(this.textBoxAuto2Hour.Text)) + int.Parse(this.textBoxAuto2Minute.Text);
                 AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcSecond = int.Parse(this.textBoxAuto2Sec.Text);
             }
-			AS60Config.Instance().ReportConfig.Auto2SpecifiedCalc = this.radioButtonAuto2SpecifiedCalc.Checked ? Valid.Valid : Valid.Invalid;
+			AS60Config.Instance().ReportConfig.Auto2SpecifiedCalc = this.radioButtonAuto2SpecifiedCalc.Checked ? Valid.ON : Valid.OFF;
 			//    測定全時間
-			AS60Config.Instance().ReportConfig.Auto2MeasTime = this.radioButtonAuto2MeasTime.Checked ? Valid.Valid : Valid.Invalid;
+			AS60Config.Instance().ReportConfig.Auto2MeasTime = this.radioButtonAuto2MeasTime.Checked ? Valid.ON : Valid.OFF;
 
 			AS60Config.Instance().SaveToXML();
 		}
@@ -314,7 +314,7 @@ namespace Drameza.ELVERIX.AS60.Report
 				this.trackBarAuto1CalcTime.Value = calcTime;
 
 				//    指定演算
-				this.radioButtonAuto1SpecifiedCalc.Checked = ((Valid)AS60Config.Instance().ReportConfig.Auto1SpecifiedCalc == Valid.Invalid ? false : true);
+				this.radioButtonAuto1SpecifiedCalc.Checked = ((Valid)AS60Config.Instance().ReportConfig.Auto1SpecifiedCalc == Valid.OFF ? false : true);
 
 				// This reverses the minute count from SaveData: 90 gives 1 hour and 30 minutes,
 				// 1440 gives 24 and 0.
@@ -328,14 +328,14 @@ namespace Drameza.ELVERIX.AS60.Report
 				// 上限値表示
 				//    500秒固定
 
-				this.radioButtonAuto1500s.Checked = ((Valid)AS60Config.Instance().ReportConfig.Auto1CalcTime500s == Valid.Invalid ? false : true);
+				this.radioButtonAuto1500s.Checked = ((Valid)AS60Config.Instance().ReportConfig.Auto1CalcTime500s == Valid.OFF ? false : true);
 
 				//    測定時間指定
 				calcTime = (int)AS60Config.Instance().ReportConfig.Auto2CalcTime;
 				this.trackBarAuto2CalcTime.Value = calcTime;
 
 				//    指定演算
-				this.radioButtonAuto2SpecifiedCalc.Checked = ((Valid)AS60Config.Instance().ReportConfig.Auto2SpecifiedCalc == Valid.Invalid ? false : true);
+				this.radioButtonAuto2SpecifiedCalc.Checked = ((Valid)AS60Config.Instance().ReportConfig.Auto2SpecifiedCalc == Valid.OFF ? false : true);
 
 				specifiedCalcTime = AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcTime / 60;
 				specifiedCalcSecond = AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcTime % 60;
@@ -345,7 +345,7 @@ namespace Drameza.ELVERIX.AS60.Report
 				this.textBoxAuto2Sec.Text = specifiedCalcSec.ToString();
 
 				//    測定全時間
-				this.radioButtonAuto2MeasTime.Checked = ((Valid)AS60Config.Instance().ReportConfig.Auto2MeasTime == Valid.Invalid ? false : true);
+				this.radioButtonAuto2MeasTime.Checked = ((Valid)AS60Config.Instance().ReportConfig.Auto2MeasTime == Valid.OFF ? false : true);
 			}
 			catch
 			{

@@ -760,7 +760,7 @@ namespace Drameza.ELVERIX.AS60.Report
 				case ProcessType.Start:
 					_Canceld = false;
 					_ProgressDialogForm = new FormWait(true);
-					_ProgressDialogForm.StoreEvent += new StoreEventHandler(ProgressCancel);
+					_ProgressDialogForm.StoreEvent += new StoreHandler(ProgressCancel);
 					_ProgressDialogForm.CancelVisible = true;
 					_ProgressDialogForm.Title = CommonResource.ProgressTitle;
 					_ProgressDialogForm.Message = CommonResource.ProgressMsgReadStoreData;
@@ -784,7 +784,7 @@ namespace Drameza.ELVERIX.AS60.Report
 					_Canceld = false;
 					_ProgressDialogForm.Owner = this;
 					_ProgressDialogForm.CancelVisible = true;
-					_ProgressDialogForm.StoreEvent += new StoreEventHandler(ProgressCancel);
+					_ProgressDialogForm.StoreEvent += new StoreHandler(ProgressCancel);
 					_ProgressDialogForm.Title = CommonResource.ProgressTitle;
 					_ProgressDialogForm.Message = CommonResource.S27ErrorMessage;
 					_ProgressDialogForm.ProgressUpperValue = 0;

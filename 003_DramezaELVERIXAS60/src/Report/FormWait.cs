@@ -10,7 +10,7 @@ namespace Drameza.ELVERIX.AS60.Report
         /// ファイル変換キャンセルイベント
         /// 上位アプリに対して通知し、上位アプリにファイル変換をキャンセルさせます。
         /// </summary>
-        public event StoreEventHandler StoreEvent;
+        public event StoreHandler StoreEvent;
 
         /// <summary>
         /// CancelBool shows or hides panelCancel, which also holds both progress bars, so a dialog

@@ -1767,7 +1767,7 @@ namespace Drameza.ELVERIX.AS60.Report
                 case TallyProcessType.TallyStart:
                     _Canceld = false;
                     _ProgressDialogForm = new FormWait(true);
-                    _ProgressDialogForm.StoreEvent += new StoreEventHandler(ProgressCancel);
+                    _ProgressDialogForm.StoreEvent += new StoreHandler(ProgressCancel);
                     _ProgressDialogForm.Title = Properties.Resources.ProgressTitle;
                     _ProgressDialogForm.Message = CommonResource.S18ErrorMessage;
                     _ProgressDialogForm.Show(this);

@@ -1,0 +1,19 @@
+using System;
+using System.Windows.Forms;
+
+namespace Drameza.ELVERIX.AS60.Analysis
+{
+    static class Program
+    {
+        /// <summary>
+        /// Starts FormMain; the window reads its command line (a project or store folder) itself.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new FormMain());
+        }
+    }
+}
