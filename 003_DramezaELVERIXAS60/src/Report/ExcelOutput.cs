@@ -530,8 +530,8 @@ namespace Drameza.ELVERIX.AS60.Report
                     // 測定時間("-"はモードが補正時のみ)
                     string timeSetting;
 
-                    // Live mode shows "-" instead of the stored time setting.
-                    timeSetting = _AS60ConversionProjectItem.Data.InformationData.MeasurementMode == MeasurementMode.Live
+                    // Leq mode shows "-" instead of the stored time setting.
+                    timeSetting = _AS60ConversionProjectItem.Data.InformationData.MeasurementMode == StoreMeasurementMode.Leq
                                        ? "-"
                                        : _AS60ConversionProjectItem.Data.InformationData.TimeSetting;
 
@@ -1088,7 +1088,7 @@ namespace Drameza.ELVERIX.AS60.Report
                     // 測定時間("-"はモードが補正時のみ)
                     string timeSetting;
 
-                    timeSetting = _AS60ConversionProjectItem.Data.InformationData.MeasurementMode == MeasurementMode.Live
+                    timeSetting = _AS60ConversionProjectItem.Data.InformationData.MeasurementMode == StoreMeasurementMode.Leq
                                        ? "-"
                                        : _AS60ConversionProjectItem.Data.InformationData.TimeSetting;
 

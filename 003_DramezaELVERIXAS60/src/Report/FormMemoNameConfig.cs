@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Drameza.ELVERIX.AS60.Report.Properties;
+using Drameza.ELVERIX.AS60.Analysis;
 
 namespace Drameza.ELVERIX.AS60.Report
 {

@@ -7,6 +7,7 @@ using Drameza.ELVERIX.AS60.Report;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
+using Drameza.ELVERIX.AS60.Analysis;
 
 namespace Drameza.ELVERIX.AS60.Report
 {

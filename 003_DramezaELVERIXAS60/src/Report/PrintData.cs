@@ -121,7 +121,7 @@ namespace Drameza.ELVERIX.AS60.Report {
         /// track _Channel. The Set*Data methods set it to the first selected channel;
         /// PrintNextChannel and PrintStartCh move it on.
         /// </summary>
-        DataAdditionKind _DataAdditionKind = DataAdditionKind.Non;           // 印刷するチャンネル
+        DataAdditionKind _DataAdditionKind = DataAdditionKind.NoData;           // 印刷するチャンネル
 
         /// <summary>有効なデータ数</summary>
         int[] _ValidDataCountAry = null;                    // チャンネル単位の有効データ数

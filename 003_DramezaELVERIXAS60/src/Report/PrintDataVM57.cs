@@ -573,14 +573,14 @@ namespace Drameza.ELVERIX.AS60.Report
             e.Graphics.DrawString(Properties.Resources.PrintHeaderMeasTime, _PrintFont, Brushes.Black, offsetX + 142, offsetY + HeaderOffsetY[5], _FormatRight);
             string timeSetting;
             //測定記録時刻を取得
-            if (_AS60ConversionProjectItem.Data.InformationData.MeasurementMode == MeasurementMode.Normal)
+            if (_AS60ConversionProjectItem.Data.InformationData.MeasurementMode == StoreMeasurementMode.Leq)
             {
                 //測定記録モードが定常時はタイマー設定なし
                 timeSetting = "-";
             }
             else
             {
-                // Outside Normal mode the stored timer setting is shown; Normal mode prints "-".
+                // Outside Leq mode the stored timer setting is shown; Leq mode prints "-".
                 timeSetting = _AS60ConversionProjectItem.Data.InformationData.TimeSetting;
             }
             e.Graphics.DrawString(timeSetting, _PrintFont, Brushes.Black, offsetX + 144, offsetY + HeaderOffsetY[5], _FormatLeft);
@@ -1057,7 +1057,7 @@ namespace Drameza.ELVERIX.AS60.Report
             e.Graphics.DrawString(Properties.Resources.PrintHeaderMeasTime, _PrintFont, Brushes.Black, offsetX + 142, offsetY + HeaderOffsetY[5], _FormatRight);
             string timeSetting;
             //測定記録時刻を取得
-            if (_AS60ConversionProjectItem.Data.InformationData.MeasurementMode == MeasurementMode.Normal)
+            if (_AS60ConversionProjectItem.Data.InformationData.MeasurementMode == StoreMeasurementMode.Leq)
             {
                 //測定記録モードが定常時はタイマー設定なし
                 timeSetting = "-";

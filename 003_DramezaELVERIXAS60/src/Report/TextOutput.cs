@@ -874,9 +874,8 @@ namespace Drameza.ELVERIX.AS60.Report
                     buf = DblQuote + AS60.Report.Properties.Resources.OutputHeaderMeasTime + DblQuote + splitter;
                     
                     String wVal;
-                    // Manual mode has no set measurement time, so "-" is written instead of
-                    // TimeSetting.
-                    if ((MeasurementMode)_AS60ConversionProjectItem.Data.InformationData.MeasurementMode == MeasurementMode.Manual)
+                    // In Leq mode "-" is written instead of TimeSetting, as the VM-55 print does.
+                    if (_AS60ConversionProjectItem.Data.InformationData.MeasurementMode == StoreMeasurementMode.Leq)
                     {
                         wVal = "-";
                     }

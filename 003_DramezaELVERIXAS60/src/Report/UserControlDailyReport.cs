@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using Drameza.ELVERIX.AS60.Analysis;
 
 namespace Drameza.ELVERIX.AS60.Report
 {
@@ -2012,7 +2013,7 @@ namespace Drameza.ELVERIX.AS60.Report
             //出力できるようにしておく。ファイルが既に存在する場合は、上書きする
             //前に確認するプロセスをここに書いておく
             //--->
-            if (AS60Config.Instance().CommonConfig.BreakWord == BreakWordType.Comma)
+            if (AS60Config.Instance().CommonConfig.BreakWord == BreakWord.Csv)
             {
                 // The filter is chosen by the same BreakWord setting the text handlers used when
                 // opening the dialog, so this comparison matches only text saves.
@@ -2550,7 +2551,7 @@ namespace Drameza.ELVERIX.AS60.Report
                 this.saveFileDialog.InitialDirectory = outputFile;
 
                 //データ区切り
-                if (AS60Config.Instance().CommonConfig.BreakWord == BreakWordType.Comma)
+                if (AS60Config.Instance().CommonConfig.BreakWord == BreakWord.Csv)
                 {
                     // The extension follows the configured separator, comma for .csv and anything
                     // else for .tsv. The filter set here is what saveFileDialog_FileOk compares to
@@ -2655,7 +2656,7 @@ namespace Drameza.ELVERIX.AS60.Report
                 this.saveFileDialog.InitialDirectory = outputFile;
 
                 //データ区切り
-                if (AS60Config.Instance().CommonConfig.BreakWord == BreakWordType.Comma)
+                if (AS60Config.Instance().CommonConfig.BreakWord == BreakWord.Csv)
                 {
                     this.saveFileDialog.FileName = fileName + ".csv";
                     this.saveFileDialog.Filter = Properties.Resources.ReportTextOutCSV;

@@ -230,9 +230,9 @@ namespace Drameza.ELVERIX.AS60.Report
             // Uses the same axis label handler as the on-screen charts, so both show the same
             // label text.
             chartClone.GetAxisLabel += new GetAxisLabelEventHandler(tChart_GetAxisLabel);
-            // The after-draw handler is attached only when the mode is not Electronic; electronic
-            // output is drawn without it.
-            if (pMode != PrintMode.Electronic)
+            // The after-draw handler is attached only when the mode is not Excel; Excel output is
+            // drawn without it.
+            if (pMode != PrintMode.Excel)
             {
                 chartClone.AfterDraw += new PaintChartEventHandler(tChart_AfterDraw);
             }
@@ -272,10 +272,10 @@ namespace Drameza.ELVERIX.AS60.Report
             chartClone.Chart.Axes.Bottom.Automatic = false;                     //横軸目盛りの自動調整
 
             YScaleItem yScale;
-            // The report type picks the Y scale (Calc uses PeriodScale, anything else uses
+            // The report type picks the Y scale (Period uses PeriodScale, anything else uses
             // DailyScale). It also picks which on-screen chart the X range is copied from. This is
             // independent of chartGrid, which picks the size and the data list.
-            if (chartReport == ReportType.Calc)
+            if (chartReport == ReportType.Period)
             {
                 yScale = _AS60ConversionProjectItem.Report.PeriodScale;
 

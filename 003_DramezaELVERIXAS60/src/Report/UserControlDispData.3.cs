@@ -79,7 +79,7 @@ namespace Drameza.ELVERIX.AS60.Report
 
                     if (_AS60ConversionProjectItem.Data.InformationData.MeasurementMode == StoreMeasurementMode.Auto1)
                     {
-                        if (AS60Config.Instance().ReportConfig.Auto1CalcTime500s == Auto1CalcTimeSpecified500.ON)
+                        if (AS60Config.Instance().ReportConfig.Auto1CalcTime500s == Valid.ON)
                         {
                             dbSec = 500d;
                         }
@@ -339,7 +339,7 @@ namespace Drameza.ELVERIX.AS60.Report
 
                     if (_AS60ConversionProjectItem.Data.InformationData.MeasurementMode == StoreMeasurementMode.Auto1)
                     {
-                        if (AS60Config.Instance().ReportConfig.Auto1CalcTime500s == Auto1CalcTimeSpecified500.ON)
+                        if (AS60Config.Instance().ReportConfig.Auto1CalcTime500s == Valid.ON)
                         {
                             dbSec = 500d;
                         }
@@ -513,7 +513,7 @@ namespace Drameza.ELVERIX.AS60.Report
 
                     if (_AS60ConversionProjectItem.Data.InformationData.MeasurementMode == StoreMeasurementMode.Auto1)
                     {
-                        if (AS60Config.Instance().ReportConfig.Auto1CalcTime500s == Auto1CalcTimeSpecified500.ON)
+                        if (AS60Config.Instance().ReportConfig.Auto1CalcTime500s == Valid.ON)
                         {
                             dbSec = 500d;
                         }

@@ -5,35 +5,6 @@ namespace Drameza.ELVERIX.AS60.Report
 {
     public partial class UserControlDispData : UserControl
     {
-        #region フィールド
-
-        /// <summary>
-        /// 時間帯別データ群のリスト
-        /// </summary>
-        private TimeZoneList _TimeZoneData;
-
-        /// <summary>
-        /// 報告書作成単位
-        /// </summary>
-        private AS60ConversionProjectItem _AS60ConversionProjectItem;
-
-        /// <summary>
-        /// 報告書種類
-        /// </summary>
-        private VibrationChannel _VibrationChannel;
-
-        #endregion
-
-        #region プロパティ
-
-        /// <summary>
-        /// 報告書表示設定のセット。
-        /// 振動データ表示画面に表示されている音圧レベルの選択情報を更新するのに使用。
-        /// </summary>
-        public ReportDisplay ReportDisplay { get; set; }
-
-        #endregion
-
         #region メソッド
 
         /// <summary>
@@ -142,11 +113,11 @@ namespace Drameza.ELVERIX.AS60.Report
                             case DataKind.LN3:
                             case DataKind.LN4:
                             case DataKind.LN5:
-                                dtgvtc.HeaderText = "*" + StringAdapter.DataKindToStrDisp(_NowDataKind);
+                                dtgvtc.HeaderText = "*" + StringAdapter.DataKindToStrDisp(_NowDataKind, false);
                                 break;
 
                             default:
-                                dtgvtc.HeaderText = "*" + StringAdapter.DataKindToStrDisp(_NowDataKind);
+                                dtgvtc.HeaderText = "*" + StringAdapter.DataKindToStrDisp(_NowDataKind, false);
                                 break;
                         }
 
@@ -537,11 +508,11 @@ namespace Drameza.ELVERIX.AS60.Report
                     case DataKind.LN3:
                     case DataKind.LN4:
                     case DataKind.LN5:
-                        dtgvtc.HeaderText = "*" + StringAdapter.DataKindToStrDisp(_NowDataKind);
+                        dtgvtc.HeaderText = "*" + StringAdapter.DataKindToStrDisp(_NowDataKind, false);
                         break;
                     
                     default:
-                        dtgvtc.HeaderText = "*" + StringAdapter.DataKindToStrDisp(_NowDataKind);
+                        dtgvtc.HeaderText = "*" + StringAdapter.DataKindToStrDisp(_NowDataKind, false);
                         break;
                 }
 
@@ -594,11 +565,11 @@ namespace Drameza.ELVERIX.AS60.Report
                     case DataKind.LN3:
                     case DataKind.LN4:
                     case DataKind.LN5:
-                        this.dataGridViewBaseTimeZone.Columns[i + 1].HeaderCell.Value = "*" + StringAdapter.DataKindToStrDisp(_CurrentDataKind);
+                        this.dataGridViewBaseTimeZone.Columns[i + 1].HeaderCell.Value = "*" + StringAdapter.DataKindToStrDisp(_CurrentDataKind, false);
                         break;
 
                     default:
-                        this.dataGridViewBaseTimeZone.Columns[i + 1].HeaderCell.Value = StringAdapter.DataKindToStrDisp(_CurrentDataKind);
+                        this.dataGridViewBaseTimeZone.Columns[i + 1].HeaderCell.Value = StringAdapter.DataKindToStrDisp(_CurrentDataKind, false);
                         break;
                 }
             }

@@ -74,7 +74,7 @@ namespace Drameza.ELVERIX.AS60.Report
             //2.測定項目作成
             for ( iCnt = 0; iCnt <= 4 - 1; iCnt++ )
             {
-                cDataAdditionKind = this.GetDataAdditionKindOfIndex( iCnt );
+                cDataAdditionKind = GetDataAdditionKindOfIndex( iCnt );
 
                 if ( !bUpperDisplay[ iCnt ] )
                     continue;
@@ -163,7 +163,7 @@ namespace Drameza.ELVERIX.AS60.Report
             // all kinds, and Lden comes last.
             for ( iBaseTimeIndex = 0; iBaseTimeIndex < 4; iBaseTimeIndex++ )
             {
-                cDataAdditionKind = this.GetDataAdditionKindOfIndex( iBaseTimeIndex );
+                cDataAdditionKind = GetDataAdditionKindOfIndex( iBaseTimeIndex );
 
                 if ( !bUpperDisplay[ iBaseTimeIndex ] )
                     continue;
@@ -265,7 +265,7 @@ namespace Drameza.ELVERIX.AS60.Report
                 iColumn = 1;
                 for ( iCnt = 0; iCnt < 4; iCnt++ )
                 {
-                    cDataAdditionKind = this.GetDataAdditionKindOfIndex( iCnt );
+                    cDataAdditionKind = GetDataAdditionKindOfIndex( iCnt );
 
                     // Maps the addition kind to its sound channel for the over and under flags;
                     // any other kind leaves Non.
@@ -397,8 +397,6 @@ namespace Drameza.ELVERIX.AS60.Report
             {
                 switch ( this._AS60ConversionProjectItem.Report.DailyScale )
                 {
-                    case DailyGraphScale._20to120dB:
-                    case DailyGraphScale._AutoScale:
                     default:
                     // Every daily scale choice spans midnight of the start date to the next
                     // midnight. In OLE date numbers that is one unit, for example N.0 to N+1.0.
@@ -411,7 +409,6 @@ namespace Drameza.ELVERIX.AS60.Report
             {
                 switch ( this._AS60ConversionProjectItem.Report.PeriodScale )
                 {
-                    case PeriodGraphScale._AutoScale :
                     default:
                     // Period charts span the rounded start to the rounded end of the measurement.
                     targetChart.Chart.Axes.Bottom.Minimum = CommonDef.RoundSecond(this._AS60ConversionProjectItem.Data.InformationData.StartDate).ToOADate();

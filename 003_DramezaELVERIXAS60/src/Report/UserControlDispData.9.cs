@@ -263,9 +263,9 @@ namespace Drameza.ELVERIX.AS60.Report
             // This label handler is attached in every print mode.
             tChart.GetAxisLabel += tChart_GetAxisLabel;
 #endregion
-            // The AfterDraw handler is attached only when the output is not an image, so image
-            // output is drawn without it.
-            if (pMode != PrintMode.Image)
+            // The AfterDraw handler is attached only when the output is not Excel, so the Excel
+            // image is drawn without it.
+            if (pMode != PrintMode.Excel)
             {
                 tChart.AfterDraw += new Steema.TeeChart.PaintChartEventHandler(tChart_AfterDraw);
             }

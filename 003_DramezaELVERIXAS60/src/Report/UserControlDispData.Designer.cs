@@ -561,6 +561,8 @@ namespace Drameza.ELVERIX.AS60.Report
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = AutoScaleMode.Font;
             this.Controls.Add(this.panel);
+            this.Controls.Add(this.splitter1);
+            this.Controls.Add(this.dataGridViewBaseTimeZone);
             this.Name = "UserControlDispData";
             this.panel.ResumeLayout(false);
             this.panelRangeOver.ResumeLayout(false);

@@ -34,7 +34,7 @@ namespace Drameza.ELVERIX.AS60.Report
         private System.Windows.Forms.Panel panelRangeOver;
         private System.Windows.Forms.Label labelDispOver;
 
-        private ReportType _ReportType = ReportType.AM;
+        private ReportType _ReportType = ReportType.Period;
 
         private StatisticsDataList _StatisticsValueList = null;
         private StatisticsDataList _StatisticsAverageList = null;   // 1時間平均値
@@ -70,13 +70,6 @@ namespace Drameza.ELVERIX.AS60.Report
         private TabSelectedIndexChanged _OnTabSelectedIndexChanged = null;
 
         private System.Windows.Forms.TabControl tabControlData;
-
-        /// <summary>
-        /// 「TabControl」コントロールのTabページを切り替えるときに発生するイベント
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        public delegate void TabSelectedIndexChanged(object sender, EventArgs e);
         #endregion
 
         /// <summary>

@@ -11,21 +11,10 @@ using Steema.TeeChart.Styles;
 
 using Drameza.ELVERIX.AS60.DataProcess;
 using Drameza.ELVERIX.AS60.Report.Properties;
+using Drameza.ELVERIX.AS60.Analysis;
 
 namespace Drameza.ELVERIX.AS60.Report
 {
-    #region delegate
-    /// <summary>
-    /// Called with true when a statistics run starts and with false when it ends.
-    /// </summary>
-    public delegate void GraphRunPeriod(bool run);
-    /// <summary>
-    /// Called when a memo box loses focus with its edit accepted, together with the item being
-    /// shown.
-    /// </summary>
-    public delegate void UpdateMemoPeriod(TextBox memo, AS60ConversionProjectItem aS60ConversionProjectItem);
-    #endregion
-
     /// <summary>
     /// 期間分析レポート表示ユーザコントロール。
     /// </summary>
@@ -257,7 +246,7 @@ namespace Drameza.ELVERIX.AS60.Report
 				_PrintDataVM57.PrintDocument.PrintController = new StandardPrintController();
 				printDialog.Document = _PrintDataVM57.PrintDocument;
 			}
-			else if (Common.Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName) || Common.Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
+			else if (Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName) || Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
 			{
                 // Sound machines multiply by the number of checked and valid sound channels, from
                 // 0 to 4.
@@ -426,7 +415,7 @@ namespace Drameza.ELVERIX.AS60.Report
 			}
 			else
 			{
-				if (Common.Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName))
+				if (Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName))
 				{
                     Dictionary<int, TChart> charts = new Dictionary<int, TChart>();
                     // Sound machines use four chart keys, 0 to 3, one per sound channel index.
@@ -437,10 +426,10 @@ namespace Drameza.ELVERIX.AS60.Report
 					_PrintData.SetPeriodData(_PeriodStatistics, _AS60ConversionProject, _AS60ConversionProjectItem, GetSelectSoundChannel(), charts);
 					_PrintData.PrintDocument.PrintPage += new PrintPageEventHandler(_PrintData.pdPeriod_CalcValueNL43);
 				}
-				else if (Common.Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
+				else if (Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
 				{
 					// This measurement mode is set before SetPeriodData, only on the 43RT path.
-					_PrintData.StoreMeasurementMode_Period = Common.Common.StoreModePeriod;
+					_PrintData.StoreMeasurementMode_Period = Common.StoreModePeriod;
                     Dictionary<int, TChart> charts = new Dictionary<int, TChart>();
                     charts[0] = userControlDispData.GetChartChannel(ReportType.Period, GridDataType.Calc, 0, PrintMode.Print);
                     charts[1] = userControlDispData.GetChartChannel(ReportType.Period, GridDataType.Calc, 1, PrintMode.Print);
@@ -478,11 +467,11 @@ namespace Drameza.ELVERIX.AS60.Report
                     // The detach repeats the same machine tests as the attach above, so both
                     // chains must stay in step. A changed test would detach a handler that was
                     // never attached and leave the real one in place.
-                    if (Common.Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName))
+                    if (Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName))
                     {
                         _PrintData.PrintDocument.PrintPage -= new PrintPageEventHandler(_PrintData.pdPeriod_CalcValueNL43);
                     }
-                    else if (Common.Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
+                    else if (Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
                     {
                         _PrintData.PrintDocument.PrintPage -= new PrintPageEventHandler(_PrintData.pdPeriod_CalcValue43RT);
                     }
@@ -527,7 +516,7 @@ namespace Drameza.ELVERIX.AS60.Report
 				_PrintDataVM57.PrintDocument.PrintController = new StandardPrintController();
 				printDialog.Document = _PrintDataVM57.PrintDocument;
 			}
-			else if (Common.Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName) || Common.Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
+			else if (Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName) || Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
 			{
                 alarmCount = alarmCount * GetSoundCount();
 				_PrintData.PrintDocument.PrintController = new StandardPrintController();
@@ -674,7 +663,7 @@ namespace Drameza.ELVERIX.AS60.Report
 			}
 			else
 			{
-				if (Common.Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName))
+				if (Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName))
 				{
                     Dictionary<int, TChart> charts = new Dictionary<int, TChart>();
                     charts[0] = userControlDispData.GetChartChannel(ReportType.Period, GridDataType.Average, 0, PrintMode.Print);
@@ -684,9 +673,9 @@ namespace Drameza.ELVERIX.AS60.Report
 					_PrintData.SetPeriodData(_PeriodStatistics, _AS60ConversionProject, _AS60ConversionProjectItem, GetSelectSoundChannel(), charts);
 					_PrintData.PrintDocument.PrintPage += new PrintPageEventHandler(_PrintData.pdPeriod_AverageValueNL43);
 				}
-				else if (Common.Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
+				else if (Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
 				{
-					_PrintData.StoreMeasurementMode_Period = Common.Common.StoreModePeriod;
+					_PrintData.StoreMeasurementMode_Period = Common.StoreModePeriod;
                     Dictionary<int, TChart> charts = new Dictionary<int, TChart>();
                     charts[0] = userControlDispData.GetChartChannel(ReportType.Period, GridDataType.Average, 0, PrintMode.Print);
                     charts[1] = userControlDispData.GetChartChannel(ReportType.Period, GridDataType.Average, 1, PrintMode.Print);
@@ -719,11 +708,11 @@ namespace Drameza.ELVERIX.AS60.Report
                 }
                 finally
                 {
-                    if (Common.Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName))
+                    if (Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName))
                     {
                         _PrintData.PrintDocument.PrintPage -= new PrintPageEventHandler(_PrintData.pdPeriod_AverageValueNL43);
                     }
-                    else if (Common.Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
+                    else if (Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
                     {
                         _PrintData.PrintDocument.PrintPage -= new PrintPageEventHandler(_PrintData.pdPeriod_AverageValue43RT);
                     }
@@ -756,7 +745,7 @@ namespace Drameza.ELVERIX.AS60.Report
                 saveFileDialog.InitialDirectory = oldFolder;
                 // The list separator setting picks the extension: comma gives .csv, anything else
                 // .tsv.
-                if (AS60Config.Instance().CommonConfig.BreakWord == ListSeparator.Comma)
+                if (AS60Config.Instance().CommonConfig.BreakWord == BreakWord.Csv)
                 {
                     saveFileDialog.FileName = fileName + ".csv";
                     saveFileDialog.Filter = Resources.ReportTextOutCSV;
@@ -847,7 +836,7 @@ namespace Drameza.ELVERIX.AS60.Report
                 _TextOutput.SetPeriodData(_PeriodStatistics, _AS60ConversionProject, _AS60ConversionProjectItem);
                 fileName = _TextOutput.MakeTextFileName(OutputDataType.TextPeriodCalc, 0);
                 saveFileDialog.InitialDirectory = oldFolder;
-                if (AS60Config.Instance().CommonConfig.BreakWord == ListSeparator.Comma)
+                if (AS60Config.Instance().CommonConfig.BreakWord == BreakWord.Csv)
                 {
                     saveFileDialog.FileName = fileName + ".csv";
                     saveFileDialog.Filter = Resources.ReportTextOutCSV;
@@ -968,8 +957,8 @@ namespace Drameza.ELVERIX.AS60.Report
                 else if (_AS60ConversionProjectItem.Data.InformationData.MachineDisplay == MachineDisplayType.Sound)
                 {
                     _ExcelOutput.SoundChannel = GetSelectSoundChannel();
-                    if (Common.Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName)
-                        || Common.Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
+                    if (Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName)
+                        || Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
                     {
                         _ExcelOutput.SetPeriodData(
                             this.userControlDispData.GetChartChannel(ReportType.Period, GridDataType.Calc, 0, PrintMode.Excel), 0);
@@ -1093,8 +1082,8 @@ namespace Drameza.ELVERIX.AS60.Report
                 else if (_AS60ConversionProjectItem.Data.InformationData.MachineDisplay == MachineDisplayType.Sound)
                 {
                     _ExcelOutput.SoundChannel = GetSelectSoundChannel();
-                    if (Common.Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName)
-                        || Common.Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
+                    if (Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName)
+                        || Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
                     {
                         _ExcelOutput.SetPeriodData(
                             this.userControlDispData.GetChartChannel(ReportType.Period, GridDataType.Average, 0, PrintMode.Excel), 0);
@@ -1165,8 +1154,8 @@ namespace Drameza.ELVERIX.AS60.Report
             else if (_AS60ConversionProjectItem.Data.InformationData.MachineDisplay == MachineDisplayType.Sound)
             {
                 _ExcelOutput.SoundChannel = GetSelectSoundChannel();
-                if (Common.Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName)
-                    || Common.Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
+                if (Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName)
+                    || Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
                 {
                     _ExcelOutput.SetPeriodData(
                         this.userControlDispData.GetChartChannel(ReportType.Period, GridDataType.Average, 0, PrintMode.Excel), 0);
@@ -1444,7 +1433,7 @@ namespace Drameza.ELVERIX.AS60.Report
             {
                 textBoxDataRangeEnd.Text = StringAdapter.DateTimeToString(
                     _AS60ConversionProjectItem.Report.PeriodEndDate.AddMinutes(1), false);
-                _DataEndDateTime = Common.Common.DateTimeParse(textBoxDataRangeEnd.Text, false);
+                _DataEndDateTime = Common.DateTimeParse(textBoxDataRangeEnd.Text, false);
             }
             // _DataTimeRange is the minute-resolution length of the recording that the stepping
             // methods compare against.
@@ -1475,7 +1464,7 @@ namespace Drameza.ELVERIX.AS60.Report
 			
 			textBoxMeasure.Text = StringAdapter.MachineTypeToStr(_AS60ConversionProjectItem.Data.InformationData.MachineName);
 			textBoxSerialID.Text = _AS60ConversionProjectItem.Data.InformationData.SerialNumber;
-			if (Common.Common.HasIndex4(_AS60ConversionProjectItem.Data.InformationData.MachineName))
+			if (Common.HasIndex4(_AS60ConversionProjectItem.Data.InformationData.MachineName))
 			{
 				// For machines with a four-digit index, MachineID is parsed as an integer and
 				// zero-padded. Example: "12" becomes "0012". Text that is not numeric makes
@@ -1588,7 +1577,7 @@ namespace Drameza.ELVERIX.AS60.Report
                 this.checkBoxSelectSub2.Visible = false;
                 this.checkBoxSelectSub3.Visible = false;
             }
-            else if (Common.Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName) || Common.Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
+            else if (Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName) || Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
             {
                 this.checkBoxSelectMain.Text = "ch: Main";
                 this.checkBoxSelectSub1.Text = "ch: Sub1";
@@ -1630,8 +1619,8 @@ namespace Drameza.ELVERIX.AS60.Report
                 labelOver.Visible = this._AS60ConversionProjectItem.Data.InformationData.SelectOverData(
                     this._AS60ConversionProjectItem.Report.PeriodStartDate, this._AS60ConversionProjectItem.Data.InformationData.EndDate, ch);
 			}
-            else if (Common.Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName)
-                || Common.Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
+            else if (Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName)
+                || Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
             {
                 SoundChannel ch = GetSelectSoundChannel();
                 labelOver.Visible = this._AS60ConversionProjectItem.Data.InformationData.SelectOverData(
@@ -1776,7 +1765,7 @@ namespace Drameza.ELVERIX.AS60.Report
                             userControlDispData.UpdateVibrationChannel(ReportType.Period, false);
                         }
                     }
-                    else if (Common.Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName) || Common.Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
+                    else if (Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName) || Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
                     {
                         userControlDispData.ReportDisplay.Assign(_AS60ConversionProjectItem.Report.ReportDisplay);
                         userControlDispData.Sound = GetSelectSoundChannel();
@@ -2523,7 +2512,7 @@ namespace Drameza.ELVERIX.AS60.Report
 				// channels with both Lv and Lva unchecked give 2 × 0 = 0, which disables output.
 				valid = (!(this.GetChannelCount() * this.GetLvLvaCount() == 0));
 			}
-            else if (Common.Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName) || Common.Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
+            else if (Common.IsNL43Series(_AS60ConversionProjectItem.Data.InformationData.MachineName) || Common.IsNX43RT63RT(_AS60ConversionProjectItem.Data.InformationData.MachineName))
             {
                 valid = (!(this.GetSoundCount() == 0));
             }
