@@ -43,7 +43,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         /// </summary>
         public void setOverUnderNL43(bool[] over, bool[] under, AS60ConversionItem ReadData)
         {
-            // over and under need at least 4 entries each, and index i is sound channel i + 1.
+            // over and under need at least 4 entries each, and index i is the sound channel flag
+            // 1 << i (Main, Sub1 to Sub3).
             // Each channel opens and closes its intervals on its own, so one sample can close one
             // channel's interval while another channel's stays open.
             for (int i = 0; i < 4; i++)
@@ -72,8 +73,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         item.StartDate = OvrStaDateTime[i];
                         item.EndDate = OvrEndDateTime[i];
 
-                        // Channel enum values start at 1, so index 0 maps to value 1.
-                        SoundChannel wch = (SoundChannel)(i + 1);
+                        SoundChannel wch = (SoundChannel)(1 << i);
                         mInfo.OverDataSoundList(wch).AddItem(item);
 
                         OvrStaDateTime[i] = DateTime.MinValue;
@@ -105,7 +105,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         item.StartDate = UndStaDateTime[i];
                         item.EndDate = UndEndDateTime[i];
 
-                        SoundChannel wch = (SoundChannel)(i + 1);
+                        SoundChannel wch = (SoundChannel)(1 << i);
                         mInfo.UnderDataSoundList(wch).AddItem(item);
 
                         UndStaDateTime[i] = DateTime.MinValue;
@@ -132,7 +132,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     item.StartDate = OvrStaDateTime[i];
                     item.EndDate = OvrEndDateTime[i];
 
-                    SoundChannel wCh = (SoundChannel)(i + 1);
+                    SoundChannel wCh = (SoundChannel)(1 << i);
                     mInfo.OverDataSoundList(wCh).AddItem(item);
                 }
 
@@ -143,7 +143,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     item.StartDate = UndStaDateTime[i];
                     item.EndDate = UndEndDateTime[i];
 
-                    SoundChannel wCh = (SoundChannel)(i + 1);
+                    SoundChannel wCh = (SoundChannel)(1 << i);
                     mInfo.UnderDataSoundList(wCh).AddItem(item);
                 }
             }

@@ -43,7 +43,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         /// </summary>
         public void setOverUnderVM(bool[] over, bool[] under, AS60ConversionItem ReadData)
         {
-            // over and under need at least 3 entries each, and index i is vibration channel i + 1.
+            // over and under need at least 3 entries each, and index i is the vibration channel
+            // flag 1 << i (X, Y, Z).
             // Each channel opens and closes its intervals on its own, so one sample can close one
             // channel's interval while another channel's stays open.
             for (int i = 0; i < 3; i++)
@@ -72,8 +73,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         item.StartDate = OvrStaDateTime[i];
                         item.EndDate = OvrEndDateTime[i];
 
-                        // Channel enum values start at 1, so index 0 maps to value 1.
-                        VibrationChannel wCh = (VibrationChannel)(i + 1);
+                        VibrationChannel wCh = (VibrationChannel)(1 << i);
                         mInfo.OverDataVibrationList(wCh).AddItem(item);
 
                         OvrStaDateTime[i] = DateTime.MinValue;
@@ -105,7 +105,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         item.StartDate = UndStaDateTime[i];
                         item.EndDate = UndEndDateTime[i];
 
-                        VibrationChannel wCh = (VibrationChannel)(i + 1);
+                        VibrationChannel wCh = (VibrationChannel)(1 << i);
                         mInfo.UnderDataVibrationList(wCh).AddItem(item);
 
                         UndStaDateTime[i] = DateTime.MinValue;
@@ -132,7 +132,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     item.StartDate = OvrStaDateTime[i];
                     item.EndDate = OvrEndDateTime[i];
 
-                    VibrationChannel wCh = (VibrationChannel)(i + 1);
+                    VibrationChannel wCh = (VibrationChannel)(1 << i);
                     mInfo.OverDataVibrationList(wCh).AddItem(item);
                 }
 
@@ -143,7 +143,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     item.StartDate = UndStaDateTime[i];
                     item.EndDate = UndEndDateTime[i];
 
-                    VibrationChannel wCh = (VibrationChannel)(i + 1);
+                    VibrationChannel wCh = (VibrationChannel)(1 << i);
                     mInfo.UnderDataVibrationList(wCh).AddItem(item);
                 }
             }
