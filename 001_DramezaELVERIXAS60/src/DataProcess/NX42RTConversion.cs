@@ -532,7 +532,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         {
                             powColumn = subColumn;
                             subColumn = powColumn + 1;
-                            if( _Items[dIndex].InformationData.Ly != CommonConst.String_Off )
+                            if( _Items[dIndex].InformationData.Ly != CommonConst.OFF )
                             {
                                 lyColumn = powColumn + 1;
                             }
@@ -543,8 +543,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         // match the file's column layout one for one.
                         for (j = 0; j < _Items[dIndex].InformationData.DataItem.Count; j++)
                         {
-                            if((_Items[dIndex].InformationData.DataItem[j].Octave >= DataAdditionKind.OBand1)
-                                && (_Items[dIndex].InformationData.DataItem[j].Octave <= DataAdditionKind.OBand64))
+                            if((_Items[dIndex].InformationData.DataItem[j].Octave >= DataAdditionKind.POA)
+                                && (_Items[dIndex].InformationData.DataItem[j].Octave <= DataAdditionKind.OctThird_20k))
                             {
                                 value = Common.SingleParse(strBuffers[i]);
                                 if( value != float.MinValue )
@@ -575,7 +575,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 // With Lpeak as Ly, the Ly column follows the sub value. It is
                                 // skipped here so the next item does not read it, because the Ly
                                 // item reads it separately through lyColumn.
-                                if (_Items[dIndex].InformationData.Ly == CommonConst.String_Lpeak)
+                                if (_Items[dIndex].InformationData.Ly == CommonConst.Lpeak)
                                 {
                                     i++;
                                 }
@@ -602,11 +602,11 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         
                         //Over
                         supStrBuffer = strBuffers[i].Trim();
-                        _OverSupplementData.SupplementDataCheck(supStrBuffer, CommonConst.String_Over, as60Data.EventDateTime, samplingTime);
+                        _OverSupplementData.SupplementDataCheck(supStrBuffer, CommonConst.Over, as60Data.EventDateTime, samplingTime);
                         i++;
                         //Under
                         supStrBuffer = strBuffers[i].Trim();
-                        _UnderSupplementData.SupplementDataCheck(supStrBuffer, CommonConst.String_Under, as60Data.EventDateTime, samplingTime);
+                        _UnderSupplementData.SupplementDataCheck(supStrBuffer, CommonConst.Under, as60Data.EventDateTime, samplingTime);
                         // Two columns are advanced here, so the column between Under and Marker1
                         // is never read.
                         i += 2;
@@ -835,7 +835,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             // value in column 1, and other labels are ignored.
                             if(rCount >= 9) 
                             {
-                                if ((_Items[dIndex].InformationData.Ly != CommonConst.String_Off) && (strBuffers[0] == "Ly"))
+                                if ((_Items[dIndex].InformationData.Ly != CommonConst.OFF) && (strBuffers[0] == "Ly"))
                                 {
                                     value = Common.SingleParse(strBuffers[1]);
                                     if (value != float.MinValue)
@@ -845,7 +845,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     as60Data.Add(_Items[dIndex].InformationData.DataItem[j].Index, _Items[dIndex].InformationData.DataItem[j].Octave, value);
                                     j++;
                                 }
-                                else if ((_Items[dIndex].InformationData.Ly2 != CommonConst.String_Off) && (strBuffers[0] == "Ly2"))
+                                else if ((_Items[dIndex].InformationData.Ly2 != CommonConst.OFF) && (strBuffers[0] == "Ly2"))
                                 {
                                     value = Common.SingleParse(strBuffers[1]);
                                     if (value != float.MinValue)
@@ -856,15 +856,15 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     j++;
                                 }
 
-                                if( strBuffers[0] == CommonConst.String_Over )
+                                if( strBuffers[0] == CommonConst.Over )
                                 {
                                     supStrBuffer = strBuffers[1].Trim();
-                                    _OverSupplementData.SupplementDataCheck(supStrBuffer, CommonConst.String_Over, as60Data.EventDateTime, samplingTime);
+                                    _OverSupplementData.SupplementDataCheck(supStrBuffer, CommonConst.Over, as60Data.EventDateTime, samplingTime);
                                 }
-                                if( strBuffers[0] == CommonConst.String_Under )
+                                if( strBuffers[0] == CommonConst.Under )
                                 {
                                     supStrBuffer = strBuffers[1].Trim();
-                                    _UnderSupplementData.SupplementDataCheck(supStrBuffer, CommonConst.String_Under, as60Data.EventDateTime, samplingTime);
+                                    _UnderSupplementData.SupplementDataCheck(supStrBuffer, CommonConst.Under, as60Data.EventDateTime, samplingTime);
                                 }
                             }
                             else
@@ -1021,7 +1021,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 // The "_Lp"/"_Leq" suffix is added only when both modes were stored, so a
                 // single-mode store keeps the plain file name. Spaces are removed before comparing
                 // with Off.
-                if (dataList[Lp_Store_Interval].Replace(" ","") != CommonConst.String_Off && dataList[Leq_Measure_Interval].Replace(" ","") != CommonConst.String_Off)
+                if (dataList[Lp_Store_Interval].Replace(" ","") != CommonConst.OFF && dataList[Leq_Measure_Interval].Replace(" ","") != CommonConst.OFF)
                 {
                     lpFileName = lpFileName + "_" + StoreMeasurementMode.Lp;
                     leqFileName = leqFileName + "_" + StoreMeasurementMode.Leq;
@@ -1029,7 +1029,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                 //Analysis Mode(Octave/1/3Octave)
                 analysisMode = dataList[Analysis_Mode];
-                if (dataList[Sub_Channel] != CommonConst.String_Off)
+                if (dataList[Sub_Channel] != CommonConst.OFF)
                 {
                     _SubChannel = true;
                 }
@@ -1039,7 +1039,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 banTime = dataList[Band_Time_Weighting];
 
                 // パワーサム
-                if ( dataList[Display_Power] != CommonConst.String_Off )
+                if ( dataList[Display_Power] != CommonConst.OFF )
                 {
                     _PowerSum = true;
                 }
@@ -1052,7 +1052,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 #region Lpデータ
 
                 //インターバル間隔表示
-                if (dataList[Lp_Store_Interval].Replace(" ","") != CommonConst.String_Off && _LpDataCount > 0)
+                if (dataList[Lp_Store_Interval].Replace(" ","") != CommonConst.OFF && _LpDataCount > 0)
                 {
                     //計算データ設定
                     AS60ConversionData asDt = new AS60ConversionData();
@@ -1109,8 +1109,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         // IsSamplingCycle100_10ms reads the SamplingCycle set just above, so that
                         // assignment must come first. Ly is turned off in both the item and
                         // _LyType, so later steps see the same value.
-                        _Items[itemNo].InformationData.Ly = CommonConst.String_Off;
-                        _LyType = CommonConst.String_Off;
+                        _Items[itemNo].InformationData.Ly = CommonConst.OFF;
+                        _LyType = CommonConst.OFF;
                     }
                     //計算間隔
                     _Items[itemNo].InformationData.TimeSetting = Common.ReadDataNull(dataList[Leq_Measure_Interval]);
@@ -1136,7 +1136,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                 #region Leqデータ
                 //LEQ表示
-                if (dataList[Leq_Measure_Interval].Replace(" ", "") != CommonConst.String_Off && _LeqDataCount > 0)
+                if (dataList[Leq_Measure_Interval].Replace(" ", "") != CommonConst.OFF && _LeqDataCount > 0)
                 {
                     //計算データ設定
                     AS60ConversionData asDt = new AS60ConversionData();
@@ -1183,7 +1183,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     string lpSampIntg = _Items[itemNo].InformationData.SamplingCycle;
                     if ((_SubChannel == false) || (lpSampIntg == "100 ms") || (lpSampIntg == "10ms"))
                     {
-                        _LyType = CommonConst.String_Off;
+                        _LyType = CommonConst.OFF;
                     }
 
                     //Ly2条件
@@ -1342,58 +1342,58 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             rowNo = 0;
             switch(info.Band_Frequency)
             {
-                case CommonConst.String_WeightingA:
+                case CommonConst.A:
                     leqDataKind[rowNo++] = DataKind.LAeq;
                     leqDataKind[rowNo++] = DataKind.LAE;
                     switch(info.Band_Time)
                     {
-                        case CommonConst.String_TimeF:
+                        case CommonConst.F:
                             leqDataKind[rowNo++] = DataKind.LAFmax;
                             leqDataKind[rowNo++] = DataKind.LAFmin;
                             break;
-                        case CommonConst.String_TimeS:
+                        case CommonConst.S:
                             leqDataKind[rowNo++] = DataKind.LASmax;
                             leqDataKind[rowNo++] = DataKind.LASmin;
                             break;
-                        case CommonConst.String_TimeI:
+                        case CommonConst.I:
                             leqDataKind[rowNo++] = DataKind.LAImax;
                             leqDataKind[rowNo++] = DataKind.LAImin;
                             break;
                     }
                     break;
-                case CommonConst.String_WeightingC:
+                case CommonConst.C:
                     leqDataKind[rowNo++] = DataKind.LCeq;
                     leqDataKind[rowNo++] = DataKind.LCE;
                     switch(info.Band_Time)
                     {
-                        case CommonConst.String_TimeF:
+                        case CommonConst.F:
                             leqDataKind[rowNo++] = DataKind.LCFmax;
                             leqDataKind[rowNo++] = DataKind.LCFmin;
                             break;
-                        case CommonConst.String_TimeS:
+                        case CommonConst.S:
                             leqDataKind[rowNo++] = DataKind.LCSmax;
                             leqDataKind[rowNo++] = DataKind.LCSmin;
                             break;
-                        case CommonConst.String_TimeI:
+                        case CommonConst.I:
                             leqDataKind[rowNo++] = DataKind.LCImax;
                             leqDataKind[rowNo++] = DataKind.LCImin;
                             break;
                     }
                     break;
-                case CommonConst.String_WeightingZ:
+                case CommonConst.Z:
                     leqDataKind[rowNo++] = DataKind.LZeq;
                     leqDataKind[rowNo++] = DataKind.LZE;
                     switch(info.Band_Time)
                     {
-                        case CommonConst.String_TimeF:
+                        case CommonConst.F:
                             leqDataKind[rowNo++] = DataKind.LZFmax;
                             leqDataKind[rowNo++] = DataKind.LZFmin;
                             break;
-                        case CommonConst.String_TimeS:
+                        case CommonConst.S:
                             leqDataKind[rowNo++] = DataKind.LZSmax;
                             leqDataKind[rowNo++] = DataKind.LZSmin;
                             break;
-                        case CommonConst.String_TimeI:
+                        case CommonConst.I:
                             leqDataKind[rowNo++] = DataKind.LZImax;
                             leqDataKind[rowNo++] = DataKind.LZImin;
                             break;
@@ -1413,7 +1413,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 DataKind getData;
 
                 //アナライズモードによりデータ分け
-                if (info.AnalysisMode == CommonConst.String_Octave)
+                if (info.AnalysisMode == CommonConst.NX42RTOctave1Mode)
                 {
                     getData = Common.GetDataKindIndex(info.MachineName, info.AttributeFreq, info.AttributeTime, d);
 
@@ -1448,12 +1448,12 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
             // Ly needs the sub channel. Without it no Ly kind is added and no Ly row is read into
             // DataItem.
-            if ((info.Ly != CommonConst.String_Off) && (_SubChannel == true))
+            if ((info.Ly != CommonConst.OFF) && (_SubChannel == true))
             {
                 GetSubChannelLyDataKind(info, _LyType, ref displayData);
             }
 
-            if ((info.Ly2 != CommonConst.String_Off) && (_SubChannel == true))
+            if ((info.Ly2 != CommonConst.OFF) && (_SubChannel == true))
             {
                 //無効データチェック
                 if (displayData.IsValidNotBand(Common.StringToDataKind(info.Ly2)) == false)
@@ -1465,8 +1465,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 {
                     // Otherwise Ly2 is switched off in both places, so the Leq reader skips the
                     // Ly2 row and DataItem stays in step with the values read.
-                    _Ly2Type = CommonConst.String_Off;
-                    info.Ly2 = CommonConst.String_Off;
+                    _Ly2Type = CommonConst.OFF;
+                    info.Ly2 = CommonConst.OFF;
                 }
             }
             //info.DataKindListに格納
@@ -1488,9 +1488,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             // 100 ms or 10 ms cycle also eq, max and min. The band kind from "L" + band weighting
             // + band time is added for every band. Ly is added only for Lpeak with the sub
             // channel.
-            if (info.AttributeFreq == CommonConst.String_WeightingA)
+            if (info.AttributeFreq == CommonConst.A)
             {
-                if (info.AttributeTime == CommonConst.String_TimeF)
+                if (info.AttributeTime == CommonConst.F)
                 {
                     displayData.Add(DataKind.LAF, DataAdditionKind.Main);
                     if (info.IsSamplingCycle100_10ms() == true)
@@ -1500,7 +1500,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         displayData.Add(DataKind.LAFmin, DataAdditionKind.Main);
                     }
                 }
-                else if (info.AttributeTime == CommonConst.String_TimeS)
+                else if (info.AttributeTime == CommonConst.S)
                 {
                     displayData.Add(DataKind.LAS, DataAdditionKind.Main);
                     if (info.IsSamplingCycle100_10ms() == true)
@@ -1510,7 +1510,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         displayData.Add(DataKind.LASmin, DataAdditionKind.Main);
                     }
                 }
-                else if (info.AttributeTime == CommonConst.String_TimeI)
+                else if (info.AttributeTime == CommonConst.I)
                 {
                     displayData.Add(DataKind.LAI, DataAdditionKind.Main);
                     if (info.IsSamplingCycle100_10ms() == true)
@@ -1521,9 +1521,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     }
                 }
             }
-            else if (info.AttributeFreq == CommonConst.String_WeightingC)
+            else if (info.AttributeFreq == CommonConst.C)
             {
-                if (info.AttributeTime == CommonConst.String_TimeF)
+                if (info.AttributeTime == CommonConst.F)
                 {
                     displayData.Add(DataKind.LCF, DataAdditionKind.Main);
                     if (info.IsSamplingCycle100_10ms() == true)
@@ -1533,7 +1533,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         displayData.Add(DataKind.LCFmin, DataAdditionKind.Main);
                     }
                 }
-                else if (info.AttributeTime == CommonConst.String_TimeS)
+                else if (info.AttributeTime == CommonConst.S)
                 {
                     displayData.Add(DataKind.LCS, DataAdditionKind.Main);
                     if (info.IsSamplingCycle100_10ms() == true)
@@ -1543,7 +1543,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         displayData.Add(DataKind.LCSmin, DataAdditionKind.Main);
                     }
                 }
-                else if (info.AttributeTime == CommonConst.String_TimeI)
+                else if (info.AttributeTime == CommonConst.I)
                 {
                     displayData.Add(DataKind.LCI, DataAdditionKind.Main);
                     if (info.IsSamplingCycle100_10ms() == true)
@@ -1554,9 +1554,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     }
                 }
             }
-            else if (info.AttributeFreq == CommonConst.String_WeightingZ)
+            else if (info.AttributeFreq == CommonConst.Z)
             {
-                if (info.AttributeTime == CommonConst.String_TimeF)
+                if (info.AttributeTime == CommonConst.F)
                 {
                     displayData.Add(DataKind.LZF, DataAdditionKind.Main);
                     if (info.IsSamplingCycle100_10ms() == true)
@@ -1566,7 +1566,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         displayData.Add(DataKind.LZFmin, DataAdditionKind.Main);
                     }
                 }
-                else if (info.AttributeTime == CommonConst.String_TimeS)
+                else if (info.AttributeTime == CommonConst.S)
                 {
                     displayData.Add(DataKind.LZS, DataAdditionKind.Main);
                     if (info.IsSamplingCycle100_10ms() == true)
@@ -1576,7 +1576,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         displayData.Add(DataKind.LZSmin, DataAdditionKind.Main);
                     }
                 }
-                else if (info.AttributeTime == CommonConst.String_TimeI)
+                else if (info.AttributeTime == CommonConst.I)
                 {
                     displayData.Add(DataKind.LZI, DataAdditionKind.Main);
                     if (info.IsSamplingCycle100_10ms() == true)
@@ -1591,7 +1591,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             DataKind getData = DataKind.NoData;
             //Band設定
             getData = Common.StringToDataKind("L" + info.Band_Frequency + info.Band_Time);
-            if (info.AnalysisMode == CommonConst.String_Octave)
+            if (info.AnalysisMode == CommonConst.NX42RTOctave1Mode)
             {
                 // Bands follow the analysis mode, with the 1/1 octave list for Octave and the 1/3
                 // list otherwise. POA is included only with power sum.
@@ -1615,7 +1615,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             }
             // Only Lpeak adds a Ly kind for Lp data, and the Lp reader skips its column in the
             // same case.
-            if (info.Ly == CommonConst.String_Lpeak)
+            if (info.Ly == CommonConst.Lpeak)
             {
                 if (_SubChannel == true)
                 {
@@ -1661,45 +1661,45 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             string getData = "";
 
             //計算方式変換(LEQ系)
-            if (_LyType == CommonConst.String_Ltm5)
+            if (_LyType == CommonConst.Ltm5)
             {
-                if ((info.Sub_Frequency == CommonConst.String_WeightingA) && (info.Sub_Time == CommonConst.String_TimeF))
+                if ((info.Sub_Frequency == CommonConst.A) && (info.Sub_Time == CommonConst.F))
                 {
-                    getData = "LA" + CommonConst.String_Ltm5.Substring(1, 3);
+                    getData = "LA" + CommonConst.Ltm5.Substring(1, 3);
                 }
             }
-            else if (_LyType == CommonConst.String_Leq)
+            else if (_LyType == CommonConst.Leq)
             {
-                if ((info.Sub_Frequency == CommonConst.String_WeightingA) && (info.Sub_Time == CommonConst.String_TimeI))
+                if ((info.Sub_Frequency == CommonConst.A) && (info.Sub_Time == CommonConst.I))
                 {
-                    getData = "LAI" + CommonConst.String_Leq.Substring(1, 2);
+                    getData = "LAI" + CommonConst.Leq.Substring(1, 2);
                 }
-                else if ((info.Sub_Frequency == CommonConst.String_WeightingC) && ((info.Sub_Time == CommonConst.String_TimeF) || (info.Sub_Time == CommonConst.String_TimeS)))
+                else if ((info.Sub_Frequency == CommonConst.C) && ((info.Sub_Time == CommonConst.F) || (info.Sub_Time == CommonConst.S)))
                 {
-                    getData = "LC" + CommonConst.String_Leq.Substring(1, 2);
+                    getData = "LC" + CommonConst.Leq.Substring(1, 2);
                 }
                 //Z無し
             }
-            else if (_LyType == CommonConst.String_Lmax)
+            else if (_LyType == CommonConst.Lmax)
             {
-                if ((info.Sub_Frequency == CommonConst.String_WeightingA) && (info.Sub_Time == CommonConst.String_TimeI))
+                if ((info.Sub_Frequency == CommonConst.A) && (info.Sub_Time == CommonConst.I))
                 {
-                    getData = "LAI" + CommonConst.String_Lmax.Substring(1, 3);
+                    getData = "LAI" + CommonConst.Lmax.Substring(1, 3);
                 }
             }
-            else if (_LyType == CommonConst.String_Lpeak)
+            else if (_LyType == CommonConst.Lpeak)
             {
-                if ((info.Sub_Frequency == CommonConst.String_WeightingC) && (info.Sub_Time == CommonConst.String_TimeF))
+                if ((info.Sub_Frequency == CommonConst.C) && (info.Sub_Time == CommonConst.F))
                 {
-                    getData = "LC" + CommonConst.String_Lpeak.Substring(1, 4);
+                    getData = "LC" + CommonConst.Lpeak.Substring(1, 4);
                 }
-                else if ((info.Sub_Frequency == CommonConst.String_WeightingC) && (info.Sub_Time == CommonConst.String_TimeS))
+                else if ((info.Sub_Frequency == CommonConst.C) && (info.Sub_Time == CommonConst.S))
                 {
-                    getData = "LC" + CommonConst.String_Lpeak.Substring(1, 4);
+                    getData = "LC" + CommonConst.Lpeak.Substring(1, 4);
                 }
-                else if (info.Sub_Frequency == CommonConst.String_WeightingZ)
+                else if (info.Sub_Frequency == CommonConst.Z)
                 {
-                    getData = "LZ" + CommonConst.String_Lpeak.Substring(1, 4);
+                    getData = "LZ" + CommonConst.Lpeak.Substring(1, 4);
                 }
             }
 
@@ -1708,8 +1708,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             {
                 // With no usable combination Ly is switched off in both _LyType and info. The
                 // readers then do not look for a Ly value.
-                _LyType = CommonConst.String_Off;
-                info.Ly = CommonConst.String_Off;
+                _LyType = CommonConst.OFF;
+                info.Ly = CommonConst.OFF;
             }
             else
             {
@@ -1723,8 +1723,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 {
                     // The same applies when IsValidNotBand reports true for the kind, so DataItem
                     // does not get a Ly entry.
-                    _LyType = CommonConst.String_Off;
-                    info.Ly = CommonConst.String_Off;
+                    _LyType = CommonConst.OFF;
+                    info.Ly = CommonConst.OFF;
                 }
             }
         }
@@ -1742,23 +1742,23 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             string getData = "L" + frequency + time;
 
             //サブレベル（Ly）表示取得
-            if ((_LyType != CommonConst.String_Off) && (_SubChannel == true))
+            if ((_LyType != CommonConst.OFF) && (_SubChannel == true))
             {
-                if (_LyType == CommonConst.String_Leq)
+                if (_LyType == CommonConst.Leq)
                 {
-                    getData = "L" + frequency + time + CommonConst.String_Leq.Substring(1, 2);
+                    getData = "L" + frequency + time + CommonConst.Leq.Substring(1, 2);
                 }
-                else if (_LyType == CommonConst.String_Ltm5)
+                else if (_LyType == CommonConst.Ltm5)
                 {
-                    getData = "L" + frequency + CommonConst.String_Ltm5.Substring(1, 3);
+                    getData = "L" + frequency + CommonConst.Ltm5.Substring(1, 3);
                 }
-                else if (_LyType == CommonConst.String_Lpeak)
+                else if (_LyType == CommonConst.Lpeak)
                 {
-                    getData = "L" + frequency + CommonConst.String_Lpeak.Substring(1, 4);
+                    getData = "L" + frequency + CommonConst.Lpeak.Substring(1, 4);
                 }
-                else if (_LyType == CommonConst.String_Lmax)
+                else if (_LyType == CommonConst.Lmax)
                 {
-                    getData += CommonConst.String_Lmax.Substring(1, 3);
+                    getData += CommonConst.Lmax.Substring(1, 3);
                 }
             }
 

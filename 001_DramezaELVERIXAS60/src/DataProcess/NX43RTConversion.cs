@@ -728,7 +728,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                         var cng = OvrEndDateTime[ik].AddMilliseconds(1);
                                         if( cng < item.EventDateTime )
                                         {
-                                            Interface.SupDataItem itemT = new Interface.SupDataItem();
+                                            SupDataItem itemT = new SupDataItem();
                                             itemT.StartDate = OvrStaDateTime[ik];
                                             itemT.EndDate = OvrEndDateTime[ik];
                                             _Items[dIndex].InformationData.AddOverDataSoundList(ik,itemT);
@@ -749,7 +749,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     // and clears the slot, so the next flag starts a fresh run.
                                     if (OvrStaDateTime[ik] != DateTime.MinValue)
                                     {
-                                        Interface.SupDataItem itemT = new Interface.SupDataItem();
+                                        SupDataItem itemT = new SupDataItem();
                                         itemT.StartDate = OvrStaDateTime[ik];
                                         itemT.EndDate = OvrEndDateTime[ik];
                                         _Items[dIndex].InformationData.AddOverDataSoundList(ik,itemT);
@@ -776,7 +776,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                             var cng = UndEndDateTime[ik].AddMilliseconds(1);
                                             if (cng < item.EventDateTime)
                                             {
-                                                Interface.SupDataItem itemT = new Interface.SupDataItem();
+                                                SupDataItem itemT = new SupDataItem();
                                                 itemT.StartDate = UndStaDateTime[ik];
                                                 itemT.EndDate = UndEndDateTime[ik];
                                                 _Items[dIndex].InformationData.AddUnderDataSoundList(ik, itemT);
@@ -793,7 +793,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     {
                                         if (UndStaDateTime[ik] != DateTime.MinValue)
                                         {
-                                            Interface.SupDataItem itemT = new Interface.SupDataItem();
+                                            SupDataItem itemT = new SupDataItem();
                                             itemT.StartDate = UndStaDateTime[ik];
                                             itemT.EndDate = UndEndDateTime[ik];
                                             _Items[dIndex].InformationData.AddUnderDataSoundList(ik, itemT);
@@ -835,7 +835,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                         var cng = MrkEndDateTime[k].AddMilliseconds(1);
                                         if (cng < item.EventDateTime)
                                         {
-                                            Interface.SupDataItem itemT = new Interface.SupDataItem();
+                                            SupDataItem itemT = new SupDataItem();
                                             itemT.StartDate = MrkStaDateTime[k];
                                             itemT.EndDate = MrkEndDateTime[k];
                                             switch (k)
@@ -871,7 +871,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     // clears its slot.
                                     if (MrkStaDateTime[k] != DateTime.MinValue)
                                     {
-                                        Interface.SupDataItem itemT = new Interface.SupDataItem();
+                                        SupDataItem itemT = new SupDataItem();
                                         itemT.StartDate = MrkStaDateTime[k];
                                         itemT.EndDate = MrkEndDateTime[k];
                                         switch (k)
@@ -1190,7 +1190,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                             var cng = OvrEndDateTime[i].AddMilliseconds(1);
                                             if (cng < item.EventDateTime)
                                             {
-                                                Interface.SupDataItem itemT = new Interface.SupDataItem();
+                                                SupDataItem itemT = new SupDataItem();
                                                 itemT.StartDate = OvrStaDateTime[i];
                                                 itemT.EndDate = OvrEndDateTime[i];
                                                 _Items[dIndex].InformationData.AddOverDataSoundList(i, itemT);
@@ -1205,7 +1205,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     {
                                         if (OvrStaDateTime[i] != DateTime.MinValue)
                                         {
-                                            Interface.SupDataItem itemT = new Interface.SupDataItem();
+                                            SupDataItem itemT = new SupDataItem();
                                             itemT.StartDate = OvrStaDateTime[i];
                                             itemT.EndDate = OvrEndDateTime[i];
                                             _Items[dIndex].InformationData.AddOverDataSoundList(i, itemT);
@@ -1267,7 +1267,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                             var cng = UndEndDateTime[i].AddMilliseconds(1);
                                             if (cng < item.EventDateTime)
                                             {
-                                                Interface.SupDataItem itemT = new Interface.SupDataItem();
+                                                SupDataItem itemT = new SupDataItem();
                                                 itemT.StartDate = UndStaDateTime[i];
                                                 itemT.EndDate = UndEndDateTime[i];
                                                 _Items[dIndex].InformationData.AddUnderDataSoundList(i, itemT);
@@ -1282,7 +1282,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     {
                                         if (UndStaDateTime[i] != DateTime.MinValue)
                                         {
-                                            Interface.SupDataItem itemT = new Interface.SupDataItem();
+                                            SupDataItem itemT = new SupDataItem();
                                             itemT.StartDate = UndStaDateTime[i];
                                             itemT.EndDate = UndEndDateTime[i];
                                             _Items[dIndex].InformationData.AddUnderDataSoundList(i, itemT);
@@ -1665,7 +1665,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 SoundChannelRT soundChannel= Common.IndexToSoundChannel43RT(i);
                 if (OvrStaDateTime[i] != DateTime.MinValue)
                 {
-                    Interface.SupDataItem item = new Interface.SupDataItem();
+                    SupDataItem item = new SupDataItem();
                     item.StartDate = OvrStaDateTime[i];
                     item.EndDate = OvrEndDateTime[i];
                     _Items[dIndex].InformationData.AddOverDataSoundList(soundChannel,item);
@@ -1676,7 +1676,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 SoundChannelRT soundChannel = Common.IndexToSoundChannel43RT(i);
                 if (UndStaDateTime[i] != DateTime.MinValue)
                 {
-                    Interface.SupDataItem item = new Interface.SupDataItem();
+                    SupDataItem item = new SupDataItem();
                     item.StartDate = UndStaDateTime[i];
                     item.EndDate = UndEndDateTime[i];
                     _Items[dIndex].InformationData.AddUnderDataSoundList(soundChannel, item);
@@ -1690,7 +1690,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             {
                 if (MrkStaDateTime[0] != DateTime.MinValue)
                 {
-                    Interface.SupDataItem item = new Interface.SupDataItem();
+                    SupDataItem item = new SupDataItem();
                     item.StartDate = MrkStaDateTime[0];
                     item.EndDate = MrkEndDateTime[0];
                     _Items[dIndex].InformationData.Marker1List.AddItem(item);
@@ -1700,7 +1700,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                 if (MrkStaDateTime[1] != DateTime.MinValue)
                 {
-                    Interface.SupDataItem item = new Interface.SupDataItem();
+                    SupDataItem item = new SupDataItem();
                     item.StartDate = MrkStaDateTime[1];
                     item.EndDate = MrkEndDateTime[1];
                     _Items[dIndex].InformationData.Marker2List.AddItem(item);
@@ -1709,7 +1709,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 }
                 if (MrkStaDateTime[2] != DateTime.MinValue)
                 {
-                    Interface.SupDataItem item = new Interface.SupDataItem();
+                    SupDataItem item = new SupDataItem();
                     item.StartDate = MrkStaDateTime[2];
                     item.EndDate = MrkEndDateTime[2];
                     _Items[dIndex].InformationData.Marker3List.AddItem(item);
@@ -1718,7 +1718,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 }
                 if (MrkStaDateTime[3] != DateTime.MinValue)
                 {
-                    Interface.SupDataItem item = new Interface.SupDataItem();
+                    SupDataItem item = new SupDataItem();
                     item.StartDate = MrkStaDateTime[3];
                     item.EndDate = MrkEndDateTime[3];
                     _Items[dIndex].InformationData.Marker4List.AddItem(item);

@@ -174,8 +174,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             // Ly is kept only when IsSamplingCycle100_10ms reports true. Otherwise
                             // both the item and _LyType are set Off, so GetLpDataKind and
                             // GetSubChannelLyDataKind see no Ly.
-                            _Items[count].InformationData.Ly = Off;
-                            this._LyType = Off;
+                            _Items[count].InformationData.Ly = CommonConst.OFF;
+                            this._LyType = CommonConst.OFF;
                         }
                         
                         _Items[count].InformationData.TimeSetting = Common.ReadDataNull( header[Leq_Measure_Interval]);
@@ -248,7 +248,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         string sam = _Items[count].InformationData.SamplingCycle;
                         if (this._SubChannel == false || sam == "100 ms" || sam == "10ms")
                         {
-                            this._LyType = Off;
+                            this._LyType = CommonConst.OFF;
                         }
                         // Ly2 is taken from the header as it stands. GetLeqDataKind turns it Off
                         // if its kind is already in the list.
@@ -469,7 +469,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
             // サブチャンネル測定時間重み付け（Ly）演算
             // サンプリングチャンネル、100ms/10msの時はLyは演算しない
-            if( info.Ly != Off )
+            if( info.Ly != CommonConst.OFF )
             {
                 // Ly is computed only when the sub channel is in use, and GetSubChannelLyDataKind
                 // may itself switch Ly Off.
@@ -480,7 +480,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             }
 
             // サブチャンネル測定時間重み付け（Ly2）演算(SoundPowerの時、Ly演算結果を使用するので、Ly1の次に演算する)
-            if (info.Ly2 != Off )
+            if (info.Ly2 != CommonConst.OFF )
             {
                 if (_SubChannel)
                 {
@@ -493,8 +493,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     }
                     else
                     {
-                        this._Ly2Type = Off;
-                        info.Ly2 = Off;
+                        this._Ly2Type = CommonConst.OFF;
+                        info.Ly2 = CommonConst.OFF;
                     }
                 }
             }
@@ -805,8 +805,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             {
                 // An unsupported combination switches Ly Off on both this instance and info, so
                 // the item no longer reports an Ly result.
-                this._LyType = Off;
-                info.Ly = Off;
+                this._LyType = CommonConst.OFF;
+                info.Ly = CommonConst.OFF;
                 return;
             }
 
@@ -820,8 +820,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             }
             else
             {
-                this._LyType = Off;
-                info.Ly = Off;
+                this._LyType = CommonConst.OFF;
+                info.Ly = CommonConst.OFF;
             }
 
             return;

@@ -66,7 +66,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 case "F":
                                     // Only LPMeasurement selects the Lp lists. Every other
                                     // measurement mode selects the Leq lists.
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__AF)
                                         {
@@ -82,7 +82,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     }
                                     break;
                                 case "S":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__AS)
                                         {
@@ -101,7 +101,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 // the same lists.
                                 case "10 s":
                                 case "10s":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__A10S)
                                         {
@@ -117,7 +117,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     }
                                     break;
                                 case "I":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__AI)
                                         {
@@ -133,7 +133,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     }
                                     break;
                                 case "10ms":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__A10MS)
                                         {
@@ -149,7 +149,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     }
                                     break;
                                 case "35ms":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__A35MS)
                                         {
@@ -172,7 +172,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             switch (captureTime[j])
                             {
                                 case "F":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__CF)
                                         {
@@ -188,7 +188,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     }
                                     break;
                                 case "S":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__CS)
                                         {
@@ -205,7 +205,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     break;
                                 case "10 s":
                                 case "10s":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__C10S)
                                         {
@@ -221,7 +221,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     }
                                     break;
                                 case "I":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__CI)
                                         {
@@ -237,7 +237,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     }
                                     break;
                                 case "10ms":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__C10MS)
                                         {
@@ -253,7 +253,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     }
                                     break;
                                 case "35ms":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__C35MS)
                                         {
@@ -281,7 +281,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             switch (captureTime[j])
                             {
                                 case "F":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__ZF)
                                         {
@@ -297,7 +297,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     }
                                     break;
                                 case "S":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__ZS)
                                         {
@@ -314,7 +314,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     break;
                                 case "10 s":
                                 case "10s":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__Z10S)
                                         {
@@ -330,7 +330,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     }
                                     break;
                                 case "I":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__ZI)
                                         {
@@ -346,7 +346,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     }
                                     break;
                                 case "10ms":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__Z10MS)
                                         {
@@ -362,7 +362,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     }
                                     break;
                                 case "35ms":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__Z35MS)
                                         {
@@ -386,7 +386,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             switch (captureTime[j])
                             {
                                 case "F":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__GF)
                                         {
@@ -402,7 +402,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     }
                                     break;
                                 case "S":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__GS)
                                         {
@@ -419,7 +419,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     break;
                                 case "10 s":
                                 case "10s":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__G10S)
                                         {
@@ -435,7 +435,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     }
                                     break;
                                 case "I":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__GI)
                                         {
@@ -451,7 +451,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     }
                                     break;
                                 case "10ms":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__G10MS)
                                         {
@@ -467,7 +467,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     }
                                     break;
                                 case "35ms":
-                                    if (info.MeasurementMode == MeasureMode.LPMeasurement)
+                                    if (info.MeasurementMode == StoreMeasurementMode.Lp)
                                     {
                                         foreach (var kind in Kind_Lp__G35MS)
                                         {

@@ -83,7 +83,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
             // The "f" suffix gives tenths of a second. Each channel file appends a two-digit index
             // and ".dat".
-            _TempFileSaveName = Path.Combine(Drameza.Configuration.SystemFolderReplace.Instance().TempFolder, "SXA1RTTemp" + DateTime.Now.ToString("yyyyMMdd_HHmmssf"));
+            _TempFileSaveName = Path.Combine(SystemFolderReplace.Instance().TempFolder, "SXA1RTTemp" + DateTime.Now.ToString("yyyyMMdd_HHmmssf"));
             //----- 登録数初期化
 
             for (int ichIndex = 0; ichIndex < 32; ichIndex++)
