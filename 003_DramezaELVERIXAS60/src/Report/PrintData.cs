@@ -184,6 +184,11 @@ namespace Drameza.ELVERIX.AS60.Report {
         string[] PrintChannel = { "Main", "Sub1", "Sub2", "Sub3" };
 
         /// <summary>
+        /// チャンネル名称のインデックス
+        /// </summary>
+        private enum PrintChIndex { Main, Sub1, Sub2, Sub3 }
+
+        /// <summary>
         /// Init must run first, because PrintDafaultSetting writes margins into the PrintDocument
         /// that Init creates.
         /// </summary>
