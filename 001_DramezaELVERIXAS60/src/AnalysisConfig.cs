@@ -241,7 +241,7 @@ namespace Drameza.ELVERIX.AS60
                 // read when UpdateInfo is at or above the version that added it. If UpdateInfo is
                 // higher than the file's real version, the first absent node ends the load and
                 // later settings keep their defaults.
-                if (_UpdateInfo >= LoadUpdate.Version3)
+                if (_UpdateInfo >= LoadUpdate.ver300)
                 {
                     _WaveFormLeft = int.Parse(nav.SelectSingleNode(NodeWaveLeft).InnerXml);                     //表示位置Wave(表示座標)Left
                     _WaveFormTop = int.Parse(nav.SelectSingleNode(NodeWaveTop).InnerXml);                       //表示位置Wave(表示座標)Top
@@ -264,8 +264,8 @@ namespace Drameza.ELVERIX.AS60
                     _VibrationGradationList.LoadFromXML(nav, 0);				//振動レベル表示色情報に設定(77)
                     _VibrationGradationList.LoadFromXML(nav, 1);				//振動レベル表示色情報に設定(VM-55)
                 }
-                // Version 5 adds the Lv/Lva selection and the VM-55 level colours.
-                if (_UpdateInfo >= LoadUpdate.Version5)
+                // ver320 adds the Lv/Lva selection and the VM-55 level colours.
+                if (_UpdateInfo >= LoadUpdate.ver320)
                 {
                     _VibrationLvLva = nav.SelectSingleNode(NodeVibrationLvLva).ToString();	                    //振動レベルタイプ
 
@@ -273,8 +273,8 @@ namespace Drameza.ELVERIX.AS60
                     _VM55GradationList.LoadFromXML(nav, 0);				        //振動レベル表示色情報に設定(77)
                     _VM55GradationList.LoadFromXML(nav, 1);				        //振動レベル表示色情報に設定(VM-55)
                 }
-                // Version 6 adds the VX-55RT level colours, the graph colours and the band range.
-                if (_UpdateInfo >= LoadUpdate.Version6)
+                // ver330 adds the VX-55RT level colours, the graph colours and the band range.
+                if (_UpdateInfo >= LoadUpdate.ver330)
                 {
                     _VX55RTGradationList.Clear();						        //振動レベル表示色のクリア
                     _VX55RTGradationList.LoadFromXML(nav, 0);			        //振動レベル表示色情報に設定(VX-55RT)

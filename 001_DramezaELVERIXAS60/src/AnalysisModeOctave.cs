@@ -43,6 +43,22 @@ namespace Drameza.ELVERIX.AS60
 		/// レポートモード
 		/// </summary>
 		Report,
+		/// <summary>
+		/// 計測アプリ
+		/// </summary>
+		Measurement,
+		/// <summary>
+		/// NL-53アプリ
+		/// </summary>
+		NL53,
+		/// <summary>
+		/// VM-54アプリ
+		/// </summary>
+		VM_54,
+		/// <summary>
+		/// van
+		/// </summary>
+		van,
 	}
 
 	/// <summary>
@@ -2065,6 +2081,28 @@ namespace Drameza.ELVERIX.AS60
 		/// 残響評価値2
 		/// </summary>
 		RT2_oct3,
+		#endregion
+
+		#region Lavg
+		/// <summary>
+		/// Lavg A
+		/// </summary>
+		Lavg_A,
+		/// <summary>
+		/// Lavg G
+		/// </summary>
+		Lavg_G,
+		#endregion
+
+		#region Leq,max
+		/// <summary>
+		/// LAeq,max
+		/// </summary>
+		LAeqmax,
+		/// <summary>
+		/// LGeq,max
+		/// </summary>
+		LGeqmax,
 		#endregion
 	}
 

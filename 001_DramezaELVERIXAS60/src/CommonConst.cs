@@ -1078,6 +1078,10 @@ namespace Drameza.ELVERIX.AS60
         /// </summary>
         public const int Sec1 = 1000;
         /// <summary>
+        /// 1秒のマイクロ秒数
+        /// </summary>
+        public const int USEC_PER_SEC = 1000000;
+        /// <summary>
         /// MixFile定数
         /// 1/10メモリ、工場出荷値。型式、号機によって違うことがある
         /// </summary>

@@ -451,10 +451,10 @@ namespace Drameza.ELVERIX.AS60
                 this._Auto1SpecifiedCalcTime = int.Parse(nav.SelectSingleNode(NodeAuto1SpecifiedCalcTime).InnerXml);
 
                 // The seconds and 500-series items are read only when UpdateInfo is at least
-                // Update2_5Set. UpdateInfo starts at Lastupdate, so a caller loading a file
+                // ver300. UpdateInfo starts at Lastupdate, so a caller loading a file
                 // without these nodes must lower it first. Otherwise the first missing node ends
                 // the load here, and every later item stays at its default.
-                if (this.UpdateInfo >= LoadUpdate.Update2_5Set)
+                if (this.UpdateInfo >= LoadUpdate.ver300)
                 {
                     this._Auto1SpecifiedCalcSecond = int.Parse(nav.SelectSingleNode(NodeAuto1SpecifiedCalcSecond).InnerXml);
                     this._Auto2SpecifiedCalcSecond = int.Parse(nav.SelectSingleNode(NodeAuto2SpecifiedCalcSecond).InnerXml);
@@ -588,7 +588,7 @@ namespace Drameza.ELVERIX.AS60
                 // 指定時間[sec](時間)
                 el = xml.CreateElement(NodeAuto1SpecifiedCalcSecond);
                 // The seconds items are always written, so a file saved here can be read with
-                // UpdateInfo at Update2_5Set or later.
+                // UpdateInfo at ver300 or later.
                 txt = xml.CreateTextNode(this._Auto1SpecifiedCalcSecond.ToString());
                 el.AppendChild(txt);
                 child.AppendChild(el);

@@ -1388,8 +1388,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             SupDataItem item1 = new SupDataItem();
                             item1.StartDate = pChannelStartDate[cIdx];
                             item1.EndDate = pChannelEndDate[cIdx];
-                            // The channel enum value is the array index plus 1.
-                            VibrationChannel index1 = (VibrationChannel)(cIdx + 1);
+                            VibrationChannel index1 = Common.IndexToVibrationChannel(cIdx);
                             this._Information.OverDataVibrationList(index1).AddItem(item1);
                             pChannelStartDate[cIdx] = DateTime.MinValue;
                             pChannelEndDate[cIdx] = DateTime.MinValue;
@@ -1406,7 +1405,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             SupDataItem item1 = new SupDataItem();
                             item1.StartDate = nChannelStartDate[cIdx];
                             item1.EndDate = nChannelEndDate[cIdx];
-                            VibrationChannel index1 = (VibrationChannel)(cIdx + 1);
+                            VibrationChannel index1 = Common.IndexToVibrationChannel(cIdx);
                             this._Information.UnderDataVibrationList(index1).AddItem(item1);
                             nChannelStartDate[cIdx] = DateTime.MinValue;
                             nChannelEndDate[cIdx] = DateTime.MinValue;
@@ -1422,7 +1421,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         SupDataItem item1 = new SupDataItem();
                         item1.StartDate = pChannelStartDate[i];
                         item1.EndDate = pChannelEndDate[i];
-                        VibrationChannel index1 = (VibrationChannel)(i + 1);
+                        VibrationChannel index1 = Common.IndexToVibrationChannel(i);
                         this._Information.OverDataVibrationList(index1).AddItem(item1);
                     }
                     if (nChannelStartDate[i] != DateTime.MinValue)
@@ -1430,7 +1429,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         SupDataItem item1 = new SupDataItem();
                         item1.StartDate = nChannelStartDate[i];
                         item1.EndDate = nChannelEndDate[i];
-                        VibrationChannel index1 = (VibrationChannel)(i + 1);
+                        VibrationChannel index1 = Common.IndexToVibrationChannel(i);
                         this._Information.UnderDataVibrationList(index1).AddItem(item1);
                     }
                 }

@@ -3615,7 +3615,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {
                         subnav = nav.SelectSingleNode("Data" + string.Format("{0}", i + 1));
                         cb.Index = (DataKind)Enum.Parse(typeof(DataKind), subnav.InnerXml);
-                        if (cb.Index == DataKind.NONE)
+                        if (cb.Index == DataKind.NoData)
                         {
                             break;
                         }
@@ -3663,7 +3663,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {
                         subnav = nav.SelectSingleNode("Data" + string.Format("{0}", i + 1));
                         cb.Index = (DataKind)Enum.Parse(typeof(DataKind), subnav.InnerXml);
-                        if (cb.Index == DataKind.NONE)
+                        if (cb.Index == DataKind.NoData)
                         {
                             break;
                         }

@@ -263,7 +263,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             }
             catch
             {
-                throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.SaveError);
+                throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.SaveError);
             }
         }
         #endregion
@@ -331,7 +331,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 // A full list is refused before anything is read.
                 if (_Items.Count == 32)
                 {
-                    throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.OverArea);
+                    throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.OverArea);
                 }
                 if (_TemporaryFolder)
                 {
@@ -343,7 +343,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     }
                     catch
                     {
-                        throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.SaveError);
+                        throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.SaveError);
                     }
                 }
                 else
@@ -373,7 +373,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     }
                     catch
                     {
-                        throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.SaveError);
+                        throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.SaveError);
                     }
                 }
 
@@ -389,7 +389,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         // If local save locations selected, check for write permissions.
                         if (i == 0 && !FileLengthCheck(pItem, _ProjectFolderName, false))
                         {
-                            throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.SaveError);
+                            throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.SaveError);
                         }
 
                         pItem.TemporaryFolder = true;
@@ -520,7 +520,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 for(int kk = 0; kk < cnt; kk++)
                                     _Items.Delete(_Items.Count - 1);
                             }
-                            throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.Cancel);
+                            throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.Cancel);
                         }
                         throw new StoreDataException(ex.StoreException);
                     }
@@ -532,16 +532,16 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {
                         if (bLN)
                         {
-                            throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.LNConfigPause);
+                            throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.LNConfigPause);
                         }
                     }
                     if (pause)
                     {
-                        throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.PauseData);
+                        throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.PauseData);
                     }
                     if (bLN)
                     {
-                        throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.LNConfig);
+                        throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.LNConfig);
                     }
                 }
             }
@@ -588,7 +588,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
             if (_ConversionEventArgs.StoreType == ProcessType.Cancel)
             {
-                throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.Cancel);
+                throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.Cancel);
             }
         }
 
@@ -987,25 +987,25 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 System.IO.Directory.CreateDirectory(Path.GetDirectoryName(DestStorFolder));
                 if (projectItem.Data.InformationData.MachineName == MachineType.NL2X)
                 {
-                    ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveRead, 0, 0);
+                    ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveRead, 0, 0);
                     NL20WaveFileCopy(projectItem, SourceStorFolder, DestStorFolder);
                 }
                 else if (projectItem.Data.InformationData.MachineName == MachineType.NA28 ||
                     projectItem.Data.InformationData.MachineName == MachineType.NA28SLM)
                 {
-                    ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveRead, 0, 0);
+                    ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveRead, 0, 0);
                     NA28WaveFileCopy(projectItem, SourceStorFolder, DestStorFolder);
                 }
                 else if (Common.IsNL43Series(projectItem.Data.InformationData.MachineName) == true ||
                          Common.IsNX43RT63RT(projectItem.Data.InformationData.MachineName) == true)
                 {
-                    ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveRead, 0, 0);
+                    ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveRead, 0, 0);
                     NL43WaveFileCopy(projectItem, SourceStorFolder, DestStorFolder);
                 }
                 else if ((Common.IsNL42Series(projectItem.Data.InformationData.MachineName) == true) ||
                     (Common.IsNX42RT62RT(projectItem.Data.InformationData.MachineName) == true))
                 {
-                    ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, 0, 0);
+                    ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, 0, 0);
                     SoundDataList soundList = projectItem.Data.InformationData.SoundList;
                     if (!(System.IO.Directory.Exists(DestStorFolder + "SOUND")))
                     {
@@ -1014,7 +1014,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                     for (int i = 0; i < soundList.Count; i++)
                     {
-                        ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, i, soundList.Count);
+                        ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, i, soundList.Count);
                         Application.DoEvents();
 
                         string sd = DestStorFolder + "SOUND\\" + soundList[i].SoundFileName;
@@ -1041,7 +1041,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 else if ((projectItem.Data.InformationData.MachineName == MachineType.VM55) ||
                          (projectItem.Data.InformationData.MachineName == MachineType.VX55RT))
                 {
-                    ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, 0, 0);
+                    ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, 0, 0);
                     SoundDataList soundList = projectItem.Data.InformationData.SoundList;
                     if (!(System.IO.Directory.Exists(DestStorFolder + "WAVE")))
                     {
@@ -1050,7 +1050,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                     for (int i = 0; i < soundList.Count; i++)
                     {
-                        ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, i, soundList.Count);
+                        ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, i, soundList.Count);
                         Application.DoEvents();
 
                         string sd = DestStorFolder + "WAVE\\" + soundList[i].SoundFileName;
@@ -1071,13 +1071,13 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 else if ((projectItem.Data.InformationData.MachineName == MachineType.VM57) ||
                          (projectItem.Data.InformationData.MachineName == MachineType.VX57RT))
                 {
-                    ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveRead, 0, 0);
+                    ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveRead, 0, 0);
                     VM57WaveFileCopy(projectItem, SourceStorFolder, DestStorFolder);
                 }
                 else if (projectItem.Data.InformationData.MachineName == MachineType.NL21PA1 ||
                          projectItem.Data.InformationData.MachineName == MachineType.NL22PA1)
                 {
-                    ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, 0, 0);
+                    ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, 0, 0);
                     SoundDataList mSoundList = projectItem.Data.InformationData.SoundList;
                     if (!(System.IO.Directory.Exists(DestStorFolder + "SOUND")))
                     {
@@ -1086,7 +1086,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                     for (int i = 0; i < mSoundList.Count; i++)
                     {
-                        ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, i, mSoundList.Count);
+                        ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, i, mSoundList.Count);
                         Application.DoEvents();
 
                         string sd = DestStorFolder + "SOUND\\" + mSoundList[i].SoundFileName;
@@ -1108,9 +1108,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 }
                 else
                 {
-                    ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, 50, 100);
+                    ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, 50, 100);
                     FileOperation.WaveFileCopy(SourceStorFolder, DestStorFolder);
-                    ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, 100, 100);
+                    ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, 100, 100);
                 }
             }
             catch (StoreDataException ex) // 収録サウンドのコピー失敗時の挙動の改善
@@ -1119,13 +1119,13 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 // unchanged. Any other failure becomes SoundConv.
                 if (ex.StoreException == StoreError.Cancel)
                 {
-                    throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.Cancel);
+                    throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.Cancel);
                 }
                 throw new StoreDataException(ex.StoreException);
             }
             catch
             {
-                throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.SoundConv);
+                throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.SoundConv);
             }
         }
 
@@ -1167,7 +1167,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {   // 作成場所のライトアクセスチェック
                         if (!FileLengthCheck(_Items[i], projectFileName, true))
                         {
-                            throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.SaveError);
+                            throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.SaveError);
                         }
                     }
                     // 一時領域と作成場所のドライブ合わせ
@@ -1188,7 +1188,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         catch
                         {
                             Directory.Delete(projectFileName, true);
-                            throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.SaveError);
+                            throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.SaveError);
                         }
                     }
                     else
@@ -1205,7 +1205,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         catch
                         {
                             Directory.Delete(projectFileName, true);
-                            throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.SaveError);
+                            throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.SaveError);
                         }
                     }
                 }
@@ -1225,14 +1225,14 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         {
                             if (!FileLengthCheck(_Items[i], projectFileName, false))
                             {
-                                throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.SaveError);
+                                throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.SaveError);
                             }
                         }
                     }
                     catch
                     {
                         Directory.Delete(projectFileName, true);
-                        throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.SaveError);
+                        throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.SaveError);
                     }
                 }
                 else
@@ -1243,14 +1243,14 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         {
                             if (!FileLengthCheck(_Items[i], projectFileName, true))
                             {
-                                throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.SaveError);
+                                throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.SaveError);
                             }
                         }
                     }
                     catch
                     {
                         Directory.Delete(projectFileName, true);
-                        throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.SaveError);
+                        throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.SaveError);
                     }
                 }
                 // Sound files are copied here only for a project that was saved before. A temp
@@ -1525,7 +1525,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 }
                 catch
                 {
-                    throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.DataNon);
+                    throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.DataNon);
                 }
                 strBuf = _ProjectFolderName.Split('\\');
                 string ppjName = strBuf[strBuf.Length - 1];
@@ -1538,7 +1538,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {
                         _ProjectFolderName = null;
                         _TemporaryFolder = true;
-                        throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.NonFile);
+                        throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.NonFile);
                     }
                 }
                 rnpFileName = _ProjectFolderName + "\\" + ppjName + ".rnp";
@@ -1547,7 +1547,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 {
                     _ProjectFolderName = null;
                     _TemporaryFolder = true;
-                    throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.Busy);
+                    throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.Busy);
                 }
                 LoadFromXML(rnpFileName);
 
@@ -1666,7 +1666,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 _Items.Clear();
                 _ProjectFolderName = null;
                 _TemporaryFolder = true;
-                throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.NonFile);
+                throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.NonFile);
             }
             finally
             {
@@ -1770,7 +1770,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 }
                 else
                 {
-                    throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.OverArea);
+                    throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.OverArea);
                 }
             }
         }
@@ -1998,7 +1998,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             catch
             {
                 // Any failure, a cancel included, is reported as Error.
-                throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.Error);
+                throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.Error);
             }
         }
         #endregion
@@ -3281,7 +3281,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             // Init has already cleared the list, so a missing file leaves an empty project.
             if (!File.Exists(fileName))
             {
-                throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.NonFile);
+                throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.NonFile);
             }
             xml.Load(fileName);
             XPathNavigator nav;
@@ -3536,7 +3536,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 // 2.0 = 1.0, and the largest, i = 9999, gives 24.5, passed on as 24. The SE group
                 // therefore covers 0 to 24 %, and the SI group starts at 50.
                 p = i / 200 / 2d;
-                ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, (short)p, 100);
+                ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, (short)p, 100);
                 fileName = srcStorFolder + "SE" + string.Format("{0:0000}", i + 1) + ".rwv";
                 if (!File.Exists(fileName))
                 {
@@ -3545,12 +3545,12 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 NL20LoadFromWavFile(projectItem, fileName, sourceStorFolder + @"\SOUND\", destStorFolder + "SOUND\\");
                 Application.DoEvents();
             }
-            ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, 50, 100);
+            ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, 50, 100);
 
             for (i = 0; i < 10000; i++)
             {
                 p = i / 200 / 2d;
-                ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, (short)p + 50, 100);
+                ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, (short)p + 50, 100);
                 fileName = srcStorFolder + "SI" + string.Format("{0:0000}", i + 1) + ".rwv";
                 if (!File.Exists(fileName))
                 {
@@ -3559,7 +3559,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 NL20LoadFromWavFile(projectItem, fileName, sourceStorFolder + @"\SOUND\", destStorFolder + "SOUND\\");
                 Application.DoEvents();
             }
-            ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, 100, 100);
+            ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, 100, 100);
         }
 
         /// <summary>
@@ -3584,7 +3584,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             for (i = 0; i < 10000; i++)
             {
                 p = i / 200 / 2d;
-                ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, (short)p, 100);
+                ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, (short)p, 100);
                 fileName = srcStorFolder + "ST" + string.Format("{0:0000}", i + 1) + ".wav";
                 if (!File.Exists(fileName))
                 {
@@ -3595,12 +3595,12 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             }
             // Each of the four groups, ST, SI, SL and SM, starts at the next quarter: 0, 25, 50
             // and 75.
-            ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, 25, 100);
+            ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, 25, 100);
 
             for (i = 0; i < 10000; i++)
             {
                 p = i / 200 / 2d;
-                ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, (short)p + 25, 100);
+                ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, (short)p + 25, 100);
                 fileName = srcStorFolder + "SI" + string.Format("{0:0000}", i + 1) + ".wav";
                 if (!File.Exists(fileName))
                 {
@@ -3609,12 +3609,12 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 NA28LoadFromWavFile(projectItem, fileName, sourceStorFolder + @"\SOUND\", destStorFolder + "SOUND\\");
                 Application.DoEvents();
             }
-            ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, 50, 100);
+            ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, 50, 100);
 
             for (i = 0; i < 10000; i++)
             {
                 p = i / 200 / 2d;
-                ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, (short)p + 50, 100);
+                ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, (short)p + 50, 100);
                 fileName = srcStorFolder + "SL" + string.Format("{0:0000}", i + 1) + ".wav";
                 if (!File.Exists(fileName))
                 {
@@ -3623,12 +3623,12 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 NA28LoadFromWavFile(projectItem, fileName, sourceStorFolder + @"\SOUND\", destStorFolder + "SOUND\\");
                 Application.DoEvents();
             }
-            ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, 75, 100);
+            ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, 75, 100);
 
             for (i = 0; i < 10000; i++)
             {
                 p = i / 200 / 2d;
-                ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, (short)p + 75, 100);
+                ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, (short)p + 75, 100);
                 fileName = srcStorFolder + "SM" + string.Format("{0:0000}", i + 1) + ".wav";
                 if (!File.Exists(fileName))
                 {
@@ -3638,7 +3638,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 NA28LoadFromWavFile(projectItem, fileName, sourceStorFolder + @"\SOUND\", destStorFolder + "SOUND\\");
                 Application.DoEvents();
             }
-            ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, 100, 100);
+            ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, 100, 100);
         }
 
         /// <summary>
@@ -3707,10 +3707,10 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     }
                     // Progress runs SI 2 to 20, SL 22 to 40, SM 42 to 60 and ST 62 to 80, and the
                     // renaming then takes it to 100.
-                    ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, (2 * (i + 1)), 100);
+                    ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, (2 * (i + 1)), 100);
                     Application.DoEvents();
                 }
-                ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, 20, 100);
+                ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, 20, 100);
 
                 for (i = 0; i < noteMax; i++)
                 {
@@ -3735,10 +3735,10 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             Application.DoEvents();
                         }
                     }
-                    ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, (2 * (i + 1)) + 20, 100);
+                    ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, (2 * (i + 1)) + 20, 100);
                     Application.DoEvents();
                 }
-                ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, 40, 100);
+                ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, 40, 100);
 
                 for (i = 0; i < noteMax; i++)
                 {
@@ -3763,10 +3763,10 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             Application.DoEvents();
                         }
                     }
-                    ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, (2 * (i + 1)) + 40, 100);
+                    ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, (2 * (i + 1)) + 40, 100);
                     Application.DoEvents();
                 }
-                ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, 60, 100);
+                ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, 60, 100);
 
                 for (i = 0; i < noteMax; i++)
                 {
@@ -3791,10 +3791,10 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             Application.DoEvents();
                         }
                     }
-                    ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, (2 * (i + 1)) + 60, 100);
+                    ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, (2 * (i + 1)) + 60, 100);
                     Application.DoEvents();
                 }
-                ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, 80, 100);
+                ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, 80, 100);
 
                 SoundDataList sndWave = projectItem.Data.InformationData.SoundList;
                 for (i = 0; i < sndWave.Count; i++)
@@ -3810,7 +3810,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             {
             }
 
-            ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, 100, 100);
+            ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, 100, 100);
         }
 
         /// <summary>
@@ -3852,7 +3852,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     drtName = pathName[pathName.Length - 1] + "\\";
                 }
 
-                ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, counter, allCount);
+                ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, counter, allCount);
                 for (i = 0; i < noteMax; i++)
                 {
                     string path = srcPath + "\\" + "ST_" + string.Format("{0:00}", i + 1) + "\\";
@@ -3879,14 +3879,14 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         }
                     }
                     //add sync
-                    ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, counter++, allCount);
+                    ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, counter++, allCount);
                     Application.DoEvents();
                 }
                 {
                     SoundDataList sndWave = projectItem.Data.InformationData.SoundList;
                     for (i = 0; i < sndWave.Count; i++)
                     {
-                        ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, counter++, allCount);
+                        ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, counter++, allCount);
                         sndWave[i].SoundFileName = dic[sndWave[i].SoundFileName];
                         Application.DoEvents();
                     }
@@ -3896,7 +3896,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             catch (Exception)
             {
             }
-            ProcessInformation(Drameza.ELVERIX.AS60.DataProcess.ProcessType.WaveCopy, allCount, allCount);
+            ProcessInformation(Drameza.ELVERIX.AS60.ProcessType.WaveCopy, allCount, allCount);
         }
 
         /// <summary>
@@ -4067,7 +4067,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             }
             catch
             {
-                throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.Error);
+                throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.Error);
             }
         }
 
@@ -4111,7 +4111,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             }
             catch
             {
-                throw new StoreDataException(Drameza.ELVERIX.AS60.DataProcess.StoreError.Error);
+                throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.Error);
             }
         }
         /// <summary>

@@ -175,7 +175,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 			//解析条件の設定
 			_Analysis.CalcItem.Init(_AS60Data.InformationData.DataItem.Count);
 
-			bool blFirstAddition = _AS60Data.CalcFirstAddtion;
+			DataAdditionKind blFirstAddition = _AS60Data.CalcFirstAddtion;
 			for (int i = 0; i < _AS60Data.InformationData.DataItem.Count; i++)
 			{
 				// The first NoData item ends the list. Flags after it keep the value CalcItem.Init
@@ -249,7 +249,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 			//解析条件の設定
 			_Analysis.CalcItem.Init(_AS60Data.InformationData.DataItem.Count);
 
-			bool blFirstAddition = _AS60Data.CalcFirstAddtion;
+			DataAdditionKind blFirstAddition = _AS60Data.CalcFirstAddtion;
 			//数値データ以外FALSE
 			for (int i = 0; i < _AS60Data.InformationData.DataItem.Count; i++)
 			{
@@ -366,7 +366,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 			// 解析条件の設定
 			_Analysis.CalcItem.Init(_AS60Data.InformationData.DataItem.Count);
 			
-			bool blFirstAddition = _AS60Data.CalcFirstAddtion;
+			DataAdditionKind blFirstAddition = _AS60Data.CalcFirstAddtion;
 			// 数値データ以外FALSE
 			for (int i = 0; i < _AS60Data.InformationData.DataItem.Count; i++)
 			{
@@ -573,7 +573,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 {
                     // This relies on the declaration order of DataKind: every kind declared up to
                     // and including LAE counts as a power value and is analysed. The range tests
-                    // below (Lavg_A..Lavg_G, LAmax..LGmax) rely on the same order, so reordering
+                    // below (Lavg_A..Lavg_G, LAFmax..LGImax) rely on the same order, so reordering
                     // the enum changes which kinds are analysed.
                     if (_AS60Data.InformationData.DataItem[i].Index <= DataKind.LAE) //パワー値は解析
                     {
@@ -591,7 +591,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     }
                             //2012.08.21 Ver2.5.0 Lmax→Maxに変更 START
                             // Max計算追加
-                    else if ((_AS60Data.InformationData.DataItem[i].Index >= DataKind.LAmax) && (_AS60Data.InformationData.DataItem[i].Index <= DataKind.LGmax))
+                    else if ((_AS60Data.InformationData.DataItem[i].Index >= DataKind.LAFmax) && (_AS60Data.InformationData.DataItem[i].Index <= DataKind.LGImax))
                     {
                         _Analysis.CalcItem[i] = true;
                     }
@@ -739,7 +739,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         {
                             // 解析を実施するか
                             _Analysis.CalcItem[i] = true;
-                            // Moving Leq kinds, POA and the channels from RT1x to RT2nd are
+                            // Moving Leq kinds, POA and the reverberation bands from RT1_Oct1_1 to RT2_Oct3_20k are
                             // analysed but not listed. The RT range relies on the declaration
                             // order of DataAdditionKind.
                             if ((_AS60Data.InformationData.DataItem[i].Index != DataKind.LAeq_mov)
@@ -747,7 +747,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 && (_AS60Data.InformationData.DataItem[i].Index != DataKind.LZeq_mov)
                                 && (_AS60Data.InformationData.DataItem[i].Index != DataKind.LGeq_mov)
                                 && (_AS60Data.InformationData.DataItem[i].Octave != DataAdditionKind.POA)
-                                && ((_AS60Data.InformationData.DataItem[i].Octave < DataAdditionKind.RT1x) || (_AS60Data.InformationData.DataItem[i].Octave > DataAdditionKind.RT2nd))
+                                && ((_AS60Data.InformationData.DataItem[i].Octave < DataAdditionKind.RT1_Oct1_1) || (_AS60Data.InformationData.DataItem[i].Octave > DataAdditionKind.RT2_Oct3_20k))
                                 )
                             {
                                 // グラフ表示のインスタンスを作成
@@ -1042,7 +1042,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 						}
 						//2012.08.21 Ver2.5.0 Lmax→Maxに変更 START
 						// Max計算追加
-						else if ((_AS60Data.InformationData.DataItem[i].Index >= DataKind.LAmax) && (_AS60Data.InformationData.DataItem[i].Index <= DataKind.LGmax))
+						else if ((_AS60Data.InformationData.DataItem[i].Index >= DataKind.LAFmax) && (_AS60Data.InformationData.DataItem[i].Index <= DataKind.LGImax))
 						{
 							_Analysis.CalcItem[i] = true;
 						}

@@ -159,7 +159,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             {
                 for (int i = 0; i < _DataItem.Count; i++)
                 {
-                    if (_DataItem[i].Index == DataIndex.NoAssign)
+                    if (_DataItem[i].Index == DataKind.NoData)
                     {
                         return;
                     }
@@ -172,7 +172,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             {
                 for (int i = 0; i < _DataItem.Count; i++)
                 {
-                    if (_DataItem[i].Index == DataIndex.NoAssign)
+                    if (_DataItem[i].Index == DataKind.NoData)
                     {
                         return;
                     }

@@ -158,7 +158,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
            // This relies on the enum order. Band kinds lie between BandStart and BandEnd
            // inclusive, and items outside that range count as not band.
            IEnumerable<CalcItemsBase> _IE = _Items.Where(SelectData => 
-               (SelectData.Index == idx) && ((SelectData.Octave <DataAdditionKind.BandStart)||(SelectData.Octave>DataAdditionKind.BandEnd)));
+               (SelectData.Index == idx) && ((SelectData.Octave <DataAdditionKind.Oct_0_5)||(SelectData.Octave>DataAdditionKind.OctThird_20k)));
 
             if (_IE.Count() > 0)
             {

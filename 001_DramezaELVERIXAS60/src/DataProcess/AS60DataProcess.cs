@@ -16,8 +16,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         /// <summary>コンストラクタ</summary>
         public AS60DataProcess(ApplicationType value)
         {
-            // All four display item sets start from these same ten data kinds.
-            DataKind[] numArray = new DataKind[] { DataKind.k_LAeq, DataKind.k_Lcpeak, DataKind.k_LApk, DataKind.k_LCeq, DataKind.k_LCpk, DataKind.k_Lw100DelayExp, DataKind.k_LWe, DataKind.k_LZpk, DataKind.k_LZeq, DataKind.k_LAeq15Delay };
+            // All four display item sets start from the same ten empty data kinds.
+            DataKind[] numArray = new DataKind[10];
             this._ApplicationType = value;
             this._NL42LpDataItem = new DisplayData(numArray);
             this._NL42LeqDataItem = new DisplayData(numArray);
