@@ -723,7 +723,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     DataAdditionKind lt = InformationData.DataItem[num3].Octave;
 
                                     //1/1oct, 1/3oct
-                                    if ((DataAdditionKind.Oct16 <= lt) && (lt <= DataAdditionKind.Oct315x2))
+                                    if ((DataAdditionKind.Oct_16 <= lt) && (lt <= DataAdditionKind.OctThird_20k))
                                     {
                                         float value = Common.SingleParse(item[num7]);
                                         if (value != float.MinValue)

@@ -503,7 +503,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     data = Common.SingleParse(splitData[11]);
                                     break;
                             }
-                            if (kind[loop] != DataKind.Non)
+                            if (kind[loop] != DataKind.NoData)
                             {
                                 if (data != Single.MinValue)
                                 {

@@ -358,8 +358,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             value[1] = DataKind.LAeq;
                             value[2] = DataKind.LAFmax;
                             value[3] = DataKind.LAFmin;
-                            // Here the Ly kind is stored even when it is Undefined, so value[4]
-                            // can hold Undefined. The Leq branches below skip an Undefined Ly
+                            // Here the Ly kind is stored even when it is NoData, so value[4]
+                            // can hold NoData. The Leq branches below skip a NoData Ly
                             // instead of storing it.
                             value[4] = this.GetLyDataKind(Info);
                         }
@@ -373,10 +373,10 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         DataKind LxKind = this.GetLyDataKind(Info);
                         // LxNum is the last filled slot, so the LN kinds start right after the Ly
                         // slot when Ly exists. With a defined Ly, value[4] is Ly and LN1 to LN5 go
-                        // to slots 5 to 9. With Undefined, LN1 to LN5 go to slots 4 to 8. The
+                        // to slots 5 to 9. With NoData, LN1 to LN5 go to slots 4 to 8. The
                         // array therefore needs at least 10 slots.
                         int LxNum = 3;
-                        if (LxKind != DataKind.Undefined)
+                        if (LxKind != DataKind.NoData)
                         {
                             LxNum += 1;
                             value[LxNum] = LxKind;
@@ -409,7 +409,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         value[3] = DataKind.LASmin;
                         DataKind LxKind = this.GetLyDataKind(Info);
                         int LxNum = 3;
-                        if (LxKind != DataKind.Undefined)
+                        if (LxKind != DataKind.NoData)
                         {
                             LxNum += 1;
                             value[LxNum] = LxKind;
@@ -442,7 +442,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         value[3] = DataKind.LA10smin;
                         DataKind LxKind = this.GetLyDataKind(Info);
                         int LxNum = 3;
-                        if (LxKind != DataKind.Undefined)
+                        if (LxKind != DataKind.NoData)
                         {
                             LxNum += 1;
                             value[LxNum] = LxKind;
@@ -478,7 +478,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         value[3] = DataKind.LCFmin;
                         DataKind LxKind = this.GetLyDataKind(Info);
                         int LxNum = 3;
-                        if (LxKind != DataKind.Undefined)
+                        if (LxKind != DataKind.NoData)
                         {
                             LxNum += 1;
                             value[LxNum] = LxKind;
@@ -511,7 +511,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         value[3] = DataKind.LCSmin;
                         DataKind LxKind = this.GetLyDataKind(Info);
                         int LxNum = 3;
-                        if (LxKind != DataKind.Undefined)
+                        if (LxKind != DataKind.NoData)
                         {
                             LxNum += 1;
                             value[LxNum] = LxKind;
@@ -544,7 +544,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         value[3] = DataKind.LC10smin;
                         DataKind LxKind = this.GetLyDataKind(Info);
                         int LxNum = 3;
-                        if (LxKind != DataKind.Undefined)
+                        if (LxKind != DataKind.NoData)
                         {
                             LxNum += 1;
                             value[LxNum] = LxKind;
@@ -580,7 +580,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         value[3] = DataKind.LZFmin;
                         DataKind LxKind = this.GetLyDataKind(Info);
                         int LxNum = 3;
-                        if (LxKind != DataKind.Undefined)
+                        if (LxKind != DataKind.NoData)
                         {
                             LxNum += 1;
                             value[LxNum] = LxKind;
@@ -613,7 +613,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         value[3] = DataKind.LZSmin;
                         DataKind LxKind = this.GetLyDataKind(Info);
                         int LxNum = 3;
-                        if (LxKind != DataKind.Undefined)
+                        if (LxKind != DataKind.NoData)
                         {
                             LxNum += 1;
                             value[LxNum] = LxKind;
@@ -646,7 +646,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         value[3] = DataKind.LZ10smin;
                         DataKind LxKind = this.GetLyDataKind(Info);
                         int LxNum = 3;
-                        if (LxKind != DataKind.Undefined)
+                        if (LxKind != DataKind.NoData)
                         {
                             LxNum += 1;
                             value[LxNum] = LxKind;
@@ -685,7 +685,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             value[3] = DataKind.LGFmin;
                             DataKind LxKind = this.GetLyDataKind(Info);
                             int LxNum = 3;
-                            if (LxKind != DataKind.Undefined)
+                            if (LxKind != DataKind.NoData)
                             {
                                 LxNum += 1;
                                 value[LxNum] = LxKind;
@@ -718,7 +718,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             value[3] = DataKind.LGSmin;
                             DataKind LxKind = this.GetLyDataKind(Info);
                             int LxNum = 3;
-                            if (LxKind != DataKind.Undefined)
+                            if (LxKind != DataKind.NoData)
                             {
                                 LxNum += 1;
                                 value[LxNum] = LxKind;
@@ -751,7 +751,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             value[3] = DataKind.LG10smin;
                             DataKind LxKind = this.GetLyDataKind(Info);
                             int LxNum = 3;
-                            if (LxKind != DataKind.Undefined)
+                            if (LxKind != DataKind.NoData)
                             {
                                 LxNum += 1;
                                 value[LxNum] = LxKind;
