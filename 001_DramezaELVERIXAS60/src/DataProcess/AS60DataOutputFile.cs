@@ -334,7 +334,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 		                if (_Analysis.CalcItem[count++] || OutputTarget)
 		                {
                             //Contents Change
-                            if (_Items.InformationData.DataType == DataType.PCSave)
+                            if (_Items.InformationData.DataType == StoreDataType.dB)
                             {
                                 sb.Append(StringAdapter.MeasDataToString(packData.GetCalcItems(item.Index))).Append(_Splitter);
                             }
@@ -668,7 +668,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         if (_Analysis.CalcItem[count++] || OutputTarget)
 		                {
                             //Contents Change
-                            if (_Items.InformationData.DataType == DataType.PCSave)
+                            if (_Items.InformationData.DataType == StoreDataType.dB)
                             {
                                 sb.Append(StringAdapter.MeasDataToString(packData.GetCalcItems(item.Index,item.Addition))).Append(_Splitter);
                             }
@@ -1835,7 +1835,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 // for every written item.
                                 if (_Analysis.CalcItem[count++] || OutputTarget)
                                 {
-                                    if(_Items.InformationData.DataType == DataType.PCSave)
+                                    if(_Items.InformationData.DataType == StoreDataType.dB)
                                     {
                                         sb.Append(StringAdapter.MeasDataToString(packData.GetCalcItems(item.Index, item.Addition))).Append(_Splitter);
                                     }
@@ -2322,7 +2322,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 		                if (_Analysis.CalcItem[count++] || OutputTarget)
 		                {
                             //Contents Change
-                            if (_Items.InformationData.DataType == DataType.PCSave)
+                            if (_Items.InformationData.DataType == StoreDataType.dB)
                             {
                                 // Values are read by Index and Octave, the same pair used for the
                                 // labels.
@@ -2570,7 +2570,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             {
                                 if (item.Disp || OutputTarget)
                                 {
-                                    if (_Items.InformationData.DataType == DataType.PCSave)
+                                    if (_Items.InformationData.DataType == StoreDataType.dB)
                                     {
                                         str += StringAdapter.MeasDataToString(packData.GetCalcItems(item.Index, item.Octave)) + _Splitter;
                                     }
@@ -2963,7 +2963,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 		                    {
 		                        if (item.Disp || OutputTarget)
 		                        {
-									if (_Items.InformationData.DataType == DataType.PCSave)
+									if (_Items.InformationData.DataType == StoreDataType.dB)
 									{
 		                                str += StringAdapter.MeasDataToString(packData.GetCalcItems(item.Index, item.Octave)) + _Splitter;
 									}
@@ -2977,7 +2977,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 		                    {
 		                        if (item.Disp || OutputTarget)
 		                        {
-									if (_Items.InformationData.DataType == DataType.PCSave)
+									if (_Items.InformationData.DataType == StoreDataType.dB)
 									{
 		                                str += StringAdapter.MeasDataToString(packData.GetCalcItems(item.Index, item.Octave)) + _Splitter;
 									}
@@ -3391,7 +3391,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 		                    {
 		                        if (item.Disp || OutputTarget)
 		                        {
-									if (_Items.InformationData.DataType == DataType.PCSave)
+									if (_Items.InformationData.DataType == StoreDataType.dB)
 									{
 		                                str += StringAdapter.MeasDataToString(packData.GetCalcItems(item.Index, item.Octave)) + _Splitter;
 									}
@@ -3405,7 +3405,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 		                    {
 		                        if (item.Disp || OutputTarget)
 		                        {
-									if (_Items.InformationData.DataType == DataType.PCSave)
+									if (_Items.InformationData.DataType == StoreDataType.dB)
 									{
 		                                str += StringAdapter.MeasDataToString(packData.GetCalcItems(item.Index, item.Octave)) + _Splitter;
 									}
@@ -4407,12 +4407,12 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
 
         /// <summary>
-        /// Formats one value the way the exporters do inline: MeasDataToString for PCSave data,
+        /// Formats one value the way the exporters do inline: MeasDataToString for dB data,
         /// EURealDataToString otherwise. Each value is followed by a splitter.
         /// </summary>
         private StringBuilder AppendDataString(StringBuilder sb, float val)
         {
-            if (_Items.InformationData.DataType == DataType.PCSave)
+            if (_Items.InformationData.DataType == StoreDataType.dB)
             {
                 sb.Append(StringAdapter.MeasDataToString(val)).Append (_Splitter);
             }

@@ -35,7 +35,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             try
             {
                 //サンプリング周期の整数倍か
-                if (InformationData.MeasurementMode == MeasurementMode.Noise)
+                if (InformationData.MeasurementMode == StoreMeasurementMode.Lp)
                 {
                     if (InformationData.MachineName == MachineType.NA28 || InformationData.MachineName == MachineType.NA28SLM)
                     {
@@ -90,7 +90,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         /// <summary>
         /// レポートデータ
         /// </summary>
-        public Drameza.ELVERIX.AS60.Control.ReportDisplay ReportDisplay
+        public Drameza.ELVERIX.AS60.DataProcess.ReportDisplay ReportDisplay
         {
             get { return _ItemReportDisplay; }
             set { _ItemReportDisplay = value; }

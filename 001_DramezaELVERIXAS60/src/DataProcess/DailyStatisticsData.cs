@@ -39,11 +39,11 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 // Reset on every run so that an earlier sampling-cycle run cannot leave auto
                 // calculation switched on.
                 SetAutoCalc = false;
-                if (InformationData.MeasurementMode == MeasurementMode.Noise)
+                if (InformationData.MeasurementMode == StoreMeasurementMode.Lp)
                 {
                     // 自動演算のタイムスパン
                     // スロー値の場合は、サンプリングインターバルがOFFのとき演算が不可能
-                    if (AS60Config.Instance().ReportConfig.Auto1CalcTime500s == MinCalcTime.CalcTime)
+                    if (AS60Config.Instance().ReportConfig.Auto1CalcTime500s == Valid.OFF)
                     {
                         if (AS60Config.Instance().ReportConfig.Auto1SpecifiedCalc == Valid.ON)
                         {
@@ -73,7 +73,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 else
                 {
                     // 測定モード=振動
-                    if (AS60Config.Instance().ReportConfig.Auto2MeasTime == MinCalcTime.CalcTime)
+                    if (AS60Config.Instance().ReportConfig.Auto2MeasTime == Valid.OFF)
                     {
                         if (AS60Config.Instance().ReportConfig.Auto2SpecifiedCalc == Valid.ON)
                         {
@@ -116,7 +116,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     }
                 }
                 //サンプリング周期の整数倍か
-                if (InformationData.MeasurementMode == MeasurementMode.Noise)
+                if (InformationData.MeasurementMode == StoreMeasurementMode.Lp)
                 {
                     if (InformationData.MachineName == MachineType.NA28 || InformationData.MachineName == MachineType.NA28SLM)
                     {
@@ -191,7 +191,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         /// <summary>
         /// レポートデータ
         /// </summary>
-        public Drameza.ELVERIX.AS60.Control.ReportDisplay ReportDisplay
+        public Drameza.ELVERIX.AS60.DataProcess.ReportDisplay ReportDisplay
         {
             get { return _ItemReportDisplay; }
             set { _ItemReportDisplay = value; }

@@ -41,11 +41,11 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 // 自動演算機能のパラメータを設定します。
                 SetAutoCalc = false;
                 // 自動演算のタイムスパン
-                if (InformationData.MeasurementMode == MeasurementMode.Noise)
+                if (InformationData.MeasurementMode == StoreMeasurementMode.Lp)
                 {
                     // 測定モード=騒音
                     // スロー値の場合は、サンプリングインターバルがOFFのとき演算が不可能
-                    if (AS60Config.Instance().ReportConfig.Auto1CalcTime500s == MinCalcTime.CalcTime)
+                    if (AS60Config.Instance().ReportConfig.Auto1CalcTime500s == Valid.OFF)
                     {
                         if (AS60Config.Instance().ReportConfig.Auto1SpecifiedCalc == Valid.ON)
                         {
@@ -88,7 +88,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 else
                 {
                     // 測定モード=振動
-                    if (AS60Config.Instance().ReportConfig.Auto2MeasTime == MinCalcTime.CalcTime)
+                    if (AS60Config.Instance().ReportConfig.Auto2MeasTime == Valid.OFF)
                     {
                         if (AS60Config.Instance().ReportConfig.Auto2SpecifiedCalc == Valid.ON)
                         {
@@ -129,7 +129,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     }
                 }
                 //サンプリング周期の整数倍か
-                if (InformationData.MeasurementMode == MeasurementMode.Noise)
+                if (InformationData.MeasurementMode == StoreMeasurementMode.Lp)
                 {
                     if (InformationData.MachineName == MachineType.NA28 || InformationData.MachineName == MachineType.NA28SLM)
                     {
@@ -209,7 +209,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         /// <summary>
         /// レポートデータ
         /// </summary>
-        public Drameza.ELVERIX.AS60.Control.ReportDisplay ReportDisplay
+        public Drameza.ELVERIX.AS60.DataProcess.ReportDisplay ReportDisplay
         {
             get { return _ItemReportDisplay; }
             set { _ItemReportDisplay = value; }

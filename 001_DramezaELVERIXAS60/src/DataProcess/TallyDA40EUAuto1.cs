@@ -52,9 +52,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         continue;
                 }
             }
-            // Measuring time is copied into the result only in PerSecond and Period modes.
+            // Measuring time is copied into the result only in Daily and Period modes.
             // Otherwise the new item keeps its default.
-            if (TallyMode == TallyMode.PerSecond || TallyMode == TallyMode.Period)
+            if (TallyMode == TallyMode.Daily || TallyMode == TallyMode.Period)
             {
                 item.MeasTime = MeasurementTime;
             }

@@ -321,9 +321,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 						break;
 				}
 			}
-			// Only Measurement and Period copy the measurement time here. In TimeZone mode
+			// Only Daily and Period copy the measurement time here. In TimeZone mode
 			// MeasTime is left unset.
-			if(TallyMode == TallyMode.Measurement ||
+			if(TallyMode == TallyMode.Daily ||
 				TallyMode == TallyMode.Period)
 			{
 				src.MeasTime = MeasurementTime;

@@ -215,11 +215,11 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 }
             }
             //計算が終了したところで終了時刻レベルを返す
-            if ((TallyMode == TallyMode.Event) ||
+            if ((TallyMode == TallyMode.Daily) ||
                 (TallyMode == TallyMode.Period) ||
                 (TallyMode == TallyMode.TimeZone))
             {
-                // The measurement time is returned only in Event, Period and TimeZone modes. In
+                // The measurement time is returned only in Daily, Period and TimeZone modes. In
                 // other modes it is left as the new item holds it.
                 lreconvitem.MeasTime = MeasurementTime;
             }

@@ -289,7 +289,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 					case DataKind.LGeq_1m:
 						// Mean is in the same dB/10 units that were added, so multiplying by 10
 						// brings it back to dB. An empty accumulator gives float.MinValue.
-						item.Add(key, oIndex, P12Statistics[dataKindKey].DataNumber > 0 ? Drameza.ELVERIX.AS60.CommonHogan.Common.SingleRoundOff(P12Statistics[dataKindKey].Mean * 10, 1) : float.MinValue);
+						item.Add(key, oIndex, P12Statistics[dataKindKey].DataNumber > 0 ? Drameza.ELVERIX.AS60.Common.SingleRoundOff(P12Statistics[dataKindKey].Mean * 10, 1) : float.MinValue);
 						continue;
 					case DataKind.LAE:
 					case DataKind.LCE:
@@ -305,7 +305,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 								value = (float)P12Statistics[dataKindKey].Sum;
 								value = (float)Math.Log10(value / playTime);
 								value *= 10;
-								item.Add(key, oIndex, Drameza.ELVERIX.AS60.CommonHogan.Common.SingleRoundOff(value, 1));
+								item.Add(key, oIndex, Drameza.ELVERIX.AS60.Common.SingleRoundOff(value, 1));
 							}
 							else
 							{
@@ -316,7 +316,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 								// added.
 								value = (float)Math.Log10(value / samples);
 								value *= 10;
-								item.Add(key, oIndex, Drameza.ELVERIX.AS60.CommonHogan.Common.SingleRoundOff(value, 1));
+								item.Add(key, oIndex, Drameza.ELVERIX.AS60.Common.SingleRoundOff(value, 1));
 							}
 						}
 						else
@@ -349,7 +349,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 								// The histogram holds tenths, so dividing by 10 restores the
 								// level. A Summary of 456 becomes 45.6.
 								value /= 10f;
-								item.Add(key, oIndex, Drameza.ELVERIX.AS60.CommonHogan.Common.SingleRoundOff(value, 1));
+								item.Add(key, oIndex, Drameza.ELVERIX.AS60.Common.SingleRoundOff(value, 1));
 							}
 							else
 							{
@@ -409,7 +409,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 					case DataKind.LZ35msmax:
                     case DataKind.LG35msmax:
                     case DataKind.LG1msmax:
-						item.Add(key, oIndex, N12Statistics[dataKindKey].DataNumber > 0 ? Drameza.ELVERIX.AS60.CommonHogan.Common.SingleRoundOff(N12Statistics[dataKindKey].MaxValue, 1) : float.MinValue);
+						item.Add(key, oIndex, N12Statistics[dataKindKey].DataNumber > 0 ? Drameza.ELVERIX.AS60.Common.SingleRoundOff(N12Statistics[dataKindKey].MaxValue, 1) : float.MinValue);
 						continue;
 					case DataKind.LAFmin:
 					case DataKind.LASmin:
@@ -449,7 +449,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 					case DataKind.LZ35msmin:
                     case DataKind.LG35msmin:
                     case DataKind.LG1msmin:
-                        item.Add(key, oIndex, N12Statistics[dataKindKey].DataNumber > 0 ? Drameza.ELVERIX.AS60.CommonHogan.Common.SingleRoundOff(N12Statistics[dataKindKey].MinValue, 1) : float.MinValue);
+                        item.Add(key, oIndex, N12Statistics[dataKindKey].DataNumber > 0 ? Drameza.ELVERIX.AS60.Common.SingleRoundOff(N12Statistics[dataKindKey].MinValue, 1) : float.MinValue);
                         continue;
 					default:
 						continue;
@@ -490,9 +490,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             }
 
 
-            // MeasTime is set only in Interval and Period modes. In other modes the item keeps its
+            // MeasTime is set only in Daily and Period modes. In other modes the item keeps its
             // default value.
-            if (TallyMode == TallyMode.Interval || TallyMode == TallyMode.Period)
+            if (TallyMode == TallyMode.Daily || TallyMode == TallyMode.Period)
             {
                 item.MeasTime = MeasurementTime;
             }

@@ -114,11 +114,6 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {
                         case DataKind.NoData:
                             continue;
-                        // These kinds are collected but never reported.
-                        case DataKind.L5s:
-                        case DataKind.L5m:
-                        case DataKind.L1min:
-                            continue;
                         case DataKind.LAF:      //t3形式
                         case DataKind.LAS:      //t3形式
                             continue;
@@ -270,7 +265,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 }
             }
             //THP-72検出処理追加ここから
-            if ((this.TallyMode == TallyMode.Normal) || (this.TallyMode == TallyMode.Period))
+            if ((this.TallyMode == TallyMode.Daily) || (this.TallyMode == TallyMode.Period))
             {
                 // In other tally modes MeasTime keeps the value it had when item was constructed.
                 item.MeasTime = MeasurementTime;

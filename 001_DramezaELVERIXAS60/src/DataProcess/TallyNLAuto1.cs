@@ -69,8 +69,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 						Histogram Ht;
 
 						// Bins are keyed in tenths, because samples are added as (int)(value *
-						// 10). DA40 sample data gets the wider range that is symmetric about zero.
-						if (_Information.MachineName == MachineType.DA40Viewer && _Information.DataType == DataType.SampleData)
+						// 10). DA40 EU data gets the wider range that is symmetric about zero.
+						if (_Information.MachineName == MachineType.DA40Viewer && _Information.DataType == StoreDataType.EU)
 						{
 							Ht = new Histogram(-3000, 3000); // 100* (30 - （-30）) + 1 = 6001
 						}
@@ -183,7 +183,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 		/// <summary>
 		/// Builds the report item: one value per display kind, rounded to one decimal, or
 		/// float.MinValue where that kind collected nothing. The measurement time is set only for
-		/// All and Period tallies.
+		/// Daily and Period tallies.
 		/// </summary>
 		public override AS60ConversionItem CalcEnd()
 		{
@@ -417,7 +417,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 			}
 
 			// Other tally modes leave MeasTime as the new item had it.
-			if (TallyMode == TallyMode.All || TallyMode == TallyMode.Period)
+			if (TallyMode == TallyMode.Daily || TallyMode == TallyMode.Period)
 			{
 				// Time
 				item.MeasTime = MeasurementTime;

@@ -191,7 +191,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
             // MeasTime is set only for these three modes; in any other mode the result keeps its
             // default MeasTime.
-            if ((TallyMode == TallyMode.Interval ||
+            if ((TallyMode == TallyMode.Daily ||
                     TallyMode == TallyMode.Period ||
                     TallyMode == TallyMode.TimeZone))
             {
@@ -312,7 +312,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             // Energy kinds are stored at one tenth of the level; CalcEnd
                             // multiplies the mean by 10 to return to the level scale. Example: a
                             // 65.3 reading is added as 6.53.
-                            PStatistics[id].Add(value / 10d);
+                            PStatistics[id].Add(value / 10d, 0);
                         }
                         break;
                     default:
@@ -324,7 +324,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             // kinds that CalcEnd never outputs.
                             if (value != float.MinValue)
                             {
-                                NStatistics[id].Add(value);
+                                NStatistics[id].Add(value, 0);
                             }
 
                         }

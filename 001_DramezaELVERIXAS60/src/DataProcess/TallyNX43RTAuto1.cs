@@ -723,9 +723,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     CalcEndChannel(item, nIndex);
             }
 
-            // MeasTime is set only in Header and Period modes. In other modes the item keeps its
+            // MeasTime is set only in Daily and Period modes. In other modes the item keeps its
             // default measurement time.
-            if (this.TallyMode == TallyMode.Header || this.TallyMode == TallyMode.Period)
+            if (this.TallyMode == TallyMode.Daily || this.TallyMode == TallyMode.Period)
                 item.MeasTime = MeasurementTime;
 
             return item;

@@ -465,9 +465,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess {
         }
       }
 
-      // MeasTime is set only for Continuous and Period tallies. In other modes the item keeps the
+      // MeasTime is set only for Daily and Period tallies. In other modes the item keeps the
       // MeasTime it was created with.
-      if (this.TallyMode == TallyMode.Continuous || this.TallyMode == TallyMode.Period) {
+      if (this.TallyMode == TallyMode.Daily || this.TallyMode == TallyMode.Period) {
         item.MeasTime = this.MeasurementTime;
       }
 

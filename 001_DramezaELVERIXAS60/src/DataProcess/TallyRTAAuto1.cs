@@ -309,7 +309,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         }
       }
 
-      if (this.TallyMode == TallyMode.HourTimeAction || this.TallyMode == TallyMode.Period)
+      if (this.TallyMode == TallyMode.Daily || this.TallyMode == TallyMode.Period)
       {
         item.MeasTime = this.MeasurementTime;
       }

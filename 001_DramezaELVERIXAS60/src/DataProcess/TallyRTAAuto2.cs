@@ -213,7 +213,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
 			// Measurement time is copied only in these three modes. In any other mode MeasTime
 			// keeps whatever the new item starts with.
-			if(TallyMode == TallyMode.Measurement || 
+			if(TallyMode == TallyMode.Daily || 
 				TallyMode == TallyMode.Period ||
 				TallyMode == TallyMode.TimeZone)
 			{

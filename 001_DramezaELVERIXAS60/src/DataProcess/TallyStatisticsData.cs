@@ -788,7 +788,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     // dictDataDispKind must hold every kind in
                                     // DataDisplayListVX55RT. A missing key throws
                                     // KeyNotFoundException.
-                                    reportDisplay.DataIndex = (int)CommonConst.dictDataDispKind[dataDisplay];
+                                    reportDisplay.DataIndex = CommonConst.dictDataDispKind[dataDisplay];
                                     reportDisplay.OctaveIndex = octave;
                                     reportDisplay.DataOrder = index;
                                     reportDisplay.DataValid = true;
@@ -839,7 +839,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 foreach (DataAdditionKind octave in CommonConst.VX55RTLvDispList)
                                 {
                                     reportDisplay = new ReportDisplayItem();
-                                    reportDisplay.DataIndex = (int)CommonConst.dictDataDispKind[dataDisplay];
+                                    reportDisplay.DataIndex = CommonConst.dictDataDispKind[dataDisplay];
                                     reportDisplay.OctaveIndex = octave;
                                     reportDisplay.DataOrder = index;
                                     reportDisplay.DataValid = true;

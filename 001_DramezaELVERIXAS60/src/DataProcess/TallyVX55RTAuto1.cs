@@ -199,8 +199,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 				#endregion
             }
 
-			// Measurement time is reported only in the Normal and Period tally modes.
-			if (this.TallyMode == TallyMode.Normal || this.TallyMode == TallyMode.Period)
+			// Measurement time is reported only in the Daily and Period tally modes.
+			if (this.TallyMode == TallyMode.Daily || this.TallyMode == TallyMode.Period)
 			{
 				item.MeasTime = this.MeasurementTime;
 			}
@@ -337,7 +337,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 			if (this.AppType == ApplicationType.Report
 				&& this._Information.MeasurementMode == StoreMeasurementMode.Leq
 				&& this.SpecCalcTime == 500
-				&& this.TallyType == TallyType.Normal
+				&& this.TallyType == TallyType.Calc
 				&& (this.DataCounter % LOOP_NUM != 0))
 			{
 				AllPassMode = false;

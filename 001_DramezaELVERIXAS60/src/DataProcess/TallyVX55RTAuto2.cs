@@ -131,9 +131,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 				}
 			}
 
-			// Measured time is set only in Auto and Period modes; otherwise MeasTime keeps its
+			// Measured time is set only in Daily and Period modes; otherwise MeasTime keeps its
 			// default.
-			if (TallyMode == TallyMode.Auto || TallyMode == TallyMode.Period)
+			if (TallyMode == TallyMode.Daily || TallyMode == TallyMode.Period)
 			{
 				//実測時間[s]
 				item.MeasTime = this.MeasurementTime;

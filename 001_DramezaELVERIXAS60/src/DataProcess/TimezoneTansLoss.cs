@@ -45,7 +45,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         public void ExecuteLdn(AS60ConversionInformation information, TimeZoneList timeZoneList, DataAdditionKind vIndex)
         {
             CLCalculation.PowerStatistics daily = new CLCalculation.PowerStatistics();
-            DataKind dataKind = DataKind.Non;
+            DataKind dataKind = DataKind.NoData;
             double sumtime,aSumTime;
             int daySize = 0, nightCount = 0, eveningCount = 0, amSumCount = 0;
 
@@ -270,7 +270,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         public void ExecuteDayLdn(AS60ConversionInformation information, TimeZoneDateItem timeZoneList, DataAdditionKind vIndex)
         {
             CLCalculation.PowerStatistics daily = new CLCalculation.PowerStatistics();
-            DataKind dataKind = DataKind.Non;
+            DataKind dataKind = DataKind.NoData;
             double sumtime, aSumTime;
             int count = 0, daySize = 0, nightCount = 0, eveningCount = 0, amSumCount = 0;
 
