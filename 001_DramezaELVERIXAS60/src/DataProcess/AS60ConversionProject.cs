@@ -98,7 +98,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             // The temp folder is kept when ScreenTransition has run since the last Add or load.
             if (_TempFolderNameFull != null && !ShellExe)
             {
-                strBuf = _TempFolderNameFull.Split('\\');
+                strBuf = _TempFolderNameFull.Split('\\', '/');
                 string name = strBuf[strBuf.Length - 1];
                 // A trailing backslash leaves the last segment empty, and the name is then the one
                 // before it: "...\AS60\<hash>\" gives "<hash>.rnp".
@@ -141,7 +141,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 {
                     Directory.Delete(tempPath, true);
                 }
-                strBuf = _ProjectFolderName.Split('\\');
+                strBuf = _ProjectFolderName.Split('\\', '/');
                 if (_ProjectFolderName != "")
                 {
                     if (strBuf[strBuf.Length - 1] == "")
@@ -761,7 +761,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             string retPath;
             string[] path;
             string tempPath = projectItem.Data.InformationData.StoreFolderName;
-            path = tempPath.Split('\\');
+            path = tempPath.Split('\\', '/');
 
             // Path Name
             if (_TemporaryFolder == true)
@@ -938,7 +938,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             string retPath;
             string[] path;
             string tempPath = projectItem.Data.InformationData.StoreFolderName;
-            path = tempPath.Split('\\');
+            path = tempPath.Split('\\', '/');
 
             // Path Name
             if (project)
@@ -1023,7 +1023,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         // timestamp.
                         System.IO.File.Copy(fn, sd);
                         string[] tempPath;
-                        tempPath = DestStorFolder.Split('\\');
+                        tempPath = DestStorFolder.Split('\\', '/');
                         // SoundFileName becomes relative to the STORE or TEMP base, as
                         // CurrentWaveFolderName expects. "...\STORE\Auto_0001_stamp\" with
                         // "NL_x.wav" gives "Auto_0001_stamp\SOUND\NL_x.wav".
@@ -1057,7 +1057,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         string fn = SourceStorFolder + "\\WAVE\\" + soundList[i].SoundFileName;
                         System.IO.File.Copy(fn, sd);
                         string[] tempPath;
-                        tempPath = DestStorFolder.Split('\\');
+                        tempPath = DestStorFolder.Split('\\', '/');
                         if (tempPath[tempPath.Length - 1] == "")
                         {
                             soundList[i].SoundFileName = tempPath[tempPath.Length - 2] + "\\WAVE\\" + soundList[i].SoundFileName;
@@ -1094,7 +1094,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         // SOUND subfolder.
                         string fn = Path.Combine(SourceStorFolder, mSoundList[i].SoundFileName);
                         string[] tempPath;
-                        tempPath = DestStorFolder.Split('\\');
+                        tempPath = DestStorFolder.Split('\\', '/');
                         System.IO.File.Copy(fn, sd);
                         if (tempPath[tempPath.Length - 1] == "")
                         {
@@ -1135,7 +1135,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             string rnpFileName;
 
             // Uses the same .rnp naming as SaveProjectFile.
-            strBuf = projectFileName.Split('\\');
+            strBuf = projectFileName.Split('\\', '/');
             rnpFileName = projectFileName + "\\" + strBuf[strBuf.Length - 1] + ".rnp";
 
             return System.IO.File.Exists(rnpFileName);
@@ -1322,7 +1322,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 // Temporary file deletion processing.
                 _TempFolderNameFull = null;
                 _TemporaryFolder = false;
-                strBuf = projectFileName.Split('\\');
+                strBuf = projectFileName.Split('\\', '/');
                 // The .rnp is named after the last path segment, so projectFileName is expected
                 // without a trailing backslash. "D:\Proj\Site1" gives "D:\Proj\Site1\Site1.rnp".
                 rnpFileName = projectFileName + "\\" + strBuf[strBuf.Length - 1] + ".rnp";
@@ -1436,7 +1436,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             {
                 // RNP file save processing.
                 foldername = Path.GetDirectoryName(_TempFolderNameFull);
-                strBuf = foldername.Split('\\');
+                strBuf = foldername.Split('\\', '/');
                 // _TempFolderNameFull ends with a backslash, so GetDirectoryName returns the hash
                 // folder itself and the .rnp becomes "<temp>\<hash>\<hash>.rnp". The read-only
                 // mark is lifted for the write and then set again.
@@ -1445,7 +1445,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 SaveToXML(rnpFileName);
                 SetFileAttributes(rnpFileName, true);
 
-                strBuf = _TempFolderNameFull.Split('\\');
+                strBuf = _TempFolderNameFull.Split('\\', '/');
                 rnpFileName = _TempFolderNameFull + "\\" + strBuf[strBuf.Length - 1] + ".rnp";
                 // Data saving process.
                 for (i = 0; i < _Items.Count; i++)
@@ -1527,7 +1527,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 {
                     throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.DataNon);
                 }
-                strBuf = _ProjectFolderName.Split('\\');
+                strBuf = _ProjectFolderName.Split('\\', '/');
                 string ppjName = strBuf[strBuf.Length - 1];
                 // With a trailing backslash the last segment is empty and the one before it is the
                 // name. If that one is empty too, there is no name to build the .rnp from.
@@ -2794,7 +2794,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 else
                 {
                     string[] str;
-                    str = _ProjectFolderName.Split('\\');
+                    str = _ProjectFolderName.Split('\\', '/');
                     if (str[str.Length - 1] == "")
                     {
                         return str[str.Length - 2];
@@ -2821,7 +2821,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             {
                 if (_Items[0].Data.InformationData.MachineName == MachineType.SXA1RT)
                 {
-                    string[] paths = _Items[0].Data.InformationData.StoreFolderName.Split('\\');
+                    string[] paths = _Items[0].Data.InformationData.StoreFolderName.Split('\\', '/');
                     if (paths.Length > 3)
                         folderName = paths[paths.Length - 3];
                 }
@@ -3667,7 +3667,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             {
                 string path;
                 string[] pathName;
-                pathName = destStorFolder.Split('\\');
+                pathName = destStorFolder.Split('\\', '/');
                 string drtName;
                 if (pathName[pathName.Length - 1] == "")
                 {
@@ -3841,7 +3841,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             {
                 string preName;
                 string[] pathName;
-                pathName = dstPathRoot.Split('\\');
+                pathName = dstPathRoot.Split('\\', '/');
                 string drtName;
                 if (pathName[pathName.Length - 1] == "")
                 {
@@ -3978,7 +3978,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 string fileName;
                 fileName = Path.GetFileNameWithoutExtension(waveFile) + ".wav";
                 sItem.StartDate = DateTime.Parse(tempFormat);
-                str = destFolder.Split('\\');
+                str = destFolder.Split('\\', '/');
                 sItem.SoundFileName = str[str.Length - 3] + "\\" + str[str.Length - 2] + "\\" + fileName;
                 try
                 {
@@ -4016,7 +4016,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             SoundDataItem sItem = new SoundDataItem();
             string fileName;
             fileName = Path.GetFileNameWithoutExtension(waveFile) + ".wav";
-            str = destFolder.Split('\\');
+            str = destFolder.Split('\\', '/');
             sItem.SoundFileName = str[str.Length - 3] + "\\" + str[str.Length - 2] + "\\" + fileName;
             // NA28 .wav files are copied unchanged, and the start time comes from the file through
             // WaveReader.

@@ -420,7 +420,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     dirName += @"\";
                 }
 
-                string[] split = dirName.Split(new Char[] { '\\' });
+                string[] split = dirName.Split(new Char[] { '\\', '/' });
                 // After the trailing backslash is added, Split leaves an empty last element, so
                 // index Length-2 is the folder's own name. "C:\data\Rec01" becomes
                 // "C:\data\Rec01\", splits to {"C:","data","Rec01",""}, and the check looks for
@@ -510,7 +510,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     // an empty name is returned.
                     path = Path.GetDirectoryName(storeName);
 
-                    string[] split = path.Split(new Char[] { '\\' });
+                    string[] split = path.Split(new Char[] { '\\', '/' });
                     checkName = split[split.Length - 1];
                     checkName += ".RNH";
 
@@ -527,7 +527,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {
                         // You seems to be using Response Stock RV-1
                         path = Path.GetDirectoryName(storeName);
-                        string[] split2 = path.Split(new Char[] { '\\' });
+                        string[] split2 = path.Split(new Char[] { '\\', '/' });
                         checkName = split[split.Length - 1];
                         checkName += ".RVH";
 
