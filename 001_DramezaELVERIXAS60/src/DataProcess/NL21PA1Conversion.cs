@@ -718,8 +718,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 }
                 else
                 {
-                    // In Auto1 the time setting line is skipped and left empty.
-                    read.ReadLine();
+                    // In Auto1 the time setting line, already read above, is left empty.
                     InformationData.TimeSetting = "";
                 }
                 // 測定時間
