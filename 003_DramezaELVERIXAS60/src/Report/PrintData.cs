@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using Steema.TeeChart;
-using Steema.TeeChart.Themes;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using Drameza.ELVERIX.AS60.DataProcess;
