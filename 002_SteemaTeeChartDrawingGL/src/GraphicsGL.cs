@@ -2331,9 +2331,10 @@ namespace Steema.TeeChart.Drawing.GL
             {
                 double HW = width * 0.5;
                 double HH = height * 0.5;
-                // Zoom shrinks the visible volume: zoom 100 gives a factor of 0.5, so an
-                // 800-pixel-wide chart sees x from -200 to 200.
-                tmpFactor = 100 / CalcZoom();
+                // Zoom shrinks the visible volume: zoom 100 gives a factor of 1, so an
+                // 800-pixel-wide chart sees x from -400 to 400, and the far plane lies at twice
+                // the camera distance.
+                tmpFactor = 200 / CalcZoom();
                 Imports.glOrtho(-HW * tmpFactor, HW * tmpFactor, -HH * tmpFactor, HH * tmpFactor, -0.1, tmpFactor * 2 * maxDepth);
             }
             else
