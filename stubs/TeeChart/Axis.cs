@@ -222,7 +222,8 @@ namespace Steema.TeeChart
             if (!Horizontal)
                 f = 1 - f;
             double p = IStartPos + f * (IEndPos - IStartPos);
-            return Math.Max(-1e6, Math.Min(1e6, p));
+            // Far-off values (such as a null point's float.MinValue) stay just off the plot.
+            return double.IsNaN(p) ? -1e6 : Math.Max(-1e6, Math.Min(1e6, p));
         }
 
         /// <summary>The value at a pixel; the inverse of CalcPosValue.</summary>
@@ -263,11 +264,25 @@ namespace Steema.TeeChart
             c.Font = Labels.Font;
             double size = Horizontal ? c.TextWidth(LabelText(iMax)) + 10 : c.TextHeight("0") * 2;
             int most = Math.Max(1, (int)(pixels / Math.Max(1, size)));
-            double step = NiceStep((iMax - iMin) / most);
+            double step = IsDateTime ? DateStep((iMax - iMin) / most) : NiceStep((iMax - iMin) / most);
 
             for (double v = Math.Ceiling(iMin / step) * step; v <= iMax + step * 1e-9; v += step)
                 list.Add(new KeyValuePair<double, string>(v, LabelText(v)));
             return list;
+        }
+
+        /// <summary>Steps of a date axis, in days: seconds, minutes and hours that read well, then whole days.</summary>
+        private static readonly double[] dateSteps =
+        {
+            1, 2, 5, 10, 15, 30, 60, 120, 300, 600, 900, 1800, 3600, 7200, 10800, 21600, 43200, 86400,
+        };
+
+        private static double DateStep(double raw)
+        {
+            foreach (double seconds in dateSteps)
+                if (seconds / 86400 >= raw)
+                    return seconds / 86400;
+            return Math.Ceiling(NiceStep(raw));
         }
 
         private static double NiceStep(double raw)

@@ -268,8 +268,7 @@ namespace Steema.TeeChart
             c.BackColor = Panel.Brush.Color;
             c.InitWindow(g, Aspect, r, 0);
             c.Projection(0, r);
-            c.Brush.Color = Panel.Brush.Color;
-            c.Brush.Visible = true;
+            c.Brush = new ChartBrush { Color = Panel.Brush.Color, Visible = true };
             c.EraseBackground(r.Left, r.Top, r.Right, r.Bottom);
 
             Rectangle inner = Margins(r);
@@ -354,9 +353,8 @@ namespace Steema.TeeChart
 
             foreach (Series s in items.GetRange(first, Math.Min(fit, items.Count - first)))
             {
-                c.Brush.Visible = true;
-                c.Brush.Color = s.Color;
-                c.Pen.Visible = false;
+                c.Brush = new ChartBrush { Color = s.Color, Visible = true };
+                c.Pen = new ChartPen { Visible = false };
                 c.Rectangle(new Rectangle(x + 2, y + h / 4, sym, h / 2));
                 c.SetTextAlign(StringAlignment.Near);
                 c.TextOut(x + sym + 6, y, s.Title);

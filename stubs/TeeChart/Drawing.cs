@@ -174,10 +174,19 @@ namespace Steema.TeeChart.Drawing
             }
         }
 
-        /// <summary>A GDI+ font of this name, size (points) and style; a missing name falls back to the default family.</summary>
+        private Font drawingFont;
+
+        /// <summary>A GDI+ font of this name, size (points) and style, made anew when one of them changes;
+        /// a missing name falls back to the default family.</summary>
         public Font DrawingFont
         {
-            get { return new Font(Name, size > 0 ? size : 8, Style); }
+            get
+            {
+                float points = size > 0 ? size : 8;
+                if (drawingFont == null || drawingFont.OriginalFontName != Name || drawingFont.SizeInPoints != points || drawingFont.Style != Style)
+                    drawingFont = new Font(Name, points, Style);
+                return drawingFont;
+            }
         }
     }
 

@@ -191,7 +191,7 @@ namespace Steema.TeeChart.Drawing
 
         public override void TextOut(int x, int y, string text)
         {
-            using (Font f = Font.DrawingFont)
+            Font f = Font.DrawingFont;
             using (Brush b = new SolidBrush(Font.Color))
             {
                 float w = g.MeasureString(text ?? "", f).Width;
@@ -211,10 +211,8 @@ namespace Steema.TeeChart.Drawing
 
         public override SizeF MeasureString(ChartFont f, string text)
         {
-            using (Font font = f.DrawingFont)
-            {
-                return g != null ? g.MeasureString(text ?? "", font) : System.Windows.Forms.TextRenderer.MeasureText(text ?? "", font);
-            }
+            Font font = f.DrawingFont;
+            return g != null ? g.MeasureString(text ?? "", font) : System.Windows.Forms.TextRenderer.MeasureText(text ?? "", font);
         }
 
         public override void MoveTo(int x, int y)
