@@ -192,7 +192,7 @@ namespace Steema.TeeChart
         }
 
         /// <summary>The control that shows this chart, if any; it repaints when the chart changes.</summary>
-        public TChart Parent { get; internal set; }
+        internal TChart Parent { get; set; }
 
         public Aspect Aspect { get; private set; }
         public Axes Axes { get; private set; }
@@ -212,7 +212,7 @@ namespace Steema.TeeChart
         public Rectangle ChartBounds
         {
             get { return bounds; }
-            set { bounds = value; }
+            internal set { bounds = value; }
         }
 
         /// <summary>The plot area inside the axes, as last painted.</summary>

@@ -31,10 +31,19 @@ namespace Steema.TeeChart.Drawing
         public int YCenter { get; set; }
         public Point3D RotationCenter { get; set; }
 
+        /// <summary>The canvas' own font: setting it copies the given one, so drawing code may change it freely.</summary>
         public ChartFont Font
         {
             get { return ifont; }
-            set { ifont = value; }
+            set
+            {
+                ifont.Name = value.Name;
+                ifont.SizeFloat = value.SizeFloat;
+                ifont.Bold = value.Bold;
+                ifont.Italic = value.Italic;
+                ifont.Strikeout = value.Strikeout;
+                ifont.Color = value.Color;
+            }
         }
 
         public virtual bool SupportsFullRotation
@@ -200,15 +209,6 @@ namespace Steema.TeeChart.Drawing
             }
         }
 
-        public override void RotateLabel(int x, int y, string text, double rotDegree)
-        {
-            GraphicsState s = g.Save();
-            g.TranslateTransform(x, y);
-            g.RotateTransform((float)-rotDegree);
-            TextOut(0, 0, text);
-            g.Restore(s);
-        }
-
         public override SizeF MeasureString(ChartFont f, string text)
         {
             Font font = f.DrawingFont;
@@ -228,19 +228,6 @@ namespace Steema.TeeChart.Drawing
             pos = new Point(x, y);
         }
 
-        public override void Polyline(params Point[] p)
-        {
-            if (Pen.Visible && p.Length > 1)
-                using (Pen pen = Pen.DrawingPen)
-                    g.DrawLines(pen, p);
-        }
-
-        public override void Pixel(int x, int y, int z, Color color)
-        {
-            using (Brush b = new SolidBrush(color))
-                g.FillRectangle(b, x, y, 1, 1);
-        }
-
         public override void Rectangle(Rectangle r)
         {
             if (Brush.Visible)
@@ -256,16 +243,6 @@ namespace Steema.TeeChart.Drawing
                 g.FillRectangle(brush ?? b, x, y, width, height);
         }
 
-        public override void Polygon(params Point[] p)
-        {
-            if (Brush.Visible)
-                using (Brush b = Brush.DrawingBrush)
-                    g.FillPolygon(b, p);
-            if (Pen.Visible)
-                using (Pen pen = Pen.DrawingPen)
-                    g.DrawPolygon(pen, p);
-        }
-
         public override void Ellipse(int x1, int y1, int x2, int y2)
         {
             if (Brush.Visible)
@@ -276,9 +253,10 @@ namespace Steema.TeeChart.Drawing
                     g.DrawEllipse(p, x1, y1, x2 - x1, y2 - y1);
         }
 
-        public override void Draw(int x, int y, Image image)
+        public override void EraseBackground(int left, int top, int right, int bottom)
         {
-            g.DrawImage(image, x, y);
+            using (Brush b = new SolidBrush(BackColor))
+                g.FillRectangle(b, left, top, right - left, bottom - top);
         }
 
         public override void ClipRectangle(Rectangle r)
