@@ -4,7 +4,6 @@ using System.Data.SQLite;
 using System.Collections.Generic;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Styles;
-using Steema.TeeChart.Themes;
 using Drameza.ELVERIX.AS60.DataProcess;
 
 namespace Drameza.ELVERIX.AS60.Analysis

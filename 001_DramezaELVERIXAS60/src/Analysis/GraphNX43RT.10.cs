@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
-using Steema.TeeChart.Extras;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Tools;
 

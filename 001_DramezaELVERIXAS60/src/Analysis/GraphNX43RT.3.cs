@@ -7,10 +7,8 @@ using System.Runtime.InteropServices;
 
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
-using Steema.TeeChart.Import;
 using Steema.TeeChart.Export;
 using Steema.TeeChart.Tools;
-using Steema.TeeChart.Editors;
 using Drameza.ELVERIX.AS60.DataProcess;
 
 namespace Drameza.ELVERIX.AS60.Analysis

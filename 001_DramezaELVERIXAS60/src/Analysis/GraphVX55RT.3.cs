@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Steema.TeeChart;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Styles;
-using Steema.TeeChart.Themes;
 using Drameza.ELVERIX.AS60.DataProcess;
 
 namespace Drameza.ELVERIX.AS60.Analysis

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Drameza.ELVERIX.AS60.DataProcess;
 using Steema.TeeChart;
 using Steema.TeeChart.Drawing;
-using Steema.TeeChart.Gantt;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Globalization;
-using Steema.TeeChart.Editors;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
 using Drameza.ELVERIX.AS60.DataProcess;

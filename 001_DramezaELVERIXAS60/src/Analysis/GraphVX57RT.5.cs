@@ -9,7 +9,6 @@ using System.IO;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
-using Steema.TeeChart.Editors;
 using Drameza.ELVERIX.AS60.DataProcess;
 using DataKind = Drameza.ELVERIX.AS60.DataKind;
 

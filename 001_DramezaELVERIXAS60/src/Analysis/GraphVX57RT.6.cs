@@ -8,7 +8,6 @@ using Steema.TeeChart;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
-using Steema.TeeChart.Functions;
 
 using Drameza.ELVERIX.AS60.DataProcess;
 
