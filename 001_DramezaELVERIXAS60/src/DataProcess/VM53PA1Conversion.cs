@@ -994,8 +994,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         while (true)
                         {
                             char val;
-                            // Only a CR LF pair ends a line here. If the marker is never found,
-                            // ReadChar throws at the end of the stream.
+                            // Only a CR LF pair ends a line here. A file that ends before the
+                            // marker has no complete header and is reported as NonFile below.
                             val = binReader.ReadChar();
                             num += val;
 
@@ -1015,6 +1015,10 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 }
                             }
                         }
+                    }
+                    catch (EndOfStreamException)
+                    {
+                        throw new StoreDataException(StoreError.NonFile);
                     }
                     finally
                     {
