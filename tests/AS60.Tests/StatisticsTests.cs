@@ -1,0 +1,241 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Drameza.ELVERIX.AS60;
+using Drameza.ELVERIX.AS60.DataProcess;
+using Xunit;
+
+namespace AS60.Tests
+{
+    /// <summary>
+    /// Statistics over converted data, joined as the report and analysis windows join them: a
+    /// store opened through AS60ConversionProject.Add, or data written through the suite's own
+    /// data writer as its converter writes it, tallied with the project item's information and
+    /// report kinds. Expected values are worked out by hand (LN percentages are the defaults 5,
+    /// 10, 50, 90 and 95; a percentile is read from the sorted readings at rank n * p / 100).
+    /// </summary>
+    [Collection("AS60Config")]
+    public class StatisticsTests : IDisposable
+    {
+        static readonly DateTime T0 = new DateTime(2024, 5, 1, 10, 0, 0);
+        readonly string _root = Path.Combine(Path.GetTempPath(), "AS60Stat_" + Guid.NewGuid().ToString("N"));
+
+        public StatisticsTests()
+        {
+            Directory.CreateDirectory(_root);
+            AS60Config.Instance().ReportConfig.Init();
+        }
+
+        public void Dispose()
+        {
+            AS60Config.Instance().ReportConfig.Init();
+            try { Directory.Delete(_root, true); } catch { }
+        }
+
+        /// <summary>
+        /// Converted data written through the suite's data writer as the meter's converter writes
+        /// it: the item kinds (and bands) its converter gives for the mode, A weighting and Fast
+        /// (Z for the bands), one record per step with that step as measuring time. The project
+        /// item then takes its report kinds from ProjectItemSetting, as when a project is opened.
+        /// </summary>
+        AS60ConversionProjectItem Converted(MachineType machine, StoreMeasurementMode mode, DataKind[] kinds, DataAdditionKind[] bands,
+            DateTime start, int count, int stepMs, Func<int, int, float> value)
+        {
+            AS60ConversionProjectItem item = new AS60ConversionProjectItem();
+            AS60ConversionInformation info = item.Data.InformationData;
+            info.MachineName = machine;
+            info.MeasurementMode = mode;
+            info.AttributeFreq = "A";
+            info.AttributeTime = "F";
+            info.Band_Frequency = "Z";
+            info.Band_Time = "F";
+            info.SamplingCycle = "100ms";
+            info.TimeSetting = "10m";
+            info.IntervalTime = "Off";
+            info.StartDate = start;
+            info.EndDate = start.AddMilliseconds((double)stepMs * count);
+            if (bands == null)
+            {
+                info.InitDisplayData(kinds);
+            }
+            else
+            {
+                info.InitDisplayData(kinds, bands);
+            }
+
+            string file = Path.Combine(_root, machine + "_" + mode + ".dat");
+            AS60ConversionWriteFile writer = new AS60ConversionWriteFile();
+            Assert.True(writer.SaveToFile(file, StoreDataType.dB, kinds.Length, count));
+            for (int i = 0; i < count; i++)
+            {
+                AS60ConversionItem record = new AS60ConversionItem();
+                record.EventDateTime = start.AddMilliseconds((double)stepMs * i);
+                record.MeasTime = TimeSpan.FromMilliseconds(stepMs);
+                for (int j = 0; j < kinds.Length; j++)
+                {
+                    record.Add(kinds[j], bands == null ? DataAdditionKind.NoData : bands[j], value(i, j));
+                }
+                writer.WriteItem(record);
+            }
+            writer.Close();
+            item.StoreDataFileName = file;
+            item.ProjectItemSetting(ApplicationType.Report);
+            return item;
+        }
+
+        [Fact]
+        public void SoundLevelPeriodReportGivesSlotsTimeZonesAndLdn()
+        {
+            // NL-42 data: two minutes of 100 ms Lp records across 22:00, the default boundary of
+            // the day (6-22) and night (22-6) zones. LAF runs 40.0, 40.5, ... 49.5 thirty times a
+            // minute in the first minute and 10 dB higher in the second; the stored LAeq is 60
+            // then 70.
+            DateTime start = new DateTime(2024, 5, 1, 21, 59, 0);
+            DataKind[] kinds = { DataKind.LAF, DataKind.LAeq, DataKind.LAFmax, DataKind.LAFmin };
+            AS60ConversionProjectItem item = Converted(MachineType.NL42, StoreMeasurementMode.Lp, kinds, null, start, 1200, 100, (i, j) =>
+            {
+                DataKind kind = kinds[j];
+                float laf = (i < 600 ? 40.0f : 50.0f) + (i % 20) * 0.5f;
+                switch (kind)
+                {
+                    case DataKind.LAeq: return i < 600 ? 60.0f : 70.0f;
+                    case DataKind.LAFmax: return laf + 5;
+                    case DataKind.LAFmin: return laf - 5;
+                    default: return laf;
+                }
+            });
+            AS60Config.Instance().ReportConfig.Auto1CalcTime = CalcTime.Min1;
+
+            PeriodStatistics stat = new PeriodStatistics();
+            stat.InformationData.Assign(item.Data.InformationData);
+            stat.ReportDisplay.Assign(item.Report.ReportDisplay);
+            stat.Execute(start, start.AddMinutes(2), item.StoreDataFileName);
+
+            Assert.Equal(2, stat.StatisticsData.Count);
+            AS60ConversionItem first = stat.StatisticsData[0], second = stat.StatisticsData[1];
+            Assert.Equal(start, first.EventDateTime);
+            Assert.Equal(start.AddMinutes(1), second.EventDateTime);
+            Assert.Equal(TimeSpan.FromMinutes(1), first.MeasTime);
+            Assert.Equal(60.0f, first.GetCalcItems(DataKind.LAeq));
+            Assert.Equal(70.0f, second.GetCalcItems(DataKind.LAeq));
+            // LAE = 10 lg(600 readings of 10^6 times 0.1 s) = 77.8.
+            Assert.Equal(77.8f, first.GetCalcItems(DataKind.LAE));
+            Assert.Equal(54.5f, first.GetCalcItems(DataKind.LAFmax));
+            Assert.Equal(35.0f, first.GetCalcItems(DataKind.LAFmin));
+            // Of 600 readings, L5 is the 570th (49.0), L10 the 540th (48.5), L50 the 300th
+            // (44.5), L90 the 60th (40.5) and L95 the 30th (40.0).
+            Assert.Equal(49.0f, first.GetCalcItems(DataKind.LN1));
+            Assert.Equal(48.5f, first.GetCalcItems(DataKind.LN2));
+            Assert.Equal(44.5f, first.GetCalcItems(DataKind.LN3));
+            Assert.Equal(40.5f, first.GetCalcItems(DataKind.LN4));
+            Assert.Equal(40.0f, first.GetCalcItems(DataKind.LN5));
+            Assert.Equal(54.5f, second.GetCalcItems(DataKind.LN3));
+
+            // The day zone holds the first minute, the night zone the second; Ldn weights the
+            // night by +10 dB: 10 lg((16 h * 10^6 + 8 h * 10^8) / 24 h) = 75.3.
+            Assert.Equal(60.0f, stat.TimeZoneData[0].GetCalcItems(DataKind.LAeq));
+            Assert.Equal(70.0f, stat.TimeZoneData[1].GetCalcItems(DataKind.LAeq));
+            Assert.Equal(TimeZoneTransmission.Ldn, stat.TimeZoneData.LdenName);
+            Assert.Equal(75.3f, stat.TimeZoneData.Lden);
+        }
+
+        [Fact]
+        public void SoundLeqDailyReportCombinesRecordsIntoItsSlotOfTheDay()
+        {
+            // NL-42 data: six 10-minute Leq records from 10:00. The first three hold LAeq 50, 60 and 70.
+            DataKind[] kinds = { DataKind.LAeq, DataKind.LAE, DataKind.LAFmax, DataKind.LAFmin,
+                DataKind.LN1, DataKind.LN2, DataKind.LN3, DataKind.LN4, DataKind.LN5 };
+            AS60ConversionProjectItem item = Converted(MachineType.NL42, StoreMeasurementMode.Leq, kinds, null, T0, 6, 600000, (i, j) =>
+            {
+                DataKind kind = kinds[j];
+                switch (kind)
+                {
+                    case DataKind.LAeq: return i < 3 ? 50.0f + 10 * i : 60.0f;
+                    case DataKind.LAE: return 80.0f + 10 * (i % 3);
+                    case DataKind.LAFmax: return 60.0f + 10 * (i % 3);
+                    case DataKind.LAFmin: return 40.0f + 2 * i;
+                    default: return 55.0f + i;
+                }
+            });
+            AS60Config.Instance().ReportConfig.Auto2CalcTime = CalcTime.Min30;
+
+            DailyStatisticsData stat = new DailyStatisticsData();
+            stat.InformationData.Assign(item.Data.InformationData);
+            stat.ReportDisplay.Assign(item.Report.ReportDisplay);
+            stat.Execute(T0.Date, T0.Date.AddDays(1), item.StoreDataFileName);
+
+            // The report day starts at 06:00, so 10:00 opens its ninth half-hour slot.
+            AS60ConversionItem slot = stat.StatisticsData[0][8];
+            Assert.Equal(T0, slot.EventDateTime);
+            Assert.Equal(TimeSpan.FromMinutes(30), slot.MeasTime);
+            // 10 lg((10^5 + 10^6 + 10^7) / 3) = 65.7; the exposure levels add up:
+            // 10 lg(10^8 + 10^9 + 10^10) = 100.5; LN is the plain mean of 55, 56 and 57.
+            Assert.Equal(65.7f, slot.GetCalcItems(DataKind.LAeq));
+            Assert.Equal(100.5f, slot.GetCalcItems(DataKind.LAE));
+            Assert.Equal(80.0f, slot.GetCalcItems(DataKind.LAFmax));
+            Assert.Equal(40.0f, slot.GetCalcItems(DataKind.LAFmin));
+            Assert.Equal(56.0f, slot.GetCalcItems(DataKind.LN1));
+            Assert.Equal(60.0f, stat.StatisticsData[0][9].GetCalcItems(DataKind.LAeq));
+            Assert.Equal(float.MinValue, stat.StatisticsData[0][7].GetCalcItems(DataKind.LAeq));
+            // The hour from 10:00 holds all six: 10 lg((10^5 + 4 * 10^6 + 10^7) / 6) = 63.7.
+            Assert.Equal(63.7f, stat.StatisticsAverage[0][4].GetCalcItems(DataKind.LAeq));
+        }
+
+        [Fact]
+        public void OctaveBandLeqOverTheCursorRangeCombinesEachBand()
+        {
+            // NX-42RT Leq data: three 10-minute records with Z-weighted band levels.
+            DataKind[] kinds = { DataKind.LZeq, DataKind.LZeq, DataKind.LZFmax, DataKind.LN3 };
+            DataAdditionKind[] bands = { DataAdditionKind.Oct_63, DataAdditionKind.Oct_1k, DataAdditionKind.Oct_63, DataAdditionKind.Main };
+            float[][] values = { new[] { 50.0f, 40.0f, 55.0f, 45.0f }, new[] { 60.0f, 40.0f, 75.0f, 46.0f }, new[] { 70.0f, 40.0f, 65.0f, 47.0f } };
+            AS60ConversionProjectItem item = Converted(MachineType.NX42RT, StoreMeasurementMode.Leq, kinds, bands, T0, 3, 600000, (i, j) => values[i][j]);
+
+            AnalysisiStatisticsData stat = new AnalysisiStatisticsData();
+            stat.InformationData.Assign(item.Data.InformationData);
+            stat.ReportDisplay.Assign(item.Report.ReportDisplay);
+            stat.Execute(T0, T0.AddMinutes(20), item.StoreDataFileName);
+
+            Assert.Equal(1, stat.Count);
+            // 10 lg((10^5 + 10^6 + 10^7) / 3) = 65.7 in the 63 Hz band; the largest Fast maximum;
+            // the plain mean of the percentile levels.
+            Assert.Equal(65.7f, stat[0].GetCalcItems(DataKind.LZeq, DataAdditionKind.Oct_63));
+            Assert.Equal(40.0f, stat[0].GetCalcItems(DataKind.LZeq, DataAdditionKind.Oct_1k));
+            Assert.Equal(75.0f, stat[0].GetCalcItems(DataKind.LZFmax, DataAdditionKind.Oct_63));
+            Assert.Equal(46.0f, stat[0].GetCalcItems(DataKind.LN3, DataAdditionKind.Main));
+            // The range runs from the first record to the end of the last record's interval.
+            Assert.Equal(T0, stat.SelectStartDate);
+            Assert.Equal(T0.AddMinutes(30).AddMilliseconds(-1), stat.SelectEndDate);
+        }
+
+        [Fact]
+        public void MergedOverAndUnderPeriodsAreFiledUnderTheirOwnChannel()
+        {
+            // As MergeDataFileForwardVM and ...NL43 pass each merged record's per-channel flags:
+            // index i of the flag arrays is channel i (X, Y, Z; Main, Sub1, Sub2, Sub3).
+            AS60ConversionItem record = new AS60ConversionItem();
+            record.EventDateTime = T0;
+
+            AS60ConversionInformation vm = new AS60ConversionInformation();
+            SupDataMergeVM vmMerge = new SupDataMergeVM(vm, 100);
+            vmMerge.init();
+            vmMerge.setOverUnderVM(new[] { false, false, true }, new[] { false, true, false }, record);
+            vmMerge.closeOverUnderPeriod();
+            Assert.Equal(1, vm.OverDataVibrationList(VibrationChannel.Z).Count);
+            Assert.Equal(T0.AddMilliseconds(99), vm.OverDataVibrationList(VibrationChannel.Z)[0].EndDate);
+            Assert.Equal(0, vm.OverDataVibrationList(VibrationChannel.X).Count);
+            Assert.Equal(1, vm.UnderDataVibrationList(VibrationChannel.Y).Count);
+
+            AS60ConversionInformation nl = new AS60ConversionInformation();
+            SupDataMergeNL43 nlMerge = new SupDataMergeNL43(nl, 100);
+            nlMerge.init();
+            nlMerge.setOverUnderNL43(new[] { false, false, true, false }, new[] { false, false, false, true }, record);
+            nlMerge.closeOverUnderPeriod();
+            Assert.Equal(1, nl.OverDataSoundList(SoundChannel.Sub2).Count);
+            Assert.Equal(0, nl.OverDataSoundList(SoundChannel.Main).Count);
+            Assert.Equal(1, nl.UnderDataSoundList(SoundChannel.Sub3).Count);
+            Assert.Equal(0, nl.UnderDataSoundList(SoundChannel.Sub2).Count);
+        }
+    }
+}
