@@ -479,4 +479,71 @@ namespace Drameza.ELVERIX.AS60.Analysis
         }
         #endregion
     }
+
+    /// <summary>
+    /// The file header of a .bmp file; a clipboard DIB is the file without it.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct BITMAPFILEHEADER
+    {
+        public ushort bfType;
+        public uint bfSize;
+        public ushort bfReserved1;
+        public ushort bfReserved2;
+        public uint bfOffBits;
+    }
+
+    /// <summary>
+    /// Sort arrow in a list view's column header (the header control's HDF_SORTUP/HDF_SORTDOWN format).
+    /// </summary>
+    public static class ListViewExtensions
+    {
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+        private struct HDITEM
+        {
+            public int mask;
+            public int cxy;
+            public IntPtr pszText;
+            public IntPtr hbm;
+            public int cchTextMax;
+            public int fmt;
+            public IntPtr lParam;
+            public int iImage;
+            public int iOrder;
+            public uint type;
+            public IntPtr pvFilter;
+            public uint state;
+        }
+
+        private const int LVM_GETHEADER = 0x1000 + 31;
+        private const int HDM_GETITEM = 0x1200 + 11;
+        private const int HDM_SETITEM = 0x1200 + 12;
+        private const int HDI_FORMAT = 0x0004;
+        private const int HDF_SORTUP = 0x0400;
+        private const int HDF_SORTDOWN = 0x0200;
+
+        [DllImport("user32.dll", EntryPoint = "SendMessage")]
+        private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
+        [DllImport("user32.dll", EntryPoint = "SendMessage")]
+        private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, ref HDITEM lParam);
+
+        /// <summary>
+        /// Shows the arrow of order on column columnIndex and clears it from the other columns.
+        /// </summary>
+        public static void SetSortIcon(this ListView listView, int columnIndex, SortOrder order)
+        {
+            IntPtr header = SendMessage(listView.Handle, LVM_GETHEADER, IntPtr.Zero, IntPtr.Zero);
+            if (header == IntPtr.Zero) return;
+            for (int i = 0; i < listView.Columns.Count; i++)
+            {
+                HDITEM item = new HDITEM();
+                item.mask = HDI_FORMAT;
+                SendMessage(header, HDM_GETITEM, new IntPtr(i), ref item);
+                item.fmt &= ~(HDF_SORTUP | HDF_SORTDOWN);
+                if (i == columnIndex && order == SortOrder.Ascending) item.fmt |= HDF_SORTUP;
+                if (i == columnIndex && order == SortOrder.Descending) item.fmt |= HDF_SORTDOWN;
+                SendMessage(header, HDM_SETITEM, new IntPtr(i), ref item);
+            }
+        }
+    }
 }

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using Newtone.ProtectKit;
 using Drameza.ELVERIX.AS60.Analysis;
 using Drameza.ELVERIX.AS60.DataProcess;
 using System.IO;
@@ -1034,7 +1033,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // Redraw stays off while the graph processor builds dozens of series. Otherwise the
             // chart would repaint after each one. The matching WM_SETREDRAW TRUE and Refresh at
             // the end must always run.
-            GraphBase.SendMessage(tChartGraph.Handle, WM_SETREDRAW, FALSE, 0);
+            GraphBase.SendMessage(tChartGraph.Handle, WM_SETREDRAW, Win32False, 0);
 
             // グラフ初期化処理
             SelectGraphProc().InitGraph(tChartGraph, _AS60Project, _GraphIndex);
@@ -1081,7 +1080,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             AS60Config.Instance().CommonConfig.LN.CopyTo(_CursorLN);
             AS60Config.Instance().CommonConfig.LN.CopyTo(_CalcLN);
 
-            GraphBase.SendMessage(tChartGraph.Handle, WM_SETREDRAW, TRUE, 0);
+            GraphBase.SendMessage(tChartGraph.Handle, WM_SETREDRAW, Win32True, 0);
             tChartGraph.Refresh();
         }
 
@@ -1913,7 +1912,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
         private string DataKindToString(DataKind kind, DataAdditionKind octaveKind)
         {
-            if(octaveKind != DataAdditionKind.Octave)
+            if(octaveKind == DataAdditionKind.NoData)
             {
                 return StringAdapter.DataKindToStrDisp(kind, false);
             }
@@ -2124,7 +2123,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		{
             saveFileDialog.InitialDirectory = AS60Config.Instance().AnalysisConfig.OutputContext;
             // The separator setting chooses both the file filter and the default extension.
-            if ((int)AS60Config.Instance().CommonConfig.BreakWord == (int)LabelBreakWord.CsvBreakWord)
+            if ((int)AS60Config.Instance().CommonConfig.BreakWord == (int)BreakWord.Csv)
             {
                 saveFileDialog.Filter = Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_TextoutCsv;
                 saveFileDialog.DefaultExt = ".csv";

@@ -29,6 +29,56 @@ namespace Drameza.ELVERIX.AS60.Analysis
     /// -----------------------------------------------------------------------------
     public partial class GraphNL43 : GraphBase
     {
+        /// <summary>
+        /// Series of tChartGraph by position, as the graph processors and InitGraph create them: the
+        /// level lines (0-207), the over and under bars (208-215), the markers (216-220), the invalid
+        /// periods (221), the sound bars (222), the measurement period line (223), the cursor point
+        /// (224), the calculation range (225) and the selection range (226).
+        /// </summary>
+        private enum GraphSeries
+        {
+            Power = 0,
+            MainOverMarker = 208,
+            Sub1OverMarker = 209,
+            Sub2OverMarker = 210,
+            Sub3OverMarker = 211,
+            MainUnderMarker = 212,
+            Sub1UnderMarker = 213,
+            Sub2UnderMarker = 214,
+            Sub3UnderMarker = 215,
+            VoiceStartMarker = 222,
+            // No series draws limit lines of its own: these stand on the measurement period line,
+            // which is drawn transparent.
+            UnderLine = 223,
+            OverLine = 223,
+            LineUpperBoundary = 223,
+            LineLowerBoundary = 223,
+            Cursor = 224,
+            CalcRangeShape = 225,
+            RangeShape = 226,
+        }
+
+        /// <summary>
+        /// Tools of tChartGraph by position: InitGraph adds the cursor first.
+        /// </summary>
+        private enum GraphTools
+        {
+            CursorTool = 0,
+        }
+
+        /// <summary>
+        /// Right-axis extent of the range shapes, past the axis at any chart height.
+        /// </summary>
+        private double MinGraphY
+        {
+            get { return -1000d; }
+        }
+
+        private double MaxGraphY
+        {
+            get { return 1000d; }
+        }
+
         #region "コンポーネントデザイナ生成コード"
         /// <summary>
         /// 必要なデザイナ変数です。
@@ -2486,7 +2536,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			// Redraw stays off while the chart is rebuilt, so adding many series and points does
 			// not repaint each time. The matching SetRedraw 1 at the end is what lets the chart
 			// paint again.
-			SendMessage(this.tChartGraph.Handle, (int)WindowsMessage.SetRedraw, 0, 0);
+			SendMessage(this.tChartGraph.Handle, WM_SETREDRAW, 0, 0);
 
             this.SelectGraphProc().InitGraph(this.tChartGraph, this._AS60Project, this._GraphIndex);
 
@@ -2536,7 +2586,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             AS60Config.Instance().CommonConfig.LN.CopyTo(this._CursorLN);
             AS60Config.Instance().CommonConfig.LN.CopyTo(this._CalcLN);
 			// Turns redraw back on. The Refresh after it paints everything once.
-			SendMessage(this.tChartGraph.Handle, (int)WindowsMessage.SetRedraw, 1, 0);
+			SendMessage(this.tChartGraph.Handle, WM_SETREDRAW, 1, 0);
 			this.tChartGraph.Refresh();
 		}
 		
@@ -3736,7 +3786,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             this.saveFileDialog.InitialDirectory = AS60Config.Instance().AnalysisConfig.OutputContext;
             // The file type follows the configured separator: comma gives .csv, anything else
             // .tsv.
-            if ((BreakWord)AS60Config.Instance().CommonConfig.BreakWord == BreakWord.COMMA)
+            if ((BreakWord)AS60Config.Instance().CommonConfig.BreakWord == BreakWord.Csv)
             {
                 this.saveFileDialog.Filter = Resources.GraphOwner_TextoutCsv;
                 this.saveFileDialog.DefaultExt = ".csv";
@@ -4348,9 +4398,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		//------------------------------------------------------------------
 		private void SetVisibleOverUnderMarker()
         {
-            // The array is indexed by (int)DataAdditionKind, so Main, Sub1, Sub2 and Sub3 must map
-            // to 0–3.
-            bool[] chk = { false, false, false, false };
+            // The array is indexed by (int)DataAdditionKind, up to Sub3.
+            bool[] chk = new bool[(int)DataAdditionKind.Sub3 + 1];
 
             for (int i = 0; i < this.listViewDisp.Items.Count; i++)
             {

@@ -3,11 +3,11 @@ using System.Windows.Forms;
 using Drameza.ELVERIX.AS60.DataProcess;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
+using Shape = Steema.TeeChart.Styles.Shape;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Export;
 using System.Drawing;
 using Drameza.ELVERIX.AS60.Analysis.Properties;
-using WMPLib;
 using System.IO;
 using System.Runtime.InteropServices;
 
@@ -294,7 +294,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 }
                 catch { }
             }
-            else if (_AS60Project[_GraphIndex].Data.InformationData.MeasurementMode == WFMeasurementMode.Afternoon)
+            else if (_AS60Project[_GraphIndex].Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp)
             {
                 try
                 {
@@ -717,7 +717,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 AS60ConversionItem ccItem = _AS60Project.CursorLocation(_GraphIndex, _VisibleCutDownType, _CursorPos, false);
                 // Only a single cursor position is sent, so the end time is DateTime.MinValue.
-                _OnSetCursorPoint(_GraphIndex, Subwindow.ID.CursorPos, _CursorPos, DateTime.MinValue, ccItem);
+                _OnSetCursorPoint(_GraphIndex, 0, _CursorPos, DateTime.MinValue, ccItem);
             }
         }
 
@@ -726,7 +726,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             if (_OnSetCursorPoint != null)
             {
                 AS60ConversionItem ccItem = _AS60Project.CursorLocation(_GraphIndex, _VisibleCutDownType, _CursorPos, false);
-                _OnSetCursorPoint(_GraphIndex, Subwindow.ID.SelectPos, _CursorPos, DateTime.MinValue, ccItem);
+                _OnSetCursorPoint(_GraphIndex, 1, _CursorPos, DateTime.MinValue, ccItem);
             }
         }
         private void buttonCursorCopy_Click(object sender, EventArgs e)
@@ -761,7 +761,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 // This sends the calculated range together with its first item, so
                 // _AnalysisiStatisticsData must hold at least one item.
-                _OnSetCursorPoint(_GraphIndex, Subwindow.ID.CursorPos, _AnalysisiStatisticsData.SelectStartDate, _AnalysisiStatisticsData.SelectEndDate, _AnalysisiStatisticsData[0]);
+                _OnSetCursorPoint(_GraphIndex, 0, _AnalysisiStatisticsData.SelectStartDate, _AnalysisiStatisticsData.SelectEndDate, _AnalysisiStatisticsData[0]);
             }
         }
 
@@ -769,7 +769,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             if (_OnSetCursorPoint != null)
             {
-                _OnSetCursorPoint(_GraphIndex, Subwindow.ID.SelectPos, _AnalysisiStatisticsData.SelectStartDate, _AnalysisiStatisticsData.SelectEndDate, _AnalysisiStatisticsData[0]);
+                _OnSetCursorPoint(_GraphIndex, 1, _AnalysisiStatisticsData.SelectStartDate, _AnalysisiStatisticsData.SelectEndDate, _AnalysisiStatisticsData[0]);
             }
         }
         #endregion

@@ -9,6 +9,7 @@ using Steema.TeeChart.Export;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
+using Shape = Steema.TeeChart.Styles.Shape;
 
 using Drameza.ELVERIX.AS60.DataProcess;
 

@@ -13,19 +13,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
 	/// <summary>
 	/// 1/1, 1/3オクターブバンド分析-演算子（グラフ）
 	/// </summary>
-	public class GraphOctave : GraphBase
+	public partial class GraphOctave : GraphBase
 	{
-		protected Steema.TeeChart.TChart tChartGraph;
-		private System.Windows.Forms.ListView listViewDisp;
-		protected Steema.TeeChart.TChart tChartCursor;
-
-		private SaveFileDialog saveFileDialog;
-		private YScaleItem _CursorScale;
-		private Boolean _CursorControl;
-
-		private SortItemList _SortItemListCursor;
-		private SortItemList _SortItemListCalc;
-
 		/// <summary>
 		/// 範囲設定初期状態
 		/// </summary>
@@ -513,7 +502,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		{
 			saveFileDialog.InitialDirectory = AS60Config.Instance().AnalysisConfig.OutputContext;
 
-			if (AS60Config.Instance().CommonConfig.BreakWord == EnumBreakWord.Comma)
+			if (AS60Config.Instance().CommonConfig.BreakWord == BreakWord.Csv)
 			{
 				saveFileDialog.Filter = Resources.GraphOwner_TextoutCsv;
 				saveFileDialog.DefaultExt = ".csv";

@@ -10,15 +10,6 @@ namespace Drameza.ELVERIX.AS60.Analysis
 {
     public partial class GraphOctave : GraphBase
     {
-        #region Variable
-
-        /// <summary>
-        /// Order applied by _SortItemListCalc.Sort before each rebuild of the calculation list.
-        /// </summary>
-        private SortType _SortTypeCalc;
-
-        #endregion
-
         #region ‚“úŒvŽZƒOƒ‰ƒt‚Ö‚Ì“`”d
 
         /// <summary>

@@ -10,11 +10,37 @@ using Steema.TeeChart.Drawing;
 using Drameza.ELVERIX.AS60.DataProcess;
 using System.Threading;
 using Steema.TeeChart.Tools;
+using Shape = Steema.TeeChart.Styles.Shape;
 
 namespace Drameza.ELVERIX.AS60.Analysis
 {
     public partial class GraphOctave : GraphBase
     {        
+        /// <summary>
+        /// Series of tChartGraph by position: the band lines (0-999, 250 per cut-down type), then the
+        /// graph processor's bands up to the sound icons (1008), and the selection shape InitGraph adds (1012).
+        /// </summary>
+        private enum GraphSeriesIndex
+        {
+            Octave = 0,
+            SoundIcon = 1008,
+            Mark = 1012,
+        }
+
+        /// <summary>
+        /// Line series per cut-down type, and the colours of ValueColorList the rows take in turn.
+        /// </summary>
+        private enum ValueCount
+        {
+            ValuePlotgroupMAX = 10,
+            ValuePlotMAX = 250,
+        }
+
+        /// <summary>
+        /// The cursor tool is the first tool InitGraph adds to each chart.
+        /// </summary>
+        private const int CursorToolIndex = 0;
+
         /// <summary>
         /// Current sort for the cursor list (Value or Type), set by clicking a column header.
         /// </summary>

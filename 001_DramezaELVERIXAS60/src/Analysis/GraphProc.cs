@@ -209,7 +209,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
             if (project[graphIndex].Data.InformationData.MachineName == MachineType.NA28SLM)
             {
-                if (project[graphIndex].Data.InformationData.MeasurementMode == MeasMode.FFT)
+                if (project[graphIndex].Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp)
                 {
                     foreach (CalcItemsBase ci in project[graphIndex].Data.InformationData.DataItem.Items)
                     {
@@ -505,7 +505,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// <param name="graphIndex">プロジェクトのIndex</param>
         public virtual void SetAxisY(TChart chart, AS60ConversionProject project, int graphIndex)
         {
-            if (project[graphIndex].Analysis.AnalysisScale.YScaleMode == YScaleKind.Auto)
+            if (project[graphIndex].Analysis.AnalysisScale.YScaleMode == YScaleModeCode.Auto)
             {
                 // In auto mode the Left axis limits come from the data minimum and maximum through
                 // the dB scale helpers.

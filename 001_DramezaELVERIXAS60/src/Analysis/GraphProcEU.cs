@@ -78,7 +78,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     count = 0;
                     foreach (DataProcess.AS60ConversionItems ci in project[graphIndex].Data.CutDown[CutDownType.CutDown1][stage].CalcItems)
                     {
-                        if (ci.Index == DataProcess.DataKind.NoData)
+                        if (ci.Index == DataKind.NoData)
                         {
                             break;
                         }
@@ -154,7 +154,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     ch = (int)cIndex * 20;
                     foreach (DataProcess.AS60ConversionItems ci in project[graphIndex].Data.CutDown[cIndex][stage].CalcItems)
                     {
-                        if (ci.Index == DataProcess.DataKind.NoData)
+                        if (ci.Index == DataKind.NoData)
                         {
                             break;
                         }
@@ -193,7 +193,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// <param name="graphIndex">プロジェクトのIndex</param>
         public override void SetAxisY(TChart chart, AS60ConversionProject project, int graphIndex)
         {
-            if (project[graphIndex].Analysis.AnalysisScale.YScaleMode == YScaleKind.Auto)
+            if (project[graphIndex].Analysis.AnalysisScale.YScaleMode == YScaleModeCode.Auto)
             {
                 chart.Chart.Axes.Left.Minimum = GraphScale.EUAutoScaleMin(project[graphIndex].Data.MaxData, project[graphIndex].Data.MinData);
                 chart.Chart.Axes.Left.Maximum = GraphScale.EUAutoScaleMax(project[graphIndex].Data.MaxData, project[graphIndex].Data.MinData);

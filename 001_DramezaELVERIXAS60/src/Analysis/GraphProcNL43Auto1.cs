@@ -293,7 +293,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     {
                         // The first PointIndex.None ends a record's values. Anything after it is
                         // not drawn.
-                        if (calcItems.Index == PointIndex.None) break;
+                        if (calcItems.Index == DataKind.NoData) break;
 
                         if (calcItems.Value == float.MinValue)
                         {
@@ -353,7 +353,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     idx = (int)cIndex * 52;
                     foreach (AS60ConversionItems calcItems in project[graphIndex].Data.CutDown[cIndex][i].CalcItems)
                     {
-                        if (calcItems.Index == PointIndex.None) break;
+                        if (calcItems.Index == DataKind.NoData) break;
 
                         line = (FastLine)(chart.Series[idx]);
                         if (calcItems.Value == float.MinValue)

@@ -374,11 +374,11 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 {
                     line = 0;
                     // The calc items of each record go to consecutive series starting at 0 and
-                    // stop at the first DataKind.NONE. More than 208 items before NONE would index
+                    // stop at the first DataKind.NoData. More than 208 items before NONE would index
                     // past line1.
                     foreach (AS60ConversionItems item in project[graphIndex].Data.CutDown[CutDownType.CutDown1][index].CalcItems)
                     {
-                        if (item.Index == DataKind.NONE)
+                        if (item.Index == DataKind.NoData)
                         {
                             break;
                         }
@@ -404,7 +404,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     line = 0;
                     foreach (AS60ConversionItems item in lastItem.CalcItems)
                     {
-                        if (item.Index == DataKind.NONE)
+                        if (item.Index == DataKind.NoData)
                         {
                             break;
                         }
@@ -482,7 +482,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     line = (int)cIndex * 52;
                     foreach (AS60ConversionItems item in project[graphIndex].Data.CutDown[cIndex][index].CalcItems)
                     {
-                        if (item.Index == DataKind.NONE)
+                        if (item.Index == DataKind.NoData)
                         {
                             break;
                         }
@@ -528,7 +528,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     line = (int)cIndex * 52;
                     foreach (AS60ConversionItems item in lastItem.CalcItems)
                     {
-                        if (item.Index == DataKind.NONE)
+                        if (item.Index == DataKind.NoData)
                         {
                             break;
                         }

@@ -101,7 +101,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     {
                         // NONE ends the row. The column counter restarts at 0 for the next row, so
                         // item n always goes to series n.
-                        if (item.Index == AS60CalcItems.NONE)
+                        if (item.Index == DataKind.NoData)
                         {
                             break;
                         }
@@ -197,7 +197,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     {
                         // NONE ends a row's item list. Items after it are never plotted and do not
                         // advance seriesCount.
-                        if (item.Index == AS60CalcItems.NONE)
+                        if (item.Index == DataKind.NoData)
                         {
                             break;
                         }

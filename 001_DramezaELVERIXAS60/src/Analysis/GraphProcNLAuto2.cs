@@ -79,7 +79,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     col = 0;
                     foreach (AS60ConversionItems item in project[graphIndex].Data.CutDown[CutDownType.CutDown1][i].CalcItems)
                     {
-                        if (item.Index == DataKind.UNDEFINE)
+                        if (item.Index == DataKind.NoData)
                             break;
 
                         if (item.Value == float.MinValue)
@@ -104,7 +104,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     col = 0;
                     foreach (AS60ConversionItems item in lastData.CalcItems)
                     {
-                        if (item.Index.Equals(DataKind.UNDEFINE))
+                        if (item.Index.Equals(DataKind.NoData))
                             break;
 
                         serie[col].Add(lastData.EventDateTime, item.Value);
@@ -165,7 +165,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     row = (int)cIndex * 20;
                     foreach (AS60ConversionItems item in project[graphIndex].Data.CutDown[cIndex][i].CalcItems)
                     {
-                        if (item.Index == DataKind.UNDEFINE)
+                        if (item.Index == DataKind.NoData)
                             break;
 
                         serie = (FastLine)chart.Series[row];
@@ -201,7 +201,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     row = (int)cIndex * 20;
                     foreach (AS60ConversionItems item in lastData.CalcItems)
                     {
-                        if (item.Index.Equals(DataKind.UNDEFINE))
+                        if (item.Index.Equals(DataKind.NoData))
                             break;
 
                         serie = (FastLine)chart.Series[row];

@@ -102,7 +102,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     // record lands in series n. The first UNDEFINE item ends the record.
                     foreach (AS60ConversionItems item in project[graphIndex].Data.CutDown[CutDownType.CutDown1][MeasureCounter].CalcItems)
                     {
-                        if (item.Index == DataKind.UNDEFINE)
+                        if (item.Index == DataKind.NoData)
                             break;
 
                         // float.MinValue marks a missing reading and is stored unchanged, matching
@@ -179,7 +179,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     row = (int)cIndex * 250;
                     foreach (AS60ConversionItems item in project[graphIndex].Data.CutDown[cIndex][MeasureCounter].CalcItems)
                     {
-                        if (item.Index == DataKind.UNDEFINE)
+                        if (item.Index == DataKind.NoData)
                             break;
 
                         serie = (FastLine)chart.Series[row];
@@ -272,7 +272,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             g.Clear();
             for (i = 0; i < project[graphIndex].Data.InformationData.Marker4List.Count; i++)
             {
-                g.Add(project[graphIndex].Data.InformationData.Marker4List[i].StartDate, project[graphIndex].Data.InformationData.Marker4List[i].EndDate, 85d, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[(int)StoreRateKind.T4]);
+                g.Add(project[graphIndex].Data.InformationData.Marker4List[i].StartDate, project[graphIndex].Data.InformationData.Marker4List[i].EndDate, 85d, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[3]);
             }
 
             //Marker描画（T3）
@@ -280,7 +280,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             g.Clear();
             for (i = 0; i < project[graphIndex].Data.InformationData.Marker3List.Count; i++)
             {
-                g.Add(project[graphIndex].Data.InformationData.Marker3List[i].StartDate, project[graphIndex].Data.InformationData.Marker3List[i].EndDate, 85d, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[(int)StoreRateKind.T3]);
+                g.Add(project[graphIndex].Data.InformationData.Marker3List[i].StartDate, project[graphIndex].Data.InformationData.Marker3List[i].EndDate, 85d, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[2]);
             }
 
             //Marker描画（T2）
@@ -288,7 +288,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             g.Clear();
             for (i = 0; i < project[graphIndex].Data.InformationData.Marker2List.Count; i++)
             {
-                g.Add(project[graphIndex].Data.InformationData.Marker2List[i].StartDate, project[graphIndex].Data.InformationData.Marker2List[i].EndDate, 85d, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[(int)StoreRateKind.T2]);
+                g.Add(project[graphIndex].Data.InformationData.Marker2List[i].StartDate, project[graphIndex].Data.InformationData.Marker2List[i].EndDate, 85d, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[1]);
             }
 
             //Marker描画（T1）
@@ -296,7 +296,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             g.Clear();
             for (i = 0; i < project[graphIndex].Data.InformationData.Marker1List.Count; i++)
             {
-                g.Add(project[graphIndex].Data.InformationData.Marker1List[i].StartDate, project[graphIndex].Data.InformationData.Marker1List[i].EndDate, 85d, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[(int)StoreRateKind.T1]);
+                g.Add(project[graphIndex].Data.InformationData.Marker1List[i].StartDate, project[graphIndex].Data.InformationData.Marker1List[i].EndDate, 85d, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[0]);
             }
 
             //マーカ描画（User）
@@ -357,7 +357,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             //calcitemからListViewItemを作成する
             foreach (CalcItemsBase item in (project[graphIndex].Data.InformationData.DataItem.Items))
             {
-                if (item.Index == DataKind.UNDEFINE)
+                if (item.Index == DataKind.NoData)
                     break;
 
                 DataKind kind = item.Index;

@@ -95,7 +95,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             try
             {
                //背景色を描画する色インデックスを取得する。（変更できないの少し無駄かも）
-                int tmpColorIndex = Common.GetDataKindIndex(
+                int tmpColorIndex = (int)Common.GetDataKindIndex(
                     project[graphIndex].Data.InformationData.MachineName,
                     project[graphIndex].Data.InformationData.Band_Frequency,
                     project[graphIndex].Data.InformationData.Band_Time, kind);
@@ -108,9 +108,9 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     j = 0;
                     foreach (AS60ConversionItems item in project[graphIndex].Data.CutDown[CutDownType.CutDown1][i].OctaveData(project[graphIndex].Data.InformationData, kind, true))
                     {
-                        // Band j of each record goes to series j. The first DataKind.none item
+                        // Band j of each record goes to series j. The first DataKind.NoData item
                         // ends the band list, and nothing after it is drawn.
-                        if (item.Index == DataKind.none)
+                        if (item.Index == DataKind.NoData)
                             break;
 
                         // float.MinValue is the no-data level. It is still stored as a point at
@@ -136,7 +136,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     j = 0;
                     foreach (AS60ConversionItems item in tempRawItem.CalcItems)
                     {
-                        if (item.Index == DataKind.none)
+                        if (item.Index == DataKind.NoData)
                             break;
                         fL[j].Add(tempRawItem.EventDateTime, item.Value);
                         j++;
@@ -218,7 +218,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                             project[graphIndex].Data.CutDown[cIndex][0].EventDateTime).TotalMilliseconds;
                     }
                 }
-                int tmpColorIndex = Common.GetDataKindIndex(
+                int tmpColorIndex = (int)Common.GetDataKindIndex(
                     project[graphIndex].Data.InformationData.MachineName,
                     project[graphIndex].Data.InformationData.Band_Frequency,
                     project[graphIndex].Data.InformationData.Band_Time, DataDisplayKind.Leq);
@@ -233,7 +233,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     foreach (AS60ConversionItems item in project[graphIndex].Data.CutDown[cIndex][index].OctaveData(
                         project[graphIndex].Data.InformationData, kind, true))
                     {
-                        if (item.Index == DataKind.none)
+                        if (item.Index == DataKind.NoData)
                             break;
 
                         //データを格納する。
@@ -358,7 +358,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     dataIndex = (int)cIndex * 250;
                     foreach (AS60ConversionItems item in tempRawItem.CalcItems)
                     {
-                        if (item.Index == DataKind.none)
+                        if (item.Index == DataKind.NoData)
                             break;
                         fL = (FastLine)(chart.Series[dataIndex]);
                         fL.Add(tempRawItem.EventDateTime, item.Value);
@@ -524,12 +524,12 @@ namespace Drameza.ELVERIX.AS60.Analysis
             string tmpStr;
             ListViewItem tmpItem;
 
-            // Items follow OctaveData order and stop at the first DataKind.none, the same band
+            // Items follow OctaveData order and stop at the first DataKind.NoData, the same band
             // order DrawGraph uses for series.
             foreach (CalcItemsBase item in project[graphIndex].Data.InformationData.DataItem.OctaveData(
                 project[graphIndex].Data.InformationData, kind, true))
             {
-                if (item.Index == DataKind.none)
+                if (item.Index == DataKind.NoData)
                     break;
                 tmpKind = item.Index;
                 tmpStr = "";

@@ -34,7 +34,7 @@ namespace Drameza.ELVERIX.AS60.Analysis {
 		public virtual void SetAxisY(TChart chart, AS60ConversionProject project, int graphIndex) {
 			// Auto scale derives the range from the data extremes. Otherwise the stored user
 			// bounds are used as they are.
-			if (project[graphIndex].Analysis.AnalysisScale.YScaleMode == YScaleModeKind.AutoScale) {
+			if (project[graphIndex].Analysis.AnalysisScale.YScaleMode == YScaleModeCode.Auto) {
 				chart.Chart.Axes.Left.Minimum = GraphScale.DBAutoScaleMin(project[graphIndex].Data.MinData);
 				chart.Chart.Axes.Left.Maximum = GraphScale.DBAutoScaleMax(project[graphIndex].Data.MaxData);
 			} else {

@@ -95,7 +95,7 @@ namespace Drameza.ELVERIX.AS60.Analysis {
 		/// gives each bound a single extreme.
 		/// </summary>
 		public override void SetAxisY(TChart chart, AS60ConversionProject project, int graphIndex) {
-			if (project[graphIndex].Analysis.AnalysisScale.YScaleMode == YScaleModeKind.AutoScale) {
+			if (project[graphIndex].Analysis.AnalysisScale.YScaleMode == YScaleModeCode.Auto) {
 				chart.Chart.Axes.Left.Minimum = GraphScale.EUAutoScaleMin(project[graphIndex].Data.MaxData, project[graphIndex].Data.MinData);
 				chart.Chart.Axes.Left.Maximum = GraphScale.EUAutoScaleMax(project[graphIndex].Data.MaxData, project[graphIndex].Data.MinData);
 			} else {
