@@ -109,6 +109,60 @@ namespace AS60.Tests
             Assert.Equal(-0.4f, data.MinData);
         }
 
+        /// <summary>An NL-2x store (header named after its folder, two 10 min Leq rows), with the suite's own percentiles.</summary>
+        private string Nl20Store(string name)
+        {
+            string folder = Path.Combine(_Dir, name);
+            Directory.CreateDirectory(folder);
+            var ln = AS60Config.Instance().CommonConfig.LN;
+            Func<int, string> lx = i => "Lx" + (i + 1) + ",L" + ln[i].ToString(System.Globalization.CultureInfo.InvariantCulture);
+            File.WriteAllText(Path.Combine(folder, name + ".RNH"), string.Join("\r\n",
+                "File name," + name, "File number,1", "Data number,2", "Frequency-weight,A", "Time-weight,F", "Time setting,10min",
+                "Start Time,2024/01/02 10:00:00", "Stop Time,2024/01/02 10:20:00", lx(0), lx(1), lx(2), lx(3), lx(4), "Ly,*") + "\r\n");
+            File.WriteAllText(Path.Combine(folder, "NL2_0000.rnd"), string.Join("\r\n",
+                "No.,Date,Time,Leq,SEL,Max,Min,Lx1,Lx2,Lx3,Lx4,Lx5,Ly,Over,Under,Pause",
+                "1,2024/01/02 10:00:00,00:10:00,60.1,87.9,75.2,40.3,70.0,65.5,58.0,50.0,45.0,,,,",
+                "2,2024/01/02 10:10:00,00:10:00,61.2,89.0,76.4,41.0,71.0,66.0,59.0,51.0,46.0,,,,") + "\r\n");
+            return folder;
+        }
+
+        [Fact]
+        public void ProjectIsSavedToItsFolderAndOpenedAgainWithItsItems()
+        {
+            string folder = Path.Combine(_Dir, "Site1");
+            string temp = SystemFolderReplace.Instance().TempFolder;
+            SystemFolderReplace.Instance().TempFolder = _Dir;
+            var project = new AS60ConversionProject(ApplicationType.Analysis);
+            var opened = new AS60ConversionProject(ApplicationType.Analysis);
+            try
+            {
+                project.Add(Nl20Store("NL2DATA"));
+                project.Add(Nl20Store("NL2DATB"));
+                project.SaveProjectFile(folder);
+                project.Cleanup();
+                Assert.True(File.Exists(Path.Combine(folder, "Site1.rnp")));
+
+                opened.LoadProjectFile(folder);
+
+                Assert.Equal(2, opened.Count);
+                Assert.Equal("Site1", opened.ProjectName);
+                for (int i = 0; i < 2; i++)
+                {
+                    AS60ConversionData data = opened[i].Data;
+                    Assert.Equal(MachineType.NL2X, data.InformationData.MachineName);
+                    Assert.Equal(new DateTime(2024, 1, 2, 10, 0, 0), data.InformationData.StartDate);
+                    AS60CutDownList records = data.CutDown[CutDownType.CutDown4];
+                    Assert.Equal(2, records.Count);
+                    Assert.Equal(61.2f, records[1].GetCalcItems(DataKind.LAeq, DataAdditionKind.NoData));
+                }
+            }
+            finally
+            {
+                opened.Cleanup();
+                SystemFolderReplace.Instance().TempFolder = temp;
+            }
+        }
+
         [Fact]
         public void SettingsAreReadBackAfterTheyAreSaved()
         {
