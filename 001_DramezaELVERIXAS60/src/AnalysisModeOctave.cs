@@ -3262,10 +3262,6 @@ namespace Drameza.ELVERIX.AS60
 		/// </summary>
 		Lv,
 		/// <summary>
-		/// レベルレコーダ
-		/// </summary>
-		Level_Recorder,
-		/// <summary>
 		/// 自動演算1
 		/// </summary>
 		Auto1,

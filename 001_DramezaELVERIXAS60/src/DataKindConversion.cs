@@ -153,7 +153,7 @@ namespace Drameza.ELVERIX.AS60
             {
                 if (timeWeight == "F" || timeWeight == "Fast")
                 {
-                    if (measurementMode == StoreMeasurementMode.Level_Recorder)
+                    if (measurementMode == StoreMeasurementMode.Lp)
                     {
                         value[index++] = DataKind.LAF;
 
@@ -191,7 +191,7 @@ namespace Drameza.ELVERIX.AS60
                 }
                 else if (timeWeight == "S" || timeWeight == "Slow")
                 {
-                    if (measurementMode == StoreMeasurementMode.Level_Recorder)
+                    if (measurementMode == StoreMeasurementMode.Lp)
                     {
                         value[index++] = DataKind.LAS;
 
@@ -222,7 +222,7 @@ namespace Drameza.ELVERIX.AS60
                 else
                 {
                     // Any time text other than F or S lands here and reports the Slow maximum and
-                    // minimum. This happens even in Level_Recorder mode, where it writes the full
+                    // minimum. This happens even in Lp mode, where it writes the full
                     // list instead of a single level.
                     value[index++] = DataKind.LAeq;
                     value[index++] = DataKind.LAE;
@@ -243,7 +243,7 @@ namespace Drameza.ELVERIX.AS60
                 // share the C-weighted kinds.
                 if (timeWeight == "F" || timeWeight == "Fast")
                 {
-                    if (measurementMode == StoreMeasurementMode.Level_Recorder)
+                    if (measurementMode == StoreMeasurementMode.Lp)
                     {
                         value[index++] = DataKind.LCF;
 
@@ -273,7 +273,7 @@ namespace Drameza.ELVERIX.AS60
                 }
                 else if (timeWeight == "S" || timeWeight == "Slow")
                 {
-                    if (measurementMode == StoreMeasurementMode.Level_Recorder)
+                    if (measurementMode == StoreMeasurementMode.Lp)
                     {
                         value[index++] = DataKind.LCS;
 
@@ -320,7 +320,7 @@ namespace Drameza.ELVERIX.AS60
             {
                 if (timeWeight == "F" || timeWeight == "Fast")
                 {
-                    if (measurementMode == StoreMeasurementMode.Level_Recorder)
+                    if (measurementMode == StoreMeasurementMode.Lp)
                     {
                         value[index++] = DataKind.LZF;
 
@@ -350,7 +350,7 @@ namespace Drameza.ELVERIX.AS60
                 }
                 else if (timeWeight == "S" || timeWeight == "Slow")
                 {
-                    if (measurementMode == StoreMeasurementMode.Level_Recorder)
+                    if (measurementMode == StoreMeasurementMode.Lp)
                     {
                         value[index++] = DataKind.LZS;
 
@@ -397,7 +397,7 @@ namespace Drameza.ELVERIX.AS60
             {
                 if (timeWeight == "F" || timeWeight == "Fast")
                 {
-                    if (measurementMode == StoreMeasurementMode.Level_Recorder)
+                    if (measurementMode == StoreMeasurementMode.Lp)
                     {
                         value[index++] = DataKind.LGF;
 
@@ -427,7 +427,7 @@ namespace Drameza.ELVERIX.AS60
                 }
                 else if (timeWeight == "S" || timeWeight == "Slow")
                 {
-                    if (measurementMode == StoreMeasurementMode.Level_Recorder)
+                    if (measurementMode == StoreMeasurementMode.Lp)
                     {
                         value[index++] = DataKind.LGS;
 
@@ -478,7 +478,7 @@ namespace Drameza.ELVERIX.AS60
                 // branches. A time text other than F or S writes nothing.
                 if (timeWeight == "F" || timeWeight == "Fast")
                 {
-                    if (measurementMode == StoreMeasurementMode.Level_Recorder)
+                    if (measurementMode == StoreMeasurementMode.Lp)
                     {
                         value[index++] = DataKind.LF;
                         return;
@@ -502,7 +502,7 @@ namespace Drameza.ELVERIX.AS60
                 }
                 else if (timeWeight == "S" || timeWeight == "Slow")
                 {
-                    if (measurementMode == StoreMeasurementMode.Level_Recorder)
+                    if (measurementMode == StoreMeasurementMode.Lp)
                     {
                         value[index++] = DataKind.LS;
                         return;
