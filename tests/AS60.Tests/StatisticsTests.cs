@@ -21,6 +21,7 @@ namespace AS60.Tests
     {
         static readonly DateTime T0 = new DateTime(2024, 5, 1, 10, 0, 0);
         readonly string _root = Path.Combine(Path.GetTempPath(), "AS60Stat_" + Guid.NewGuid().ToString("N"));
+        readonly List<AS60ConversionProject> _projects = new List<AS60ConversionProject>();
 
         public StatisticsTests()
         {
@@ -31,7 +32,48 @@ namespace AS60.Tests
         public void Dispose()
         {
             AS60Config.Instance().ReportConfig.Init();
+            foreach (AS60ConversionProject p in _projects) p.Cleanup();
             try { Directory.Delete(_root, true); } catch { }
+        }
+
+        AS60ConversionProject Open(string path, ApplicationType application)
+        {
+            AS60ConversionProject p = new AS60ConversionProject(application);
+            _projects.Add(p);
+            p.Add(path);
+            return p;
+        }
+
+        /// <summary>The tally's data file, named as the report window names it.</summary>
+        static string DataFile(AS60ConversionProject p, int index)
+        {
+            return p.CurrentFolderName + p.ProjectList[index].CurrentStoreDataFileName;
+        }
+
+        /// <summary>A VM-53PA1 Lp store (.rv1): header lines, then per sample and axis a level in
+        /// tenths (12 bits, high byte first) and a flag byte (0x80: over).</summary>
+        string Vm53pa1LpStore(int count, Func<int, int, float> level, Func<int, int, bool> over = null)
+        {
+            string file = Path.Combine(_root, "PA1", "PA1.rv1");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            string[] header = { "VM-53PA1", "0x00", "p+4", "Auto1", T0.ToString("yyyy/MM/dd HH:mm:ss"),
+                T0.AddMilliseconds(100 * count).ToString("yyyy/MM/dd HH:mm:ss"), "-", "00:00:20", "Lv", "630ms", "0.1",
+                "-", "-", "-", "-", count.ToString(), "0", "-", "-", "HeaderEnd" };
+            File.WriteAllText(file, string.Join("\r\n", header) + "\r\n", Encoding.ASCII);
+            using (FileStream fs = new FileStream(file, FileMode.Append))
+            {
+                for (int i = 0; i < count; i++)
+                {
+                    for (int axis = 0; axis < 3; axis++)
+                    {
+                        int tenths = (int)Math.Round(level(i, axis) * 10);
+                        fs.WriteByte((byte)(tenths >> 8));
+                        fs.WriteByte((byte)(tenths & 0xFF));
+                        fs.WriteByte((byte)(over != null && over(i, axis) ? 0x80 : 0));
+                    }
+                }
+            }
+            return file;
         }
 
         /// <summary>
@@ -207,6 +249,132 @@ namespace AS60.Tests
             // The range runs from the first record to the end of the last record's interval.
             Assert.Equal(T0, stat.SelectStartDate);
             Assert.Equal(T0.AddMinutes(30).AddMilliseconds(-1), stat.SelectEndDate);
+        }
+
+        /// <summary>
+        /// A VM-55 store: the control file, one Lv record and the Leq records. A Leq row holds per
+        /// axis 18 columns from column 3: Lveq, Lvmax, Lvmin, LvN1-5, then the same for Lva.
+        /// </summary>
+        string Vm55Store(int leqCount, Func<int, int, int, float> leq)
+        {
+            string store = Path.Combine(_root, "Auto_0001");
+            Directory.CreateDirectory(Path.Combine(store, "Auto_Lv"));
+            Directory.CreateDirectory(Path.Combine(store, "Auto_Leq"));
+            string end = T0.AddMinutes(10 * leqCount).ToString("yyyy/MM/dd HH:mm:ss");
+            File.WriteAllLines(Path.Combine(store, "Auto_0001.RNH"), new[] { "[VM-55]", "Serial Number,00123", "", "",
+                "Data Content Table", "Index Number,5", "Store Name,0001", "Measure Channel Setting,XYZ",
+                "Percentile 1,5", "Percentile 2,10", "Percentile 3,50", "Percentile 4,90", "Percentile 5,95",
+                "Lv Store Interval,100ms", "Leq Calculation Interval,10m", "Timer Auto Interval,Off",
+                "Measurement Start Time," + T0.ToString("yyyy/MM/dd HH:mm:ss"), "Measurement Stop Time," + end,
+                "Lv Data Number,1", "Leq Data Number," + leqCount, "Measure Time,00:30:00" });
+            string[] lv = new string[34];
+            lv[0] = "1";
+            lv[1] = T0.ToString("yyyy/MM/dd HH:mm:ss.f");
+            for (int c = 2; c < 32; c++) lv[c] = (c - 2) % 10 < 8 ? "60.0" : "";
+            File.WriteAllLines(Path.Combine(store, "Auto_Lv", "VM_005_VLM_Lv _0001_0001.rnd"), new[] { "Store Name,0001", "Direction", string.Join(",", lv) });
+            List<string> rows = new List<string> { "Store Name,0001", "Direction" };
+            for (int i = 0; i < leqCount; i++)
+            {
+                string[] row = new string[57];
+                row[1] = T0.AddMinutes(10 * i).ToString("yyyy/MM/dd HH:mm:ss");
+                row[2] = "00:10:00";
+                for (int c = 3; c < 57; c++)
+                {
+                    int axis = (c - 3) / 18, k = (c - 3) % 18;
+                    row[c] = k < 16 ? leq(i, axis, k).ToString("0.0", System.Globalization.CultureInfo.InvariantCulture) : "";
+                }
+                rows.Add(string.Join(",", row));
+            }
+            File.WriteAllLines(Path.Combine(store, "Auto_Leq", "VM_005_VLM_Leq_0001_0001.rnd"), rows);
+            return store;
+        }
+
+        [Fact]
+        public void VibrationLeqOverTheCursorRangeGivesEachAxisAndWeighting()
+        {
+            // Three 10-minute Leq records. X's Lveq is 60, 70 and 80, its Lvmax one more, its
+            // Lvaeq eight more; each other column k of axis a holds 60 + 10 i - 10 a + k.
+            string store = Vm55Store(3, (i, axis, k) => 60.0f + 10 * i - 10 * axis + k);
+            AS60ConversionProject p = Open(store, ApplicationType.Analysis);
+            AS60ConversionData data = p.ProjectList[1].Data;
+            Assert.Equal(StoreMeasurementMode.Leq, data.InformationData.MeasurementMode);
+
+            // As the VM-55 graph runs its range calculation.
+            AnalysisiStatisticsData stat = new AnalysisiStatisticsData();
+            stat.InformationData.Assign(data.InformationData);
+            stat.ReportDisplay.Assign(p.ProjectList[1].Report.ReportDisplay);
+            stat.Execute(T0, T0.AddMinutes(20), DataFile(p, 1));
+
+            Assert.Equal(1, stat.Count);
+            // 10 lg((10^6 + 10^7 + 10^8) / 3) = 75.7; the Lva level is 8 dB up.
+            Assert.Equal(75.7f, stat[0].GetCalcItems(DataKind.Leq, DataAdditionKind.Lvx));
+            Assert.Equal(83.7f, stat[0].GetCalcItems(DataKind.Leq, DataAdditionKind.Lvax));
+            Assert.Equal(81.0f, stat[0].GetCalcItems(DataKind.Lmax, DataAdditionKind.Lvx));
+            Assert.Equal(60.0f, stat[0].GetCalcItems(DataKind.Lmin, DataAdditionKind.Lvay));
+            // Percentile levels are averaged: Z's LvN3 is 45, 55 and 65.
+            Assert.Equal(55.0f, stat[0].GetCalcItems(DataKind.LN3, DataAdditionKind.Lvz));
+            // The graph lists the X Lv results: the eight report kinds.
+            Assert.Equal(8, stat[0].VM55_57Data(data.InformationData, VibrationChannel.X, DataAdditionKind.Lvx).Count());
+        }
+
+        [Fact]
+        public void SelectedRangeOutputFileHoldsEachRecordWithItsAxisLevelsAndFlags()
+        {
+            // Five VM-53PA1 readings; the X axis is over range on the second one.
+            string store = Vm53pa1LpStore(5, (i, axis) => 60.0f + i - 10 * axis + 0.5f, (i, axis) => i == 1 && axis == 0);
+            AS60ConversionProject p = Open(store, ApplicationType.Analysis);
+            string file = Path.Combine(_root, "out", "range.csv");
+
+            // As the analysis window's output button writes the selected range.
+            p.SelectionDataFromFile(0, T0.AddMilliseconds(300), T0.AddMilliseconds(100), file, new float[] { 5, 10, 50, 90, 95 });
+
+            string[] lines = File.ReadAllLines(file);
+            // Header lines, the column line, then the three readings from 100 to 300 ms.
+            Assert.Equal("2.0.0", lines[0].Split(',')[1]);
+            // Date and time, measuring time, each axis's Lv, over and under, invalid, user marker.
+            Assert.Equal(13, lines[lines.Length - 4].Split(',').Length);
+            string[] row = lines[lines.Length - 3].Split(',');
+            Assert.Equal(Common.DateTimeToString(T0.AddMilliseconds(100), true), row[0]);
+            Assert.Equal("00:00:00.100", row[1]);
+            Assert.Equal(new[] { "61.5", "o", "", "51.5", "", "", "41.5", "", "" }, row.Skip(2).Take(9).ToArray());
+            Assert.Equal("", lines[lines.Length - 2].Split(',')[3]);
+            Assert.Equal("63.5", lines[lines.Length - 1].Split(',')[2]);
+        }
+
+        [Fact]
+        public void VibrationLevelPeriodReportGivesEachAxisLeqExtremesAndPercentiles()
+        {
+            // 200 readings at 100 ms. X runs 60.0, 60.5, ... 69.5 ten times over; Y stays at 50;
+            // Z is 40 for the first half and 50 for the second.
+            string store = Vm53pa1LpStore(200, (i, axis) => axis == 0 ? 60.0f + (i % 20) * 0.5f : axis == 1 ? 50.0f : (i < 100 ? 40.0f : 50.0f));
+            AS60ConversionProject p = Open(store, ApplicationType.Report);
+            AS60Config.Instance().ReportConfig.Auto1CalcTime = CalcTime.Min1;
+
+            PeriodStatistics stat = new PeriodStatistics();
+            stat.InformationData.Assign(p.ProjectList[0].Data.InformationData);
+            stat.ReportDisplay.Assign(p.ProjectList[0].Report.ReportDisplay);
+            stat.Execute(T0, T0.AddMinutes(1), DataFile(p, 0));
+
+            // One one-minute slot holds all 200 readings: 20 s of measuring time.
+            Assert.Equal(1, stat.StatisticsData.Count);
+            AS60ConversionItem slot = stat.StatisticsData[0];
+            Assert.Equal(T0, slot.EventDateTime);
+            Assert.Equal(TimeSpan.FromSeconds(20), slot.MeasTime);
+            // X: Leq = 10 lg(mean of 10^(L/10)) over 60.0..69.5 = 65.7; L5 is the 190th of the
+            // 200 sorted readings (69.0), L50 the 100th (64.5), L95 the 10th (60.0).
+            Assert.Equal(65.7f, slot.GetCalcItems(DataKind.Leq, DataAdditionKind.Lvx));
+            Assert.Equal(69.5f, slot.GetCalcItems(DataKind.Lmax, DataAdditionKind.Lvx));
+            Assert.Equal(60.0f, slot.GetCalcItems(DataKind.Lmin, DataAdditionKind.Lvx));
+            Assert.Equal(69.0f, slot.GetCalcItems(DataKind.LN1, DataAdditionKind.Lvx));
+            Assert.Equal(68.5f, slot.GetCalcItems(DataKind.LN2, DataAdditionKind.Lvx));
+            Assert.Equal(64.5f, slot.GetCalcItems(DataKind.LN3, DataAdditionKind.Lvx));
+            Assert.Equal(60.5f, slot.GetCalcItems(DataKind.LN4, DataAdditionKind.Lvx));
+            Assert.Equal(60.0f, slot.GetCalcItems(DataKind.LN5, DataAdditionKind.Lvx));
+            Assert.Equal(50.0f, slot.GetCalcItems(DataKind.Leq, DataAdditionKind.Lvy));
+            // Z: 10 lg((10^4 + 10^5) / 2) = 47.4; its median is the 100th reading, the last 40.
+            Assert.Equal(47.4f, slot.GetCalcItems(DataKind.Leq, DataAdditionKind.Lvz));
+            Assert.Equal(40.0f, slot.GetCalcItems(DataKind.LN3, DataAdditionKind.Lvz));
+            Assert.Equal(50.0f, slot.GetCalcItems(DataKind.LN1, DataAdditionKind.Lvz));
         }
 
         [Fact]
