@@ -195,7 +195,7 @@ namespace Drameza.ELVERIX.AS60.Analysis {
                     }
                 }
 
-                // The row index is stored before the REF and same-kind checks. A REF row therefore
+                // The row index is stored before the NoData and same-kind checks. A NoData row therefore
                 // still takes the light highlight in listViewDiff_DrawSubItem, while the graph
                 // cursor stays where it was.
                 this._SelectCursorOctaveIndex = listViewDiff.SelectedItems[0].Index;
@@ -203,7 +203,7 @@ namespace Drameza.ELVERIX.AS60.Analysis {
                 // Every selectable row's Tag must hold a boxed DataAdditionKind, or this cast
                 // throws.
                 DataAdditionKind kind = (DataAdditionKind)listViewDiff.SelectedItems[0].Tag;
-                if (kind == DataAdditionKind.REF)
+                if (kind == DataAdditionKind.NoData)
                 {
                     return;
                 }
@@ -369,7 +369,7 @@ namespace Drameza.ELVERIX.AS60.Analysis {
                 this.comboBoxTLCalc.SelectedIndex = 0;
                 // In normal mode, when the first point has no end time, the statistic selector is
                 // hidden and index 0 stays selected.
-                if ((this._AS60Project[this._CursorPointInfo[0].GraphIndex].Data.InformationData.MeasurementMode == MeasurementMode.Normal) && (this._CursorPointInfo[0].EndDate == DateTime.MinValue))
+                if ((this._AS60Project[this._CursorPointInfo[0].GraphIndex].Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp) && (this._CursorPointInfo[0].EndDate == DateTime.MinValue))
                 {
                     this.labelCalc.Visible = false;
                     this.comboBoxTLCalc.Visible = false;
@@ -552,7 +552,7 @@ namespace Drameza.ELVERIX.AS60.Analysis {
             {
                 if (Drameza.ELVERIX.AS60.Analysis.Properties.Resources.FormCursorPoint_Cursor == Common.CalcType)
                 {
-                    if (this._AS60Project[this._CursorPointInfo[0].GraphIndex].Data.InformationData.MeasurementMode == MeasurementMode.Normal)
+                    if (this._AS60Project[this._CursorPointInfo[0].GraphIndex].Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp)
                     {
                         strArray_Calc = new string[11];
                         strArray_Calc[0] = "Leq";
@@ -624,7 +624,7 @@ namespace Drameza.ELVERIX.AS60.Analysis {
                 }
                 else if (Drameza.ELVERIX.AS60.Analysis.Properties.Resources.FormCursorPoint_Calc == Common.CalcType)
                 {
-                    if (this._AS60Project[this._CursorPointInfo[0].GraphIndex].Data.InformationData.MeasurementMode == MeasurementMode.Normal)
+                    if (this._AS60Project[this._CursorPointInfo[0].GraphIndex].Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp)
                     {
                         strArray_Calc = new string[11];
                         strArray_Calc[0] = "Leq";

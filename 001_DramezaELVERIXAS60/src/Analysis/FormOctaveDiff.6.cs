@@ -191,8 +191,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
                         {
                             // Colors are indexed by loop position, so colorSelectRT1 and
                             // colorSelectRT2 need at least as many entries as oct1 or oct3.
-                            kind = GetDataKindIndexDiff(0, oct1[i].ChgNormDataAdditionKind("RT1"));
-                            bar.Add(octave1[oct1[i]], this._OctaveDataDelta.Items.GetCalcItems(kind, oct1[i].ChgNormDataAdditionKind("RT1")), colorSelectRT1[i]);
+                            kind = GetDataKindIndexDiff(0, Common.ChgNormDataAdditionKind(oct1[i], "RT1"));
+                            bar.Add(octave1[oct1[i]], this._OctaveDataDelta.Items.GetCalcItems(kind, Common.ChgNormDataAdditionKind(oct1[i], "RT1")), colorSelectRT1[i]);
                         }
                         for (int i = 0; i < bar.Count; i++)
                         {
@@ -212,8 +212,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
                             for (int i = 0; i < oct1.Length; i++)
                             {
-                                kind = GetDataKindIndexDiff(0, oct1[i].ChgNormDataAdditionKind("RT2"));
-                                bar.Add(octave1[oct1[i]], this._OctaveDataDelta.Items.GetCalcItems(kind, oct1[i].ChgNormDataAdditionKind("RT2")), colorSelectRT2[i]);
+                                kind = GetDataKindIndexDiff(0, Common.ChgNormDataAdditionKind(oct1[i], "RT2"));
+                                bar.Add(octave1[oct1[i]], this._OctaveDataDelta.Items.GetCalcItems(kind, Common.ChgNormDataAdditionKind(oct1[i], "RT2")), colorSelectRT2[i]);
                             }
                             for (int i = 0; i < bar.Count; i++)
                             {
@@ -241,8 +241,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
                             {
                                 oct3Color = ColorInfo.Instance().Oct3DefaultColor;
                             }
-                            kind = GetDataKindIndexDiff(0, oct3[i].ChgNormDataAdditionKind("RT1"));
-                            bar.Add(octave3[oct3[i]], this._OctaveDataDelta.Items.GetCalcItems(kind, oct3[i].ChgNormDataAdditionKind("RT1")), colorSelectRT1[i]);
+                            kind = GetDataKindIndexDiff(0, Common.ChgNormDataAdditionKind(oct3[i], "RT1"));
+                            bar.Add(octave3[oct3[i]], this._OctaveDataDelta.Items.GetCalcItems(kind, Common.ChgNormDataAdditionKind(oct3[i], "RT1")), colorSelectRT1[i]);
                         }
                         for (int i = 0; i < bar.Count; i++)
                         {
@@ -267,8 +267,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                 {
                                     oct3Color = ColorInfo.Instance().Oct3DefaultColor;
                                 }
-                                kind = GetDataKindIndexDiff(0, oct3[i].ChgNormDataAdditionKind("RT2"));
-                                bar.Add(octave3[oct3[i]], this._OctaveDataDelta.Items.GetCalcItems(kind, oct3[i].ChgNormDataAdditionKind("RT2")), colorSelectRT2[i]);
+                                kind = GetDataKindIndexDiff(0, Common.ChgNormDataAdditionKind(oct3[i], "RT2"));
+                                bar.Add(octave3[oct3[i]], this._OctaveDataDelta.Items.GetCalcItems(kind, Common.ChgNormDataAdditionKind(oct3[i], "RT2")), colorSelectRT2[i]);
                             }
                             for (int i = 0; i < bar.Count; i++)
                             {
@@ -287,8 +287,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
                         for (int i = 0; i < oct1.Length; i++)
                         {
-                            kind = GetDataKindIndexDiff(0, oct1[i].ChgNormDataAdditionKind("RT1"));
-                            bar.Add(octave1[oct1[i]], this._OctaveDataDelta.Items.GetCalcItems(kind, oct1[i].ChgNormDataAdditionKind("RT1")), colorSelectRT1[i]);
+                            kind = GetDataKindIndexDiff(0, Common.ChgNormDataAdditionKind(oct1[i], "RT1"));
+                            bar.Add(octave1[oct1[i]], this._OctaveDataDelta.Items.GetCalcItems(kind, Common.ChgNormDataAdditionKind(oct1[i], "RT1")), colorSelectRT1[i]);
                         }
                         for (int i = 0; i < bar.Count; i++)
                         {
@@ -311,8 +311,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
                             {
                                 oct3Color = ColorInfo.Instance().Oct3DefaultColor;
                             }
-                            kind = GetDataKindIndexDiff(0, oct3[i].ChgNormDataAdditionKind("RT2"));
-                            bar.Add(octave3[oct3[i]], this._OctaveDataDelta.Items.GetCalcItems(kind, oct3[i].ChgNormDataAdditionKind("RT2")), colorSelectRT2[i]);
+                            kind = GetDataKindIndexDiff(0, Common.ChgNormDataAdditionKind(oct3[i], "RT2"));
+                            bar.Add(octave3[oct3[i]], this._OctaveDataDelta.Items.GetCalcItems(kind, Common.ChgNormDataAdditionKind(oct3[i], "RT2")), colorSelectRT2[i]);
                         }
                         for (int i = 0; i < bar.Count; i++)
                         {
@@ -585,7 +585,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // In Auto mode the bounds come from the project's stored minimum and maximum data
             // through GraphScale. Otherwise the user's lower and upper values are used directly.
-            if (item.YScaleMode == YScaleModeKind.Auto)
+            if (item.YScaleMode == YScaleModeCode.Auto)
             {
                 chart.Chart.Axes.Left.Minimum =
                     GraphScale.DBAutoScaleMin(this._AS60Project[graphIndex].Data.MinData);
@@ -601,7 +601,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // Unlike SetOctaveGraphScale, Auto mode here scales from _AutoYMin/_AutoYMax rather
             // than the project's stored data, so graphIndex is not read.
-            if (item.YScaleMode == YScaleModeKind.Auto)
+            if (item.YScaleMode == YScaleModeCode.Auto)
             {
                 chart.Chart.Axes.Left.Minimum =
                     GraphScale.DBAutoScaleMin(this._AutoYMin);

@@ -117,7 +117,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                 }
                             }
                         }
-                        else if (this._AnalysisModeOctave[this.comboBoxMode.SelectedIndex] == AnalysisModeOctave.Oct1)
+                        else if (_AnalysisModeOctave[this.comboBoxMode.SelectedIndex] == AnalysisModeOctave.Oct1)
                         {
                             foreach (KeyValuePair<DataAdditionKind, int> kvp in dicOct1)
                             {
@@ -129,7 +129,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                 }
                             }
                         }
-                        else if (this._AnalysisModeOctave[this.comboBoxMode.SelectedIndex] == AnalysisModeOctave.Oct3)
+                        else if (_AnalysisModeOctave[this.comboBoxMode.SelectedIndex] == AnalysisModeOctave.Oct3)
                         {
                             string bandBase = "RT2";
                             foreach (KeyValuePair<DataAdditionKind, int> kvp in dicOct3)
@@ -503,7 +503,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 				int projIndex = this._CursorPointInfo[pointIndex].GraphIndex;
 
 				// 基準時間
-				if (this._AS60Project[projIndex].Data.InformationData.MeasurementMode ==  MeasureMode.Meas
+				if (this._AS60Project[projIndex].Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp
 				 && this._CursorPointInfo[pointIndex].EndDate == DateTime.MinValue
 				   )
 				{
@@ -650,7 +650,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			int pIndex = this._CursorPointInfo[pointIndex].GraphIndex;
 
 			// 基準時間
-			if (this._AS60Project[pIndex].Data.InformationData.MeasurementMode == MeasureMode.Meas
+			if (this._AS60Project[pIndex].Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp
 			 && this._CursorPointInfo[pointIndex].EndDate == DateTime.MinValue
 			 // 基準時間 Leq
 			   )

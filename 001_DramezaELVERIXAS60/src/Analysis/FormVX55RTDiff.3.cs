@@ -178,7 +178,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // In Auto mode the axis follows the project's own MinData and MaxData. Otherwise the
             // user's fixed lower and upper bounds are used.
-            if (item.YScaleMode == GraphYScaleMode.Auto)
+            if (item.YScaleMode == YScaleModeCode.Auto)
             {
                 chart.Chart.Axes.Left.Minimum = GraphScale.DBAutoScaleMin(_AS60Project[graphIndex].Data.MinData);
                 chart.Chart.Axes.Left.Maximum = GraphScale.DBAutoScaleMax(_AS60Project[graphIndex].Data.MaxData);
@@ -195,7 +195,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// </summary>
         private void SetOctaveGraphScaleDiff(Steema.TeeChart.TChart chart, YScaleItem item, int graphIndex)
         {
-            if (item.YScaleMode == GraphYScaleMode.Auto)
+            if (item.YScaleMode == YScaleModeCode.Auto)
             {
                 chart.Chart.Axes.Left.Minimum = GraphScale.DBAutoScaleMin(_AutoYMin);
                 chart.Chart.Axes.Left.Maximum = GraphScale.DBAutoScaleMax(_AutoYMax);
@@ -908,7 +908,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         private string GetCalcListStr(AS60ConversionItem ConvItem, int GraphIndex, VibrationChannel ch, DataAdditionKind dak, VibrationChannel dispCh)
         {
 
-            IList<AS60ConversionItems> list = ConvItem.VX55RTOctaveData(this._AS60Project[GraphIndex].Data.InformationData, _SelectKind);
+            IEnumerable<AS60ConversionItems> list = ConvItem.VX55RTOctaveData(this._AS60Project[GraphIndex].Data.InformationData, _SelectKind);
 
             string retstr = "";
             foreach (AS60ConversionItems it in list)
@@ -955,7 +955,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             string retstr = "";
             if (this.IsValidCh(GraphIndex, ch, dispCh))
             {
-                IList<AS60ConversionItems> list = ConvItem.VX55RTOctaveData(this._AS60Project[GraphIndex].Data.InformationData, _SelectKind);
+                IEnumerable<AS60ConversionItems> list = ConvItem.VX55RTOctaveData(this._AS60Project[GraphIndex].Data.InformationData, _SelectKind);
 
                 foreach (AS60ConversionItems it in list)
                 {

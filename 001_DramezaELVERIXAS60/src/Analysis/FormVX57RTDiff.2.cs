@@ -162,12 +162,12 @@ namespace Drameza.ELVERIX.AS60.Analysis
 				{
 					return;
 				}
-				// The row index is stored before the None and same-kind checks, so the shaded row
+				// The row index is stored before the NoData and same-kind checks, so the shaded row
 				// in listViewDiff_DrawSubItem follows the click even when the cursor does not
 				// move.
 				_SelectCursorOctaveIndex = listViewDiff.SelectedItems[ 0 ].Index;
 				DataAdditionKind dak = (DataAdditionKind)listViewDiff.SelectedItems[ 0 ].Tag;
-				if( dak == DataAdditionKind.None )
+				if( dak == DataAdditionKind.NoData )
 				{
 					return;
 				}

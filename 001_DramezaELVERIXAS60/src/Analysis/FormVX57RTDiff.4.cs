@@ -61,7 +61,7 @@ namespace Drameza.ELVERIX.AS60.Analysis {
 			FastLine series = new FastLine(tChartDiffBand.Chart);
 			////Ver.1.02.0007 差分では、減算前の一致カーソル表示用系列は表示しない
 			series.Color = Color.FromArgb(0, Color.Red);
-			series.DefaultNullValue = CommonConst.graphNodata;
+			series.DefaultNullValue = float.MinValue;
 			series.Active = true;
 			series.Title = String.Empty;	//Ver.1.01.0001から、凡例非表示に
 
@@ -138,7 +138,7 @@ namespace Drameza.ELVERIX.AS60.Analysis {
 					if(IsValidCh(graphIndex, vch, _DispChDiff)) {
 						//系列グラフ変数のインスタンス作成
 						Line series1 = new Line(tChartDiffBand.Chart);
-						series1.DefaultNullValue = CommonConst.graphNodata;
+						series1.DefaultNullValue = float.MinValue;
 						series1.LinePen.Width = 1;
 						//カラーテーブルに基づく線色の設定
 						series1.Color = color;
@@ -189,7 +189,7 @@ namespace Drameza.ELVERIX.AS60.Analysis {
 		/// </remarks>
 		private void SetOctaveGraphScale(TChart chart, YScaleItem item, int graphIndex) {
 			//グラフ最小値/最大値の設定
-			if(item.YScaleMode == VY55RTGraphYScaleMode.AutoScale) {
+			if(item.YScaleMode == YScaleModeCode.Auto) {
 				// Auto scale uses the min/max of the recording at graphIndex. Manual mode uses the
 				// bounds in item as they are.
 				chart.Chart.Axes.Left.Minimum = GraphScale.DBAutoScaleMin(_AS60Project[graphIndex].Data.MinData);
@@ -211,7 +211,7 @@ namespace Drameza.ELVERIX.AS60.Analysis {
 		private void SetOctaveGraphScaleDiff(TChart chart, YScaleItem item, int graphIndex) {
 			//グラフ最小値/最大値の設定
 			//差分結果に「減算」の表示はない。系列は各項目の演算結果（計算メモリ）のため
-			if(item.YScaleMode == VY55RTGraphYScaleMode.AutoScale) {
+			if(item.YScaleMode == YScaleModeCode.Auto) {
 				// Auto scale uses the range of the difference results stored by
 				// DiffAutoScaleCheck, not the recording's own min/max as in SetOctaveGraphScale.
 				chart.Chart.Axes.Left.Minimum = GraphScale.DBAutoScaleMin(_AutoYMin);
@@ -344,11 +344,11 @@ namespace Drameza.ELVERIX.AS60.Analysis {
 				//値の内容からどの計測軸か選択する
 				float AbsYNear = float.MaxValue;
 				// Picks the candidate whose value is nearest the rounded cursor Y and skips
-				// graphNodata values. On a tie the earlier candidate stays because the test is
+				// float.MinValue values. On a tie the earlier candidate stays because the test is
 				// strict.
 				for(int i = 0; i < list.Count; i++) {
 					float flValue = GetDakCursorValue(BandCh[list[i]], _AS60Project[GraphIndex].Analysis.OctaveCursorCh, DataKind.Lv, list[i]);
-					if(flValue != CommonConst.graphNodata) {
+					if(flValue != float.MinValue) {
 						float abs = Math.Abs(intYVal - flValue);
 						if(abs < AbsYNear) {
 							targetDak = list[i];
@@ -540,13 +540,13 @@ namespace Drameza.ELVERIX.AS60.Analysis {
 			//変数
 			float maxValue = float.MinValue;
 			// Starting from the extremes lets the first valid value set both bounds. If every item
-			// is graphNodata or there are none, max stays float.MinValue and min stays
+			// is float.MinValue or there are none, max stays float.MinValue and min stays
 			// float.MaxValue.
 			float minValue = float.MaxValue;
 
 			//差分計算結果のうち、最小最大を探す
 			foreach(AS60ConversionItems item in _OctaveDataDelta.Items.CalcItems) {
-				if(item.Value != CommonConst.graphNodata) {
+				if(item.Value != float.MinValue) {
 					if(maxValue < item.Value) maxValue = item.Value;
 					if(minValue > item.Value) minValue = item.Value;
 				}
@@ -597,7 +597,7 @@ namespace Drameza.ELVERIX.AS60.Analysis {
 					}
 				} else {
 					//カーソルデータ
-					int ELcmb = CommonConst.VX55RTCmbIdx2DispKind(comboBoxTLCalc.SelectedIndex);//0: Lv, 1:Lva ... cmb設定情報を元に変更とする
+					DataDisplayKind ELcmb = CommonConst.VX55RTCmbIdx2DispKind(comboBoxTLCalc.SelectedIndex);//0: Lv, 1:Lva ... cmb設定情報を元に変更とする
 					var EL = CommonConst.dictDataDispKind[ELcmb];	//ELv,Aに対応した振動値種類
 
 					// Modes other than Lp and Leq add no rows.

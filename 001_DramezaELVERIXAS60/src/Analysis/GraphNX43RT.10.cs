@@ -459,7 +459,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         // In Auto mode the level axis is scaled from the min and max of the whole project data,
         // passed through GraphScale. Otherwise the user's lower and upper limits are applied as
         // given.
-        if (YScaleMode.Auto == item.YScaleMode)
+        if (YScaleModeCode.Auto == item.YScaleMode)
         {
             chart.Chart.Axes.Left.Minimum = GraphScale.DBAutoScaleMin(_AS60Project[_GraphIndex].Data.MinData);
             chart.Chart.Axes.Left.Maximum = GraphScale.DBAutoScaleMax(_AS60Project[_GraphIndex].Data.MaxData);

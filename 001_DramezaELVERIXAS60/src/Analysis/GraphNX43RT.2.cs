@@ -563,13 +563,13 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 if (this.listViewCursor.SelectedItems.Count == 0) return;
 
-                // The index is stored before the Unknown check, so the row highlight follows the
+                // The index is stored before the NoData check, so the row highlight follows the
                 // click even when the octave is not changed.
                 this._SelectCursorOctaveIndex = this.listViewCursor.SelectedItems[0].Index;
                 // Every listViewCursor item must carry a DataAdditionKind in its Tag, or the cast
                 // throws.
                 DataAdditionKind octave = (DataAdditionKind)this.listViewCursor.SelectedItems[0].Tag;
-                if (octave == DataAdditionKind.Unknown)
+                if (octave == DataAdditionKind.NoData)
                     return;
                 
                 // Choosing the octave already shown does not redraw the graph.
@@ -673,7 +673,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
                 this._SelectCursorOctaveIndexCalc = this.listViewCalc.SelectedItems[0].Index;
                 DataAdditionKind octave = (DataAdditionKind)this.listViewCalc.SelectedItems[0].Tag;
-                if (octave == DataAdditionKind.Unknown)
+                if (octave == DataAdditionKind.NoData)
                     return;
 
                 if (this._SelectCursorOctaveCalc == octave)

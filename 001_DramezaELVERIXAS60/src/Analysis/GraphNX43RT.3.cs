@@ -481,7 +481,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             DataKind rt2DataKind;
 
             //ブロード
-            if (_AS60Project[_GraphIndex].Data.InformationData.MeasurementMode == MeasurementModeType.Overview)
+            if (_AS60Project[_GraphIndex].Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp)
             {
                 try
                 {
@@ -566,9 +566,9 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     if ("On" == _AS60Project[_GraphIndex].Data.InformationData.AttributeSubChannel3)
                         modeString += "  Sub3:" + ReplaceZFreq(StringAdapter.DataKindString2(sub3DataKind, this._CursorLN), _AS60Project[_GraphIndex].Data.InformationData.AttributeFreqSub3);
 
-                    // RT band labels appear only when TimeLevelKind lies from LF_AE to AA
-                    // inclusive. This depends on the declared order of AverageTimeIndex.
-                    if ((AverageTimeIndex.LF_AE <= _AS60Project[_GraphIndex].Analysis.TimeLevelKind) && (_AS60Project[_GraphIndex].Analysis.TimeLevelKind <= AverageTimeIndex.AA))
+                    // RT band labels appear only when TimeLevelKind lies from Leq to Lmin
+                    // inclusive. This depends on the declared order of DataDisplayKind.
+                    if ((DataDisplayKind.Leq <= _AS60Project[_GraphIndex].Analysis.TimeLevelKind) && (_AS60Project[_GraphIndex].Analysis.TimeLevelKind <= DataDisplayKind.Lmin))
                     {
                         if ("Octave" == _AS60Project[_GraphIndex].Data.InformationData.AnalysisMode)
                         {

@@ -13,26 +13,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
     /// <summary>
     /// NX-43RT のグラフ描画イベントを処理するクラスです。
     /// </summary>
-    public class GraphNX43RT : GraphBase
+    public partial class GraphNX43RT : GraphBase
     {
-        #region SaveFileDialog
-        /// <summary>
-        /// データ出力ファイルの保存ダイアログを取得します。
-        /// </summary>
-        private SaveFileDialog saveFileDialog;
-        #endregion
-
-        #region カーソル・計算結果取得用クラス
-        /// <summary>
-        /// カーソル値格納用クラス
-        /// </summary>
-        private SortItemList43RT _SortItemListCursor;
-        /// <summary>
-        /// 計算結果格納用クラス
-        /// </summary>
-        private SortItemList43RT _SortItemListCalc;
-        #endregion
-
         #region 再生位置の指定：有効無効
         /// <summary>
         /// 有効データを指定します。
@@ -476,7 +458,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             saveFileDialog.InitialDirectory = AS60Config.Instance().AnalysisConfig.OutputContext;
 
             //CSV or TSV
-            if (AS60Config.Instance().CommonConfig.BreakWord == BreakWord.CSV)
+            if (AS60Config.Instance().CommonConfig.BreakWord == BreakWord.Csv)
             {
                 saveFileDialog.Filter = Resources.GraphOwner_TextoutCsv;
                 saveFileDialog.DefaultExt = ".csv";

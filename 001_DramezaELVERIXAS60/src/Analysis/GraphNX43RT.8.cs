@@ -147,7 +147,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 					axisLabel.Font.SizeFloat = 8f;
 				}
 
-				if (_AS60Project[_GraphIndex].Analysis.OctaveCursorDspBandKind == DataDisplayBandKind.Total)
+				if (_AS60Project[_GraphIndex].Analysis.OctaveCursorDspBandKind == DataDisplayBandKind.RT1_RT2)
 				{
 					labelCursorRT1.Text = DataDisplayBandKind.RT1.ToString();
 					labelCursorRT2.Text = DataDisplayBandKind.RT2.ToString();
@@ -160,7 +160,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 				}
 				else
 				{
-					// If the band kind is neither Total, RT1 nor RT2, both captions keep their
+					// If the band kind is neither RT1_RT2, RT1 nor RT2, both captions keep their
 					// previous text and visibility.
 					if (_AS60Project[_GraphIndex].Analysis.OctaveCursorDspBandKind == DataDisplayBandKind.RT1)
 					{
@@ -190,7 +190,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 				if (_AS60Project[_GraphIndex].Data.InformationData.AnalysisOctaveMode == AnalysisModeOctave.Oct1)
 				{
 					// RT1
-					if ((_AS60Project[_GraphIndex].Analysis.OctaveCursorDspBandKind == DataDisplayBandKind.Total) ||
+					if ((_AS60Project[_GraphIndex].Analysis.OctaveCursorDspBandKind == DataDisplayBandKind.RT1_RT2) ||
 						(_AS60Project[_GraphIndex].Analysis.OctaveCursorDspBandKind == DataDisplayBandKind.RT1)) {
 						BarSize channel1Item = new BarSize(tChartCursor.Chart);
 						channel1Item.DefaultNullValue = Single.MinValue;
@@ -216,7 +216,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 						}
 					}
 					// RT2
-					if ((_AS60Project[_GraphIndex].Analysis.OctaveCursorDspBandKind == DataDisplayBandKind.Total) ||
+					if ((_AS60Project[_GraphIndex].Analysis.OctaveCursorDspBandKind == DataDisplayBandKind.RT1_RT2) ||
 						(_AS60Project[_GraphIndex].Analysis.OctaveCursorDspBandKind == DataDisplayBandKind.RT2)) {
 						BarSize channel1Item = new BarSize(tChartCursor.Chart);
 						channel1Item.DefaultNullValue = Single.MinValue;
@@ -241,7 +241,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 				else if (_AS60Project[_GraphIndex].Data.InformationData.AnalysisOctaveMode == AnalysisModeOctave.Oct3)
 				{
 					// RT1
-					if ((_AS60Project[_GraphIndex].Analysis.OctaveCursorDspBandKind == DataDisplayBandKind.Total) ||
+					if ((_AS60Project[_GraphIndex].Analysis.OctaveCursorDspBandKind == DataDisplayBandKind.RT1_RT2) ||
 						(_AS60Project[_GraphIndex].Analysis.OctaveCursorDspBandKind == DataDisplayBandKind.RT1)) {
 						BarSize channel3Item = new BarSize(tChartCursor.Chart);
 						channel3Item.DefaultNullValue = Single.MinValue;
@@ -262,7 +262,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 						}
 					}
 					// RT2
-					if ((_AS60Project[_GraphIndex].Analysis.OctaveCursorDspBandKind == DataDisplayBandKind.Total) ||
+					if ((_AS60Project[_GraphIndex].Analysis.OctaveCursorDspBandKind == DataDisplayBandKind.RT1_RT2) ||
 						(_AS60Project[_GraphIndex].Analysis.OctaveCursorDspBandKind == DataDisplayBandKind.RT2)) {
 						BarSize channel3Item = new BarSize(tChartCursor.Chart);
 						channel3Item.DefaultNullValue = Single.MinValue;
@@ -288,7 +288,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 				{
 					// In this mode the channels differ: RT1 is drawn from the 1/1 list and RT2
 					// from the 1/3 list.
-					if ((_AS60Project[_GraphIndex].Analysis.OctaveCursorDspBandKind == DataDisplayBandKind.Total) ||
+					if ((_AS60Project[_GraphIndex].Analysis.OctaveCursorDspBandKind == DataDisplayBandKind.RT1_RT2) ||
 						(_AS60Project[_GraphIndex].Analysis.OctaveCursorDspBandKind == DataDisplayBandKind.RT1)) {
 						BarSize channel1Item = new BarSize(tChartCursor.Chart);
 						channel1Item.DefaultNullValue = Single.MinValue;
@@ -311,7 +311,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 						}
 					}
 
-					if ((_AS60Project[_GraphIndex].Analysis.OctaveCursorDspBandKind == DataDisplayBandKind.Total) ||
+					if ((_AS60Project[_GraphIndex].Analysis.OctaveCursorDspBandKind == DataDisplayBandKind.RT1_RT2) ||
 						(_AS60Project[_GraphIndex].Analysis.OctaveCursorDspBandKind == DataDisplayBandKind.RT2)) {
 						BarSize channel3Item = new BarSize(tChartCursor.Chart);
 						channel3Item.DefaultNullValue = Single.MinValue;

@@ -173,7 +173,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             // オクターブ計算値の表示対象や色を指定
-            if (_AS60Project[_GraphIndex].Analysis.OctaveCalculationDspBandKind == DataDisplayBandKind.RT1RT2)
+            if (_AS60Project[_GraphIndex].Analysis.OctaveCalculationDspBandKind == DataDisplayBandKind.RT1_RT2)
             {
                 this.labelCalcRT1.Text = "RT1";
                 this.labelCalcRT2.Text = "RT2";
@@ -191,8 +191,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
             else if (_AS60Project[_GraphIndex].Analysis.OctaveCalculationDspBandKind == DataDisplayBandKind.RT2)
             {
-                this.labelCursorRT2.Text = "RT2";
-                labelCursorRT2.ForeColor = ColorInfo.Instance().Color_Main_RT2[0];
+                this.labelCalcRT2.Text = "RT2";
+                labelCalcRT2.ForeColor = ColorInfo.Instance().Color_Main_RT2[0];
                 this.labelCalcRT1.Visible = false;
                 this.labelCalcRT2.Visible = true;
             }
@@ -219,7 +219,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 {
                     #region 単位面積当たりのパワーレベルの初期化
                     // 単位面積当たりのパワーレベル
-                    if (_AS60Project[_GraphIndex].Analysis.OctaveCalculationDspBandKind == DataDisplayBandKind.RT1RT2
+                    if (_AS60Project[_GraphIndex].Analysis.OctaveCalculationDspBandKind == DataDisplayBandKind.RT1_RT2
                         || _AS60Project[_GraphIndex].Analysis.OctaveCalculationDspBandKind == DataDisplayBandKind.RT1)
                     {
                         BarSize bar = new BarSize(tChartCalc.Chart);
@@ -252,7 +252,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                         }
                     }
 
-                    if (_AS60Project[_GraphIndex].Analysis.OctaveCalculationDspBandKind == DataDisplayBandKind.RT1RT2
+                    if (_AS60Project[_GraphIndex].Analysis.OctaveCalculationDspBandKind == DataDisplayBandKind.RT1_RT2
                         || _AS60Project[_GraphIndex].Analysis.OctaveCalculationDspBandKind == DataDisplayBandKind.RT2)
                     {
                         BarSize bar = new BarSize(tChartCalc.Chart);
@@ -284,7 +284,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 {
                     #region 単位面積当たりのパワーレベルの初期化
                     // 単位面積当たりのパワーレベル
-                    if (_AS60Project[_GraphIndex].Analysis.OctaveCalculationDspBandKind == DataDisplayBandKind.RT1RT2
+                    if (_AS60Project[_GraphIndex].Analysis.OctaveCalculationDspBandKind == DataDisplayBandKind.RT1_RT2
                         || _AS60Project[_GraphIndex].Analysis.OctaveCalculationDspBandKind == DataDisplayBandKind.RT1)
                     {
                         BarSize bar = new BarSize(tChartCalc.Chart);
@@ -312,7 +312,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     }
 
 
-                    if (_AS60Project[_GraphIndex].Analysis.OctaveCalculationDspBandKind == DataDisplayBandKind.RT1RT2
+                    if (_AS60Project[_GraphIndex].Analysis.OctaveCalculationDspBandKind == DataDisplayBandKind.RT1_RT2
                         || _AS60Project[_GraphIndex].Analysis.OctaveCalculationDspBandKind == DataDisplayBandKind.RT2)
                     {
                         BarSize bar = new BarSize(tChartCalc.Chart);
@@ -344,7 +344,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 {
                     #region 単位面積当たりのパワーレベルの初期化
                     // 単位面積当たりのパワーレベル
-                    if (_AS60Project[_GraphIndex].Analysis.OctaveCalculationDspBandKind == DataDisplayBandKind.RT1RT2
+                    if (_AS60Project[_GraphIndex].Analysis.OctaveCalculationDspBandKind == DataDisplayBandKind.RT1_RT2
                         || _AS60Project[_GraphIndex].Analysis.OctaveCalculationDspBandKind == DataDisplayBandKind.RT1)
                     {
                         // In OctB mode, RT1 is drawn from the 1/1-octave lists with size 3, while
@@ -376,7 +376,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     #region 単位面積当たりのパワーレベルの初期化
 
                     // 単位面積当たりのパワーレベル
-                    if (_AS60Project[_GraphIndex].Analysis.OctaveCalculationDspBandKind == DataDisplayBandKind.RT1RT2
+                    if (_AS60Project[_GraphIndex].Analysis.OctaveCalculationDspBandKind == DataDisplayBandKind.RT1_RT2
                         || _AS60Project[_GraphIndex].Analysis.OctaveCalculationDspBandKind == DataDisplayBandKind.RT2)
                     {
                         BarSize bar = new BarSize(tChartCalc.Chart);
@@ -417,39 +417,39 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 // LegA計算値などのみ表示。
 
                 // 数値を状態変数に変更しつ
-                var dataKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, DataAdditionKind.Main);
+                var overallKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, DataAdditionKind.Main);
                 // The Main overall value is always added. Sub1 to Sub3 and POA are added only when
                 // valid, so how many points get added depends on the data.
-                barAll.Add(0, _AnalysisiStatisticsData[0].GetCalcItems(dataKind, DataAdditionKind.Main), ColorInfo.Instance().OctMainColor);
+                barAll.Add(0, _AnalysisiStatisticsData[0].GetCalcItems(overallKind, DataAdditionKind.Main), ColorInfo.Instance().OctMainColor);
 
                 valueIndex++;
 
                 if (_AnalysisiStatisticsData[0].IsValid(DataAdditionKind.Sub1))
                 {
                     // 数値を状態変数に変更しつ
-                    dataKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, DataAdditionKind.Sub1);
-                    barAll.Add(1.2, _AnalysisiStatisticsData[0].GetCalcItems(dataKind, DataAdditionKind.Sub1), ColorInfo.Instance().OctSub1Color);
+                    overallKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, DataAdditionKind.Sub1);
+                    barAll.Add(1.2, _AnalysisiStatisticsData[0].GetCalcItems(overallKind, DataAdditionKind.Sub1), ColorInfo.Instance().OctSub1Color);
                     valueIndex++;
                 }
                 if (_AnalysisiStatisticsData[0].IsValid(DataAdditionKind.Sub2))
                 {
                     // 数値を状態変数に変更しつ
-                    dataKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, DataAdditionKind.Sub2);
-                    barAll.Add(2.4, _AnalysisiStatisticsData[0].GetCalcItems(dataKind, DataAdditionKind.Sub2), ColorInfo.Instance().OctSub2Color);
+                    overallKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, DataAdditionKind.Sub2);
+                    barAll.Add(2.4, _AnalysisiStatisticsData[0].GetCalcItems(overallKind, DataAdditionKind.Sub2), ColorInfo.Instance().OctSub2Color);
                     valueIndex++;
                 }
                 if (_AnalysisiStatisticsData[0].IsValid(DataAdditionKind.Sub3))
                 {
                     // 数値を状態変数に変更しつ
-                    dataKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, DataAdditionKind.Sub3);
-                    barAll.Add(3.6, _AnalysisiStatisticsData[0].GetCalcItems(dataKind, DataAdditionKind.Sub3), ColorInfo.Instance().OctSub3Color);
+                    overallKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, DataAdditionKind.Sub3);
+                    barAll.Add(3.6, _AnalysisiStatisticsData[0].GetCalcItems(overallKind, DataAdditionKind.Sub3), ColorInfo.Instance().OctSub3Color);
                     valueIndex++;
                 }
                 if (_AnalysisiStatisticsData[0].IsValid(DataAdditionKind.POA) && "On" == _AS60Project[_GraphIndex].Data.InformationData.Dis_Partial_Over_All)
                 {
                     // 数値を状態変数に変更しつ
-                    dataKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, DataAdditionKind.POA);
-                    barAll.Add(4.8, _AnalysisiStatisticsData[0].GetCalcItems(dataKind, DataAdditionKind.POA), ColorInfo.Instance().OctPOAColor43);
+                    overallKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, DataAdditionKind.POA);
+                    barAll.Add(4.8, _AnalysisiStatisticsData[0].GetCalcItems(overallKind, DataAdditionKind.POA), ColorInfo.Instance().OctPOAColor43);
                     valueIndex++;
                 }
 

@@ -13,6 +13,28 @@ namespace Drameza.ELVERIX.AS60.Analysis
   public partial class GraphNX43RT : GraphBase
   {
     /// <summary>
+    /// Series of tChartGraph by position, as the graph processors create them after the 3768 level
+    /// lines: the over bars (Main to Sub3, then P.O.A), the under bars (Main to Sub3) and the four
+    /// judge markers that follow them.
+    /// </summary>
+    private enum SeriesIndex
+    {
+      RangeOver_Main = 3768,
+      RangeOver_Sub1,
+      RangeOver_Sub2,
+      RangeOver_Sub3,
+      RangeOver_POA,
+      RangeUnder_Main,
+      RangeUnder_Sub1,
+      RangeUnder_Sub2,
+      RangeUnder_Sub3,
+      RangeJudge_Main,
+      RangeJudge_Sub1,
+      RangeJudge_Sub2,
+      RangeJudge_Sub3,
+    }
+
+    /// <summary>
     /// Container released by Dispose; every component added to it is disposed together with it.
     /// </summary>
     private IContainer components;

@@ -755,7 +755,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 				gant.Add(project[graphIndex].Data.InformationData.Marker4List[i].StartDate,
 							project[graphIndex].Data.InformationData.Marker4List[i].EndDate,
 							85,
-							ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[(int)RecMarkerIndex.Index04]);
+							ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[3]);
 			}
 
 			gant = (Gantt)chart[3778];
@@ -766,7 +766,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 				gant.Add(project[graphIndex].Data.InformationData.Marker3List[i].StartDate,
 							project[graphIndex].Data.InformationData.Marker3List[i].EndDate,
 							85,
-							ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[(int)RecMarkerIndex.Index03]);
+							ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[2]);
 			}
 
 			gant = (Gantt)chart[3779];
@@ -777,7 +777,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 				gant.Add(project[graphIndex].Data.InformationData.Marker2List[i].StartDate,
 							project[graphIndex].Data.InformationData.Marker2List[i].EndDate,
 							85,
-							ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[(int)RecMarkerIndex.Index02]);
+							ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[1]);
 			}
 
 			gant = (Gantt)chart[3780];
@@ -788,7 +788,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 				gant.Add(project[graphIndex].Data.InformationData.Marker1List[i].StartDate,
 							project[graphIndex].Data.InformationData.Marker1List[i].EndDate,
 							85,
-							ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[(int)RecMarkerIndex.Index01]);
+							ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[0]);
 			}
 
 			//------------------------------------------

@@ -584,7 +584,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     // NoData item ends the record.
                     foreach (AS60ConversionItems item1 in project[graphIndex].Data.CutDown[CutDownType.CutDown1][ic].OctaveData(project[graphIndex].Data.InformationData, kind, true))
                     {
-                        if (item1.Index == DataAdditionKind.NoData)
+                        if (item1.Index == DataKind.NoData)
                         {
                             break;
                         }
@@ -610,7 +610,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     saveBandIndex = 0;
                     foreach (AS60ConversionItems item3 in item2.CalcItems)
                     {
-                        if (item3.Index == DataAdditionKind.NoData)
+                        if (item3.Index == DataKind.NoData)
                         {
                             break;
                         }
@@ -690,7 +690,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     saveBandIndexOld = (int)cIndex * 942;
                     foreach (AS60ConversionItems item1 in project[graphIndex].Data.CutDown[cIndex][ic].OctaveData(project[graphIndex].Data.InformationData, kind, true))
                     {
-                        if (item1.Index == DataAdditionKind.NoData)
+                        if (item1.Index == DataKind.NoData)
                         {
                             break;
                         }
@@ -738,7 +738,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     saveBandIndexOld = (int)cIndex * 942;
                     foreach (AS60ConversionItems item3 in item2.CalcItems)
                     {
-                        if (item3.Index == DataAdditionKind.NoData)
+                        if (item3.Index == DataKind.NoData)
                         {
                             break;
                         }
@@ -985,7 +985,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // later items of the same kind are dropped by the duplicate check.
             foreach (CalcItemsBase item in project[graphIndex].Data.InformationData.DataItem.Items)
             {
-                if (DataAdditionKind.NoData == item.Index)
+                if (DataKind.NoData == item.Index)
                 {
                     break;
                 }

@@ -176,7 +176,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                         {
                             // Undefine ends a channel's item list. Items after it are never
                             // plotted.
-                            if (items.Index == (int)DataKind.Undefine)
+                            if (items.Index == DataKind.NoData)
                             {
                                 break;
                             }
@@ -202,7 +202,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     {
                         foreach (AS60ConversionItems items in project[graphIndex].Data.CutDown[CutDownType.CutDown1][i].VibrationData(project[graphIndex].Data.InformationData, VibrationChannel.Y))
                         {
-                            if (items.Index == (int)DataKind.Undefine)
+                            if (items.Index == DataKind.NoData)
                             {
                                 break;
                             }
@@ -227,7 +227,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     {
                         foreach (AS60ConversionItems items in project[graphIndex].Data.CutDown[CutDownType.CutDown1][i].VibrationData(project[graphIndex].Data.InformationData, VibrationChannel.Z))
                         {
-                            if (items.Index == (int)DataKind.Undefine)
+                            if (items.Index == DataKind.NoData)
                             {
                                 break;
                             }
@@ -300,7 +300,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                         index = ((int)cIndex * 27);
                         foreach (AS60ConversionItems items in project[graphIndex].Data.CutDown[cIndex][i].VibrationData(project[graphIndex].Data.InformationData, VibrationChannel.X))
                         {
-                            if (items.Index == (int)DataKind.Undefine)
+                            if (items.Index == DataKind.NoData)
                             {
                                 break;
                             }
@@ -340,7 +340,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                         index = ((int)cIndex * 27) + 9;
                         foreach (AS60ConversionItems items in project[graphIndex].Data.CutDown[cIndex][i].VibrationData(project[graphIndex].Data.InformationData, VibrationChannel.Y))
                         {
-                            if (items.Index == (int)DataKind.Undefine)
+                            if (items.Index == DataKind.NoData)
                             {
                                 break;
                             }
@@ -375,7 +375,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                         index = ((int)cIndex * 27) + 18;
                         foreach (AS60ConversionItems items in project[graphIndex].Data.CutDown[cIndex][i].VibrationData(project[graphIndex].Data.InformationData, VibrationChannel.Z))
                         {
-                            if (items.Index == (int)DataKind.Undefine)
+                            if (items.Index == DataKind.NoData)
                             {
                                 break;
                             }
@@ -637,7 +637,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 foreach (CalcItemsBase items in project[graphIndex].Data.InformationData.DataItem.VibrationData(project[graphIndex].Data.InformationData, VibrationChannel.X))
                 {
-                    if (items.Index == (int)DataKind.Undefine)
+                    if (items.Index == DataKind.NoData)
                     {
                         break;
                     }
@@ -655,7 +655,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 foreach (CalcItemsBase items in project[graphIndex].Data.InformationData.DataItem.VibrationData(project[graphIndex].Data.InformationData, VibrationChannel.Y))
                 {
-                    if (items.Index == (int)DataKind.Undefine)
+                    if (items.Index == DataKind.NoData)
                     {
                         break;
                     }
@@ -671,7 +671,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 foreach (CalcItemsBase items in project[graphIndex].Data.InformationData.DataItem.VibrationData(project[graphIndex].Data.InformationData, VibrationChannel.Z))
                 {
-                    if (items.Index == (int)DataKind.Undefine)
+                    if (items.Index == DataKind.NoData)
                     {
                         break;
                     }

@@ -266,7 +266,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     foreach (AS60ConversionItems item in project[graphIndex].Data.CutDown[CutDownType.CutDown1][i].CalcItems)
                     {
                         // Items after the first None entry are never plotted.
-                        if (item.Index == DataKind.None)
+                        if (item.Index == DataKind.NoData)
                         {
                             break;
                         }
@@ -361,7 +361,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 foreach (AS60ConversionItems item in project[graphIndex].Data.CutDown[cIndex][pointIndex].CalcItems)
                 {
                     //CUrの場合指定がないことになるので、次の描画へ
-                    if (item.Index == DataKind.None)
+                    if (item.Index == DataKind.NoData)
                     {
                         break;
                     }
@@ -666,7 +666,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     if (calc.Addition == dak && calc.Index == dk)
                     {
                         //CUrの場合指定がないことになるので、ループをパスしちゃっていいよ
-                        if (calc.Index == DataKind.None)
+                        if (calc.Index == DataKind.NoData)
                         {
                             break;
                         }

@@ -284,8 +284,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     idx = StartIdx;
                     foreach (AS60ConversionItems Item in project[graphIndex].Data.CutDown[CutDownType.CutDown1][i].CalcItems)
                     {
-                        // A DataKind.None entry ends the list, and items after it are ignored.
-                        if (Item.Index == DataKind.None)
+                        // A DataKind.NoData entry ends the list, and items after it are ignored.
+                        if (Item.Index == DataKind.NoData)
                             break;
 
                         if (Item.Addition == dak)
@@ -365,7 +365,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 int ColorOffset = ((int)cIndex * (3 * 3 * 3) * 2) + ColorCount;
                 foreach (AS60ConversionItems Item in project[graphIndex].Data.CutDown[cIndex][pointIndex].CalcItems)
                 {
-                    if (Item.Index == DataKind.None)
+                    if (Item.Index == DataKind.NoData)
                         break;
 
                     if (Item.Addition == dak)
@@ -647,7 +647,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 {
                     if (calc.Addition == dak && calc.Index == dk)
                     {
-                        if (calc.Index == DataKind.None)
+                        if (calc.Index == DataKind.NoData)
                             break;
 
                         // Each item matching both the data kind and the addition adds one row, and

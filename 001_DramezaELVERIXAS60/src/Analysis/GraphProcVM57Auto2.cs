@@ -290,7 +290,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     foreach (AS60ConversionItems item in project[graphIndex].Data.CutDown[CutDownType.CutDown1][i].CalcItems)
                     {
                         // DATA_UNKNOWN ends the record's items; anything after it is ignored.
-                        if ( item.Index == DataKindAll.DATA_UNKNOWN  )
+                        if ( item.Index == DataKind.NoData)
                         {
                             break;
                         }
@@ -322,7 +322,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     // in other series.
                     foreach (AS60ConversionItems test in item.CalcItems)
                     {
-                        if (test.Index==DataKindAll.DATA_UNKNOWN )
+                        if (test.Index == DataKind.NoData)
                         {
                             break;
                         }
@@ -399,7 +399,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     j = (ColorCount);
                     foreach (AS60ConversionItems test in project[graphIndex].Data.CutDown[cIndex][i].CalcItems)
                     {
-                        if (test.Index == DataKindAll.DATA_UNKNOWN )
+                        if (test.Index == DataKind.NoData)
                         {
                             break;
                         }
@@ -441,7 +441,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     j = (ColorCount);
                     foreach (AS60ConversionItems test in item.CalcItems)
                     {
-                        if (test.Index==DataKindAll.DATA_UNKNOWN )
+                        if (test.Index == DataKind.NoData)
                         {
                             break;
                         }
@@ -744,7 +744,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     // duplicate rows.
                     if ( ci.Addition == dak && ci.Index == dk )
                     {
-                        if (ci.Index == DataKindAll.DATA_UNKNOWN)
+                        if (ci.Index == DataKind.NoData)
                         {
                             break;
                         }

@@ -13,6 +13,29 @@ namespace Drameza.ELVERIX.AS60.Analysis
     /// </summary>
     public class GraphProcVX55RTAuto1 : GraphProc
     {
+        /// <summary>
+        /// Series of the chart by position, in the order InitGraph creates them after the 300 level
+        /// lines: under and over bars per axis, the four measurement markers and the pause marker,
+        /// the user markers, the invalid areas and the sound bars.
+        /// </summary>
+        private enum VX55RTChartIndex
+        {
+            UnderXMarker = 300,
+            UnderYMarker,
+            UnderZMarker,
+            OverXMarker,
+            OverYMarker,
+            OverZMarker,
+            Marker5,
+            Marker4,
+            Marker3,
+            Marker2,
+            Marker1,
+            UserMarker,
+            InvalidPausedSoundMarker,
+            Sound,
+        }
+
         #region ==================== Method ====================
 
         /// <summary>
@@ -560,28 +583,28 @@ namespace Drameza.ELVERIX.AS60.Analysis
             Gantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker4List.Count; i++)
             {
-                Gantt.Add(project[graphIndex].Data.InformationData.Marker4List[i].StartDate, project[graphIndex].Data.InformationData.Marker4List[i].EndDate, 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[(int)Marker.Marker4]);
+                Gantt.Add(project[graphIndex].Data.InformationData.Marker4List[i].StartDate, project[graphIndex].Data.InformationData.Marker4List[i].EndDate, 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[3]);
             }
 
             Gantt = (Gantt)chart[(int)VX55RTChartIndex.Marker4];
             Gantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker3List.Count; i++)
             {
-                Gantt.Add(project[graphIndex].Data.InformationData.Marker3List[i].StartDate, project[graphIndex].Data.InformationData.Marker3List[i].EndDate, 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[(int)Marker.Marker3]);
+                Gantt.Add(project[graphIndex].Data.InformationData.Marker3List[i].StartDate, project[graphIndex].Data.InformationData.Marker3List[i].EndDate, 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[2]);
             }
 
             Gantt = (Gantt)chart[(int)VX55RTChartIndex.Marker3];
             Gantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker2List.Count; i++)
             {
-                Gantt.Add(project[graphIndex].Data.InformationData.Marker2List[i].StartDate, project[graphIndex].Data.InformationData.Marker2List[i].EndDate, 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[(int)Marker.Marker2]);
+                Gantt.Add(project[graphIndex].Data.InformationData.Marker2List[i].StartDate, project[graphIndex].Data.InformationData.Marker2List[i].EndDate, 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[1]);
             }
 
             Gantt = (Gantt)chart[(int)VX55RTChartIndex.Marker2];
             Gantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker1List.Count; i++)
             {
-                Gantt.Add(project[graphIndex].Data.InformationData.Marker1List[i].StartDate, project[graphIndex].Data.InformationData.Marker1List[i].EndDate, 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[(int)Marker.Marker1]);
+                Gantt.Add(project[graphIndex].Data.InformationData.Marker1List[i].StartDate, project[graphIndex].Data.InformationData.Marker1List[i].EndDate, 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[0]);
             }
 
             Gantt = (Gantt)chart[(int)VX55RTChartIndex.Marker1];

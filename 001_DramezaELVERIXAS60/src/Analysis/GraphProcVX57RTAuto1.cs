@@ -189,8 +189,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
 				Application.DoEvents();
 				foreach (AS60ConversionItems item in project[graphIndex].Data.CutDown[CutDownType.CutDown1][cnt].CalcItems)
 				{
-					// An item with DataKind.None ends the used part of CalcItems.
-					if (item.Index == DataKind.None) { break; }
+					// An item with DataKind.NoData ends the used part of CalcItems.
+					if (item.Index == DataKind.NoData) { break; }
 					if (item.Addition == dak)
 					{
 						if (item.Value == float.MinValue)
@@ -268,7 +268,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 				+ dstIndex;
 			foreach (AS60ConversionItems item in project[graphIndex].Data.CutDown[cIndex][pointIndex].CalcItems)
 			{
-				if (item.Index == DataKind.None) { break; }
+				if (item.Index == DataKind.NoData) { break; }
 				// Unlike AddLineDataCutDown1, this matches on Octave rather than Addition.
 				if (item.Octave == dak)
 				{

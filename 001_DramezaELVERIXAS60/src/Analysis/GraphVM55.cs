@@ -379,7 +379,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GraphVM));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GraphVM55));
             this.tChartGraph = new Steema.TeeChart.TChart();
             this.toolStripMenuItemDisable = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemEnable = new System.Windows.Forms.ToolStripMenuItem();
@@ -3766,7 +3766,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         private void OutputValue()
         {
             saveFileDialog.InitialDirectory = AS60Config.Instance().AnalysisConfig.OutputContext;
-            if (AS60Config.Instance().CommonConfig.BreakWord == BreakWord.Comma)
+            if (AS60Config.Instance().CommonConfig.BreakWord == BreakWord.Csv)
             {
                 saveFileDialog.Filter = Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_TextoutCsv;
                 saveFileDialog.DefaultExt = ".csv";

@@ -105,7 +105,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GraphVM));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GraphVM57));
             this.tChartGraph = new Steema.TeeChart.TChart();
             this.toolStripMenuItemDisable = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemEnable = new System.Windows.Forms.ToolStripMenuItem();
@@ -2875,8 +2875,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 {
                     if (item.Addition == dak && item.Index == dk)
                     {
-                        // The walk stops at an OFF entry. idx advances only for rows that exist.
-                        if (item.Index == DataKind.OFF)
+                        // The walk stops at a NoData entry. idx advances only for rows that exist.
+                        if (item.Index == DataKind.NoData)
                         {
                             break;
                         }
@@ -3518,7 +3518,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             saveFileDialog.InitialDirectory = AS60Config.Instance().AnalysisConfig.OutputContext;
             // A comma separator gives the .csv filter; any other setting gives .tsv.
-            if (AS60Config.Instance().CommonConfig.BreakWord == BreakWordType.Comma)
+            if (AS60Config.Instance().CommonConfig.BreakWord == BreakWord.Csv)
             {
                 this.saveFileDialog.Filter = Properties.Resources.GraphOwner_TextoutCsv;
                 saveFileDialog.DefaultExt = ".csv";

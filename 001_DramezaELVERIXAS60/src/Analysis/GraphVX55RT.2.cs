@@ -966,7 +966,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             g.TextOut(5, 5, Resources.GraphOwner_FileName + _AS60Project[_GraphIndex].Data.InformationData.StoreFileName);
 
             // VX55RTではバンド情報を表示する
-            if (_AS60Project[_GraphIndex].Data.InformationData.MeasurementMode == AS60MeasurementMode.Level)
+            if (_AS60Project[_GraphIndex].Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp)
             {
                 try
                 {
@@ -1002,7 +1002,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                         addType = DataAdditionKind.Lvax;
                     }
 
-                    DataKind kind = Const.CommonConst.dictDataDispKind[_AS60Project[_GraphIndex].Analysis.TimeLevelKind];
+                    DataKind kind = CommonConst.dictDataDispKind[_AS60Project[_GraphIndex].Analysis.TimeLevelKind];
 
                     string bandStr = "  Band:" + StringAdapter.VibrationToStr2(kind, addType, _CursorLN);
                     g.SetTextAlign(StringAlignment.Near);

@@ -939,4 +939,24 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
         }
     }
+
+    /// <summary>
+    /// The header of a device-independent bitmap (CF_DIB), which the graph captures put on the
+    /// clipboard in front of their pixel rows.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct BITMAPINFOHEADER
+    {
+        public uint biSize;
+        public int biWidth;
+        public int biHeight;
+        public ushort biPlanes;
+        public ushort biBitCount;
+        public uint biCompression;
+        public uint biSizeImage;
+        public int biXPelsPerMeter;
+        public int biYPelsPerMeter;
+        public uint biClrUsed;
+        public uint biClrImportant;
+    }
 }

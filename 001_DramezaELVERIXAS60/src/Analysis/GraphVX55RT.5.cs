@@ -527,7 +527,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			this.saveFileDialog.InitialDirectory = AS60Config.Instance ().AnalysisConfig.OutputContext;
 
 			// Comma selects CSV, and any other break word setting gives TSV.
-			if (AS60Config.Instance().CommonConfig.BreakWord == BreakWordKind.Comma)
+			if (AS60Config.Instance().CommonConfig.BreakWord == BreakWord.Csv)
 			{
 				// 保存ダイアログに拡張子にあわせて初期化する
 				this.saveFileDialog.Filter = Resources.GraphOwner_TextoutCsv;//テキストファイル(*.csv)|*.csv|すべてのファイル(*.*)|*.*";

@@ -462,7 +462,7 @@ namespace Drameza.ELVERIX.AS60.Analysis {
 		private void SetOctaveGraphScale(Steema.TeeChart.TChart chart, YScaleItem item) {
 			// Auto mode derives the dB range from the project's data min/max. Manual mode uses the
 			// configured limits as they are.
-			if (item.YScaleMode == YScaleMode.Auto) {
+			if (item.YScaleMode == YScaleModeCode.Auto) {
 				chart.Chart.Axes.Left.Minimum = GraphScale.DBAutoScaleMin(_AS60Project[_GraphIndex].Data.MinData);
 				chart.Chart.Axes.Left.Maximum = GraphScale.DBAutoScaleMax(_AS60Project[_GraphIndex].Data.MaxData);
 			} else {
@@ -517,7 +517,7 @@ namespace Drameza.ELVERIX.AS60.Analysis {
 				}
 
 				// If the same item is already selected on this graph, nothing is redrawn.
-				if (_SelectCursorOctave == nextSelect && _SelGraph == SelBandGraph.Calibration) {
+				if (_SelectCursorOctave == nextSelect && _SelGraph == SelBandGraph.Cursor) {
 					return;
 				}
 				_SelectCursorOctave = nextSelect;
@@ -596,7 +596,7 @@ namespace Drameza.ELVERIX.AS60.Analysis {
 
 					} // for
 					if (searchSelect != DataAdditionKind.NoData) {
-						if (_SelectCursorOctave == searchSelect && _SelGraph == SelBandGraph.Calibration) {
+						if (_SelectCursorOctave == searchSelect && _SelGraph == SelBandGraph.Cursor) {
 							return;
 						}
 						_SelectCursorOctave = searchSelect;

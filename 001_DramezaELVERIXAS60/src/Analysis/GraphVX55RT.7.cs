@@ -63,7 +63,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             try
             {
                 Dictionary<DataAdditionKind, int> Octave3 = AnalysisConstVX55RT.Octave3_AllListIndex;
-                if (AS60Config.Instance().AnalysisConfig.VX55RTBandRange == VX55RTOctaveBandRange.Band80Hz)
+                if (AS60Config.Instance().AnalysisConfig.VX55RTBandRange == VX55RTBandRange.Range80Hz)
                 {
                     Octave3 = AnalysisConstVX55RT.Octave3_80HzListIndex;
                 }
@@ -460,7 +460,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 }
                 DrawCursorInfo(_SelectRangeStart);
                 DrawCursorGraphList(_SelectRangeStart);
-                VibrationChannel c = Drameza.ELVERIX.Common.Common.dak2VCh(SelCh);
+                VibrationChannel c = Common.dak2VCh(SelCh);
                 // If the previously selected band's channel is no longer valid or shown, the same
                 // band on another shown channel is chosen.
                 if (IsValidCh(_GraphIndex, 
@@ -468,7 +468,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     _AS60Project[_GraphIndex].Analysis.OctaveCursorCh) == false)
                 { 
                     _SelectCursorOctave = GetValidOctave(c,
-                        Drameza.ELVERIX.Common.Common.dak2band(SelCh),
+                        Common.dak2band(SelCh),
                         _AS60Project[_GraphIndex].Analysis.OctaveCursorCh);
                 }
                 SelectCursorList();
@@ -502,13 +502,13 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     _SelCh = _AS60Project[_GraphIndex].Analysis.OctaveCalculationCh;
                 }
                 DrawCalcInfo();
-                VibrationChannel c = Drameza.ELVERIX.Common.Common.dak2VCh(SelCh);
+                VibrationChannel c = Common.dak2VCh(SelCh);
                 if (IsValidCh(_GraphIndex,
                     c,
                     _AS60Project[_GraphIndex].Analysis.OctaveCalculationCh) == false)
                 {
                     _SelectCursorOctaveCalc = GetValidOctave(c,
-                        Drameza.ELVERIX.Common.Common.dak2band(SelCh),
+                        Common.dak2band(SelCh),
                         _AS60Project[_GraphIndex].Analysis.OctaveCalculationCh);
                 }
                 SelectCursorListCalc();

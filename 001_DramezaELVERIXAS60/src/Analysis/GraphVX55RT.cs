@@ -480,14 +480,14 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 {
                     return;
                 }
-                // The row index is recorded before the OASPL and same-octave checks. The
+                // The row index is recorded before the heading-row and same-octave checks. The
                 // WhiteSmoke marking in listViewCursor_DrawSubItem therefore follows the clicked
                 // row even when nothing else is redrawn.
                 this._SelectCursorOctaveIndex = this.listViewCursor.SelectedItems[0].Index;
                 DataAdditionKind octave = (DataAdditionKind)this.listViewCursor.SelectedItems[0].Tag;
 
-                // An OASPL row leaves the selected octave unchanged and triggers no redraw.
-                if (octave == DataAdditionKind.OASPL)
+                // A heading row (NoData) leaves the selected octave unchanged and triggers no redraw.
+                if (octave == DataAdditionKind.NoData)
                 {
                     return;
                 }
@@ -661,7 +661,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 this._SelectCursorOctaveIndexCalc = this.listViewCalc.SelectedItems[0].Index;
                 DataAdditionKind octave = (DataAdditionKind)this.listViewCalc.SelectedItems[0].Tag;
 
-                if (octave == DataAdditionKind.OASPL)
+                if (octave == DataAdditionKind.NoData)
                 {
                     return;
                 }

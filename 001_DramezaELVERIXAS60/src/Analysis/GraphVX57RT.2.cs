@@ -789,7 +789,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             g.TextOut(5, 5, Res.GraphOwner_FileName + _AS60Project[_GraphIndex].Data.InformationData.StoreFileName);
 
             // データ内容の表示
-            if( _AS60Project[_GraphIndex].Data.InformationData.MeasurementMode == MeasurementMode.Normal ) {
+            if( _AS60Project[_GraphIndex].Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp ) {
                 try {
                     string text = "  Band:"  + _AS60Project[_GraphIndex].Data.InformationData.Band_Frequency;
                     g.SetTextAlign(StringAlignment.Near);

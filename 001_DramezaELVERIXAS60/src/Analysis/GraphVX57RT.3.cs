@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.IO;
 using Steema.TeeChart.Export;
 using Steema.TeeChart.Styles;
+using Shape = Steema.TeeChart.Styles.Shape;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Drawing;
 using Drameza.ELVERIX.AS60;
@@ -373,7 +374,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		{
 			// Chart painting is suspended during setup and turned back on, with a refresh, at the
 			// end of this method.
-			SendMessage(this.tChartGraph.Handle, WM_SETREDRAW, BOOL_FALSE, 0);
+			SendMessage(this.tChartGraph.Handle, WM_SETREDRAW, Win32False, 0);
 
 			_CursorScale.Assign(_AS60Project[_GraphIndex].Analysis.AnalysisScale);
 			_CalcScale.Assign(_AS60Project[_GraphIndex].Analysis.AnalysisScale);
@@ -530,7 +531,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			textBoxCalcCh.Text = _AS60Project[_GraphIndex].Analysis.OctaveCalculationChStr();
 			this._SelCh = this._AS60Project[_GraphIndex].Analysis.OctaveCursorCh;
 
-			SendMessage(this.tChartGraph.Handle, WM_SETREDRAW, BOOL_TRUE, 0);
+			SendMessage(this.tChartGraph.Handle, WM_SETREDRAW, Win32True, 0);
 			this.tChartGraph.Refresh();
 		}
 

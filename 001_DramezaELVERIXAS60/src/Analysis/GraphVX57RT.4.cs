@@ -97,7 +97,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 // were added before the failure.
                 try
                 {
-                    AS60ConversionItem CursorInfo = _AS60Project.CursorLocation(_GraphIndex, _VisibleCutDownType, cursorPos);
+                    AS60ConversionItem CursorInfo = _AS60Project.CursorLocation(_GraphIndex, _VisibleCutDownType, cursorPos, false);
                     if (CursorInfo == null)
                     {
                         return;
@@ -291,7 +291,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
             try
             {
-                AS60ConversionItem CursorInfo = _AS60Project.CursorLocation(_GraphIndex, _VisibleCutDownType, cursorPos);
+                AS60ConversionItem CursorInfo = _AS60Project.CursorLocation(_GraphIndex, _VisibleCutDownType, cursorPos, false);
                 if (CursorInfo == null)
                 {
                     return;
@@ -357,7 +357,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 // The location is looked up again from _CursorPos rather than passed in, so
                 // callers must set _CursorPos first; DrawCursorGraphList does this at its start.
-                AS60ConversionItem CursorInfo = _AS60Project.CursorLocation(_GraphIndex, _VisibleCutDownType, _CursorPos);
+                AS60ConversionItem CursorInfo = _AS60Project.CursorLocation(_GraphIndex, _VisibleCutDownType, _CursorPos, false);
                 if (CursorInfo == null)
                 {
                     return;
@@ -474,7 +474,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             String disp;
             List<string> dispCopy = new List<string>();
-            AS60ConversionItem CursorInfo = _AS60Project.CursorLocation(_GraphIndex, _VisibleCutDownType, _CursorPos);
+            AS60ConversionItem CursorInfo = _AS60Project.CursorLocation(_GraphIndex, _VisibleCutDownType, _CursorPos, false);
             if (CursorInfo == null)
             {
                 return;

@@ -143,7 +143,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     procClass = new GraphProcVX57RTAuto1();
                     break;
                 case StoreMeasurementMode.Leq:
-                    procClass = new GraphProcVX57RTAuto2();
+                    procClass = new GraphProcVX55RTAuto2();
                     break;
             }
 
@@ -614,7 +614,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             saveFileDialog.InitialDirectory = AS60Config.Instance().AnalysisConfig.OutputContext;
 
             // ファイルフィルター
-            if (AS60Config.Instance().CommonConfig.BreakWord == BreakWord.Comma)
+            if (AS60Config.Instance().CommonConfig.BreakWord == BreakWord.Csv)
             {
                 // CSV
                 saveFileDialog.Filter = global::Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_TextoutCsv;

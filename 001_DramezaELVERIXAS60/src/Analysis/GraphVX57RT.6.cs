@@ -19,19 +19,6 @@ namespace Drameza.ELVERIX.AS60.Analysis
 	public partial class GraphVX57RT : GraphBase
 	{
 
-		#region メンバ変数
-
-		/// <summary>
-		/// カーソルボタン区分
-		/// </summary>
-		protected enum SelBandGraph  
-		{
-			Cursor = 0,
-			Calc
-		}
-
-		#endregion
-
 		#region 実装
 
 		#region グラフ描画
@@ -599,7 +586,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		{
 			// Auto derives the bounds from the project's data minimum and maximum; otherwise the
 			// user's lower and upper values are used as given.
-			if( item.YScaleMode == YScaleMode.Auto )
+			if( item.YScaleMode == YScaleModeCode.Auto )
 			{
 				chart.Chart.Axes.Left.Minimum = GraphScale.DBAutoScaleMin(_AS60Project[_GraphIndex].Data.MinData);
 				chart.Chart.Axes.Left.Maximum = GraphScale.DBAutoScaleMax(_AS60Project[_GraphIndex].Data.MaxData);

@@ -43,7 +43,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 Dictionary<DataAdditionKind, int> snakeListIndex = AnalysisConstVX55RT.Octave3_AllListIndex;
                 // The 80Hz range uses its own position table, so the same x can match different
                 // bands depending on the range.
-                if (AS60Config.Instance().AnalysisConfig.VX55RTBandRange == VX57RTBandRangeType.Range_80Hz)
+                if (AS60Config.Instance().AnalysisConfig.VX55RTBandRange == VX55RTBandRange.Range80Hz)
                 {
                     // 80Hz レンジのときはリストを切り替えます
                     snakeListIndex = AnalysisConstVX55RT.Octave3_80HzListIndex;

@@ -8,7 +8,7 @@ using Drameza.ELVERIX.AS60.Analysis.Properties;
 
 namespace Drameza.ELVERIX.AS60.Analysis
 {
-	public class GraphVX57RT : GraphBase
+	public partial class GraphVX57RT : GraphBase
 	{
 		#region フィールド
 

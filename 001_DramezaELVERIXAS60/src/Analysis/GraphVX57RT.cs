@@ -6,6 +6,7 @@ using System.Drawing.Drawing2D;
 using Steema.TeeChart;
 using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Styles;
+using Shape = Steema.TeeChart.Styles.Shape;
 using Steema.TeeChart.Tools;
 
 using Drameza.ELVERIX.AS60.DataProcess;
@@ -28,10 +29,10 @@ namespace Drameza.ELVERIX.AS60.Analysis
         private int _PrevCursorItemCount = 0;
 
         /// <summary>カーソル周波数設定のインスタンス</summary>
-        private DataAdditionKind _SelBand = DataAdditionKind.A;
+        private DataAdditionKind _SelBand = DataAdditionKind.NoData;
 
         /// <summary>演算周波数が何のグラフなのか？</summary>
-        private GraphVX57RT.SelBandGraph _SelGraph = GraphVX57RT.SelBandGraph.A;
+        private GraphVX57RT.SelBandGraph _SelGraph = GraphVX57RT.SelBandGraph.Cursor;
 
         /// <summary>演算オクターブグラフのマウスイベント</summary>
         private MouseEventArgs _calcOctMouseEventArg;
