@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Steema.TeeChart;
-using Steema.TeeChart.Functions;
 using Steema.TeeChart.Tools;
 using Steema.TeeChart.Styles;
 using Drameza.ELVERIX.AS60.DataProcess;
