@@ -2496,6 +2496,11 @@ namespace Drameza.ELVERIX.AS60
 		/// VX-57RT
 		/// </summary>
 		VX57RT,
+
+		/// <summary>
+		/// SV-50E12 (結合できない機種)
+		/// </summary>
+		SV50E12,
 	}
 
 	/// <summary>

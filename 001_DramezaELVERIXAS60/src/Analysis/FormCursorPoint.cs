@@ -83,7 +83,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 {
                     // This must run after the assignment above. For VX55RT and VX57RT in LV mode
                     // it replaces the enum name with "Lv".
-                    if (_AS60Project[_CursorPointInfo[0].GraphIndex].Data.InformationData.MeasurementMode == MeasurementMode.LV)
+                    if (_AS60Project[_CursorPointInfo[0].GraphIndex].Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp)
                     {
                         this.labelMeasMode1.Text = @"Lv";
                     }
@@ -134,7 +134,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 {
                     // Same "Lv" override as for cursor 0. It must come after labelMeasMode2 is set
                     // from the enum.
-                    if (_AS60Project[_CursorPointInfo[1].GraphIndex].Data.InformationData.MeasurementMode == MeasurementMode.LV)
+                    if (_AS60Project[_CursorPointInfo[1].GraphIndex].Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp)
                     {
                         this.labelMeasMode2.Text = @"Lv";
                     }
@@ -176,13 +176,13 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             // 測定データがレベルで1点のカーソルに対し、もう片方がレベルの1点でない場合
-            if ((_AS60Project[_CursorPointInfo[0].GraphIndex].Data.InformationData.MeasurementMode == MeasurementMode.LV) &&
+            if ((_AS60Project[_CursorPointInfo[0].GraphIndex].Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp) &&
                 (_CursorPointInfo[0].EndDate == DateTime.MinValue))
             {
                 // A single LV point can only be compared with another single LV point. The block
                 // after this one repeats the test with the cursors swapped, so the rule is
                 // symmetric.
-                if ((_AS60Project[_CursorPointInfo[1].GraphIndex].Data.InformationData.MeasurementMode != MeasurementMode.LV) ||
+                if ((_AS60Project[_CursorPointInfo[1].GraphIndex].Data.InformationData.MeasurementMode != StoreMeasurementMode.Lp) ||
                     (_CursorPointInfo[1].EndDate != DateTime.MinValue))
                 {
                     this.buttonDiff.Enabled = false;
@@ -191,10 +191,10 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             // 測定データがレベルで1点のカーソルに対し、もう片方がレベルの1点でない場合
-            if ((_AS60Project[_CursorPointInfo[1].GraphIndex].Data.InformationData.MeasurementMode == MeasurementMode.LV) &&
+            if ((_AS60Project[_CursorPointInfo[1].GraphIndex].Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp) &&
                 (_CursorPointInfo[1].EndDate == DateTime.MinValue))
             {
-                if ((_AS60Project[_CursorPointInfo[0].GraphIndex].Data.InformationData.MeasurementMode != MeasurementMode.LV) ||
+                if ((_AS60Project[_CursorPointInfo[0].GraphIndex].Data.InformationData.MeasurementMode != StoreMeasurementMode.Lp) ||
                     (_CursorPointInfo[0].EndDate != DateTime.MinValue))
                 {
                     this.buttonDiff.Enabled = false;

@@ -1,6 +1,5 @@
 using System.Media;
 using System.Windows.Forms;
-using Newtone.ProtectKit.Win.Password;
 
 namespace Drameza.ELVERIX.AS60.Analysis
 {

@@ -390,7 +390,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // DoStoreEventHandler.
             this._AS60Project = new AS60ConversionProject( ApplicationType.Analysis );
             this._AS60ProjectCopy = new AS60ConversionProject( ApplicationType.Analysis );
-            this._AS60Project.StoreEvent += new StoreEventHandler( this.DoStoreEventHandler );
+            this._AS60Project.StoreEvent += new StoreHandler( this.DoStoreEventHandler );
 
             // Both lists start empty. _GraphDispList is a separate list, not a view of _GraphList.
             this._GraphList = new List<GraphBase>();

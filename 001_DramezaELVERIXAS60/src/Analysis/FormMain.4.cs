@@ -314,7 +314,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // DoStoreEventHandler.
             _AS60ProjectCopy = new AS60ConversionProject(ApplicationType.Analysis);
 			// ストア系処理
-			_AS60Project.StoreEvent += new StoreEventHandler(DoStoreEventHandler);
+			_AS60Project.StoreEvent += new StoreHandler(DoStoreEventHandler);
             
             // 概略表示用ウィンドウ
 
@@ -917,7 +917,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
                             // Pause is offered only when MeasurementMode has its default value.
                             // Otherwise every item is disabled.
-                            if (_AS60Project[index].Data.InformationData.MeasurementMode == default(MeasurementMode))
+                            if (_AS60Project[index].Data.InformationData.MeasurementMode == default(StoreMeasurementMode))
                             {
                                 _MenuItemChangeMarkerListPause[kvp.Key].Enabled = true;
                                 _MenuItemChangeMarkerListM1[kvp.Key].Enabled = false;
@@ -1037,7 +1037,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             FormProjectInfo dlgProjectInfo = new FormProjectInfo(_AS60Project);
             // The dialog edits its own project. Store events from it reach DoStoreEventHandler.
-            dlgProjectInfo.AS60Project.StoreEvent += new StoreEventHandler(DoStoreEventHandler);
+            dlgProjectInfo.AS60Project.StoreEvent += new StoreHandler(DoStoreEventHandler);
             AllowDrop = false;
             if (dlgProjectInfo.ShowDialog() == DialogResult.OK)
             {

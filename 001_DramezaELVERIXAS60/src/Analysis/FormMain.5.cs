@@ -16,9 +16,6 @@ namespace Drameza.ELVERIX.AS60.Analysis
     /// </summary>
     public partial class FormMain : Form
     {
-        /// <summary> カーソル位置 </summary>
-        private CursorPointInfo[] _CursorPointInfo = null;
-
         /// <summary>
         /// プロジェクトオープン
         /// </summary>
@@ -289,7 +286,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             this._AS60ProjectCopy = new AS60ConversionProject(ApplicationType.Analysis);
 
             //プロジェクトハンドラーセット
-            this._AS60Project.StoreEvent += new StoreEventHandler(DoStoreEventHandler);
+            this._AS60Project.StoreEvent += new StoreHandler(DoStoreEventHandler);
 
             //オーバービュー生成
             this._Overview.Dispose();

@@ -14,12 +14,6 @@ namespace Drameza.ELVERIX.AS60.Analysis
 	/// </summary>
 	public partial class FormMain : Form
 	{
-		#region "オーバイビューカーソルポイントのオーナー機能メンバ変数"
-
-		private CursorPointInfo[] _CursorPointInfo;
-
-		#endregion
-
 		#region "グラフ描画モード設定"
 
 		/// <summary>

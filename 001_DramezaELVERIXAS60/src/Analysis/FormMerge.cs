@@ -290,7 +290,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     {
                         // NORMAL mode compares SamplingCycle. Every other mode compares
                         // TimeSetting instead.
-                        if (sourceItem.Data.InformationData.MeasurementMode == MeasurementModeType.NORMAL)
+                        if (sourceItem.Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp)
                         {
                             if (sourceItem.Data.InformationData.SamplingCycle == destItem.Data.InformationData.SamplingCycle)
                             {
@@ -375,7 +375,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             if (sourceItem.Data.InformationData.MeasurementMode == destItem.Data.InformationData.MeasurementMode &&
                 sourceItem.Data.InformationData.VMChannel == destItem.Data.InformationData.VMChannel)
             {
-                if (sourceItem.Data.InformationData.MeasurementMode == MeasurementModeType.NORMAL)
+                if (sourceItem.Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp)
                 {
                     if (sourceItem.Data.InformationData.SamplingCycle == destItem.Data.InformationData.SamplingCycle)
                     {
@@ -501,7 +501,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 return false;
             }
-            if (sourceItem.Data.InformationData.MeasurementMode == MeasurementModeType.NORMAL)
+            if (sourceItem.Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp)
             {
                 if (sourceItem.Data.InformationData.SamplingCycle != destItem.Data.InformationData.SamplingCycle)
                 {

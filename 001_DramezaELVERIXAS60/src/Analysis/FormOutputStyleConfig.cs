@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Newtone.ProtectKit.Win.Password;
 
 
 

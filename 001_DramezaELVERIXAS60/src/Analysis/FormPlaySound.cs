@@ -135,8 +135,14 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // channel).
             uint dwVolume = (uint)(((uint)volume & 0x0FFFF) | ((uint)volume << 16));
 
-            // Set the volume
-            waveOutSetVolume(IntPtr.Zero, dwVolume);
+            // Set the volume (the Windows mixer; Mono has no winmm.dll, and the player's own volume below still applies)
+            try
+            {
+                waveOutSetVolume(IntPtr.Zero, dwVolume);
+            }
+            catch (DllNotFoundException)
+            {
+            }
 
             // The player's own volume runs 0 to 100, hence the factor of ten.
             axWindowsMediaPlayer.settings.volume = trackWave.Value * 10;
@@ -261,11 +267,18 @@ namespace Drameza.ELVERIX.AS60.Analysis
         private void VolumeInitialize()
         {
             UInt32 dwVolume;
-            waveOutGetVolume(IntPtr.Zero, out dwVolume);
-            // Only the left channel is read back; 39318 / 6553 gives 6 again.
-            UInt16 volumeOrg = (UInt16)(dwVolume & 0x0FFFF);
+            try
+            {
+                waveOutGetVolume(IntPtr.Zero, out dwVolume);
+                // Only the left channel is read back; 39318 / 6553 gives 6 again.
+                UInt16 volumeOrg = (UInt16)(dwVolume & 0x0FFFF);
 
-            trackWave.Value = volumeOrg / (0x0FFFF / 10);
+                trackWave.Value = volumeOrg / (0x0FFFF / 10);
+            }
+            catch (DllNotFoundException)
+            {
+                // No Windows mixer (winmm.dll) on Mono: the track bar keeps its own value.
+            }
 
             axWindowsMediaPlayer.settings.volume = trackWave.Value * 10;
         }

@@ -527,7 +527,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     this._AS60Project[i].Data.InformationData.MachineName == MachineType.VX55RT ||
                     this._AS60Project[i].Data.InformationData.MachineName == MachineType.VM57 ||
                     this._AS60Project[i].Data.InformationData.MachineName == MachineType.VX57RT) &&
-                    this._AS60Project[i].Data.InformationData.MeasurementMode == MeasurementMode.VibrationLevel)
+                    this._AS60Project[i].Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp)
                 {
                     //VMの場合は"Mv"ではなく"Lv"表示
                     this.dataGridViewProject.Rows[i].Cells[4].Value = "Lv";
