@@ -60,9 +60,9 @@ namespace Drameza.ELVERIX.AS60.Analysis
         private float _AutoYMin;
         private DisplayOctaveRange _OctRange;
         /// <summary>
-        /// Created in the field initializer, so it exists before any constructor body runs.
+        /// Null until UpdateComboboxItems builds it for an NX-43RT/63RT store, on its first call.
         /// </summary>
-        private Dictionary<int, DataDisplayKind> _Dic_DataDisplayKind = new Dictionary<int, DataDisplayKind>();
+        private Dictionary<int, DataDisplayKind> _Dic_DataDisplayKind;
 
         /// <summary>
         /// Managed components are released only when disposing is true. When called from a
