@@ -250,19 +250,31 @@ namespace AS60.Tests
             };
         }
 
-        /// <summary>
-        /// The graph's two cursor-point menu items, the first at the graph's first record and the
-        /// second at the given time; then the points as the cursor-point window hands them to the
-        /// difference window (a one-point cursor sets the calculation type to "cursor").
-        /// </summary>
-        private static CursorPointInfo[] TwoPoints(GraphBase graph, CursorPointInfo[] points, DateTime second)
+        /// <summary>The graph's two cursor-point menu items: the first at its first record, the second at the given time.</summary>
+        private static void TwoPoints(GraphBase graph, DateTime second)
         {
             Field<ToolStripMenuItem>(graph, "toolStripMenuItemCursorPoint1Cursor").PerformClick();
             graph.SetCursor(second);
             Application.DoEvents();
             Field<ToolStripMenuItem>(graph, "toolStripMenuItemCursorPoint2Cursor").PerformClick();
-            Common.CalcType = Drameza.ELVERIX.AS60.Analysis.Properties.Resources.FormCursorPoint_Cursor;
-            return points;
+        }
+
+        /// <summary>
+        /// As the window opens a difference window: the cursor-point window shows the two points
+        /// (as on its activation) and its difference button has the window make, fill and show it.
+        /// </summary>
+        private T ThroughCursorPointWindow<T>(AS60ConversionProject project, CursorPointInfo[] points, Func<T> make) where T : Form
+        {
+            T diff = null;
+            FormCursorPoint window = new FormCursorPoint();
+            window.AS60Project = project;
+            window.SetCursorPointInfo(points);
+            window.OnShowDiffForm = () => diff = ShowForm(make());
+            ShowForm(window);
+            window.SetFormCursorInfo();
+            Find<Button>(window, "buttonDiff").PerformClick();
+            Assert.NotNull(diff);
+            return diff;
         }
 
         private T ShowForm<T>(T form) where T : Form
@@ -424,14 +436,16 @@ namespace AS60.Tests
             GraphNX43RT graph = new GraphNX43RT();
             graph.OnSetCursorPoint = Keep(points);
             Show(graph, project, 0);
-            TwoPoints(graph, points, T0.AddMilliseconds(200));
+            TwoPoints(graph, T0.AddMilliseconds(200));
             Assert.Equal(T0.AddMilliseconds(200), points[1].StartDate);
-
-            FormOctaveDiff form = new FormOctaveDiff();
-            form.AS60Project = project;
-            form.SetCursorPointInfo(points);
-            form.SetFormDiffInfo();
-            ShowForm(form);
+            FormOctaveDiff form = ThroughCursorPointWindow(project, points, () =>
+            {
+                FormOctaveDiff f = new FormOctaveDiff();
+                f.AS60Project = project;
+                f.SetCursorPointInfo(points);
+                f.SetFormDiffInfo();
+                return f;
+            });
 
             // Overlaid: the bands and Main of each point; the lists of both points.
             TChart over = Find<TChart>(form, "tChartOverWrite");
@@ -458,13 +472,15 @@ namespace AS60.Tests
             GraphVX55RT graph = new GraphVX55RT();
             graph.OnSetCursorPoint = Keep(points);
             Show(graph, project, 0);
-            TwoPoints(graph, points, T0.AddMilliseconds(100));
-
-            FormVX55RTDiff form = new FormVX55RTDiff();
-            form.AS60Project = project;
-            form.SetCursorPointInfo(points);
-            form.SetFormDiffInfo();
-            ShowForm(form);
+            TwoPoints(graph, T0.AddMilliseconds(100));
+            FormVX55RTDiff form = ThroughCursorPointWindow(project, points, () =>
+            {
+                FormVX55RTDiff f = new FormVX55RTDiff();
+                f.AS60Project = project;
+                f.SetCursorPointInfo(points);
+                f.SetFormDiffInfo();
+                return f;
+            });
 
             TChart levels = Find<TChart>(form, "tChartOverWriteLvLva");
             Assert.Equal(new[] { 62.0, 52, 42, 60, 50, 40 }, Y(levels.Series[0]));
@@ -488,13 +504,15 @@ namespace AS60.Tests
             GraphVX57RT graph = new GraphVX57RT();
             graph.OnSetCursorPoint = Keep(points);
             Show(graph, project, 0);
-            TwoPoints(graph, points, T0.AddMilliseconds(100));
-
-            FormVX57RTDiff form = new FormVX57RTDiff();
-            form.AS60Project = project;
-            form.SetCursorPointInfo(points);
-            form.SetFormDiffInfo();
-            ShowForm(form);
+            TwoPoints(graph, T0.AddMilliseconds(100));
+            FormVX57RTDiff form = ThroughCursorPointWindow(project, points, () =>
+            {
+                FormVX57RTDiff f = new FormVX57RTDiff();
+                f.AS60Project = project;
+                f.SetCursorPointInfo(points);
+                f.SetFormDiffInfo();
+                return f;
+            });
 
             Assert.Equal(new[] { 63.0, 53, 43, 61, 51, 41 }, Y(Find<TChart>(form, "tChartOverWriteLvLva").Series[1]));
             Assert.Equal(Enumerable.Range(0, 20).Select(b => 54 + b * 0.5), Y(Find<TChart>(form, "tChartOverWriteBand").Series[1]));
