@@ -404,6 +404,8 @@ namespace AS60.Tests
 
             GraphVX55RT leq = Show(new GraphVX55RT(), project, 1);
             Assert.Equal(new[] { 74.0, 74 }, Y(Find<TChart>(leq, "tChartGraph").Series[225]));
+            // Each line's last step ends at its own last value.
+            Assert.Equal(new[] { 64.0, 64 }, Y(Find<TChart>(leq, "tChartGraph").Series[226]));
             Assert.Equal("X Lv=74.0", Rows(Find<ListView>(leq, "listViewCursor"))[2]);
         }
 

@@ -318,6 +318,10 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                     break;
                                 }
 
+                                if (item.Addition != dak)
+                                {
+                                    continue;
+                                }
                                 LineList[chIndex].Add(lastData.EventDateTime, item.Value);
                                 break;
                             }
@@ -404,6 +408,10 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                     break;
                                 }
 
+                                if (item.Addition != dak)
+                                {
+                                    continue;
+                                }
                                 LineSeries = (FastLine)chart.Series[chIndex];
                                 LineSeries.Add(lastData.EventDateTime, item.Value);
                                 break;

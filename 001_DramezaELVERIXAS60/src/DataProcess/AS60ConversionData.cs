@@ -932,7 +932,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 item.Supplement = CutDown[index][cnt].Supplement;
                 foreach (CalcItemsBase calc in CutDown[index][cnt].VX55RTOctaveData(this.InformationData, idx))
                 {
-                    item.Add(calc.Index, CutDown[index][cnt].GetCalcItems(calc.Index, calc.Octave));
+                    item.Add(calc.Index, calc.Octave, CutDown[index][cnt].GetCalcItems(calc.Index, calc.Octave));
                 }
                 int ct;
                 if (index == CutDownType.CutDown1)
