@@ -1058,8 +1058,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// <param name="Index">プロジェクト番号</param>
         private void CreateGraphVM(int Index)
         {
-            //グラフ作成 (VM-53 のグラフ: GraphVM55 がその名 "GraphVM" を持ち、VM-53 の各軸のデータも描く)
-            this._GraphList.Add(new GraphVM55());
+            //グラフ作成
+            this._GraphList.Add(new GraphVM());
 
             //タブインデックス
             this._GraphList[Index].TabIndex = Index + 1;
