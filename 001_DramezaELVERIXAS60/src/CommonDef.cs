@@ -81,6 +81,51 @@ namespace Drameza.ELVERIX.AS60
         public const int MSecsPerDay = SecsPerDay * MSecsPerSec;
 
         #endregion
+        #region 列挙
+
+        /// <summary>
+        /// 音響のチャンネル (グラフ・帳票の並び順)
+        /// </summary>
+        public enum Channel
+        {
+            Main,
+            Sub1,
+            Sub2,
+            Sub3,
+        }
+
+        /// <summary>
+        /// 振動の測定方向 (グラフ・帳票の並び順)
+        /// </summary>
+        public enum DegreeVM
+        {
+            VX,
+            VY,
+            VZ,
+        }
+
+        /// <summary>
+        /// VM-55/57 の測定方向と Lv/Lva (方向 × 2 + Lv 0 / Lva 1)
+        /// </summary>
+        public enum DegreeVM55
+        {
+            VXLv,
+            VXLva,
+            VYLv,
+            VYLva,
+            VZLv,
+            VZLva,
+        }
+
+        /// <summary>
+        /// 期間帳票のグラフ登録: List で始めると一覧を作り直す
+        /// </summary>
+        public enum PeriodSet
+        {
+            List,
+        }
+
+        #endregion
 
         #region 静的メソッド
 
