@@ -146,6 +146,28 @@ namespace AS60.Tests
             Assert.Equal(T0.AddMinutes(10).AddMilliseconds(-1), info.OverDataList[0].EndDate);
         }
 
+        [Fact]
+        public void Nl20LpStoreOpensAsOneLevelPerRecord()
+        {
+            string folder = Folder("NL2LEVL");
+            Write(Path.Combine(folder, "NL2LEVL.RNH"),
+                "File name,NL2LEVL", "File number,1", "Data number,3",
+                "Frequency-weight,A", "Time-weight,F",
+                "Sampling,100msec", "Measurment time,00:00:00.3",
+                "Start Time,2024/01/02 10:00:00", "Stop Time,2024/01/02 10:00:01");
+            Write(Path.Combine(folder, "NL2_0000.rnd"), "55.5,,,", "56.0,O,,", "57.5,,,");
+
+            AS60ConversionProject project = Open(folder);
+
+            AS60ConversionInformation info = project[0].Data.InformationData;
+            Assert.Equal(StoreMeasurementMode.Lp, info.MeasurementMode);
+            Assert.Equal(new[] { DataKind.LAF }, Enumerable.Range(0, info.DataItem.Count).Select(i => info.DataItem[i].Index).ToArray());
+            List<AS60ConversionItem> records = Records(project, 0);
+            Assert.Equal(new[] { T0, T0.AddMilliseconds(100), T0.AddMilliseconds(200) }, records.Select(r => r.EventDateTime).ToArray());
+            Assert.Equal(new[] { 55.5f, 56.0f, 57.5f }, records.Select(r => Values(r)[0]).ToArray());
+            Assert.Equal(DataSup.Over, records[1].Supplement & DataSup.Over);
+        }
+
         #endregion
 
         #region NL-21/22PA1
