@@ -7,7 +7,8 @@ namespace Drameza.ELVERIX.AS60.Report
     /// <summary>
     /// グラフ表示設定ダイアログ
     /// Written from its callers in FormReportMain: it shows the report items (ReportDisplay) of the
-    /// report chosen with SetSelectNum and, on OK, stores which of them are displayed.
+    /// report chosen with SetSelectNum and, on OK, stores which of them are displayed, the displayed
+    /// ones first.
     /// </summary>
     public class FormDispConfig : FormConfig
     {
@@ -83,10 +84,22 @@ namespace Drameza.ELVERIX.AS60.Report
         private void buttonOK_Click(object sender, EventArgs e)
         {
             AS60ConversionProjectItem item = GetSelectItem();
-            for (int i = 0; i < checkedListBoxDisp.Items.Count; i++)
+            // The reports take the shown items from the start of the list, in their order (0, 1,
+            // 2...), so the shown items are numbered first, the others after them, and the list is
+            // sorted by that order.
+            int order = 0;
+            foreach (bool shown in new bool[] { true, false })
             {
-                item.Report.ReportDisplay[i].DataValid = checkedListBoxDisp.GetItemChecked(i);
+                for (int i = 0; i < checkedListBoxDisp.Items.Count; i++)
+                {
+                    if (checkedListBoxDisp.GetItemChecked(i) == shown)
+                    {
+                        item.Report.ReportDisplay[i].DataValid = shown;
+                        item.Report.ReportDisplay[i].DataOrder = order++;
+                    }
+                }
             }
+            item.Report.ReportDisplay.SortByDataOrder();
             DialogResult = DialogResult.OK;
         }
 
