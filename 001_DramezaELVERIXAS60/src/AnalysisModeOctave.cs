@@ -3255,10 +3255,6 @@ namespace Drameza.ELVERIX.AS60
 		/// </summary>
 		Leq,
 		/// <summary>
-		/// LN
-		/// </summary>
-		LN,
-		/// <summary>
 		/// LXS
 		/// </summary>
 		LXS,
@@ -3266,10 +3262,6 @@ namespace Drameza.ELVERIX.AS60
 		/// Lv
 		/// </summary>
 		Lv,
-		/// <summary>
-		/// 自動演算1
-		/// </summary>
-		Auto1,
 		/// <summary>
 		/// マニュアル
 		/// </summary>

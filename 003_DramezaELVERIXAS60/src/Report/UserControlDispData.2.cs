@@ -621,12 +621,12 @@ namespace Drameza.ELVERIX.AS60.Report
                 {
                     //VM55/57はデータ中にタイマ測定の時間を表す項目が無い為、無理やり計算で求める
                     double calcTime;
-                    // LN mode uses 500 s when that option is on. Otherwise a specified time is
+                    // Lp (Auto1) mode uses 500 s when that option is on. Otherwise a specified time is
                     // minutes * 60 + seconds (10 min 30 s gives 630 s), or else the preset
                     // calculation time converted to seconds.
-                    if (_AS60ConversionProjectItem.Data.InformationData.MeasurementMode == StoreMeasurementMode.LN)
+                    if (_AS60ConversionProjectItem.Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp)
                     {
-                        //LN
+                        //Lp
                         if (AS60Config.Instance().ReportConfig.Auto1CalcTime500s == Valid.ON)
                             calcTime = 500;
                         else

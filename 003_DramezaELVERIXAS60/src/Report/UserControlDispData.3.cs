@@ -77,7 +77,7 @@ namespace Drameza.ELVERIX.AS60.Report
                     // over the configured calc time.
                     double dbSec;
 
-                    if (_AS60ConversionProjectItem.Data.InformationData.MeasurementMode == StoreMeasurementMode.Auto1)
+                    if (_AS60ConversionProjectItem.Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp)
                     {
                         if (AS60Config.Instance().ReportConfig.Auto1CalcTime500s == Valid.ON)
                         {
@@ -337,7 +337,7 @@ namespace Drameza.ELVERIX.AS60.Report
                 {
                     double dbSec;
 
-                    if (_AS60ConversionProjectItem.Data.InformationData.MeasurementMode == StoreMeasurementMode.Auto1)
+                    if (_AS60ConversionProjectItem.Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp)
                     {
                         if (AS60Config.Instance().ReportConfig.Auto1CalcTime500s == Valid.ON)
                         {
@@ -511,7 +511,7 @@ namespace Drameza.ELVERIX.AS60.Report
                 {
                     double dbSec;
 
-                    if (_AS60ConversionProjectItem.Data.InformationData.MeasurementMode == StoreMeasurementMode.Auto1)
+                    if (_AS60ConversionProjectItem.Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp)
                     {
                         if (AS60Config.Instance().ReportConfig.Auto1CalcTime500s == Valid.ON)
                         {

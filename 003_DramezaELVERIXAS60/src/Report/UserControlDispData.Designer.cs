@@ -103,6 +103,7 @@ namespace Drameza.ELVERIX.AS60.Report
             resources.ApplyResources(this.dataGridViewCalcValue, "dataGridViewCalcValue");
             this.dataGridViewCalcValue.Name = "dataGridViewCalcValue";
             this.dataGridViewCalcValue.ReadOnly = true;
+            this.dataGridViewCalcValue.AllowUserToAddRows = false;
             this.dataGridViewCalcValue.RowHeadersVisible = false;
             this.dataGridViewCalcValue.RowTemplate.Height = 21;
             this.dataGridViewCalcValue.RowTemplate.ReadOnly = true;
@@ -343,6 +344,7 @@ namespace Drameza.ELVERIX.AS60.Report
             resources.ApplyResources(this.dataGridViewAveragePerHour, "dataGridViewAveragePerHour");
             this.dataGridViewAveragePerHour.Name = "dataGridViewAveragePerHour";
             this.dataGridViewAveragePerHour.ReadOnly = true;
+            this.dataGridViewAveragePerHour.AllowUserToAddRows = false;
             this.dataGridViewAveragePerHour.RowHeadersVisible = false;
             this.dataGridViewAveragePerHour.RowTemplate.Height = 21;
             this.dataGridViewAveragePerHour.RowTemplate.ReadOnly = true;
@@ -549,6 +551,7 @@ namespace Drameza.ELVERIX.AS60.Report
             resources.ApplyResources(this.dataGridViewBaseTimeZone, "dataGridViewBaseTimeZone");
             this.dataGridViewBaseTimeZone.Name = "dataGridViewBaseTimeZone";
             this.dataGridViewBaseTimeZone.ReadOnly = true;
+            this.dataGridViewBaseTimeZone.AllowUserToAddRows = false;
             this.dataGridViewBaseTimeZone.RowHeadersVisible = false;
             this.dataGridViewBaseTimeZone.RowTemplate.Height = 21;
             this.dataGridViewBaseTimeZone.RowTemplate.ReadOnly = true;
