@@ -17,34 +17,22 @@ namespace AS60.Tests
     /// System.Data.SQLite, whose native part must load on this machine (the Linux x64 build that the
     /// package carries is copied beside the library).
     /// </summary>
-    public class AnalyserConverterTests : IDisposable
+    public class AnalyserConverterTests : TestStores
     {
-        private readonly string _root = Path.Combine(Path.GetTempPath(), "as60rta_" + Guid.NewGuid().ToString("N"));
-        private readonly List<AS60ConversionProject> _projects = new List<AS60ConversionProject>();
         private static readonly DateTime Start = new DateTime(2020, 1, 2, 10, 0, 0);
 
-        public AnalyserConverterTests()
+        public AnalyserConverterTests() : base("as60rta_")
         {
-            Directory.CreateDirectory(_root);
         }
 
-        public void Dispose()
+        /// <summary>The marker database's pooled connections are closed before the folder goes.</summary>
+        public override void Dispose()
         {
-            foreach (AS60ConversionProject project in _projects)
-            {
-                project.Cleanup();
-            }
             SQLiteConnection.ClearAllPools();
-            Directory.Delete(_root, true);
+            base.Dispose();
         }
 
         #region helpers
-
-        private static void Write(string path, IEnumerable<string> lines)
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, string.Join("\r\n", lines) + "\r\n");
-        }
 
         private static IEnumerable<string> Seq(int count, Func<int, string> text)
         {
@@ -55,14 +43,6 @@ namespace AS60.Tests
         private static string Db(double value)
         {
             return value.ToString("0.0").PadLeft(5);
-        }
-
-        private AS60ConversionProject Open(string path)
-        {
-            AS60ConversionProject project = new AS60ConversionProject(ApplicationType.Analysis);
-            _projects.Add(project);
-            project.Add(path);
-            return project;
         }
 
         private StoreError Refused(string path)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using Drameza.ELVERIX.AS60;
 using Drameza.ELVERIX.AS60.Analysis;
@@ -22,9 +21,8 @@ namespace AS60.Tests
     /// folder by the time).
     /// </summary>
     [Collection("GraphControls")]
-    public class AnalysisWindowTests : IDisposable
+    public class AnalysisWindowTests : TestStores
     {
-        private readonly string _root = Path.Combine(Path.GetTempPath(), "as60win_" + Guid.NewGuid().ToString("N"));
         private readonly string _systemFolder = SystemFolderReplace.Instance().SystemFolder;
         private readonly string _tempFolder = SystemFolderReplace.Instance().TempFolder;
         private readonly Timer _timer = new Timer { Interval = 50 };
@@ -39,7 +37,7 @@ namespace AS60.Tests
         /// <summary>What is done in the next modal dialog before it is closed with its answer.</summary>
         private Func<Form, DialogResult> _dialogAnswer = f => DialogResult.Cancel;
 
-        public AnalysisWindowTests()
+        public AnalysisWindowTests() : base("as60win_")
         {
             Directory.CreateDirectory(Path.Combine(_root, "system"));
             Directory.CreateDirectory(Path.Combine(_root, "temp"));
@@ -57,7 +55,7 @@ namespace AS60.Tests
             _errors.Add(e.Exception);
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             if (_window != null && !_window.IsDisposed)
             {
@@ -70,53 +68,19 @@ namespace AS60.Tests
             SystemFolderReplace.Instance().SystemFolder = _systemFolder;
             SystemFolderReplace.Instance().TempFolder = _tempFolder;
             AS60Config.Instance().Init();
-            try { Directory.Delete(_root, true); } catch { }
+            base.Dispose();
         }
 
         #region the user's side: stores, answers, clicks
 
-        private static void Write(string path, params string[] lines)
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, string.Join("\r\n", lines) + "\r\n", new UTF8Encoding(false));
-        }
-
-        private static string Percentile(int i)
-        {
-            return AS60Config.Instance().CommonConfig.LN[i].ToString(System.Globalization.CultureInfo.InvariantCulture);
-        }
-
-        /// <summary>NL-2x store: two 10 min Leq records from 10:00.</summary>
-        private string Nl20Store(string name)
-        {
-            string folder = Path.Combine(_root, name);
-            Write(Path.Combine(folder, name + ".RNH"),
-                "File name," + name, "File number,1", "Data number,2", "Frequency-weight,A", "Time-weight,F",
-                "Time setting,10min", "Start Time,2024/01/02 10:00:00", "Stop Time,2024/01/02 10:20:00",
-                "Lx1,L" + Percentile(0), "Lx2,L" + Percentile(1), "Lx3,L" + Percentile(2),
-                "Lx4,L" + Percentile(3), "Lx5,L" + Percentile(4), "Ly,*");
-            Write(Path.Combine(folder, name.Substring(0, 3) + "_0000.rnd"),
-                "No.,Date,Time,Leq,SEL,Max,Min,Lx1,Lx2,Lx3,Lx4,Lx5,Ly,Over,Under,Pause",
-                "1,2024/01/02 10:00:00,00:10:00,60.1,87.9,75.2,40.3,70.0,65.5,58.0,50.0,45.0,,,,",
-                "2,2024/01/02 10:10:00,00:10:00,61.2,89.0,76.4,41.0,71.0,66.0,59.0,51.0,46.0,,,,");
-            return folder;
-        }
-
         /// <summary>NL-42 Lp store of one second (ten 100 ms records) with marker 1 on records 3 to 5.</summary>
         private string Nl42Store(string name)
         {
-            string folder = Path.Combine(_root, name);
-            Write(Path.Combine(folder, name + ".RNH"),
-                new[] { "[NL-42]", "Serial Number,00456789", "", "", "[Settings]", "Type,NL-42", "Index Number,5", "Store Name,0012",
-                    "Lp Data Number,10", "Leq Data Number,0", "Lp Store Interval,100 ms", "Leq Calculation Interval,Off",
-                    "Measurement Start Time,2024/01/02 10:00:00", "Measurement Stop Time,2024/01/02 10:00:01",
-                    "Measure Time,00:00:01", "Timer Auto Interval,Off" }
-                .Concat(Enumerable.Range(0, 5).Select(i => "Percentile " + (i + 1) + "," + Percentile(i)))
-                .Concat(new[] { "Frequency Weighting,A", "Time Weighting,F", "Ly Type,Off" }).ToArray());
+            string folder = Nl42Store(name, "100 ms", 10, "Off", 0);
             Write(Path.Combine(folder, "Auto_Lp", "NL_005_SLM_Lp _0012_0001.rnd"),
                 new[] { "No.,Date,LAF,LAeq,LAFmax,LAFmin,Ly,Over,Under,Purge,Marker1,Marker2" }
                 .Concat(Enumerable.Range(0, 10).Select(i => (i + 1) + ",2024/01/02 10:00:00." + i + ",6" + i + ".0,61.0,70.0,50.0,,,,,"
-                    + (i >= 2 && i <= 4 ? "1" : "") + ",")).ToArray());
+                    + (i >= 2 && i <= 4 ? "1" : "") + ",")));
             return folder;
         }
 
@@ -171,16 +135,6 @@ namespace AS60.Tests
         private void Invoke(string handler, EventArgs e)
         {
             typeof(FormMain).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_window, new object[] { _window, e });
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        private static T Find<T>(Control owner, string name) where T : Control
-        {
-            return (T)owner.Controls.Find(name, true).Single();
         }
 
         private List<GraphBase> Graphs

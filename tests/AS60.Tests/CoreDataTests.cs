@@ -8,25 +8,23 @@ namespace AS60.Tests
 {
     /// <summary>The core data layer: the suite's own data files, their cut-down copies and the settings file.</summary>
     [Collection("AS60Config")]
-    public class CoreDataTests : IDisposable
+    public class CoreDataTests : TestStores
     {
-        private readonly string _Dir = Path.Combine(Path.GetTempPath(), "as60core_" + Guid.NewGuid().ToString("N"));
         private readonly int[] _CutDown;
 
-        public CoreDataTests()
+        public CoreDataTests() : base("as60core_")
         {
-            Directory.CreateDirectory(_Dir);
             ApplicationConfig app = AS60Config.Instance().ApplicationConfig;
             _CutDown = new[] { app.CutDown1, app.CutDown2, app.CutDown3 };
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             ApplicationConfig app = AS60Config.Instance().ApplicationConfig;
             app.CutDown1 = _CutDown[0];
             app.CutDown2 = _CutDown[1];
             app.CutDown3 = _CutDown[2];
-            Directory.Delete(_Dir, true);
+            base.Dispose();
         }
 
         /// <summary>A converted NL-43 Lp store with one LAeq item, 100 ms records from 10:00:00, written as a converter writes it.</summary>
@@ -64,7 +62,7 @@ namespace AS60.Tests
         public void ConvertedDataIsReadBackAndCutDownToEachBlocksMinimumAndMaximum()
         {
             AS60Config.Instance().ApplicationConfig.CutDown1 = 4;
-            string baseName = Path.Combine(_Dir, "store");
+            string baseName = Path.Combine(_root, "store");
             // Record 5 holds no value (a gap): it is left out of every minimum.
             float[] values = { 50.0f, 52.5f, 49.1f, 60.3f, 55.0f, float.MinValue, 40.2f, 47.0f, 58.8f, 51.1f };
             AS60ConversionData data = WriteStore(baseName, StoreDataType.dB, values);
@@ -98,7 +96,7 @@ namespace AS60.Tests
         [Fact]
         public void EUDataRangeIsSymmetricAroundZero()
         {
-            string baseName = Path.Combine(_Dir, "eu");
+            string baseName = Path.Combine(_root, "eu");
             AS60ConversionData data = WriteStore(baseName, StoreDataType.EU, new[] { 0.25f, -0.4f, 0.3f });
 
             data.AS60TrunDownData(data, baseName);
@@ -109,29 +107,12 @@ namespace AS60.Tests
             Assert.Equal(-0.4f, data.MinData);
         }
 
-        /// <summary>An NL-2x store (header named after its folder, two 10 min Leq rows), with the suite's own percentiles.</summary>
-        private string Nl20Store(string name)
-        {
-            string folder = Path.Combine(_Dir, name);
-            Directory.CreateDirectory(folder);
-            var ln = AS60Config.Instance().CommonConfig.LN;
-            Func<int, string> lx = i => "Lx" + (i + 1) + ",L" + ln[i].ToString(System.Globalization.CultureInfo.InvariantCulture);
-            File.WriteAllText(Path.Combine(folder, name + ".RNH"), string.Join("\r\n",
-                "File name," + name, "File number,1", "Data number,2", "Frequency-weight,A", "Time-weight,F", "Time setting,10min",
-                "Start Time,2024/01/02 10:00:00", "Stop Time,2024/01/02 10:20:00", lx(0), lx(1), lx(2), lx(3), lx(4), "Ly,*") + "\r\n");
-            File.WriteAllText(Path.Combine(folder, "NL2_0000.rnd"), string.Join("\r\n",
-                "No.,Date,Time,Leq,SEL,Max,Min,Lx1,Lx2,Lx3,Lx4,Lx5,Ly,Over,Under,Pause",
-                "1,2024/01/02 10:00:00,00:10:00,60.1,87.9,75.2,40.3,70.0,65.5,58.0,50.0,45.0,,,,",
-                "2,2024/01/02 10:10:00,00:10:00,61.2,89.0,76.4,41.0,71.0,66.0,59.0,51.0,46.0,,,,") + "\r\n");
-            return folder;
-        }
-
         [Fact]
         public void ProjectIsSavedToItsFolderAndOpenedAgainWithItsItems()
         {
-            string folder = Path.Combine(_Dir, "Site1");
+            string folder = Path.Combine(_root, "Site1");
             string temp = SystemFolderReplace.Instance().TempFolder;
-            SystemFolderReplace.Instance().TempFolder = _Dir;
+            SystemFolderReplace.Instance().TempFolder = _root;
             var project = new AS60ConversionProject(ApplicationType.Analysis);
             var opened = new AS60ConversionProject(ApplicationType.Analysis);
             try
@@ -168,12 +149,12 @@ namespace AS60.Tests
         {
             AS60Config config = AS60Config.Instance();
             string system = SystemFolderReplace.Instance().SystemFolder;
-            SystemFolderReplace.Instance().SystemFolder = _Dir;
+            SystemFolderReplace.Instance().SystemFolder = _root;
             try
             {
                 // No settings file yet: loading writes one with the defaults.
                 config.LoadFromXML();
-                Assert.True(File.Exists(Path.Combine(_Dir, "DRAMEZA", "AS-60", "SystemFile.XML")));
+                Assert.True(File.Exists(Path.Combine(_root, "DRAMEZA", "AS-60", "SystemFile.XML")));
 
                 config.ApplicationConfig.CutDown1 = 500;
                 config.AnalysisConfig.LargeMode = LargeMode.Large;

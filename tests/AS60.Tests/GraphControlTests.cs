@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
-using Drameza.ELVERIX.AS60;
 using Drameza.ELVERIX.AS60.Analysis;
 using Drameza.ELVERIX.AS60.DataProcess;
 using Steema.TeeChart;
@@ -28,56 +26,19 @@ namespace AS60.Tests
     /// nothing of the settings either.
     /// </summary>
     [Collection("GraphControls")]
-    public class GraphControlTests : IDisposable
+    public class GraphControlTests : TestStores
     {
         private static readonly DateTime T0 = new DateTime(2024, 1, 2, 10, 0, 0);
-        private readonly string _root = Path.Combine(Path.GetTempPath(), "as60graph_" + Guid.NewGuid().ToString("N"));
-        private readonly List<AS60ConversionProject> _projects = new List<AS60ConversionProject>();
-        private readonly List<Form> _forms = new List<Form>();
 
-        public GraphControlTests()
+        public GraphControlTests() : base("as60graph_")
         {
-            Directory.CreateDirectory(_root);
-        }
-
-        public void Dispose()
-        {
-            foreach (Form form in _forms)
-            {
-                form.Dispose();
-            }
-            foreach (AS60ConversionProject project in _projects)
-            {
-                project.Cleanup();
-            }
-            try { Directory.Delete(_root, true); } catch { }
         }
 
         #region stores
 
-        private static void Write(string path, params string[] lines)
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, string.Join("\r\n", lines) + "\r\n", new UTF8Encoding(false));
-        }
-
-        /// <summary>The percentiles the suite is set to, so that the store raises no LN warning.</summary>
-        private static string Percentile(int i)
-        {
-            return AS60Config.Instance().CommonConfig.LN[i].ToString(System.Globalization.CultureInfo.InvariantCulture);
-        }
-
         private static string[] Percentiles(string format)
         {
             return Enumerable.Range(0, 5).Select(i => string.Format(format, i + 1, Percentile(i))).ToArray();
-        }
-
-        private AS60ConversionProject Open(string path)
-        {
-            AS60ConversionProject project = new AS60ConversionProject(ApplicationType.Analysis);
-            _projects.Add(project);
-            project.Add(path);
-            return project;
         }
 
         /// <summary>NL-42 Lp store: one record per step from T0 (LAF, LAeq, LAFmax, LAFmin, over, marker 1).</summary>
@@ -101,18 +62,7 @@ namespace AS60.Tests
         /// <summary>NL-43 store with its Main channel on: two 100 ms Lp records and one 10 min Leq record.</summary>
         private string Nl43Store()
         {
-            string name = "Auto_0043";
-            string folder = Path.Combine(_root, name);
-            Write(Path.Combine(folder, name + ".RNH"),
-                new[] { "[NL-43]", "Type,NL-43", "Serial Number,00432100", "", "", "[Settings]",
-                    "Index Number,9", "Store Name,0004", "Lp Data Number,2", "Leq Data Number,1",
-                    "Lp Store Interval,100 ms", "Leq Calculation Interval,10 m", "Moving Leq Interval,Off",
-                    "Measurement Start Time,2024/01/02 10:00:00", "Measurement Stop Time,2024/01/02 10:10:00",
-                    "Total Measurement Time,00:10:00", "Timer Auto Interval,Off" }
-                .Concat(Percentiles("Percentile {0},{1}"))
-                .Concat(new[] { "Main Channel,On", "Sub Channel1,Off", "Sub Channel2,Off", "Sub Channel3,Off",
-                    "Frequency Weighting (Main),A", "Frequency Weighting (Sub1),C", "Frequency Weighting (Sub2),Z", "Frequency Weighting (Sub3),Z",
-                    "Time Weighting (Main),F", "Time Weighting (Sub1),F", "Time Weighting (Sub2),F", "Time Weighting (Sub3),F" }).ToArray());
+            string folder = Nl43Store("Auto_0043", "NL-43");
             Write(Path.Combine(folder, "Auto_Lp_01", "NL_0009_SLM_Lp _0004_0001.rnd"),
                 "No.,Date,LAF,LAeq,LAFmax,LAFmin,LApeak,LAIeq,Over,Under,M1,M2,M3,M4",
                 "1,2024/01/02 10:00:00.0,60.0,61.0,65.0,55.0,80.0,63.0,,,,,,",
@@ -149,53 +99,6 @@ namespace AS60.Tests
         #endregion
 
         #region the window's steps and what the controls show
-
-        /// <summary>As the window makes a graph: project, index, InitGraph, then docked on its panel.</summary>
-        private T Show<T>(T graph, AS60ConversionProject project, int index) where T : GraphBase
-        {
-            graph.TabIndex = index + 1;
-            graph.Dock = DockStyle.Top;
-            graph.AS60Project = project;
-            graph.GraphIndex = index;
-            graph.InitGraph();
-            Form form = new Form { Width = 1000, Height = 500 };
-            _forms.Add(form);
-            graph.Parent = form;
-            form.Show();
-            Application.DoEvents();
-            return graph;
-        }
-
-        private static T Find<T>(Control owner, string name) where T : Control
-        {
-            return (T)owner.Controls.Find(name, true).Single();
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        private static double[] Y(Series s)
-        {
-            return Enumerable.Range(0, s.Count).Select(i => s.YValues[i]).ToArray();
-        }
-
-        private static DateTime[] X(Series s)
-        {
-            return Enumerable.Range(0, s.Count).Select(i => DateTime.FromOADate(s.XValues[i])).ToArray();
-        }
-
-        /// <summary>The rows of a list: its text and the text of its second column.</summary>
-        private static string[] Rows(ListView list)
-        {
-            return list.Items.Cast<ListViewItem>().Select(i => i.Text + "=" + (i.SubItems.Count > 1 ? i.SubItems[1].Text : "")).ToArray();
-        }
-
-        private static string[] Checked(ListView list)
-        {
-            return list.Items.Cast<ListViewItem>().Where(i => i.Checked).Select(i => i.Text).ToArray();
-        }
 
         private static void AssertAxis(Axis axis, DateTime min, DateTime max)
         {

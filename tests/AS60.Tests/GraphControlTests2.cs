@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
-using Drameza.ELVERIX.AS60;
 using Drameza.ELVERIX.AS60.Analysis;
 using Drameza.ELVERIX.AS60.DataProcess;
 using Steema.TeeChart;
-using Steema.TeeChart.Styles;
 using Xunit;
 
 namespace AS60.Tests
@@ -22,41 +18,16 @@ namespace AS60.Tests
     /// GraphControlTests, so no two run at once.
     /// </summary>
     [Collection("GraphControls")]
-    public class GraphControlTests2 : IDisposable
+    public class GraphControlTests2 : TestStores
     {
         private static readonly DateTime T0 = new DateTime(2024, 1, 2, 10, 0, 0);
-        private readonly string _root = Path.Combine(Path.GetTempPath(), "as60graph2_" + Guid.NewGuid().ToString("N"));
-        private readonly List<AS60ConversionProject> _projects = new List<AS60ConversionProject>();
-        private readonly List<Form> _forms = new List<Form>();
 
-        public GraphControlTests2()
+        public GraphControlTests2() : base("as60graph2_")
         {
-            Directory.CreateDirectory(_root);
-        }
-
-        public void Dispose()
-        {
-            foreach (Form form in _forms) form.Dispose();
-            foreach (AS60ConversionProject project in _projects) project.Cleanup();
-            try { Directory.Delete(_root, true); } catch { }
-        }
-
-        private static void Write(string path, IEnumerable<string> lines)
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, string.Join("\r\n", lines) + "\r\n", Encoding.ASCII);
         }
 
         /// <summary>NX-43RT levels are fixed-width: " 45.3".</summary>
         private static string Db(double v) { return v.ToString("0.0", CultureInfo.InvariantCulture).PadLeft(5); }
-
-        private AS60ConversionProject Open(string path)
-        {
-            AS60ConversionProject project = new AS60ConversionProject(ApplicationType.Analysis);
-            _projects.Add(project);
-            project.Add(path);
-            return project;
-        }
 
         /// <summary>NX-43RT octave store, Main channel only: three 100 ms Lp records and two 1 s Leq blocks.</summary>
         private string Nx43rtStore()
@@ -72,7 +43,7 @@ namespace AS60.Tests
                 "Time Weighting (Main),F", "Time Weighting (Sub1),F", "Time Weighting (Sub2),F", "Time Weighting (Sub3),F",
                 "Frequency Weighting (Band),Z", "Time Weighting (Band),F", "Time Weighting (Band2),S",
                 "Display Partial Over All,Off", "Lmax Type,Time" }
-                .Concat(Enumerable.Range(0, 5).Select(i => "Percentile " + (i + 1) + "," + AS60Config.Instance().CommonConfig.LN[i].ToString(CultureInfo.InvariantCulture)))
+                .Concat(Enumerable.Range(0, 5).Select(i => "Percentile " + (i + 1) + "," + Percentile(i)))
                 .Concat(new[] { "Measurement Start Time,2024/01/02 10:00:00", "Measurement Stop Time,2024/01/02 10:00:02",
                 "Total Measurement Time,00:00:02", "Timer Auto Interval,Off" }));
             List<string> lp = new List<string> { "No.,Time" };
@@ -97,24 +68,14 @@ namespace AS60.Tests
             return store;
         }
 
-
         #region vibration stores (the formats VibrationConverterTests spells out)
-
-        private static string Time(DateTime t) { return t.ToString("yyyy/MM/dd HH:mm:ss"); }
-        private static string Num(float v) { return v.ToString("0.0", CultureInfo.InvariantCulture); }
-
-        /// <summary>A row of n fields: field i holds f(i), or "" where f gives null.</summary>
-        private static string Row(int n, Func<int, string> f)
-        {
-            return string.Join(",", Enumerable.Range(0, n).Select(i => f(i) ?? ""));
-        }
 
         /// <summary>Control file of the VM-55/57 and VX-55RT/57RT stores.</summary>
         private static List<string> VmControl(string tag, string channel, string lv, int lvCount, int leqCount, params string[] extra)
         {
             List<string> l = new List<string> { tag, "Serial Number,00123", "", "", "Data Content Table",
                 "Index Number,5", "Store Name,0001", "Measure Channel Setting," + channel }
-                .Concat(Enumerable.Range(0, 5).Select(i => "Percentile " + (i + 1) + "," + AS60Config.Instance().CommonConfig.LN[i].ToString(CultureInfo.InvariantCulture)))
+                .Concat(Enumerable.Range(0, 5).Select(i => "Percentile " + (i + 1) + "," + Percentile(i)))
                 .Concat(new[] { "Lv Store Interval," + lv, "Leq Calculation Interval,10m", "Timer Auto Interval,Off",
                 "Measurement Start Time," + Time(T0), "Measurement Stop Time," + Time(T0.AddMinutes(20)),
                 "Lv Data Number," + lvCount, "Leq Data Number," + leqCount, "Measure Time,00:20:00" }).ToList();
@@ -135,18 +96,6 @@ namespace AS60.Tests
             });
         }
 
-        /// <summary>Leq record row of VM-55/57: 18 columns per axis from column 3.</summary>
-        private static string VmLeqRow(DateTime t, float x)
-        {
-            return Row(57, i =>
-            {
-                if (i == 1) return Time(t);
-                if (i == 2) return "00:10:00";
-                int axis = (i - 3) / 18, k = (i - 3) % 18;
-                return i >= 3 && k < 16 ? Num(x - 10 * axis + k) : null;
-            });
-        }
-
         /// <summary>VM-55 (XYZ, a direction line in its files) or VM-57 (its dB standard): three Lv samples, one Leq record.</summary>
         private string VmStore(string model, string folder, string prefix, int columns, int markerCol)
         {
@@ -158,25 +107,6 @@ namespace AS60.Tests
                 VmLpRow(columns, 1, 60.0f, markerCol, "1"), VmLpRow(columns, 2, 61.0f, markerCol, "1"), VmLpRow(columns, 3, 62.0f, markerCol, "") }));
             Write(Path.Combine(store, "Auto_Leq", prefix + "_VLM_Leq_0001_0001.rnd"), head.Concat(new[] { VmLeqRow(T0, 70.0f) }));
             return store;
-        }
-
-        /// <summary>Lv row of VX-55RT (103 columns) or VX-57RT (105): 33 columns per axis from column 2.</summary>
-        private static string VxLpRow(int n, DateTime t, float x)
-        {
-            return Row(n, i =>
-            {
-                if (i == 0) return "1";
-                if (i == 1) return t.ToString("yyyy/MM/dd HH:mm:ss.f");
-                int axis = (i - 2) / 33, k = (i - 2) % 33;
-                return i >= 2 && i < 101 && k < 31 ? Num(x - 10 * axis + 0.5f * k) : null;
-            });
-        }
-
-        /// <summary>Leq level rows of VX-55RT/57RT: the eight kinds, 25 columns per axis from column 1.</summary>
-        private static IEnumerable<string> VxLeqRows(float x)
-        {
-            string[] kinds = { "Leq", "Lmax", "Lmin", "L5", "L10", "L50", "L90", "L95" };
-            return kinds.Select((name, r) => Row(76, i => i == 0 ? name : Num(x + r - 10 * ((i - 1) / 25) + 0.5f * ((i - 1) % 25))));
         }
 
         /// <summary>VX-55RT (a direction line and a store name in its files) or VX-57RT: two Lv samples, one Leq block.</summary>
@@ -196,46 +126,6 @@ namespace AS60.Tests
         }
 
         #endregion
-
-        private T Show<T>(T graph, AS60ConversionProject project, int index) where T : GraphBase
-        {
-            graph.TabIndex = index + 1;
-            graph.Dock = DockStyle.Top;
-            graph.AS60Project = project;
-            graph.GraphIndex = index;
-            graph.InitGraph();
-            Form form = new Form { Width = 1000, Height = 500 };
-            _forms.Add(form);
-            graph.Parent = form;
-            form.Show();
-            Application.DoEvents();
-            return graph;
-        }
-
-        private static T Find<T>(Control owner, string name) where T : Control
-        {
-            return (T)owner.Controls.Find(name, true).Single();
-        }
-
-        private static double[] Y(Series s)
-        {
-            return Enumerable.Range(0, s.Count).Select(i => s.YValues[i]).ToArray();
-        }
-
-        private static string[] Rows(ListView list)
-        {
-            return list.Items.Cast<ListViewItem>().Select(i => i.Text + "=" + (i.SubItems.Count > 1 ? i.SubItems[1].Text : "")).ToArray();
-        }
-
-        private static DateTime[] X(Series s)
-        {
-            return Enumerable.Range(0, s.Count).Select(i => DateTime.FromOADate(s.XValues[i])).ToArray();
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
 
         /// <summary>As the window keeps the cursor points a graph hands it (DoSetCursorPoint).</summary>
         private static SetCursorPoint Keep(CursorPointInfo[] points)
@@ -275,14 +165,6 @@ namespace AS60.Tests
             Find<Button>(window, "buttonDiff").PerformClick();
             Assert.NotNull(diff);
             return diff;
-        }
-
-        private T ShowForm<T>(T form) where T : Form
-        {
-            _forms.Add(form);
-            form.Show();
-            Application.DoEvents();
-            return form;
         }
 
         private static double[] Each(double value, int count)

@@ -1,15 +1,10 @@
 using System;
-using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
-using Drameza.ELVERIX.AS60;
 using Drameza.ELVERIX.AS60.Analysis;
 using Drameza.ELVERIX.AS60.DataProcess;
 using Steema.TeeChart;
-using Steema.TeeChart.Styles;
 using Xunit;
 
 namespace AS60.Tests
@@ -20,32 +15,13 @@ namespace AS60.Tests
     /// lists hold.
     /// </summary>
     [Collection("GraphControls")]
-    public class GraphVMTests : IDisposable
+    public class GraphVMTests : TestStores
     {
         private static readonly DateTime T0 = new DateTime(2024, 1, 2, 10, 0, 0);
-        private readonly string _root = Path.Combine(Path.GetTempPath(), "as60graphvm_" + Guid.NewGuid().ToString("N"));
-        private readonly List<AS60ConversionProject> _projects = new List<AS60ConversionProject>();
-        private readonly List<Form> _forms = new List<Form>();
 
-        public GraphVMTests()
+        public GraphVMTests() : base("as60graphvm_")
         {
-            Directory.CreateDirectory(_root);
         }
-
-        public void Dispose()
-        {
-            foreach (Form form in _forms) form.Dispose();
-            foreach (AS60ConversionProject project in _projects) project.Cleanup();
-            try { Directory.Delete(_root, true); } catch { }
-        }
-
-        private static void Write(string path, IEnumerable<string> lines)
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, string.Join("\r\n", lines) + "\r\n", Encoding.ASCII);
-        }
-
-        private static string Num(float v) { return v.ToString("0.0", CultureInfo.InvariantCulture); }
 
         /// <summary>VM-53PA1 Lp store (.rv1): header lines, then per sample X, Y, Z a 12-bit level in tenths and a flag byte (0x80: over).</summary>
         private string Vm53pa1LpStore(float[] x)
@@ -90,46 +66,6 @@ namespace AS60.Tests
             return store;
         }
 
-        private AS60ConversionProject Open(string path)
-        {
-            AS60ConversionProject project = new AS60ConversionProject(ApplicationType.Analysis);
-            _projects.Add(project);
-            project.Add(path);
-            return project;
-        }
-
-        /// <summary>As FormMain.CreateGraphVM makes the graph, shown on a form.</summary>
-        private GraphVM Show(AS60ConversionProject project, int index)
-        {
-            GraphVM graph = new GraphVM();
-            graph.TabIndex = index + 1;
-            graph.Dock = DockStyle.Top;
-            graph.AS60Project = project;
-            graph.GraphIndex = index;
-            graph.InitGraph();
-            Form form = new Form { Width = 1000, Height = 500 };
-            _forms.Add(form);
-            graph.Parent = form;
-            form.Show();
-            Application.DoEvents();
-            return graph;
-        }
-
-        private static T Find<T>(Control owner, string name) where T : Control
-        {
-            return (T)owner.Controls.Find(name, true).Single();
-        }
-
-        private static double[] Y(Series s)
-        {
-            return Enumerable.Range(0, s.Count).Select(i => s.YValues[i]).ToArray();
-        }
-
-        private static string[] Rows(ListView list)
-        {
-            return list.Items.Cast<ListViewItem>().Select(i => i.Text + "=" + (i.SubItems.Count > 1 ? i.SubItems[1].Text : "")).ToArray();
-        }
-
         [Fact]
         public void GraphVMDrawsTheLvAndLeqItemsOfVm53Stores()
         {
@@ -139,7 +75,7 @@ namespace AS60.Tests
             // Lp: drawn by GraphProcVM53Auto1, 27 lines per cut-down level (X, Y, Z at 0, 9, 18),
             // the bars from 108, the cursor point line 123 and the two shapes 124 and 125. The
             // short store shows the last level (81..).
-            GraphVM lv = Show(project, 0);
+            GraphVM lv = Show(new GraphVM(), project, 0);
             TChart chart = Find<TChart>(lv, "tChartGraph");
             Assert.Equal(126, chart.Series.Count);
             Assert.Equal(new[] { 60.0, 61, 62 }, Y(chart.Series[81]));
@@ -154,7 +90,7 @@ namespace AS60.Tests
 
             // Leq: drawn by GraphProcVM53Auto2, each axis's eight kinds in the slots of its group;
             // each line ends with a step at its last value. Leq, Lmax and L10 are shown at first.
-            GraphVM leq = Show(project, 1);
+            GraphVM leq = Show(new GraphVM(), project, 1);
             chart = Find<TChart>(leq, "tChartGraph");
             Assert.Equal(new[] { 70.0, 71, 71 }, Y(chart.Series[81]));
             Assert.Equal(new[] { 54.0, 55, 55 }, Y(chart.Series[103]));

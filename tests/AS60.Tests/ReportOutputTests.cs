@@ -26,19 +26,15 @@ namespace AS60.Tests
     /// would give.
     /// </summary>
     [Collection("AS60Config")]
-    public class ReportOutputTests : IDisposable
+    public class ReportOutputTests : TestStores
     {
         static readonly DateTime T0 = new DateTime(2024, 1, 2, 20, 0, 0);
-        readonly string _root = Path.Combine(Path.GetTempPath(), "AS60Out_" + Guid.NewGuid().ToString("N"));
         readonly AS60ConversionProject _project = new AS60ConversionProject(ApplicationType.Analysis);
         readonly Form _form = new Form { Width = 1200, Height = 900 };
 
-        public ReportOutputTests()
+        public ReportOutputTests() : base("AS60Out_")
         {
-            Directory.CreateDirectory(_root);
             AS60Config.Instance().CommonConfig.Init();
-            string folder = Path.Combine(_root, "NL2DATA");
-            Directory.CreateDirectory(folder);
             // LAeq runs 50.0 ... 59.0 and again; the other levels follow it.
             List<string> rows = new List<string> { "No.,Date,Time,Leq,SEL,Max,Min,Lx1,Lx2,Lx3,Lx4,Lx5,Ly,Over,Under,Pause" };
             for (int i = 0; i < 72; i++)
@@ -48,28 +44,23 @@ namespace AS60.Tests
                     "{0},{1:yyyy/MM/dd HH:mm:ss},00:10:00,{2:0.0},{3:0.0},{4:0.0},{5:0.0},{6:0.0},{7:0.0},{8:0.0},{9:0.0},{10:0.0},,,,",
                     i + 1, T0.AddMinutes(10 * i), leq, leq + 27.8, leq + 10, leq - 10, leq + 5, leq + 3, leq, leq - 3, leq - 5));
             }
-            string[] ln = AS60Config.Instance().CommonConfig.LN.Select(v => "L" + v.ToString(System.Globalization.CultureInfo.InvariantCulture)).ToArray();
-            File.WriteAllText(Path.Combine(folder, "NL2DATA.RNH"), string.Join("\r\n",
+            string folder = Folder("NL2DATA");
+            Write(Path.Combine(folder, "NL2DATA.RNH"),
                 "File name,NL2DATA", "File number,1", "Data number,72", "Frequency-weight,A", "Time-weight,F", "Time setting,10min",
                 "Start Time,2024/01/02 20:00:00", "Stop Time,2024/01/03 08:00:00",
-                "Lx1," + ln[0], "Lx2," + ln[1], "Lx3," + ln[2], "Lx4," + ln[3], "Lx5," + ln[4], "Ly,*") + "\r\n");
-            File.WriteAllText(Path.Combine(folder, "NL2_0000.rnd"), string.Join("\r\n", rows) + "\r\n");
+                "Lx1,L" + Percentile(0), "Lx2,L" + Percentile(1), "Lx3,L" + Percentile(2), "Lx4,L" + Percentile(3), "Lx5,L" + Percentile(4), "Ly,*");
+            Write(Path.Combine(folder, "NL2_0000.rnd"), rows);
             _project.Add(folder);
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             _form.Dispose();
             _project.Cleanup();
-            try { Directory.Delete(_root, true); } catch { }
+            base.Dispose();
         }
 
         #region the report window
-
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
 
         static object Private(object control, string name, params object[] args)
         {

@@ -19,10 +19,9 @@ namespace AS60.Tests
     /// each base time zone's LAeq is known by hand (the energy mean of its records).
     /// </summary>
     [Collection("AS60Config")]
-    public class ReportWindowTests : IDisposable
+    public class ReportWindowTests : TestStores
     {
         static readonly DateTime Day = new DateTime(2024, 1, 2);
-        readonly string _root = Path.Combine(Path.GetTempPath(), "as60report_" + Guid.NewGuid().ToString("N"));
         readonly string _system = SystemFolderReplace.Instance().SystemFolder;
         readonly ReportForm _form;
 
@@ -35,9 +34,8 @@ namespace AS60.Tests
             }
         }
 
-        public ReportWindowTests()
+        public ReportWindowTests() : base("as60report_")
         {
-            Directory.CreateDirectory(_root);
             // The settings as the program's start loads them, from a system folder of the test's own.
             SystemFolderReplace.Instance().SystemFolder = Path.Combine(_root, "system");
             AS60Config.Instance().LoadFromXML();
@@ -45,23 +43,21 @@ namespace AS60.Tests
             _form.Drop(SaveProject());
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             _form.Dispose();
             SystemFolderReplace.Instance().SystemFolder = _system;
             AS60Config.Instance().Init();
-            try { Directory.Delete(_root, true); } catch { }
+            base.Dispose();
         }
 
         /// <summary>The NL-2x store opened and saved as a project, as the analysis window saves it.</summary>
         string SaveProject()
         {
-            string store = Path.Combine(_root, "NL2DATA");
-            Directory.CreateDirectory(store);
-            string[] ln = Enumerable.Range(0, 5).Select(i => "Lx" + (i + 1) + ",L" + AS60Config.Instance().CommonConfig.LN[i].ToString(System.Globalization.CultureInfo.InvariantCulture)).ToArray();
-            File.WriteAllText(Path.Combine(store, "NL2DATA.RNH"), string.Join("\r\n", new[] { "File name,NL2DATA", "File number,1", "Data number,180",
+            string store = Folder("NL2DATA");
+            Write(Path.Combine(store, "NL2DATA.RNH"), new[] { "File name,NL2DATA", "File number,1", "Data number,180",
                 "Frequency-weight,A", "Time-weight,F", "Time setting,10min", "Start Time,2024/01/02 00:00:00", "Stop Time,2024/01/03 06:00:00" }
-                .Concat(ln).Concat(new[] { "Ly,*" })) + "\r\n", Encoding.ASCII);
+                .Concat(Enumerable.Range(0, 5).Select(i => "Lx" + (i + 1) + ",L" + Percentile(i))).Concat(new[] { "Ly,*" }));
             StringBuilder rnd = new StringBuilder("No.,Date,Time,Leq,SEL,Max,Min,Lx1,Lx2,Lx3,Lx4,Lx5,Ly,Over,Under,Pause\r\n");
             for (int i = 0; i < 180; i++)
             {
@@ -83,11 +79,6 @@ namespace AS60.Tests
                 project.Cleanup();
             }
             return projectFolder;
-        }
-
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return parent.Controls.Find(name, true).OfType<T>().First();
         }
 
         /// <summary>A click as Windows Forms raises it on the control.</summary>

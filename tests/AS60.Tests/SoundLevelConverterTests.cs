@@ -14,54 +14,15 @@ namespace AS60.Tests
     /// written small in its meter's format and opened through AS60ConversionProject.Add as the analysis
     /// window opens a store; the items come back from the suite's own data files.
     /// </summary>
-    public class SoundLevelConverterTests : IDisposable
+    public class SoundLevelConverterTests : TestStores
     {
         private static readonly DateTime T0 = new DateTime(2024, 1, 2, 10, 0, 0);
-        private readonly string _root = Path.Combine(Path.GetTempPath(), "as60slc_" + Guid.NewGuid().ToString("N"));
-        private readonly List<AS60ConversionProject> _projects = new List<AS60ConversionProject>();
 
-        public SoundLevelConverterTests()
+        public SoundLevelConverterTests() : base("as60slc_")
         {
-            Directory.CreateDirectory(_root);
-        }
-
-        public void Dispose()
-        {
-            foreach (AS60ConversionProject project in _projects)
-            {
-                project.Cleanup();
-            }
-            try { Directory.Delete(_root, true); } catch { }
         }
 
         #region store writing and reading back
-
-        private string Folder(string name)
-        {
-            string folder = Path.Combine(_root, name);
-            Directory.CreateDirectory(folder);
-            return folder;
-        }
-
-        private static void Write(string path, params string[] lines)
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, string.Join("\r\n", lines) + "\r\n", new UTF8Encoding(false));
-        }
-
-        /// <summary>The percentiles the suite is set to, so that a Leq store raises no LN warning.</summary>
-        private static string Percentile(int i)
-        {
-            return AS60Config.Instance().CommonConfig.LN[i].ToString(System.Globalization.CultureInfo.InvariantCulture);
-        }
-
-        private AS60ConversionProject Open(string path)
-        {
-            AS60ConversionProject project = new AS60ConversionProject(ApplicationType.Analysis);
-            _projects.Add(project);
-            project.Add(path);
-            return project;
-        }
 
         /// <summary>The converted records of one item, read as the graphs read them.</summary>
         private static List<AS60ConversionItem> Records(AS60ConversionProject project, int index)
@@ -98,22 +59,6 @@ namespace AS60.Tests
         #endregion
 
         #region NL-2x
-
-        /// <summary>NL-2x viewer store: the header file named after its folder, data in "ABC_0000.rnd".</summary>
-        private string Nl20Store(string name, params string[] rows)
-        {
-            string folder = Folder(name);
-            Write(Path.Combine(folder, name + ".RNH"),
-                "File name," + name, "File number,1", "Data number," + rows.Length,
-                "Frequency-weight,A", "Time-weight,F",
-                "Time setting,10min",
-                "Start Time,2024/01/02 10:00:00", "Stop Time,2024/01/02 10:20:00",
-                "Lx1,L" + Percentile(0), "Lx2,L" + Percentile(1), "Lx3,L" + Percentile(2),
-                "Lx4,L" + Percentile(3), "Lx5,L" + Percentile(4), "Ly,*");
-            Write(Path.Combine(folder, name.Substring(0, 3) + "_0000.rnd"),
-                new[] { "No.,Date,Time,Leq,SEL,Max,Min,Lx1,Lx2,Lx3,Lx4,Lx5,Ly,Over,Under,Pause" }.Concat(rows).ToArray());
-            return folder;
-        }
 
         [Fact]
         public void Nl20StoreOpensAsOneLeqItem()
@@ -213,24 +158,6 @@ namespace AS60.Tests
 
         #region NL-42, NL-62, NL-43
 
-        /// <summary>The index file of the NL-42/52/62 stores: a first section closed by two empty lines,
-        /// one skipped line, then the settings.</summary>
-        private string Nl42Store(string name, string lpInterval, int lpCount, string leqInterval, int leqCount)
-        {
-            string folder = Folder(name);
-            Write(Path.Combine(folder, name + ".RNH"),
-                "[NL-42]", "Serial Number,00456789", "", "", "[Settings]",
-                "Type,NL-42", "Index Number,5", "Store Name,0012",
-                "Lp Data Number," + lpCount, "Leq Data Number," + leqCount,
-                "Lp Store Interval," + lpInterval, "Leq Calculation Interval," + leqInterval,
-                "Measurement Start Time,2024/01/02 10:00:00", "Measurement Stop Time,2024/01/02 10:00:01",
-                "Measure Time,00:00:01", "Timer Auto Interval,Off",
-                "Percentile 1," + Percentile(0), "Percentile 2," + Percentile(1), "Percentile 3," + Percentile(2),
-                "Percentile 4," + Percentile(3), "Percentile 5," + Percentile(4),
-                "Frequency Weighting,A", "Time Weighting,F", "Ly Type,Off");
-            return folder;
-        }
-
         [Fact]
         public void Nl42StoreOpensItsLpFiles()
         {
@@ -298,24 +225,6 @@ namespace AS60.Tests
             Assert.Equal(new[] { 51.5f, 79.3f, 61.0f, 41.0f, 59.0f, 56.0f, 51.0f, 46.0f, 43.0f }, Values(records[1]));
             Assert.Equal(1, info.UnderDataList.Count);
             Assert.Equal(T0.AddMinutes(10), info.UnderDataList[0].StartDate);
-        }
-
-        /// <summary>NL-43/53/63 index: model and serial in the first section, the settings after it.</summary>
-        private string Nl43Store(string name, string model)
-        {
-            string folder = Folder(name);
-            Write(Path.Combine(folder, name + ".RNH"),
-                "[NL-43]", "Type," + model, "Serial Number,00432100", "", "", "[Settings]",
-                "Index Number,9", "Store Name,0004", "Lp Data Number,2", "Leq Data Number,1",
-                "Lp Store Interval,100 ms", "Leq Calculation Interval,10 m", "Moving Leq Interval,Off",
-                "Measurement Start Time,2024/01/02 10:00:00", "Measurement Stop Time,2024/01/02 10:10:00",
-                "Total Measurement Time,00:10:00", "Timer Auto Interval,Off",
-                "Percentile 1," + Percentile(0), "Percentile 2," + Percentile(1), "Percentile 3," + Percentile(2),
-                "Percentile 4," + Percentile(3), "Percentile 5," + Percentile(4),
-                "Main Channel,On", "Sub Channel1,Off", "Sub Channel2,Off", "Sub Channel3,Off",
-                "Frequency Weighting (Main),A", "Frequency Weighting (Sub1),C", "Frequency Weighting (Sub2),Z", "Frequency Weighting (Sub3),Z",
-                "Time Weighting (Main),F", "Time Weighting (Sub1),F", "Time Weighting (Sub2),F", "Time Weighting (Sub3),F");
-            return folder;
         }
 
         [Fact]

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
 using Drameza.ELVERIX.AS60;
 using Drameza.ELVERIX.AS60.DataProcess;
 using Xunit;
@@ -17,31 +16,19 @@ namespace AS60.Tests
     /// 10, 50, 90 and 95; a percentile is read from the sorted readings at rank n * p / 100).
     /// </summary>
     [Collection("AS60Config")]
-    public class StatisticsTests : IDisposable
+    public class StatisticsTests : TestStores
     {
         static readonly DateTime T0 = new DateTime(2024, 5, 1, 10, 0, 0);
-        readonly string _root = Path.Combine(Path.GetTempPath(), "AS60Stat_" + Guid.NewGuid().ToString("N"));
-        readonly List<AS60ConversionProject> _projects = new List<AS60ConversionProject>();
 
-        public StatisticsTests()
+        public StatisticsTests() : base("AS60Stat_")
         {
-            Directory.CreateDirectory(_root);
             AS60Config.Instance().ReportConfig.Init();
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             AS60Config.Instance().ReportConfig.Init();
-            foreach (AS60ConversionProject p in _projects) p.Cleanup();
-            try { Directory.Delete(_root, true); } catch { }
-        }
-
-        AS60ConversionProject Open(string path, ApplicationType application)
-        {
-            AS60ConversionProject p = new AS60ConversionProject(application);
-            _projects.Add(p);
-            p.Add(path);
-            return p;
+            base.Dispose();
         }
 
         /// <summary>The tally's data file, named as the report window names it.</summary>
@@ -55,11 +42,9 @@ namespace AS60.Tests
         string Vm53pa1LpStore(int count, Func<int, int, float> level, Func<int, int, bool> over = null)
         {
             string file = Path.Combine(_root, "PA1", "PA1.rv1");
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            string[] header = { "VM-53PA1", "0x00", "p+4", "Auto1", T0.ToString("yyyy/MM/dd HH:mm:ss"),
+            Write(file, "VM-53PA1", "0x00", "p+4", "Auto1", T0.ToString("yyyy/MM/dd HH:mm:ss"),
                 T0.AddMilliseconds(100 * count).ToString("yyyy/MM/dd HH:mm:ss"), "-", "00:00:20", "Lv", "630ms", "0.1",
-                "-", "-", "-", "-", count.ToString(), "0", "-", "-", "HeaderEnd" };
-            File.WriteAllText(file, string.Join("\r\n", header) + "\r\n", Encoding.ASCII);
+                "-", "-", "-", "-", count.ToString(), "0", "-", "-", "HeaderEnd");
             using (FileStream fs = new FileStream(file, FileMode.Append))
             {
                 for (int i = 0; i < count; i++)

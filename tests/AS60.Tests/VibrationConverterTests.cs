@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Text;
 using Drameza.ELVERIX.AS60;
 using Drameza.ELVERIX.AS60.DataProcess;
 using Xunit;
@@ -16,55 +15,17 @@ namespace AS60.Tests
     /// items, times and values the project keeps.
     /// </summary>
     [Collection("AS60Config")]
-    public class VibrationConverterTests : IDisposable
+    public class VibrationConverterTests : TestStores
     {
         static readonly DateTime T0 = new DateTime(2020, 1, 2, 10, 0, 0);
-        readonly string _root = Path.Combine(Path.GetTempPath(), "AS60Vib_" + Guid.NewGuid().ToString("N"));
-        readonly List<AS60ConversionProject> _projects = new List<AS60ConversionProject>();
 
-        public VibrationConverterTests()
+        public VibrationConverterTests() : base("AS60Vib_")
         {
-            Directory.CreateDirectory(_root);
-        }
-
-        public void Dispose()
-        {
-            foreach (AS60ConversionProject p in _projects) p.Cleanup();
-            try { Directory.Delete(_root, true); } catch { }
         }
 
         #region store helpers
 
-        static string Time(DateTime t) { return t.ToString("yyyy/MM/dd HH:mm:ss"); }
-        static string Num(float v) { return v.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture); }
         static string Time1(DateTime t) { return t.ToString("yyyy/MM/dd HH:mm:ss.f"); }
-
-        string Dir(params string[] parts)
-        {
-            string d = Path.Combine(_root, Path.Combine(parts));
-            Directory.CreateDirectory(d);
-            return d;
-        }
-
-        static void Write(string path, IEnumerable<string> lines)
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, string.Join("\r\n", lines) + "\r\n", Encoding.ASCII);
-        }
-
-        /// <summary>A row of n fields: field i holds f(i), or "" where f gives null.</summary>
-        static string Row(int n, Func<int, string> f)
-        {
-            return string.Join(",", Enumerable.Range(0, n).Select(i => f(i) ?? ""));
-        }
-
-        AS60ConversionProject Open(string path)
-        {
-            AS60ConversionProject p = new AS60ConversionProject(ApplicationType.Analysis);
-            _projects.Add(p);
-            p.Add(path);
-            return p;
-        }
 
         StoreError OpenError(string path)
         {
@@ -116,7 +77,7 @@ namespace AS60.Tests
 
         string Vm53aLeqStore(params string[] rows)
         {
-            string store = Dir("Rec01");
+            string store = Folder("Rec01");
             Write(Path.Combine(store, "Rec01.RVH"), new[] { "File name,Rec01", "File number,1", "Data number,2",
                 "Frequency-weight,Lv", "Time-weight,630ms", "Time setting,10min",
                 "Start Time," + T0.ToString("yyyy/MM/dd,HH:mm:ss"), "Stop Time," + T0.AddMinutes(20).ToString("yyyy/MM/dd,HH:mm:ss") });
@@ -166,7 +127,7 @@ namespace AS60.Tests
         [Fact]
         public void VM53PA1LpStoreReadsThreeBytesPerAxisAndSample()
         {
-            string file = Path.Combine(Dir("PA1"), "PA1.rv1");
+            string file = Path.Combine(Folder("PA1"), "PA1.rv1");
             Write(file, Vm53pa1Header("Auto1", "0"));
             // Three samples of X, Y, Z: a 12-bit level in tenths, then a flag byte (0x80 over).
             byte[] samples = {
@@ -209,22 +170,10 @@ namespace AS60.Tests
             });
         }
 
-        /// <summary>Leq record row of VM-55/57: 18 columns per axis from column 3.</summary>
-        static string VmLeqRow(DateTime t, float x)
-        {
-            return Row(57, i =>
-            {
-                if (i == 1) return Time(t);
-                if (i == 2) return "00:10:00";
-                int axis = (i - 3) / 18, k = (i - 3) % 18;
-                return i >= 3 && k < 16 ? Num(x - 10 * axis + k) : null;
-            });
-        }
-
         [Fact]
         public void VM55StoreGivesAnLvAndALeqItem()
         {
-            string store = Dir("Auto_0001");
+            string store = Folder("Auto_0001");
             Write(Path.Combine(store, "Auto_0001.RNH"), VmControl("[VM-55]", "XYZ", "100ms", "10m", 3, 1));
             Write(Path.Combine(store, "Auto_Lv", "VM_005_VLM_Lv _0001_0001.rnd"), new[] { "Store Name,0001", "Direction",
                 VmLpRow(34, 1, 60.0f, 32, "1"), VmLpRow(34, 2, 61.0f, 32, "1"), VmLpRow(34, 3, 62.0f, 32, "") });
@@ -271,7 +220,7 @@ namespace AS60.Tests
         [Fact]
         public void VM57StoreOnOneAxisKeepsThatAxisAndItsFourthMarker()
         {
-            string store = Dir("Auto_0002");
+            string store = Folder("Auto_0002");
             Write(Path.Combine(store, "Auto_0002.RNH"), VmControl("[VM-57]", "Y", "100ms", "10m", 2, 1, "dB Standard,0.01m/s2"));
             Write(Path.Combine(store, "Auto_Lv", "VM_0005_VLM_Lv _0001_0001.rnd"), new[] { "Store Name,0001",
                 VmLpRow(36, 1, 60.0f, 35, "4"), VmLpRow(36, 2, 61.0f, 35, "") });
@@ -303,29 +252,10 @@ namespace AS60.Tests
 
         #region VX-55RT, VX-57RT
 
-        /// <summary>Lv row of VX-55RT (103 columns) or VX-57RT (105): 33 columns per axis from column 2.</summary>
-        static string VxLpRow(int n, DateTime t, float x)
-        {
-            return Row(n, i =>
-            {
-                if (i == 0) return "1";
-                if (i == 1) return Time1(t);
-                int axis = (i - 2) / 33, k = (i - 2) % 33;
-                return i >= 2 && i < 101 && k < 31 ? Num(x - 10 * axis + 0.5f * k) : null;
-            });
-        }
-
-        /// <summary>Leq level rows of VX-55RT/57RT: the eight kinds, 25 columns per axis from column 1.</summary>
-        static IEnumerable<string> VxLeqRows(float x)
-        {
-            string[] kinds = { "Leq", "Lmax", "Lmin", "L5", "L10", "L50", "L90", "L95" };
-            return kinds.Select((name, r) => Row(76, i => i == 0 ? name : Num(x + r - 10 * ((i - 1) / 25) + 0.5f * ((i - 1) % 25))));
-        }
-
         [Fact]
         public void VX55RTStoreGivesLvAndLeqItemsWithTheBandsOfItsAxis()
         {
-            string store = Dir("Auto_0003");
+            string store = Folder("Auto_0003");
             Write(Path.Combine(store, "Auto_0003.RNH"), VmControl("[VX-55RT]", "Z", "100ms", "10m", 2, 2,
                 "Octave Mode,1/3 Oct", "Frequency Weighting,Lv"));
             Write(Path.Combine(store, "Auto_Lv", "VM_005_OCT_Lv _0001_0001.rnd"), new[] { "Store Name,0001", "Direction",
@@ -369,7 +299,7 @@ namespace AS60.Tests
         [Fact]
         public void VX57RTStoreGivesLvAndLeqItemsWithTheBandsOfItsAxis()
         {
-            string store = Dir("Auto_0004");
+            string store = Folder("Auto_0004");
             Write(Path.Combine(store, "Auto_0004.RNH"), VmControl("[VX-57RT]", "X", "1s", "10m", 2, 1,
                 "dB Standard,0.01m/s2", "Frequency Weighting (Band),Lv"));
             Write(Path.Combine(store, "Auto_Lv", "VM_0005_OCT_Lv _0001_0001.rnd"), new[] { "Store Name,0001",
@@ -406,7 +336,7 @@ namespace AS60.Tests
         [Fact]
         public void VM53ALpStoreStepsTimesAcrossItsFilesAndDropsAnUnusedAxis()
         {
-            string store = Dir("Rec02");
+            string store = Folder("Rec02");
             Write(Path.Combine(store, "Rec02.RVH"), new[] { "File name,Rec02", "File number,2", "Data number,10",
                 "Frequency-weight,Lva", "Time-weight,630ms",
                 "Start Time," + T0.ToString("yyyy/MM/dd,HH:mm:ss"), "Stop Time," + T0.AddSeconds(1).ToString("yyyy/MM/dd,HH:mm:ss"),
@@ -432,7 +362,7 @@ namespace AS60.Tests
         [Fact]
         public void VM53PA1LeqStoreReadsTheBlockOfItsOneAxisFromColumnThree()
         {
-            string file = Path.Combine(Dir("PA1"), "PA1.rv1");
+            string file = Path.Combine(Folder("PA1"), "PA1.rv1");
             List<string> lines = Vm53pa1Header("Auto2", "2");
             lines[6] = "00:10:00";
             lines[7] = "00:10:00";
@@ -473,7 +403,7 @@ namespace AS60.Tests
             }
             else
             {
-                path = Path.Combine(Dir("PA1"), "PA1.rv1");
+                path = Path.Combine(Folder("PA1"), "PA1.rv1");
                 List<string> lines = Vm53pa1Header("Auto2", "1");
                 lines.AddRange(Enumerable.Range(0, 3).Select(n => Row(17, i =>
                     i == 1 ? Time(T0.AddMinutes(10 * n)) : i == 2 ? "00:10:00" : i == 14 ? (n == pauseRow ? "1" : "0") : "60.0")));
@@ -489,7 +419,7 @@ namespace AS60.Tests
         [Fact]
         public void VM55LvRecordsGoOnAcrossFilesAndFillTheGapsOfAnIntervalStore()
         {
-            string store = Dir("Auto_0005");
+            string store = Folder("Auto_0005");
             List<string> control = VmControl("[VM-55]", "X", "100ms", "Off", 190, 0);
             control[control.IndexOf("Timer Auto Interval,Off")] = "Timer Auto Interval,1m";
             Write(Path.Combine(store, "Auto_0005.RNH"), control);
@@ -528,7 +458,7 @@ namespace AS60.Tests
         string MultiFileStore(string model, string channel, int lvCount, string[] rows, string interval = "Off")
         {
             var m = Models[model];
-            string store = Dir("Auto_0009");
+            string store = Folder("Auto_0009");
             List<string> control = VmControl(m.Item1, channel, "100ms", "Off", lvCount, 0, m.Item2);
             control[control.IndexOf("Timer Auto Interval,Off")] = "Timer Auto Interval," + interval;
             Write(Path.Combine(store, "Auto_0009.RNH"), control);
@@ -625,7 +555,7 @@ namespace AS60.Tests
         [Fact]
         public void VM53PA1StoreErrors()
         {
-            string file = Path.Combine(Dir("PA1"), "PA1.rv1");
+            string file = Path.Combine(Folder("PA1"), "PA1.rv1");
             // A Leq file whose header never ends.
             List<string> lines = Vm53pa1Header("Auto2", "1");
             lines.RemoveAt(lines.Count - 1);
