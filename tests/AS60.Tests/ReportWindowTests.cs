@@ -140,6 +140,9 @@ namespace AS60.Tests
             DataGridView calc = Find<DataGridView>(period, "dataGridViewCalcValue");
             Assert.Equal(new object[] { "2024/01/02 00:00:00", "50.0" }, new[] { calc.Rows[0].Cells[0].Value, calc.Rows[0].Cells[2].Value });
             Assert.Equal(new object[] { "2024/01/02 06:00:00", "60.0" }, new[] { calc.Rows[36].Cells[0].Value, calc.Rows[36].Cells[2].Value });
+            // ... and ends with its last record, 05:50 on the next day: one row for each of the 180 records.
+            Assert.Equal(180, calc.Rows.Count);
+            Assert.Equal(new object[] { "2024/01/03 05:50:00", "50.0" }, new[] { calc.Rows[179].Cells[0].Value, calc.Rows[179].Cells[2].Value });
 
             Control daily = DailyReportOfFirstDay();
             Assert.Equal(new[] { "06-22 60.0", "22-06 50.0" }, Display(daily));
@@ -147,6 +150,9 @@ namespace AS60.Tests
             Assert.Equal(new[] { "2024/01/02" }, Find<TabControl>(daily, "tabControlDate").TabPages.Cast<TabPage>().Select(p => p.Text));
             DataGridView dailyCalc = Find<DataGridView>(daily, "dataGridViewCalcValue");
             Assert.Equal(new object[] { "2024/01/02 06:00:00", "60.0" }, new[] { dailyCalc.Rows[0].Cells[0].Value, dailyCalc.Rows[0].Cells[2].Value });
+            // The day ends with the record before the next day's start (05:50): 144 rows.
+            Assert.Equal(144, dailyCalc.Rows.Count);
+            Assert.Equal("2024/01/03 05:50:00", dailyCalc.Rows[143].Cells[0].Value);
         }
 
         [Fact]
