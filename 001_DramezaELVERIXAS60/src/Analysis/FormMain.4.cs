@@ -1240,6 +1240,10 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 AllowDrop = false;
 
+                // As when graphs are closed, NoUpdate is set on every graph before the dialog
+                // changes the project; the graphs are rebuilt after OK and updated again otherwise.
+                _GraphList.ForEach(g => g.NoUpdate = true);
+
                 if (_Merge.ShowDialog() == DialogResult.OK)
                 {
                     AllowDrop = true;
@@ -1250,6 +1254,10 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     ResetGraphList();
 
                     SetGraphControl(false);
+                }
+                else
+                {
+                    _GraphList.ForEach(g => g.NoUpdate = false);
                 }
             }
             finally
