@@ -73,13 +73,13 @@ namespace AS60.Tests
 
         #region the user's side: stores, answers, clicks
 
-        /// <summary>NL-42 Lp store of one second (ten 100 ms records) with marker 1 on records 3 to 5.</summary>
-        private string Nl42Store(string name)
+        /// <summary>NL-42 Lp store of one second (ten 100 ms records) from 10:00:0(second) with marker 1 on records 3 to 5.</summary>
+        private string Nl42Store(string name, int second = 0)
         {
             string folder = Nl42Store(name, "100 ms", 10, "Off", 0);
             Write(Path.Combine(folder, "Auto_Lp", "NL_005_SLM_Lp _0012_0001.rnd"),
                 new[] { "No.,Date,LAF,LAeq,LAFmax,LAFmin,Ly,Over,Under,Purge,Marker1,Marker2" }
-                .Concat(Enumerable.Range(0, 10).Select(i => (i + 1) + ",2024/01/02 10:00:00." + i + ",6" + i + ".0,61.0,70.0,50.0,,,,,"
+                .Concat(Enumerable.Range(0, 10).Select(i => (i + 1) + ",2024/01/02 10:00:0" + second + "." + i + ",6" + i + ".0,61.0,70.0,50.0,,,,,"
                     + (i >= 2 && i <= 4 ? "1" : "") + ",")));
             return folder;
         }
@@ -271,6 +271,29 @@ namespace AS60.Tests
             // Marker 1 of every graph.
             Click("ToolStripMenuItemChangeMarkerAllGraph1");
             Assert.Equal(1, Project[1].Data.InformationData.InvalidList.Count);
+        }
+
+        [Fact]
+        public void MergeOfTwoStoresThatFollowEachOtherShowsTheMergedGraph()
+        {
+            Start();
+            Drop(Nl42Store("Auto_0001"));
+            Drop(Nl42Store("Auto_0002", 1));
+            _dialogAnswer = dialog =>
+            {
+                Find<ComboBox>(dialog, "comboBoxMerge1").SelectedIndex = 0;
+                Find<ComboBox>(dialog, "comboBoxMerge2").SelectedIndex = 0;
+                Find<Button>(dialog, "buttonOK").PerformClick();
+                return dialog.DialogResult;
+            };
+
+            Click("ToolStripMenuItemMerge");
+
+            Assert.True(_window.Visible);
+            GraphBase graph = Assert.Single(Graphs);
+            Assert.Equal(1, Project.Count);
+            Assert.Equal(new DateTime(2024, 1, 2, 10, 0, 2), Project[0].Data.InformationData.EndDate);
+            Assert.Equal(20, Find<Steema.TeeChart.TChart>(graph, "tChartGraph").Series[60].Count);
         }
 
         [Fact]
