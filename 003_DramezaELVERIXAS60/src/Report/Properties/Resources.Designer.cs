@@ -918,7 +918,7 @@ namespace Drameza.ELVERIX.AS60.Report.Properties {
         }
         
         /// <summary>
-        ///   集計結果をExcel形式に保存 のようにローカライズされた文字列を検索します。
+        ///   集計結果をExcel形式に保存 (*.xls)|*.xls のようにローカライズされた文字列を検索します。
         /// </summary>
         internal static string ReportExcelOut {
             get {
@@ -927,7 +927,7 @@ namespace Drameza.ELVERIX.AS60.Report.Properties {
         }
         
         /// <summary>
-        ///   CSV保存 のようにローカライズされた文字列を検索します。
+        ///   CSV保存 (*.csv)|*.csv のようにローカライズされた文字列を検索します。
         /// </summary>
         internal static string ReportTextOutCSV {
             get {
@@ -936,7 +936,7 @@ namespace Drameza.ELVERIX.AS60.Report.Properties {
         }
         
         /// <summary>
-        ///   TSV保存 のようにローカライズされた文字列を検索します。
+        ///   TSV保存 (*.tsv)|*.tsv のようにローカライズされた文字列を検索します。
         /// </summary>
         internal static string ReportTextOutTSV {
             get {
