@@ -373,7 +373,7 @@ namespace Drameza.ELVERIX.AS60.Report.Properties {
         }
         
         /// <summary>
-        ///   メモは {0} までの文字数でしか入力できません のようにローカライズされた文字列を検索します。
+        ///   メモ名は20文字までしか入力できません のようにローカライズされた文字列を検索します。
         /// </summary>
         internal static string MemoNameTooLong {
             get {
@@ -964,9 +964,7 @@ namespace Drameza.ELVERIX.AS60.Report.Properties {
         }
         
         /// <summary>
-        ///   Excelファイル名
-        ///{0} 
-        ///   のようにローカライズされた文字列を検索します。
+        ///   Excelファイルに出力しました。 のようにローカライズされた文字列を検索します。
         /// </summary>
         internal static string SaveExcelOutputMessage {
             get {
@@ -975,9 +973,7 @@ namespace Drameza.ELVERIX.AS60.Report.Properties {
         }
         
         /// <summary>
-        ///   テキスト出力先ファイル名：
-        ///{0}
-        ///   のようにローカライズされた文字列を検索します。
+        ///   テキストファイルに出力しました。 のようにローカライズされた文字列を検索します。
         /// </summary>
         internal static string SaveTextOutputMessage {
             get {
