@@ -211,6 +211,40 @@ namespace AS60.Tests
         }
 
         [Fact]
+        public void Nl43DailyReportGivesTheLdenOfItsMainChannel()
+        {
+            // An NL-43 store (Main on) whose Leq item holds one 10-minute record in each of three
+            // zones of the report day from 2024/01/02 06:00: LAeq 62 in the day (06-18), 58 in the
+            // evening (18-22) and 50 in the night (22-06).
+            string folder = Nl43Store("Auto_0043", "NL-43");
+            Write(Path.Combine(folder, "Auto_Lp_01", "NL_0009_SLM_Lp _0004_0001.rnd"),
+                "No.,Date,LAF,LAeq,LAFmax,LAFmin,LApeak,LAIeq,Over,Under,M1,M2,M3,M4",
+                "1,2024/01/02 10:00:00.0,60.0,61.0,65.0,55.0,80.0,63.0,,,,,,",
+                "2,2024/01/02 10:00:00.1,62.0,61.5,66.0,56.0,81.0,64.0,,,,,,");
+            Write(Path.Combine(folder, "Auto_Leq", "NL_0009_SLM_Leq_0004_0001.rnd"),
+                "No.,Date,Time,LAeq,LAE,LAFmax,LAFmin,L1,L2,L3,L4,L5,LApeak,LAIeq,LAeqmov,LAtm5,Over,Under",
+                "1,2024/01/02 10:00:00,00:10:00,62.0,89.8,72.0,52.0,67.0,65.0,62.0,59.0,57.0,87.0,64.0,62.5,69.0,,",
+                "2,2024/01/02 19:00:00,00:10:00,58.0,85.8,68.0,48.0,63.0,61.0,58.0,55.0,53.0,83.0,60.0,58.5,65.0,,",
+                "3,2024/01/02 23:00:00,00:10:00,50.0,77.8,60.0,40.0,55.0,53.0,50.0,47.0,45.0,75.0,52.0,50.5,57.0,,");
+            AS60ConversionProject p = Open(folder, ApplicationType.Report);
+            int leq = 1; // the store opens as its Lp item and its Leq item
+            ReportConfig config = AS60Config.Instance().ReportConfig;
+            config.TimeZoneTime[1] = 18;
+            config.TimeZoneTime[2] = 22;
+            config.TimeZoneValid[2] = Valid.ON;
+
+            // As the daily report's Display button tallies the chosen day.
+            DailyStatisticsData stat = new DailyStatisticsData();
+            stat.InformationData.Assign(p.ProjectList[leq].Data.InformationData);
+            stat.ReportDisplay.Assign(p.ProjectList[leq].Report.ReportDisplay);
+            stat.Execute(new DateTime(2024, 1, 2), new DateTime(2024, 1, 2), DataFile(p, leq));
+
+            // 10 lg((12 h * 10^6.2 + 4 h * 10^((58 + 5) / 10) + 8 h * 10^((50 + 10) / 10)) / 24 h) = 61.6.
+            Assert.Equal(TimeZoneTransmission.Lden, stat.TimeZoneData[0].LdenName);
+            Assert.Equal(61.6f, stat.TimeZoneData[0].Lden);
+        }
+
+        [Fact]
         public void OctaveBandLeqOverTheCursorRangeCombinesEachBand()
         {
             // NX-42RT Leq data: three 10-minute records with Z-weighted band levels.

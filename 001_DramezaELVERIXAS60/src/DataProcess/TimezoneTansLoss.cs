@@ -286,6 +286,11 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             {
                 dataKind = Common.GetDataKindIndex(information.MachineName, information.AttributeFreq, information.AttributeTime, DataDisplayKind.Leq);
             }
+            // The NL-43 and NX-43RT series tallies keep their zone values under their channel, as the
+            // vibration ones do (the overload without a channel reads Main); the other sound tallies keep
+            // them under none.
+            bool byChannel = information.MachineDisplay == MachineDisplayType.Vibration
+                || Common.IsNL43Series(information.MachineName) || Common.IsNX43RT63RT(information.MachineName);
             daily.Clear();
 
             //OptionValid　0:OFF 1:ON
@@ -309,7 +314,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 {
                     daily.Clear();
 
-                    if (information.MachineDisplay == MachineDisplayType.Vibration)
+                    if (byChannel)
                     {
                         // A missing value in any zone, whether enabled or not, gives
                         // float.MinValue for the whole day.
@@ -332,7 +337,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {
                         if (i == 0)
                         {
-                            if (information.MachineDisplay == MachineDisplayType.Vibration)
+                            if (byChannel)
                             {
                                 daily.Add(timeZoneList[i].GetCalcItems(dataKind, vIndex) / 10.0f, 0);
                             }
@@ -349,7 +354,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         }
                         else if (i == 1)
                         {
-                            if (information.MachineDisplay == MachineDisplayType.Vibration)
+                            if (byChannel)
                             {
                                 daily.Add((timeZoneList[i].GetCalcItems(dataKind, vIndex) + 5) / 10.0f, 0);
                             }
@@ -367,7 +372,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         }
                         else if (i == 2)
                         {
-                            if (information.MachineDisplay == MachineDisplayType.Vibration)
+                            if (byChannel)
                             {
                                 daily.Add((timeZoneList[i].GetCalcItems(dataKind, vIndex) + 10) / 10.0f, 0);
                             }
@@ -402,7 +407,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 {
                     daily.Clear();
 
-                    if (information.MachineDisplay == MachineDisplayType.Vibration)
+                    if (byChannel)
                     {
                         if (timeZoneList[i].GetCalcItems(dataKind, vIndex) == float.MinValue)
                         {
@@ -423,7 +428,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {
                         if (i == 0)
                         {
-                            if (information.MachineDisplay == MachineDisplayType.Vibration)
+                            if (byChannel)
                             {
                                 daily.Add(timeZoneList[i].GetCalcItems(dataKind, vIndex) / 10.0f, 0);
                             }
@@ -439,7 +444,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         }
                         else if (i == 1)
                         {
-                            if (information.MachineDisplay == MachineDisplayType.Vibration)
+                            if (byChannel)
                             {
                                 // +10 night weighting on the second zone.
                                 daily.Add((timeZoneList[i].GetCalcItems(dataKind, vIndex) + 10) / 10.0f, 0);
