@@ -373,7 +373,7 @@ namespace Drameza.ELVERIX.AS60.Report.Properties {
         }
         
         /// <summary>
-        ///   メモは {0} までの文字数でしか入力できません のようにローカライズされた文字列を検索します。
+        ///   メモ名は20文字までしか入力できません のようにローカライズされた文字列を検索します。
         /// </summary>
         internal static string MemoNameTooLong {
             get {
@@ -918,7 +918,7 @@ namespace Drameza.ELVERIX.AS60.Report.Properties {
         }
         
         /// <summary>
-        ///   集計結果をExcel形式に保存 のようにローカライズされた文字列を検索します。
+        ///   集計結果をExcel形式に保存 (*.xls)|*.xls のようにローカライズされた文字列を検索します。
         /// </summary>
         internal static string ReportExcelOut {
             get {
@@ -927,7 +927,7 @@ namespace Drameza.ELVERIX.AS60.Report.Properties {
         }
         
         /// <summary>
-        ///   CSV保存 のようにローカライズされた文字列を検索します。
+        ///   CSV保存 (*.csv)|*.csv のようにローカライズされた文字列を検索します。
         /// </summary>
         internal static string ReportTextOutCSV {
             get {
@@ -936,7 +936,7 @@ namespace Drameza.ELVERIX.AS60.Report.Properties {
         }
         
         /// <summary>
-        ///   TSV保存 のようにローカライズされた文字列を検索します。
+        ///   TSV保存 (*.tsv)|*.tsv のようにローカライズされた文字列を検索します。
         /// </summary>
         internal static string ReportTextOutTSV {
             get {
@@ -964,9 +964,7 @@ namespace Drameza.ELVERIX.AS60.Report.Properties {
         }
         
         /// <summary>
-        ///   Excelファイル名
-        ///{0} 
-        ///   のようにローカライズされた文字列を検索します。
+        ///   Excelファイルに出力しました。 のようにローカライズされた文字列を検索します。
         /// </summary>
         internal static string SaveExcelOutputMessage {
             get {
@@ -975,9 +973,7 @@ namespace Drameza.ELVERIX.AS60.Report.Properties {
         }
         
         /// <summary>
-        ///   テキスト出力先ファイル名：
-        ///{0}
-        ///   のようにローカライズされた文字列を検索します。
+        ///   テキストファイルに出力しました。 のようにローカライズされた文字列を検索します。
         /// </summary>
         internal static string SaveTextOutputMessage {
             get {
