@@ -297,6 +297,33 @@ namespace AS60.Tests
         }
 
         [Fact]
+        public void CancelledMergeDrawsEveryChartAgainWithItsHeader()
+        {
+            Start();
+            Drop(Nl42Store("Auto_0001"));
+            Drop(Nl42Store("Auto_0002", 1));
+            // A chart drawn while its graph is not under NoUpdate is drawn with its header.
+            HashSet<GraphBase> drawnWithHeader = new HashSet<GraphBase>();
+            foreach (GraphBase graph in Graphs)
+            {
+                Find<Steema.TeeChart.TChart>(graph, "tChartGraph").AfterDraw += (chart, canvas) =>
+                {
+                    if (!Field<bool>(graph, "_NoUpdate")) drawnWithHeader.Add(graph);
+                };
+            }
+            _dialogAnswer = dialog =>
+            {
+                drawnWithHeader.Clear();
+                return DialogResult.Cancel;
+            };
+
+            Click("ToolStripMenuItemMerge");
+
+            Assert.Equal(2, Graphs.Count);
+            Assert.Equal(Graphs.Count, drawnWithHeader.Count);
+        }
+
+        [Fact]
         public void MeasurementInfoDialogShowsTheStoreOfTheWindow()
         {
             Start();

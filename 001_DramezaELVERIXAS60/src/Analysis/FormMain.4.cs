@@ -1241,7 +1241,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 AllowDrop = false;
 
                 // As when graphs are closed, NoUpdate is set on every graph before the dialog
-                // changes the project; the graphs are rebuilt after OK and updated again otherwise.
+                // changes the project; the graphs are rebuilt after OK and updated again otherwise,
+                // their charts drawn again, as paints while the dialog was open left them bare.
                 _GraphList.ForEach(g => g.NoUpdate = true);
 
                 if (_Merge.ShowDialog() == DialogResult.OK)
@@ -1257,7 +1258,11 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 }
                 else
                 {
-                    _GraphList.ForEach(g => g.NoUpdate = false);
+                    _GraphList.ForEach(g =>
+                    {
+                        g.NoUpdate = false;
+                        Array.ForEach(g.Controls.Find("tChartGraph", true), c => c.Refresh());
+                    });
                 }
             }
             finally
