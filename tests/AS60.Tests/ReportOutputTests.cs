@@ -64,9 +64,7 @@ namespace AS60.Tests
 
         static object Private(object control, string name, params object[] args)
         {
-            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
-            FieldInfo field = control.GetType().GetField(name, flags);
-            return field != null ? field.GetValue(control) : control.GetType().GetMethod(name, flags).Invoke(control, args);
+            return control.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, args);
         }
 
         /// <summary>The period report of the store's whole range, as its Display button shows it.</summary>
@@ -116,7 +114,7 @@ namespace AS60.Tests
             UserControlPeriodReport period = Period();
             UserControlDispData disp = Find<UserControlDispData>(period, "userControlDispData");
             PrintData print = new PrintData();
-            print.SetPeriodData((PeriodStatistics)Private(period, "_PeriodStatistics"), _project, _project[0], disp.GetChart(0));
+            print.SetPeriodData(Field<PeriodStatistics>(period, "_PeriodStatistics"), _project, _project[0], disp.GetChart(0));
             print.PrintDocument.PrintPage += print.pdPeriod_CalcValue;
             PreviewPrintController preview = new PreviewPrintController();
             print.PrintDocument.PrintController = preview;
@@ -148,7 +146,7 @@ namespace AS60.Tests
             UserControlPeriodReport period = Period();
             UserControlDispData disp = Find<UserControlDispData>(period, "userControlDispData");
             ExcelOutput excel = new ExcelOutput();
-            excel.SetPeriodData((PeriodStatistics)Private(period, "_PeriodStatistics"), _project, _project[0], disp.GetChart(0));
+            excel.SetPeriodData(Field<PeriodStatistics>(period, "_PeriodStatistics"), _project, _project[0], disp.GetChart(0));
             string file = Path.Combine(_root, excel.MakeBookSheetFileName(OutputDataType.ExcelPeriodCalc));
             excel.CreateBookSheetCheck(file);
 
@@ -180,7 +178,7 @@ namespace AS60.Tests
         {
             UserControlDailyReport daily = Daily();
             ExcelOutput excel = new ExcelOutput();
-            excel.SetDailyData((DailyStatisticsData)Private(daily, "_DailyStatisticsData"), _project, _project[0],
+            excel.SetDailyData(Field<DailyStatisticsData>(daily, "_DailyStatisticsData"), _project, _project[0],
                 (Dictionary<int, TChart>)Private(daily, "CreateChartList", 1));
             string file = Path.Combine(_root, excel.MakeBookSheetFileName(OutputDataType.ExcelDailyAverage));
             excel.CreateBookSheetCheck(file);
@@ -217,7 +215,7 @@ namespace AS60.Tests
             UserControlPeriodReport period = Period();
             UserControlDispData disp = Find<UserControlDispData>(period, "userControlDispData");
             TextOutput text = new TextOutput();
-            text.SetPeriodData((PeriodStatistics)Private(period, "_PeriodStatistics"), _project, _project[0]);
+            text.SetPeriodData(Field<PeriodStatistics>(period, "_PeriodStatistics"), _project, _project[0]);
             string file = Path.Combine(_root, text.MakeTextFileName(OutputDataType.TextPeriodAverage, 0) + ".csv");
             text.CreateTextFileCheck(file);
 
@@ -241,7 +239,7 @@ namespace AS60.Tests
         {
             UserControlDailyReport daily = Daily();
             TextOutput text = new TextOutput();
-            text.SetDailyData((DailyStatisticsData)Private(daily, "_DailyStatisticsData"), _project, _project[0]);
+            text.SetDailyData(Field<DailyStatisticsData>(daily, "_DailyStatisticsData"), _project, _project[0]);
             string prefix = Path.Combine(_root, text.MakeTextFileName(OutputDataType.TextDailyCalc, 0));
             Dictionary<int, DataGridView> grids = (Dictionary<int, DataGridView>)Private(daily, "CreateDataGridViewList", GridDataType.Calc);
 
