@@ -120,7 +120,7 @@ namespace AS60.Tests
         private void Drop(params string[] paths)
         {
             DataObject data = new DataObject(DataFormats.FileDrop, paths);
-            Invoke("FormMain_DragDrop", new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            Private(_window, "FormMain_DragDrop", _window, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
             Application.DoEvents();
             Assert.Empty(_errors);
         }
@@ -130,11 +130,6 @@ namespace AS60.Tests
             Field<ToolStripMenuItem>(_window, menuItem).PerformClick();
             Application.DoEvents();
             Assert.Empty(_errors);
-        }
-
-        private void Invoke(string handler, EventArgs e)
-        {
-            typeof(FormMain).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_window, new object[] { _window, e });
         }
 
         private List<GraphBase> Graphs

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Drameza.ELVERIX.AS60;
@@ -61,11 +60,6 @@ namespace AS60.Tests
         }
 
         #region the report window
-
-        static object Private(object control, string name, params object[] args)
-        {
-            return control.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, args);
-        }
 
         /// <summary>The period report of the store's whole range, as its Display button shows it.</summary>
         UserControlPeriodReport Period()

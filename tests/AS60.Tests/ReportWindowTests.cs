@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Drameza.ELVERIX.AS60;
@@ -84,7 +83,7 @@ namespace AS60.Tests
         /// <summary>A click as Windows Forms raises it on the control.</summary>
         static void Click(Control control)
         {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+            Private(control, "OnClick", EventArgs.Empty);
             Application.DoEvents();
         }
 

@@ -223,6 +223,12 @@ namespace AS60.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
+        /// <summary>Calls an instance method that the type keeps to itself.</summary>
+        protected static object Private(object owner, string name, params object[] args)
+        {
+            return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+        }
+
         protected static double[] Y(Series s)
         {
             return Enumerable.Range(0, s.Count).Select(i => s.YValues[i]).ToArray();
