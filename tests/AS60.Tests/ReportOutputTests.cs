@@ -50,13 +50,8 @@ namespace AS60.Tests
                 "Lx1,L" + Percentile(0), "Lx2,L" + Percentile(1), "Lx3,L" + Percentile(2), "Lx4,L" + Percentile(3), "Lx5,L" + Percentile(4), "Ly,*");
             Write(Path.Combine(folder, "NL2_0000.rnd"), rows);
             _project.Add(folder);
-        }
-
-        public override void Dispose()
-        {
-            _form.Dispose();
-            _project.Cleanup();
-            base.Dispose();
+            _projects.Add(_project);
+            _forms.Add(_form);
         }
 
         #region the report window
