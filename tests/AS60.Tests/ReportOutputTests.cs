@@ -35,7 +35,7 @@ namespace AS60.Tests
         {
             AS60Config.Instance().CommonConfig.Init();
             // LAeq runs 50.0 ... 59.0 and again; the other levels follow it.
-            List<string> rows = new List<string> { "No.,Date,Time,Leq,SEL,Max,Min,Lx1,Lx2,Lx3,Lx4,Lx5,Ly,Over,Under,Pause" };
+            List<string> rows = new List<string>();
             for (int i = 0; i < 72; i++)
             {
                 double leq = 50 + i % 10;
@@ -43,13 +43,7 @@ namespace AS60.Tests
                     "{0},{1:yyyy/MM/dd HH:mm:ss},00:10:00,{2:0.0},{3:0.0},{4:0.0},{5:0.0},{6:0.0},{7:0.0},{8:0.0},{9:0.0},{10:0.0},,,,",
                     i + 1, T0.AddMinutes(10 * i), leq, leq + 27.8, leq + 10, leq - 10, leq + 5, leq + 3, leq, leq - 3, leq - 5));
             }
-            string folder = Folder("NL2DATA");
-            Write(Path.Combine(folder, "NL2DATA.RNH"),
-                "File name,NL2DATA", "File number,1", "Data number,72", "Frequency-weight,A", "Time-weight,F", "Time setting,10min",
-                "Start Time,2024/01/02 20:00:00", "Stop Time,2024/01/03 08:00:00",
-                "Lx1,L" + Percentile(0), "Lx2,L" + Percentile(1), "Lx3,L" + Percentile(2), "Lx4,L" + Percentile(3), "Lx5,L" + Percentile(4), "Ly,*");
-            Write(Path.Combine(folder, "NL2_0000.rnd"), rows);
-            _project.Add(folder);
+            _project.Add(Nl20Store("NL2DATA", T0, T0.AddHours(12), rows));
             _projects.Add(_project);
             _forms.Add(_form);
         }

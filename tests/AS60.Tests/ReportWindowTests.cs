@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using Drameza.ELVERIX.AS60;
 using Drameza.ELVERIX.AS60.DataProcess;
@@ -53,18 +52,12 @@ namespace AS60.Tests
         /// <summary>The NL-2x store opened and saved as a project, as the analysis window saves it.</summary>
         string SaveProject()
         {
-            string store = Folder("NL2DATA");
-            Write(Path.Combine(store, "NL2DATA.RNH"), new[] { "File name,NL2DATA", "File number,1", "Data number,180",
-                "Frequency-weight,A", "Time-weight,F", "Time setting,10min", "Start Time,2024/01/02 00:00:00", "Stop Time,2024/01/03 06:00:00" }
-                .Concat(Enumerable.Range(0, 5).Select(i => "Lx" + (i + 1) + ",L" + Percentile(i))).Concat(new[] { "Ly,*" }));
-            StringBuilder rnd = new StringBuilder("No.,Date,Time,Leq,SEL,Max,Min,Lx1,Lx2,Lx3,Lx4,Lx5,Ly,Over,Under,Pause\r\n");
-            for (int i = 0; i < 180; i++)
+            string store = Nl20Store("NL2DATA", Day, Day.AddHours(30), Enumerable.Range(0, 180).Select(i =>
             {
                 DateTime t = Day.AddMinutes(10 * i);
                 int leq = t.Hour >= 6 && t.Hour < 22 ? 60 : 50;
-                rnd.AppendFormat("{0},{1:yyyy/MM/dd HH:mm:ss},00:10:00,{2}.0,80.0,70.0,40.0,65.0,62.0,55.0,48.0,45.0,,,,\r\n", i + 1, t, leq);
-            }
-            File.WriteAllText(Path.Combine(store, "NL2_0000.rnd"), rnd.ToString(), Encoding.ASCII);
+                return string.Format("{0},{1:yyyy/MM/dd HH:mm:ss},00:10:00,{2}.0,80.0,70.0,40.0,65.0,62.0,55.0,48.0,45.0,,,,", i + 1, t, leq);
+            }));
 
             string projectFolder = Path.Combine(_root, "project");
             AS60ConversionProject project = new AS60ConversionProject(ApplicationType.Analysis);

@@ -89,20 +89,26 @@ namespace AS60.Tests
             return project;
         }
 
-        /// <summary>NL-2x viewer store: the header file named after its folder, data in "ABC_0000.rnd".</summary>
-        protected string Nl20Store(string name, params string[] rows)
+        /// <summary>NL-2x viewer store from start to stop: the header file named after its folder, data in "ABC_0000.rnd".</summary>
+        protected string Nl20Store(string name, DateTime start, DateTime stop, IEnumerable<string> rows)
         {
             string folder = Folder(name);
             Write(Path.Combine(folder, name + ".RNH"),
-                "File name," + name, "File number,1", "Data number," + rows.Length,
+                "File name," + name, "File number,1", "Data number," + rows.Count(),
                 "Frequency-weight,A", "Time-weight,F",
                 "Time setting,10min",
-                "Start Time,2024/01/02 10:00:00", "Stop Time,2024/01/02 10:20:00",
+                "Start Time," + Time(start), "Stop Time," + Time(stop),
                 "Lx1,L" + Percentile(0), "Lx2,L" + Percentile(1), "Lx3,L" + Percentile(2),
                 "Lx4,L" + Percentile(3), "Lx5,L" + Percentile(4), "Ly,*");
             Write(Path.Combine(folder, name.Substring(0, 3) + "_0000.rnd"),
                 new[] { "No.,Date,Time,Leq,SEL,Max,Min,Lx1,Lx2,Lx3,Lx4,Lx5,Ly,Over,Under,Pause" }.Concat(rows));
             return folder;
+        }
+
+        /// <summary>NL-2x store of the given rows, from 10:00 to 10:20.</summary>
+        protected string Nl20Store(string name, params string[] rows)
+        {
+            return Nl20Store(name, new DateTime(2024, 1, 2, 10, 0, 0), new DateTime(2024, 1, 2, 10, 20, 0), rows);
         }
 
         /// <summary>NL-2x store: two 10 min Leq records from 10:00.</summary>
