@@ -62,15 +62,7 @@ namespace AS60.Tests
         /// <summary>NL-43 store with its Main channel on: two 100 ms Lp records and one 10 min Leq record.</summary>
         private string Nl43Store()
         {
-            string folder = Nl43Store("Auto_0043", "NL-43");
-            Write(Path.Combine(folder, "Auto_Lp_01", "NL_0009_SLM_Lp _0004_0001.rnd"),
-                "No.,Date,LAF,LAeq,LAFmax,LAFmin,LApeak,LAIeq,Over,Under,M1,M2,M3,M4",
-                "1,2024/01/02 10:00:00.0,60.0,61.0,65.0,55.0,80.0,63.0,,,,,,",
-                "2,2024/01/02 10:00:00.1,62.0,61.5,66.0,56.0,81.0,64.0,,,,2,,");
-            Write(Path.Combine(folder, "Auto_Leq", "NL_0009_SLM_Leq_0004_0001.rnd"),
-                "No.,Date,Time,LAeq,LAE,LAFmax,LAFmin,L1,L2,L3,L4,L5,LApeak,LAIeq,LAeqmov,LAtm5,Over,Under",
-                "1,2024/01/02 10:00:00,00:10:00,50.0,77.8,70.0,40.0,60.0,55.0,50.0,45.0,41.0,85.0,52.0,50.5,57.0,O,");
-            return folder;
+            return Nl43MainStore("1,2024/01/02 10:00:00,00:10:00,50.0,77.8,70.0,40.0,60.0,55.0,50.0,45.0,41.0,85.0,52.0,50.5,57.0,O,");
         }
 
         /// <summary>NA-28 1/1 octave Auto2 store: one 10 min record; its Leq line holds Main 50.5 and the

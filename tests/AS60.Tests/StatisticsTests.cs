@@ -216,13 +216,7 @@ namespace AS60.Tests
             // An NL-43 store (Main on) whose Leq item holds one 10-minute record in each of three
             // zones of the report day from 2024/01/02 06:00: LAeq 62 in the day (06-18), 58 in the
             // evening (18-22) and 50 in the night (22-06).
-            string folder = Nl43Store("Auto_0043", "NL-43");
-            Write(Path.Combine(folder, "Auto_Lp_01", "NL_0009_SLM_Lp _0004_0001.rnd"),
-                "No.,Date,LAF,LAeq,LAFmax,LAFmin,LApeak,LAIeq,Over,Under,M1,M2,M3,M4",
-                "1,2024/01/02 10:00:00.0,60.0,61.0,65.0,55.0,80.0,63.0,,,,,,",
-                "2,2024/01/02 10:00:00.1,62.0,61.5,66.0,56.0,81.0,64.0,,,,,,");
-            Write(Path.Combine(folder, "Auto_Leq", "NL_0009_SLM_Leq_0004_0001.rnd"),
-                "No.,Date,Time,LAeq,LAE,LAFmax,LAFmin,L1,L2,L3,L4,L5,LApeak,LAIeq,LAeqmov,LAtm5,Over,Under",
+            string folder = Nl43MainStore(
                 "1,2024/01/02 10:00:00,00:10:00,62.0,89.8,72.0,52.0,67.0,65.0,62.0,59.0,57.0,87.0,64.0,62.5,69.0,,",
                 "2,2024/01/02 19:00:00,00:10:00,58.0,85.8,68.0,48.0,63.0,61.0,58.0,55.0,53.0,83.0,60.0,58.5,65.0,,",
                 "3,2024/01/02 23:00:00,00:10:00,50.0,77.8,60.0,40.0,55.0,53.0,50.0,47.0,45.0,75.0,52.0,50.5,57.0,,");
