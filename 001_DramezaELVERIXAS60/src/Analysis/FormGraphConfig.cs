@@ -1076,8 +1076,6 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 return;
             }
-
-            SetData();
         }
     }
 }
