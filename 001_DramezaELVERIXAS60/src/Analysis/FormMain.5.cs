@@ -107,8 +107,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     {
                         // This loop indexes _GraphList by project index. It relies on
                         // ResetGraphList having built one graph per project entry. That method
-                        // swallows any exception while it builds, so a failure there can leave
-                        // fewer graphs than entries.
+                        // passes on any exception while it builds, so a failure there ends this
+                        // block before the loop runs.
                         this._GraphList[i].SetSyncControlEnabled();
                     }
 
@@ -760,6 +760,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 }
                 catch
                 {
+                    throw;
                 }
             }
             finally
