@@ -742,6 +742,10 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // those count as items.
             if (this.listViewDiff.Items.Count != 0)
             {
+                if (this.listViewDiff.Items.Count - 1 < _SelectCursorOctaveIndex)
+                {
+                    this._SelectCursorOctaveIndex = 0;
+                }
                 this.listViewDiff.Items[this._SelectCursorOctaveIndex].Selected = true;
             }
         }
