@@ -523,8 +523,9 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
 				strClipboard = sb.ToString();
 				// Clipboard.SetText needs an STA thread and rejects an empty string with
-				// ArgumentNullException, so an empty list throws here.
-				Clipboard.SetText(strClipboard);
+				// ArgumentNullException, so an empty list is not copied.
+				if (strClipboard.Length > 0)
+					Clipboard.SetText(strClipboard);
 			}
 		}
 		#endregion
