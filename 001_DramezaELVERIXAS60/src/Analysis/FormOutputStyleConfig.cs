@@ -115,7 +115,10 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
 		private void SaveData()
 		{
-            AS60Config.Instance().CommonConfig.DateNotation = comboBoxDateFormat.SelectedItem.ToString();
+            if (comboBoxDateFormat.SelectedItem != null)
+            {
+                AS60Config.Instance().CommonConfig.DateNotation = comboBoxDateFormat.SelectedItem.ToString();
+            }
 			if (radioButtonCsvDot.Checked == true)
 			{
 				AS60Config.Instance().CommonConfig.BreakWord = BreakWord.Csv;
