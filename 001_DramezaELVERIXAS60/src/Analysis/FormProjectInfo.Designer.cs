@@ -17,6 +17,10 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                _AS60Project.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -158,7 +162,6 @@ namespace Drameza.ELVERIX.AS60.Analysis
             this.MinimizeBox = false;
             this.Name = "FormProjectInfo";
             this.Load += new System.EventHandler(this.FormProjectInfo_Load);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormProjectInfo_FormClosed);
             this.panel2.ResumeLayout(false);
             this.panel4.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewProject)).EndInit();

@@ -12,7 +12,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         #region メンバ変数
         /// <summary>
         /// Working copy of the project that this dialog edits. It is created in the constructor and
-        /// disposed when the form closes.
+        /// disposed with the form, after the caller has read it through AS60Project.
         /// </summary>
         private AS60ConversionProject _AS60Project;//ストアファイル
         #endregion
@@ -298,7 +298,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                         this._AS60Project.Delete(e.RowIndex);
                         FormInitialize();
                         // Keeps the selected graph index within the shorter list after a removal.
-                        if (this._AS60Project.SelectGraphIndex > this._AS60Project.Count)
+                        if (this._AS60Project.SelectGraphIndex >= this._AS60Project.Count)
                         {
                             this._AS60Project.SelectGraphIndex = this._AS60Project.Count - 1;
                         }
@@ -444,7 +444,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             // The last recording and the trailing add row cannot move down.
-            if (row >= this._AS60Project.Count - 1)
+            if (row < 0 || row >= this._AS60Project.Count - 1)
             {
                 return;
             }
@@ -593,18 +593,6 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 }
             }
             return false;
-        }
-
-        /// <summary>
-        /// 解析ファイルクローズ処理
-        /// </summary>
-        /// <param name="sender">イベント発行元</param>
-        /// <param name="e">イベント引数</param>
-        private void FormProjectInfo_FormClosed(object sender, FormClosedEventArgs e)
-        {
-            // The working copy is created by this form and is released here. For a modal dialog
-            // this runs before ShowDialog returns.
-            _AS60Project.Dispose();
         }
         #endregion
     }
