@@ -404,6 +404,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
         public virtual void Dispose()
         {
+            base.Dispose();
         }
 
         #endregion //public‰¼‘zƒƒ\ƒbƒh
