@@ -267,6 +267,9 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
         public void RangeCalcProgressDialogClose()
         {
+            // Each Calc adds DoRangeCalcEventHandler to the tally event before its run; it is
+            // removed here, so repeated runs do not stack it.
+            _AnalysisiStatisticsData.TallyEvent -= new TallyStatisticsData.TallyEventHandler(DoRangeCalcEventHandler);
             if (_ProgressDialogForm != null)
             {
                 // A new delegate for the same instance method compares equal, so this removes the

@@ -1351,6 +1351,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                                 MessageBoxButtons.OK,
                                                 MessageBoxIcon.Error);
                     }
+                    return;
                 }
             }
             finally
@@ -2218,6 +2219,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             DateTime prev;
             AS60ConversionItem cd = _AS60Project.CursorLocation(_GraphIndex, _VisibleCutDownType, _CursorPos, false);
+            if (cd == null) { return; }
             // When the data point at the cursor lies before the cursor, the cursor first moves
             // onto that point. Otherwise it moves to the point before it. Nothing happens before
             // the visible start.
@@ -2245,6 +2247,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         private void buttonCursorNext_Click(object sender, EventArgs e)
         {
             AS60ConversionItem cd = _AS60Project.CursorLocation(_GraphIndex, _VisibleCutDownType, _CursorPos, false);
+            if (cd == null) { return; }
             // Steps from the data point at the cursor, not from the raw cursor time. Nothing
             // happens past the visible end.
             DateTime next = _AS60Project.NextCursorLocation(_GraphIndex, cd.EventDateTime);

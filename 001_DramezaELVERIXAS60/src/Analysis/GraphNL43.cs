@@ -2858,8 +2858,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 catch (TallyDataException e)
                 {
                     // Only CalcError and Cancel show a message. Other TallyError values end
-                    // silently. Either way the result list below is rebuilt from the statistics
-                    // object as it then stands.
+                    // silently. Either way the result list below is left as it was.
                     if (e.TallyException == TallyError.CalcError)
                     {
                         MessageBox.Show(Resources.LpCalcError, CommonResource.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -2868,6 +2867,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     {
                         MessageBox.Show(CommonResource.StoreCancel, CommonResource.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
+                    return;
                 }
             }
             finally
