@@ -3890,6 +3890,10 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		private void buttonCursorPrev_Click(object sender, EventArgs e)
         {
             AS60ConversionItem CursorData = this._AS60Project.CursorLocation(this._GraphIndex, this._VisibleCutDownType, this._CursorPos, false);
+            if (CursorData == null)
+            {
+                return;
+            }
 
             DateTime moveTime;
             // CursorLocation snaps to a data point at or before the cursor. When that point is
@@ -3934,6 +3938,10 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		private void buttonCursorNext_Click(object sender, EventArgs e)
         {
             AS60ConversionItem CursorData = this._AS60Project.CursorLocation(this._GraphIndex, this._VisibleCutDownType, this._CursorPos, false);
+            if (CursorData == null)
+            {
+                return;
+            }
             // Stepping past the end of the displayed range is ignored.
             DateTime moveTime = this._AS60Project.NextCursorLocation(this._GraphIndex, CursorData.EventDateTime);
             if (moveTime > this._AS60Project[this._GraphIndex].Analysis.ReviewSelectEndDate)
