@@ -582,8 +582,14 @@ namespace Drameza.ELVERIX.AS60.Analysis
                             MessageBoxIcon.Error);
                     return;
                 }
-                catch (Exception)
+                catch (Exception err)
                 {
+                    MessageBox.Show(
+                        err.Message,
+                        CommonResource.ErrorTitle,
+                        MessageBoxButtons.OK,
+                        MessageBoxIcon.Error);
+                    return;
                 }
             }
             finally
