@@ -357,7 +357,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                         bar.Add(4.8, this._OctaveDataDelta.Items.GetCalcItems(kind, DataAdditionKind.POA), ColorInfo.Instance().OctPOAColor43);
                         count++;
                     }
-                    for (int i = 0; i < count; i++)
+                    for (int i = bar.Count - count; i < bar.Count; i++)
                     {
                         bar.SizeValues[i] = 1;
                     }
@@ -483,7 +483,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                         bar.Add(4, this._OctaveDataDelta.Items.GetCalcItems(kind, DataAdditionKind.POA), ColorInfo.Instance().OctPOAColor);
                         count++;
                     }
-                    for (int i = 0; i < count; i++)
+                    for (int i = bar.Count - count; i < bar.Count; i++)
                     {
                         bar.SizeValues[i] = 1;
                     }

@@ -373,7 +373,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 					barCount++;
 				}
 
-				for (int i = 0; i < barCount; i++)
+				for (int i = mainItem.Count - barCount; i < mainItem.Count; i++)
 				{
 					mainItem.SizeValues[i] = 1.0;
 				}

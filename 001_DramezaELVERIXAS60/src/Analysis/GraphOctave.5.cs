@@ -773,7 +773,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 					itemNum++;
 				}
 
-				for (Int32 index = 0; index < itemNum; index++)
+				for (Int32 index = mainSeries.Count - itemNum; index < mainSeries.Count; index++)
 				{
 					mainSeries.SizeValues[index] = 1d;
 				}
