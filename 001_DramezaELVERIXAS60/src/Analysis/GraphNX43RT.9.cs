@@ -454,7 +454,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 }
 
 
-                for (int idx = 0; idx < valueIndex; idx++)
+                for (int idx = barAll.Count - valueIndex; idx < barAll.Count; idx++)
                 {
                     barAll.SizeValues[idx] = 1;
                 }

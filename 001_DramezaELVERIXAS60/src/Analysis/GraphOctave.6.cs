@@ -236,7 +236,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     mainSeries.Add(4, _AnalysisiStatisticsData[0].GetCalcItems(kind, DataAdditionKind.POA), ColorInfo.Instance().OctPOAColor);	// ‚o
                     index++;
                 }
-                for (int i = 0; i < index; i++)
+                for (int i = mainSeries.Count - index; i < mainSeries.Count; i++)
                 {
                     mainSeries.SizeValues[i] = 1;
                 }
