@@ -69,8 +69,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     NumberFormatInfo nfi = ci.NumberFormat;
                     nfi.NumberDecimalSeparator = ".";
 
-                    // Both branches build the FirstList rows the same way; the machine type only
-                    // changes how the in-place update path below refreshes them.
+                    // Both branches build the FirstList rows the same way, as the in-place update
+                    // path below refreshes them.
                     if (_AS60Project[_GraphIndex].Data.InformationData.MachineName == MachineType.SXA1RT)
                     {
                         //XA-40ではLpを有効にしても以下の2項目でのみ値を表示する
@@ -240,19 +240,20 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     {
                         //XA-40ではLpを有効にしても以下の2項目でのみ値を表示する
                         // Main
-                        int listIndex = 0;
-                        // For this machine type only FirstList[0] is rewritten, and it is read
-                        // without a count check, so FirstList must hold at least one entry
-                        // whenever this path runs.
-                        dataKindBuf = GetKindCursor(_SortItemListCursor.FirstList[listIndex].Octave);
-                        if (_AS60Project[_GraphIndex].Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp && _SortItemListCursor.FirstList[listIndex].Octave == DataAdditionKind.Main)
+                        // Every FirstList entry is rewritten, matching the rows the rebuild
+                        // branch added.
+                        for (int listIndex = 0; listIndex < _SortItemListCursor.FirstList.Count; listIndex++)
                         {
-                            dataKindBuf = _SortItemListCursor.FirstList[listIndex].Index;
+                            dataKindBuf = GetKindCursor(_SortItemListCursor.FirstList[listIndex].Octave);
+                            if (_AS60Project[_GraphIndex].Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp && _SortItemListCursor.FirstList[listIndex].Octave == DataAdditionKind.Main)
+                            {
+                                dataKindBuf = _SortItemListCursor.FirstList[listIndex].Index;
+                            }
+                            ListViewItem lvItemBuf = this.listViewCursor.Items[itemIndex++];
+                            lvItemBuf.Text = StringAdapterDataKind.DataKindToListStr(dataKindBuf, _SortItemListCursor.FirstList[listIndex].Octave, _AS60Project[_GraphIndex].Data.InformationData.MeasurementMode);
+                            lvItemBuf.SubItems[1].Text = SelectGraphProc().CursorValueToString(_SortItemListCursor.FirstList[listIndex].Value);
+                            lvItemBuf.Tag = _SortItemListCursor.FirstList[listIndex].Octave;
                         }
-                        ListViewItem lvItemBuf = this.listViewCursor.Items[itemIndex++];
-                        lvItemBuf.Text = StringAdapterDataKind.DataKindToListStr(dataKindBuf, _SortItemListCursor.FirstList[listIndex].Octave, _AS60Project[_GraphIndex].Data.InformationData.MeasurementMode);
-                        lvItemBuf.SubItems[1].Text = SelectGraphProc().CursorValueToString(_SortItemListCursor.FirstList[listIndex].Value);
-                        lvItemBuf.Tag = _SortItemListCursor.FirstList[listIndex].Octave;
                     }
                     else
                     {
