@@ -166,11 +166,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 for (int i = 0; i < _SortItemListCalc.MainList.Count; i++)
                 {
-                    // The label's data kind is looked up from _SortItemListCursor at the calc
-                    // list's index. The cursor list must therefore hold at least as many entries
-                    // as the calc list, in the same band order. The same rule applies to every
-                    // list below.
-                    iDataKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, _SortItemListCursor.MainList[i].Octave);
+                    iDataKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, _SortItemListCalc.MainList[i].Octave);
 
                     s = StringAdapterDataKind.DataKindToOutputStr(iDataKind, _SortItemListCalc.MainList[i].Octave, _CalcLN)+ '\t' + SelectGraphProc().CursorValueToString(_SortItemListCalc.MainList[i].Value);
                     lstString.Add(s);
@@ -182,7 +178,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 for (int i = 0; i < _SortItemListCalc.Sub1List.Count; i++)
                 {
-                    iDataKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, _SortItemListCursor.Sub1List[i].Octave);
+                    iDataKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, _SortItemListCalc.Sub1List[i].Octave);
 
                     s = StringAdapterDataKind.DataKindToOutputStr(iDataKind, _SortItemListCalc.Sub1List[i].Octave, _CalcLN) + '\t' + SelectGraphProc().CursorValueToString(_SortItemListCalc.Sub1List[i].Value);
                     lstString.Add(s);
@@ -194,7 +190,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 for (int i = 0; i < _SortItemListCalc.Sub2List.Count; i++)
                 {
-                    iDataKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, _SortItemListCursor.Sub2List[i].Octave);
+                    iDataKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, _SortItemListCalc.Sub2List[i].Octave);
 
                     s = StringAdapterDataKind.DataKindToOutputStr(iDataKind, _SortItemListCalc.Sub2List[i].Octave, _CalcLN) + '\t' + SelectGraphProc().CursorValueToString(_SortItemListCalc.Sub2List[i].Value);
                     lstString.Add(s);
@@ -206,7 +202,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 for (int i = 0; i < _SortItemListCalc.Sub3List.Count; i++)
                 {
-                    iDataKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, _SortItemListCursor.Sub3List[i].Octave);
+                    iDataKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, _SortItemListCalc.Sub3List[i].Octave);
 
                     s = StringAdapterDataKind.DataKindToOutputStr(iDataKind, _SortItemListCalc.Sub3List[i].Octave, _CalcLN) + '\t' + SelectGraphProc().CursorValueToString(_SortItemListCalc.Sub3List[i].Value);
                     lstString.Add(s);
@@ -218,7 +214,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 for (int i = 0; i < _SortItemListCalc.PoaList.Count; i++)
                 {
-                    iDataKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, _SortItemListCursor.PoaList[i].Octave);
+                    iDataKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, _SortItemListCalc.PoaList[i].Octave);
 
                     s = StringAdapterDataKind.DataKindToOutputStr(iDataKind, _SortItemListCalc.PoaList[i].Octave, _CalcLN) + '\t' + SelectGraphProc().CursorValueToString(_SortItemListCalc.PoaList[i].Value);
                     lstString.Add(s);
@@ -251,7 +247,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                         lstString.Add(s);
                     }
 
-                    iDataKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, _SortItemListCursor.Rt1List[i].Octave);
+                    iDataKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, _SortItemListCalc.Rt1List[i].Octave);
 
                     s = StringAdapterDataKind.DataKindToOutputStr(iDataKind, _SortItemListCalc.Rt1List[i].Octave, _CalcLN) + '\t' + SelectGraphProc().CursorValueToString(_SortItemListCalc.Rt1List[i].Value);
                     lstString.Add(s);
@@ -285,7 +281,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                         lstString.Add(s);
                     }
 
-                    iDataKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, _SortItemListCursor.Rt2List[i].Octave);
+                    iDataKind = GetDataKindIndexLeq(_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, _SortItemListCalc.Rt2List[i].Octave);
 
                     s = StringAdapterDataKind.DataKindToOutputStr(iDataKind, _SortItemListCalc.Rt2List[i].Octave, _CalcLN) + '\t' + SelectGraphProc().CursorValueToString(_SortItemListCalc.Rt2List[i].Value);
                     lstString.Add(s);

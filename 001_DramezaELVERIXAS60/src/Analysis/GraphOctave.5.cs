@@ -392,7 +392,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			for (Int32 index = 0; index < _SortItemListCalc.FirstList.Count; index++)
 			{
 				DataKind kind = GetDataKindIndexLeq(
-					_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, _SortItemListCursor.FirstList[index].Octave);
+					_AS60Project[_GraphIndex].Analysis.OctaveCalculationKind, _SortItemListCalc.FirstList[index].Octave);
 
 				treamString = StringAdapterDataKind.DataKindToOutputStr(kind, _SortItemListCalc.FirstList[index].Octave, _CalcLN) + '\t'
 					+ SelectGraphProc().CursorValueToString(_SortItemListCalc.FirstList[index].Value);
