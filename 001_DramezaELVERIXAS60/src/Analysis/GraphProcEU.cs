@@ -158,7 +158,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                         {
                             break;
                         }
-                        myFastLine = (FastLine)(chart.Series[ch]);
+                        myFastLine = (FastLine)(chart.Series[ch + count]);
 
                         if (ci.Value == float.MinValue)
                         {
