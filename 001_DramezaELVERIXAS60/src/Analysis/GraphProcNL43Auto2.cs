@@ -204,6 +204,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 {
                     FastLine s = new FastLine(chart.Chart);
                     s.LinePen.Width = 1;
+                    s.DefaultNullValue = float.MinValue;
                     s.TreatNulls = TreatNullsStyle.DontPaint;
                     (s as FastLine).Stairs = true;
                     s.XValues.DateTime = true;

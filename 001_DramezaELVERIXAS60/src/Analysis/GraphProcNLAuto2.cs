@@ -42,6 +42,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 serie.LinePen.Width = 1;
                 // Missing points leave a gap. Stairs holds each value flat until the next point,
                 // so each reading spans its interval.
+                serie.DefaultNullValue = float.MinValue;
                 serie.TreatNulls = TreatNullsStyle.DontPaint;
                 serie.Stairs = true;
                 serie.XValues.DateTime = true;

@@ -316,6 +316,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                         // エラー
                         FastLine Series = new FastLine(chart.Chart);
                         Series.LinePen.Width = 1;
+                        Series.DefaultNullValue = float.MinValue;
                         Series.TreatNulls = TreatNullsStyle.DontPaint;
                         Series.Stairs = true;
                         Series.XValues.DateTime = true;
@@ -334,6 +335,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                         {
                             FastLine Series = new FastLine(chart.Chart);
                             Series.LinePen.Width = 1;
+                            Series.DefaultNullValue = float.MinValue;
                             Series.TreatNulls = TreatNullsStyle.DontPaint;
                             Series.Stairs = true;
                             Series.XValues.DateTime = true;
@@ -346,6 +348,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                         {
                             FastLine Series = new FastLine(chart.Chart);
                             Series.LinePen.Width = 1;
+                            Series.DefaultNullValue = float.MinValue;
                             Series.TreatNulls = TreatNullsStyle.DontPaint;
                             Series.Stairs = true;
                             Series.XValues.DateTime = true;
@@ -358,6 +361,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                         {
                             FastLine Series = new FastLine(chart.Chart);
                             Series.LinePen.Width = 1;
+                            Series.DefaultNullValue = float.MinValue;
                             Series.TreatNulls = TreatNullsStyle.DontPaint;
                             Series.Stairs = true;
                             Series.XValues.DateTime = true;
@@ -370,6 +374,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                         {
                             FastLine Series = new FastLine(chart.Chart);
                             Series.LinePen.Width = 1;
+                            Series.DefaultNullValue = float.MinValue;
                             Series.TreatNulls = TreatNullsStyle.DontPaint;
                             Series.Stairs = true;
                             Series.XValues.DateTime = true;
@@ -389,6 +394,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                             //
                             FastLine SeriesBand = new FastLine(chart.Chart);
                             SeriesBand.LinePen.Width = 1;
+                            SeriesBand.DefaultNullValue = float.MinValue;
                             SeriesBand.TreatNulls = TreatNullsStyle.DontPaint;
                             SeriesBand.Stairs = true;
                             SeriesBand.XValues.DateTime = true;
@@ -407,6 +413,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                     //
                                     FastLine SeriesBand1 = new FastLine(chart.Chart);
                                     SeriesBand1.LinePen.Width = 1;
+                                    SeriesBand1.DefaultNullValue = float.MinValue;
                                     SeriesBand1.TreatNulls = TreatNullsStyle.DontPaint;
                                     SeriesBand1.Stairs = true;
                                     SeriesBand1.XValues.DateTime = true;
@@ -425,6 +432,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                         //
                                         FastLine SeriesBand2 = new FastLine(chart.Chart);
                                         SeriesBand2.LinePen.Width = 1;
+                                        SeriesBand2.DefaultNullValue = float.MinValue;
                                         SeriesBand2.TreatNulls = TreatNullsStyle.DontPaint;
                                         SeriesBand2.Stairs = true;
                                         SeriesBand2.XValues.DateTime = true;
@@ -444,6 +452,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                     //
                                     FastLine SeriesBand1 = new FastLine(chart.Chart);
                                     SeriesBand1.LinePen.Width = 1;
+                                    SeriesBand1.DefaultNullValue = float.MinValue;
                                     SeriesBand1.TreatNulls = TreatNullsStyle.DontPaint;
                                     SeriesBand1.Stairs = true;
                                     SeriesBand1.XValues.DateTime = true;
@@ -462,6 +471,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                         //
                                         FastLine SeriesBand2 = new FastLine(chart.Chart);
                                         SeriesBand2.LinePen.Width = 1;
+                                        SeriesBand2.DefaultNullValue = float.MinValue;
                                         SeriesBand2.TreatNulls = TreatNullsStyle.DontPaint;
                                         SeriesBand2.Stairs = true;
                                         SeriesBand2.XValues.DateTime = true;
@@ -480,6 +490,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                     //
                                     FastLine SeriesBand1 = new FastLine(chart.Chart);
                                     SeriesBand1.LinePen.Width = 1;
+                                    SeriesBand1.DefaultNullValue = float.MinValue;
                                     SeriesBand1.TreatNulls = TreatNullsStyle.DontPaint;
                                     SeriesBand1.Stairs = true;
                                     SeriesBand1.XValues.DateTime = true;
@@ -497,6 +508,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                     //
                                     FastLine SeriesBand2 = new FastLine(chart.Chart);
                                     SeriesBand2.LinePen.Width = 1;
+                                    SeriesBand2.DefaultNullValue = float.MinValue;
                                     SeriesBand2.TreatNulls = TreatNullsStyle.DontPaint;
                                     SeriesBand2.Stairs = true;
                                     SeriesBand2.XValues.DateTime = true;

@@ -39,6 +39,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 FastLine fL = new FastLine(chart.Chart);
                 fL.LinePen.Width = 1; //線の太さ
+                fL.DefaultNullValue = float.MinValue;
                 fL.TreatNulls = TreatNullsStyle.DoNotPaint;
                 fL.Stairs = true;
                 fL.XValues.DateTime = true;

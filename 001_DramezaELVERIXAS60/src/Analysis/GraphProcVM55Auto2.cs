@@ -174,6 +174,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 FastLine fl = new FastLine(chart.Chart);
 
                 fl.LinePen.Width = 1;
+                fl.DefaultNullValue = float.MinValue;
                 fl.TreatNulls = TreatNullsStyle.DontPaint;
                 fl.Stairs = true;
                 fl.XValues.DateTime = true;
