@@ -2658,11 +2658,13 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     {
                         MessageBox.Show(Drameza.ELVERIX.AS60.Analysis.Properties.Resources.LpCalcError, CommonResource.ErrorTitle,
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
                     else if (ex.TallyException == TallyError.Cancel)
                     {
                         MessageBox.Show(CommonResource.StoreCancel, CommonResource.ErrorTitle,
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
                 }
             }
@@ -2672,9 +2674,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 Cursor.Current = current;
             }
 
-            // The flag is set and the list rebuilt even after an error or a cancel, using whatever
-            // the statistics object then holds. DrawCalcRange then moves shape 124 to the
-            // calculated range.
+            // A calculation error or a cancel returns above, so no stale result is shown.
+            // DrawCalcRange then moves shape 124 to the calculated range.
             _CalcAlready = true;
             AS60Config.Instance().CommonConfig.LN.CopyTo(_CalcLN);
             DisplayCalcList();

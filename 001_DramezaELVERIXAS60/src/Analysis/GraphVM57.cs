@@ -2363,10 +2363,12 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     if (exc.TallyException == TallyError.CalcError)
                     {
                         MessageBox.Show(Properties.Resources.LpCalcError, CommonResource.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
                     else if (exc.TallyException == TallyError.Cancel)
                     {
                         MessageBox.Show(CommonResource.StoreCancel, CommonResource.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
                 }
             }
