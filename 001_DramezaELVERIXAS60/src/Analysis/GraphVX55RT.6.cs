@@ -329,6 +329,9 @@ namespace Drameza.ELVERIX.AS60.Analysis {
 			if (IsValidCh(_GraphIndex, ch, dispCh)) {
 				AS60ConversionItem item =
 					_AS60Project.CursorLocation(_GraphIndex, _VisibleCutDownType, _CursorPos, false);
+				if (item == null) {
+					return retVal;
+				}
 				foreach (AS60ConversionItems items in item.CalcItems) {
 					if (items.Addition == dak) {
 						retVal = items.Value;
