@@ -458,8 +458,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 {
                     _SelCh = _AS60Project[_GraphIndex].Analysis.OctaveCursorCh;
                 }
-                DrawCursorInfo(_SelectRangeStart);
-                DrawCursorGraphList(_SelectRangeStart);
+                DrawCursorInfo(_CursorPos);
+                DrawCursorGraphList(_CursorPos);
                 VibrationChannel c = Common.dak2VCh(SelCh);
                 // If the previously selected band's channel is no longer valid or shown, the same
                 // band on another shown channel is chosen.

@@ -409,8 +409,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 }
 
                 //カーソルグラフ再表示
-                DrawCursorInfo(_SelectRangeStart);
-                DrawCursorGraphList(_SelectRangeStart);
+                DrawCursorInfo(_CursorPos);
+                DrawCursorGraphList(_CursorPos);
 
                 // The channel of the band that was selected before the dialog decides whether a
                 // replacement is needed.
