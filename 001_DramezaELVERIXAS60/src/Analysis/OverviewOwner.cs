@@ -438,8 +438,13 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// </param>
         private void tChartAll_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            // Series[4] is the selection Shape made by InitSelectRange, and this handler has no
-            // _Initalize check, so DrawChart must have run before the first press.
+            // Series[4] is the selection Shape made by InitSelectRange, so nothing is done until
+            // GraphIndex has been set and DrawChart has run.
+            if (!this._Initalize)
+            {
+                return;
+            }
+
             Steema.TeeChart.Styles.Shape shape = (Steema.TeeChart.Styles.Shape)this.tChartAll.Series[4];
             double xValue = this.tChartAll.Chart[0].XScreenToValue(e.X);
 
@@ -811,7 +816,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // TeeChart can ask for labels while the index is past the end of the project list, so
             // nothing is formatted then.
-            if(this._GraphIndex < this._AS60Project.Count)
+            if((this._AS60Project != null) && (this._GraphIndex < this._AS60Project.Count))
             {
                 // DA40Viewer data in an engineering unit other than dB gets exponent labels on the
                 // left axis. For example 0.00123 becomes "1.23e-003", padded to 10 characters.
