@@ -155,7 +155,7 @@ namespace Drameza.ELVERIX.AS60.Analysis {
 					//終端
 					if (project[graphIndex].Data.CutDown[cIndex].Count != 0) {
 						AS60ConversionItem LastData = project[graphIndex].Data.LastData(cIndex);
-						Series1.Add(LastData.EventDateTime, LastData.GetCalcItems(project[graphIndex].Data.CalcFirst));
+						Series1.Add(LastData.EventDateTime, LastData.GetCalcItems(project[graphIndex].Data.CalcFirst, DataAdditionKind.Main));
 					}
 				} else {
 					for (int Loop = 0; Loop < project[graphIndex].Data.CutDown[cIndex].Count; Loop++) {
