@@ -42,11 +42,11 @@ namespace Drameza.ELVERIX.AS60.CLCalculation
         public virtual void Add(double data, int tag)
         {
             //最大
-            if (_maxValue < data || _number == 0)
+            if (_maxValue < data || _minValue == System.Double.MaxValue)
             {
-                // The _number == 0 test makes the first value both max and min, so the initial 0
-                // cannot stand as the max of all-negative data. It must run before _number is
-                // incremented below.
+                // The sentinel test makes the first value both max and min, so the initial 0
+                // cannot stand as the max of all-negative data. It must run before _minValue is
+                // updated below.
                 _maxValue = data;
                 _maxTag = tag;
             }
@@ -252,9 +252,9 @@ namespace Drameza.ELVERIX.AS60.CLCalculation
         public override void Add(double data, int tag)
         {
             //最大
-            if (_pMaxValue < data || _number == 0)
+            if (_pMaxValue < data || _pMinValue == System.Double.MaxValue)
             {
-                // This must run before base.Add, which increments _number. Otherwise the
+                // This must run before _pMinValue is updated below. Otherwise the
                 // first-value test here would never be true.
                 _pMaxValue = data;
                 _pMaxTag = tag;
