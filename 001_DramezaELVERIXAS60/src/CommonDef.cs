@@ -174,7 +174,7 @@ namespace Drameza.ELVERIX.AS60
         /// <returns>画像</returns>
         public static Bitmap CaptureControl(TChart chart ,bool lineDisable)
         {
-            ColorLine _CR = new ColorLine(chart.Chart);
+            ColorLine _CR = null;
 
             if (lineDisable)
             {
