@@ -1399,7 +1399,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 {
                     p_currentEnd = _EndDate;
                 }
-                if (_OverDataList[0][idx].StartDate >= StartDate
+                if (_OverDataList[0][idx].StartDate >= startDate
                     && p_currentEnd <= p_endDate)
                 {
                     invalidFlag = false;
@@ -1419,7 +1419,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 }
                 else
                 {
-                    return true;
+                    continue;
                 }
             }
             return false;
@@ -1437,7 +1437,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             // given.
             for (int idx = 0; idx < _UnderDataList[0].Count; idx++)
             {
-                if (_UnderDataList[0][idx].StartDate >= StartDate
+                if (_UnderDataList[0][idx].StartDate >= startDate
                     && _UnderDataList[0][idx].EndDate <= endDate)
                 {
                     int idy;
@@ -1497,7 +1497,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         {
                             p_currentEnd = _EndDate;
                         }
-                        if (_OverDataList[i][idx].StartDate >= StartDate
+                        if (_OverDataList[i][idx].StartDate >= startDate
                             && p_currentEnd <= p_endDate)
                         {
                             invalidFlag = false;
@@ -1517,7 +1517,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         }
                         else
                         {
-                            return true;
+                            continue;
                         }
                     }
                 }
@@ -1544,7 +1544,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 {
                     for (idx = 0; idx < _UnderDataList[i].Count; idx++)
                     {
-                        if (_UnderDataList[i][idx].StartDate >= StartDate
+                        if (_UnderDataList[i][idx].StartDate >= startDate
                             && _UnderDataList[i][idx].EndDate <= endDate)
                         {
                             invalidFlag = false;
@@ -1607,7 +1607,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         {
                             p_currentEnd = _EndDate;
                         }
-                        if (_OverDataList[i][idx].StartDate >= StartDate
+                        if (_OverDataList[i][idx].StartDate >= startDate
                             && p_currentEnd <= p_endDate)
                         {
                             invalidFlag = false;
@@ -1627,7 +1627,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         }
                         else
                         {
-                            return true;
+                            continue;
                         }
                     }
                 }
@@ -1655,7 +1655,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 {
                     for (idx = 0; idx < _UnderDataList[i].Count; idx++)
                     {
-                        if (_UnderDataList[i][idx].StartDate >= StartDate
+                        if (_UnderDataList[i][idx].StartDate >= startDate
                             && _UnderDataList[i][idx].EndDate <= endDate)
                         {
                             invalidFlag = false;
@@ -1711,7 +1711,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         {
                             p_currentEnd = _EndDate;
                         }
-                        if (_OverDataList[i][idx].StartDate >= StartDate
+                        if (_OverDataList[i][idx].StartDate >= startDate
                             && p_currentEnd <= p_endDate)
                         {
                             invalidFlag = false;
@@ -1731,7 +1731,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         }
                         else
                         {
-                            return true;
+                            continue;
                         }
                     }
                 }
