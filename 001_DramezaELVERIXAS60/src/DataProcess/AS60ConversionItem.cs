@@ -250,6 +250,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 num = 2;
             else if ((channel & SoundChannelRT.Sub3) == SoundChannelRT.Sub3)
                 num = 3;
+            else if ((channel & SoundChannelRT.Band) == SoundChannelRT.Band)
+                num = 4;
             else
                 return false;
             if ((_Supplement[num] & DataSup.Under) != DataSup.Under) return false;
