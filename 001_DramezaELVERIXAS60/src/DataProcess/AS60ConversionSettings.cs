@@ -220,9 +220,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             {
                 return _Items.Where(SelectData => SelectData.Octave == ADataAdditionKind[0] || SelectData.Octave == ADataAdditionKind[1]);
             }
-            // ADataAdditionKind must hold at least one entry here. If no requested axis is valid,
-            // indexing [0] throws ArgumentOutOfRangeException.
-            return _Items.Where(SelectData => SelectData.Octave == ADataAdditionKind[0]);
+            // ADataAdditionKind holds at most one entry here. If no requested axis is valid,
+            // no items are returned.
+            return _Items.Where(SelectData => ADataAdditionKind.Contains(SelectData.Octave));
         }
 
         /// <summary>
@@ -286,8 +286,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 return _Items.Where(SelectData => SelectData.Octave == ADataAdditionKind[0] || SelectData.Octave == ADataAdditionKind[1]);
             }
             // With one dak per call, at most the matching axis adds a kind. If dak names an axis
-            // that is not requested or not valid, the list is empty and [0] throws.
-            return _Items.Where(SelectData => SelectData.Octave == ADataAdditionKind[0]);
+            // that is not requested or not valid, the list is empty and no items are returned.
+            return _Items.Where(SelectData => ADataAdditionKind.Contains(SelectData.Octave));
         }
 
         /// <summary>
