@@ -152,6 +152,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             _SeekPos = 12;
             _binWriter.BaseStream.Seek(_SeekPos, SeekOrigin.Begin);
             _binWriter.Write((UInt32)mergeDataCount);
+            _binWriter.BaseStream.Seek(0, SeekOrigin.End);
 
         }
         #endregion
