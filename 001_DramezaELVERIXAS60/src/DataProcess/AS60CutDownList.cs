@@ -127,8 +127,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             // checked.
             conversionWriteFile.SaveToFile(fileFullName, value, dataItem.Count, _Items.Count);
 
-            // Exceptions while writing records are swallowed. The caller gets no error, and the
-            // file may hold fewer records than its header states.
+            // Exceptions while writing records close the file and are passed on to the caller.
+            // The file may then hold fewer records than its header states.
             try
             {
                 for (m = 0; m < this._Items.Count; m++)
@@ -139,6 +139,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
              }
             catch
             {
+                conversionWriteFile.Close();
+                throw;
             }
         }
         #endregion
