@@ -140,14 +140,15 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                     Ts = endDate - _Items.InformationData.StartDate;                     //差分を取る
                     pos = (long)(Ts.TotalMilliseconds / interval);                       //割って位置を求める
-                    // dt is reassigned here from endDate. It becomes the interval boundary at or
-                    // before endDate, and this value, not the one derived from startDate, sets
-                    // Count and the lower bound of the row filter below.
+                    // dt is reassigned here from endDate to the interval boundary at or before
+                    // endDate, and then set back to startDt, the value derived from startDate,
+                    // which sets Count and the lower bound of the row filter below.
                     dt = Common.AddDateTimeSampling(_Items.InformationData.MachineName,
                                 _Items.InformationData.StartDate,
                                 pos * interval);                                       //最初の位置
                     EndDate = Common.AddDateTimeSampling(_Items.InformationData.MachineName,
                                 dt, _Items.InformationData.GetTimeSetting);                   //ウェイト時間を加える
+                    dt = startDt;
 
                 }
                 else if (_Items.InformationData.MeasurementMode == StoreMeasurementMode.LXS)
@@ -449,14 +450,15 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                     Ts = endDate - _Items.InformationData.StartDate;                     //差分を取る
                     pos = (long)(Ts.TotalMilliseconds / interval);                       //割って位置を求める
-                    // dt is reassigned here from endDate. It becomes the interval boundary at or
-                    // before endDate, and this value sets Count and the lower bound of the row
-                    // filter below.
+                    // dt is reassigned here from endDate to the interval boundary at or before
+                    // endDate, and then set back to startDt, the value derived from startDate,
+                    // which sets Count and the lower bound of the row filter below.
                     dt = Common.AddDateTimeSampling(_Items.InformationData.MachineName,
                                 _Items.InformationData.StartDate,
                                 pos * interval);                                       //最初の位置
                     EndDate = Common.AddDateTimeSampling(_Items.InformationData.MachineName,
                                 dt, _Items.InformationData.GetTimeSetting);                   //ウェイト時間を加える
+                    dt = startDt;
 
                 }
                 else if (_Items.InformationData.MeasurementMode == StoreMeasurementMode.LXS)
@@ -795,14 +797,15 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                     Ts = endDate - _Items.InformationData.StartDate;                     //差分を取る
                     pos = (long)(Ts.TotalMilliseconds / interval);                       //割って位置を求める
-                    // dt is reassigned here from endDate. It becomes the interval boundary at or
-                    // before endDate, and this value sets Count and the lower bound of the row
-                    // filter below.
+                    // dt is reassigned here from endDate to the interval boundary at or before
+                    // endDate, and then set back to startDt, the value derived from startDate,
+                    // which sets Count and the lower bound of the row filter below.
                     dt = Common.AddDateTimeSampling(_Items.InformationData.MachineName,
                                 _Items.InformationData.StartDate,
                                 pos * interval);                                       //最初の位置
                     EndDate = Common.AddDateTimeSampling(_Items.InformationData.MachineName,
                                 dt, _Items.InformationData.GetTimeSetting);                   //ウェイト時間を加える
+                    dt = startDt;
 
                 }
                 else if (_Items.InformationData.MeasurementMode == StoreMeasurementMode.LXS)
@@ -1276,8 +1279,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
 		/// <summary>
 		/// NX43RT layout. Leq data gets channel columns grouped as in the NL43 layout, plus a fifth
-		/// group for POA and the RT1/RT2 bands. Other data gets one block per record. Exceptions do
-		/// not leave this method.
+		/// group for POA and the RT1/RT2 bands. Other data gets one block per record. Exceptions are
+		/// written to debug output and passed on to the caller.
 		/// </summary>
 		public void OutputNX43RTDataFile(DateTime startDate, DateTime endDate,string loadfileName,string fileName,float[] dispLN)
 		{
@@ -1348,14 +1351,15 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                     Ts = endDate - _Items.InformationData.StartDate;                     //差分を取る
                     pos = (long)(Ts.TotalMilliseconds / interval);                       //割って位置を求める
-                    // dt is reassigned here from endDate. It becomes the interval boundary at or
-                    // before endDate, and this value sets Count and the lower bound of the row
-                    // filter below.
+                    // dt is reassigned here from endDate to the interval boundary at or before
+                    // endDate, and then set back to startDt, the value derived from startDate,
+                    // which sets Count and the lower bound of the row filter below.
                     dt = Common.AddDateTimeSampling(_Items.InformationData.MachineName,
                                 _Items.InformationData.StartDate,
                                 pos * interval);                                       //最初の位置
                     EndDate = Common.AddDateTimeSampling(_Items.InformationData.MachineName,
                                 dt, _Items.InformationData.GetTimeSetting);                   //ウェイト時間を加える
+                    dt = startDt;
 
                 }
                 else if (_Items.InformationData.MeasurementMode == StoreMeasurementMode.LXS)
@@ -2079,10 +2083,10 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             }
             catch(Exception ex)
             {
-                // Every exception in this method ends here and is only written to debug output,
-                // including NonFile and SaveError. Unlike the other exporters, this one never
-                // reports a failure to its caller.
+                // Every exception in this method is written to debug output, including NonFile
+                // and SaveError, and then passed on to the caller as in the other exporters.
                 Debug.WriteLine(ex.Message);
+                throw;
             }
             finally
             {
@@ -2175,14 +2179,15 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                     Ts = endDate - _Items.InformationData.StartDate;                     //差分を取る
                     pos = (long)(Ts.TotalMilliseconds / interval);                       //割って位置を求める
-                    // dt is reassigned here from endDate. It becomes the interval boundary at or
-                    // before endDate, and this value sets Count and the lower bound of the row
-                    // filter below.
+                    // dt is reassigned here from endDate to the interval boundary at or before
+                    // endDate, and then set back to startDt, the value derived from startDate,
+                    // which sets Count and the lower bound of the row filter below.
                     dt = Common.AddDateTimeSampling(_Items.InformationData.MachineName,
                                 _Items.InformationData.StartDate,
                                 pos * interval);                                       //最初の位置
                     EndDate = Common.AddDateTimeSampling(_Items.InformationData.MachineName,
                                 dt, _Items.InformationData.GetTimeSetting);                   //ウェイト時間を加える
+                    dt = startDt;
 
                 }
                 else if (_Items.InformationData.MeasurementMode == StoreMeasurementMode.LXS)
@@ -2682,14 +2687,15 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                     Ts = endDate - _Items.InformationData.StartDate;                     //差分を取る
                     pos = (long)(Ts.TotalMilliseconds / interval);                       //割って位置を求める
-                    // dt is reassigned here from endDate. It becomes the interval boundary at or
-                    // before endDate, and this value sets Count and the lower bound of the row
-                    // filter below.
+                    // dt is reassigned here from endDate to the interval boundary at or before
+                    // endDate, and then set back to startDt, the value derived from startDate,
+                    // which sets Count and the lower bound of the row filter below.
                     dt = Common.AddDateTimeSampling(_Items.InformationData.MachineName,
                                 _Items.InformationData.StartDate,
                                 pos * interval);                                       //最初の位置
                     EndDate = Common.AddDateTimeSampling(_Items.InformationData.MachineName,
                                 dt, _Items.InformationData.GetTimeSetting);                   //ウェイト時間を加える
+                    dt = startDt;
 
                 }
                 else if (_Items.InformationData.MeasurementMode == StoreMeasurementMode.LXS)
@@ -3109,14 +3115,15 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                     Ts = endDate - _Items.InformationData.StartDate;                     //差分を取る
                     pos = (long)(Ts.TotalMilliseconds / interval);                       //割って位置を求める
-                    // dt is reassigned here from endDate. It becomes the interval boundary at or
-                    // before endDate, and this value sets Count and the lower bound of the row
-                    // filter below.
+                    // dt is reassigned here from endDate to the interval boundary at or before
+                    // endDate, and then set back to startDt, the value derived from startDate,
+                    // which sets Count and the lower bound of the row filter below.
                     dt = Common.AddDateTimeSampling(_Items.InformationData.MachineName,
                                 _Items.InformationData.StartDate,
                                 pos * interval);                                       //最初の位置
                     EndDate = Common.AddDateTimeSampling(_Items.InformationData.MachineName,
                                 dt, _Items.InformationData.GetTimeSetting);                   //ウェイト時間を加える
+                    dt = startDt;
 
                 }
                 else if (_Items.InformationData.MeasurementMode == StoreMeasurementMode.LXS)
@@ -3517,14 +3524,15 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                     Ts = endDate - _Items.InformationData.StartDate;                     //差分を取る
                     pos = (long)(Ts.TotalMilliseconds / interval);                       //割って位置を求める
-                    // dt is reassigned here from endDate. It becomes the interval boundary at or
-                    // before endDate, and this value sets Count and the lower bound of the row
-                    // filter below.
+                    // dt is reassigned here from endDate to the interval boundary at or before
+                    // endDate, and then set back to startDt, the value derived from startDate,
+                    // which sets Count and the lower bound of the row filter below.
                     dt = Common.AddDateTimeSampling(_Items.InformationData.MachineName,
                                 _Items.InformationData.StartDate,
                                 pos * interval);                                       //最初の位置
                     EndDate = Common.AddDateTimeSampling(_Items.InformationData.MachineName,
                                 dt, _Items.InformationData.GetTimeSetting);                   //ウェイト時間を加える
+                    dt = startDt;
 
                 }
                 else if (_Items.InformationData.MeasurementMode == StoreMeasurementMode.LXS)
@@ -4045,14 +4053,15 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                     Ts = endDate - _Items.InformationData.StartDate;                     //差分を取る
                     pos = (long)(Ts.TotalMilliseconds / interval);                       //割って位置を求める
-                    // dt is reassigned here from endDate. It becomes the interval boundary at or
-                    // before endDate, and this value sets Count and the lower bound of the row
-                    // filter below.
+                    // dt is reassigned here from endDate to the interval boundary at or before
+                    // endDate, and then set back to startDt, the value derived from startDate,
+                    // which sets Count and the lower bound of the row filter below.
                     dt = Common.AddDateTimeSampling(_Items.InformationData.MachineName,
                                 _Items.InformationData.StartDate,
                                 pos * interval);                                       //最初の位置
                     EndDate = Common.AddDateTimeSampling(_Items.InformationData.MachineName,
                                 dt, _Items.InformationData.GetTimeSetting);                   //ウェイト時間を加える
+                    dt = startDt;
 
                 }
                 else if (_Items.InformationData.MeasurementMode == StoreMeasurementMode.LXS)
