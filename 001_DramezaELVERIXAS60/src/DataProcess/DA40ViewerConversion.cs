@@ -469,10 +469,13 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     // ダブルクォーテーションを削除
                     file = file.Replace("\"", "");
 
+                    if (file == ",,," || file == ",,,,,,,")
+                        return true;
+
                     // ,で区切る
                     strData = file.Split(new char[] { ',' });
-                    // Only "end of data" in the first field ends a part file. A blank line has no
-                    // second field and ends in CheckOff.
+                    // Only "end of data" in the first field or an all-comma terminator row ends a
+                    // part file. A blank line has no second field and ends in CheckOff.
                     if (strData[0] == EOFString)
                         return true;
 

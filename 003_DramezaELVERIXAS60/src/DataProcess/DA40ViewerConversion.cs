@@ -530,6 +530,12 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             return true;
                         }
 
+                        // Rows made only of commas (four or eight empty fields) also end the data.
+                        if (buf == ",,," || buf == ",,,,,,,")
+                        {
+                            return true;
+                        }
+
                         for (int m = 0; m < _ChMaxCount; m++)
                         {
                             AS60ConversionItem item = new AS60ConversionItem();
