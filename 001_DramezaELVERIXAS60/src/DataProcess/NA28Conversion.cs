@@ -1607,15 +1607,15 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             }
             else
             {
-                // The space goes before the character preceding the last non-digit. With "100ms"
-                // the 's' at position 4 wins, giving "100 ms". An all-digit value returns "". A
-                // value starting with a non-digit throws, which ConversionHeader reports as
-                // CheckOff.
+                // The space goes before the first non-digit. "100ms" gives "100 ms", "1s" gives
+                // "1 s" and "1min" gives "1 min". An all-digit value returns "". A value starting
+                // with a non-digit gets a leading space.
                 for (num = 0; num < value.Length; num++)
                 {
                     if (char.IsNumber(value[num]) == false)
                     {
-                        str2 = value.Substring(0, num - 1) + " " + value.Substring(num - 1, value.Length - (num - 1));
+                        str2 = value.Substring(0, num) + " " + value.Substring(num);
+                        break;
                     }
                 }
             }
