@@ -90,7 +90,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                     //測定モードにより測定値ファイルを開く
                     //自動演算
-                    if (InformationData.MeasurementMode == StoreMeasurementMode.Auto1)
+                    if (InformationData.MeasurementMode == StoreMeasurementMode.Lp)
                     {
                         //ファイル名
                         fName = tempFolder + tempName.Substring(0, 3) + "_" + fIndex.ToString("0000") + ".rnd";
