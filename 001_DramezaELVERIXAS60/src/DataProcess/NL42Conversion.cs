@@ -1124,7 +1124,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 this.MrkEndDateTime[j] = this.MrkEndDateTime[j].AddMilliseconds(-1);
                                 // 対象時間のコピー
                                 tmpSup = dtItem.Supplement;
-                                tmpSup = tmpSup | DataSup.Marker1;
+                                tmpSup = tmpSup | (j == 0 ? DataSup.Marker1 : DataSup.Marker2);
                                 dtItem.Supplement = tmpSup;
                             }
                             else if (this.MrkStaDateTime[j] != DateTime.MinValue)
