@@ -486,6 +486,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         //データ(Main,Sub)
                         bool hasValue = false;
                         int m;
+                        int kBase = 0;
                         for (m = 0; m < _CnvKindCount.Length; m++)  {
                             //音源を有効か無効か判定する。
                             SoundChannel chk = Common.IndexToSoundChannel(m);
@@ -500,9 +501,10 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     if (f2 != float.MinValue) {
                                         hasValue = true;
                                     }
-                                    stItem.Add(_CnvKindList[k], _CnvAddKindList[k], f2);
+                                    stItem.Add(_CnvKindList[kBase + k], _CnvAddKindList[kBase + k], f2);
                                     kIndex++;
                                 }
+                                kBase += _CnvKindCount[m];
 
                                 #region サプリメント
 
