@@ -1180,10 +1180,16 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     _Items[itemNo].InformationData.Ly = _LyType;
 
                     //10ms以下は、サブレベルは表示されない
-                    string lpSampIntg = _Items[itemNo].InformationData.SamplingCycle;
-                    if ((_SubChannel == false) || (lpSampIntg == "100 ms") || (lpSampIntg == "10ms"))
+                    string lpSampIntg = Common.ReadDataNull(dataList[Lp_Store_Interval]);
+                    if (_SubChannel == false)
                     {
                         _LyType = CommonConst.OFF;
+                    }
+                    else if ((lpSampIntg == "100 ms") || (lpSampIntg == "10ms"))
+                    {
+                        // _LyType is shared with the Lp item, which keeps its Ly at these
+                        // intervals, so only this item's Ly is turned Off.
+                        _Items[itemNo].InformationData.Ly = CommonConst.OFF;
                     }
 
                     //Ly2条件

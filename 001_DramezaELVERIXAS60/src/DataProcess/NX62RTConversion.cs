@@ -245,10 +245,16 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                         this._LyType = header[Ly_Type];
                         _Items[count].InformationData.Ly = this._LyType;
-                        string sam = _Items[count].InformationData.SamplingCycle;
-                        if (this._SubChannel == false || sam == "100 ms" || sam == "10ms")
+                        string sam = Common.ReadDataNull(header[Lp_Store_Interval]);
+                        if (this._SubChannel == false)
                         {
                             this._LyType = CommonConst.OFF;
+                        }
+                        else if (sam == "100 ms" || sam == "10ms")
+                        {
+                            // _LyType is shared with the Lp item, which keeps its Ly at these
+                            // intervals, so only this item's Ly is turned Off.
+                            _Items[count].InformationData.Ly = CommonConst.OFF;
                         }
                         // Ly2 is taken from the header as it stands. GetLeqDataKind turns it Off
                         // if its kind is already in the list.
