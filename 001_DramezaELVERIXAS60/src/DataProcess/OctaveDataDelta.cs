@@ -25,13 +25,12 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 AS60ConversionItems item = new AS60ConversionItems();
                 item.Index = dataA.CalcItems[i].Index;
                 item.Octave = dataA.CalcItems[i].Octave;
-                // Paired by position: dataB needs at least as many items as dataA, in the same
-                // band order.
+                // Paired by band: dataB is looked up with the Index and Octave of the dataA item.
                 if (dataA.GetCalcItems(dataA.CalcItems[i].Index, dataA.CalcItems[i].Octave) != float.MinValue
-                    && dataB.GetCalcItems(dataB.CalcItems[i].Index, dataB.CalcItems[i].Octave) != float.MinValue)
+                    && dataB.GetCalcItems(dataA.CalcItems[i].Index, dataA.CalcItems[i].Octave) != float.MinValue)
                 {
                     // A minus B, e.g. 72.5 - 65.0 = 7.5.
-                    item.Value = dataA.GetCalcItems(dataA.CalcItems[i].Index, dataA.CalcItems[i].Octave) - dataB.GetCalcItems(dataB.CalcItems[i].Index, dataB.CalcItems[i].Octave);
+                    item.Value = dataA.GetCalcItems(dataA.CalcItems[i].Index, dataA.CalcItems[i].Octave) - dataB.GetCalcItems(dataA.CalcItems[i].Index, dataA.CalcItems[i].Octave);
                 }
                 else
                 {
