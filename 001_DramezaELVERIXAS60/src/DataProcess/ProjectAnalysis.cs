@@ -96,6 +96,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             this._OctaveCalculationKind = source.OctaveCalculationKind;
             this._OctaveCursorCh = source.OctaveCursorCh;
             this._OctaveCalculationCh = source.OctaveCalculationCh;
+            this._OctaveCursorDspBandKind = source.OctaveCursorDspBandKind;
+            this._OctaveCalculationDspBandKind = source.OctaveCalculationDspBandKind;
         }
 
         public DateTime ReviewStartDate
