@@ -618,11 +618,11 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             {
                 return StringAdapter.DataKindString2(dataKindIdx) + "(" + _BandFreq[dataOctaveKindIdx] + ")";
             }
-            if (dataOctaveKindIdx == DataAdditionKind.Ly)
+            if (dataOctaveKindIdx == DataAdditionKind.Ly || dataOctaveKindIdx == DataAdditionKind.Ly2)
             {
                 return StringAdapter.DataKindString2(dataKindIdx);
             }
-            // Every kind not handled above, Ly2 included, is treated as a band here. It must be a
+            // Every kind not handled above is treated as a band here. It must be a
             // key of _BandFreq, or KeyNotFoundException is thrown.
             return DataKindToOutputBandStr(dataOctaveKindIdx);
         }
@@ -646,7 +646,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             {
                 return StringAdapter.DataKindString2(dataKindIdx, LN) + "(" + _BandFreq[dataOctaveKindIdx] + ")";
             }
-            if (dataOctaveKindIdx == DataAdditionKind.Ly)
+            if (dataOctaveKindIdx == DataAdditionKind.Ly || dataOctaveKindIdx == DataAdditionKind.Ly2)
             {
                 return StringAdapter.DataKindString2(dataKindIdx, LN);
             }
