@@ -48,6 +48,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 {
                     case DataKind.NoData:
                         continue;
+                    case DataKind.LAI:
                     case DataKind.LAeq:
                     case DataKind.LAIeq:
                     case DataKind.LCeq:
@@ -247,6 +248,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 {
                     case DataKind.NoData:
                         continue;
+                    case DataKind.LAI:
                     case DataKind.LAeq:
                     case DataKind.LAIeq:
                     case DataKind.LCeq:
@@ -317,6 +319,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 {
                     case DataKind.NoData:
                         continue;
+                    case DataKind.LAI:
                     case DataKind.LAeq:
                     case DataKind.LAIeq:
                     case DataKind.LCeq:
