@@ -38,6 +38,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 						case DataKind.LAtm5:
 						case DataKind.Leq:
 						case DataKind.LE:
+						case DataKind.LAI:
 							{
 								PowerStatistics val = new PowerStatistics();
 								PStatistics.Add(kind,val);
@@ -248,6 +249,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 					case DataKind.LAtm5:
 					case DataKind.Leq:
 					case DataKind.LE:
+					case DataKind.LAI:
 						PStatistics[kind].Clear();
 						break;
 					default:
@@ -304,6 +306,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 						case DataKind.LAtm5:
 						case DataKind.Leq:
 						case DataKind.LE:
+						case DataKind.LAI:
 							{
 								float val = item.GetCalcItems(kind,add);
 								// float.MinValue from GetCalcItems means the value is missing. It
