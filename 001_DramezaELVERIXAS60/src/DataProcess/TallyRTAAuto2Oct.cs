@@ -39,6 +39,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         continue;
                     // A power key may appear only once in the display list because Add throws on a
                     // repeat. Numeric keys below may repeat and share one object.
+                    case DataKind.LAI:
                     case DataKind.LAeq:
                     case DataKind.LAIeq:
                     case DataKind.LCeq:
@@ -247,6 +248,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     case DataKind.LAtm5:
                     case DataKind.Leq:
                     case DataKind.LE:
+                    case DataKind.LAI:
                         POctStatistics[DKKey].Clear();
                         break;
                     default:
@@ -309,6 +311,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     case DataKind.LAtm5:
                     case DataKind.Leq:
                     case DataKind.LE:
+                    case DataKind.LAI:
                         float value_P = item.GetCalcItems(CalcDataKindIndex, AddDataKindIndex);
 
                         // float.MinValue means the item holds no value for this kind, so it is
