@@ -616,6 +616,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                                     this.DailyEndDateTime = this.TallyDateTime(this.DailyStartDateTime, 1);
                                                     this.DailyEndDateTime = Common.AddEndDateTime(DailyEndDateTime);
                                                 }
+                                                break;
                                             }
                                         }
                                     }
@@ -1930,8 +1931,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         // instead of walking the grid. With a first slot at 06:00:00, a record at
                         // 07:30:00 and 60 000 ms slots, this gives slot 90 of day 0.
                         timeSpan = dateTime - _ItemsDate[count3][count4].EventDateTime;
-                        count4 = (int)(timeSpan.TotalMilliseconds / AddSamplingTime);
                         count3 = (int)timeSpan.TotalDays;
+                        timeSpan = dateTime - _ItemsDate[count3][0].EventDateTime;
+                        count4 = (int)(timeSpan.TotalMilliseconds / AddSamplingTime);
                         dateTime2 = dateTime2.AddDays(count3);
                     }
 
@@ -2394,12 +2396,15 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             // Moves on to the next slot without calling CalcEnd or CalcStart.
                             // Nothing is written to the slot left behind, and the running tally
                             // carries on into the next one.
-                            if (count4 == (count2 - 1))
+                            if (count4 == (_ItemsDate[count3].Count - 1))
                             {
                                 count4 = 0;
                                 ++count3;
                             }
-                            ++count4;
+                            else
+                            {
+                                ++count4;
+                            }
                         }
                     }
 
@@ -4418,7 +4423,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     }
                                 }
 
-                                _TimeZoneDateList[dayTimeCount].DailyDate = DailyStartDateTime.AddDays(dayTimeCount);
+                                _TimeZoneDateList[dayTimeCount].DailyDate = DailyStartDateTime;
 
                                 foreach (AS60ConversionItems item2 in endItem.CalcItems)
                                 {
@@ -4514,7 +4519,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     }
                                 }
 
-                                _TimeZoneDateList[dayTimeCount].DailyDate = DailyStartDateTime.AddDays(dayTimeCount);
+                                _TimeZoneDateList[dayTimeCount].DailyDate = DailyStartDateTime;
 
                                 foreach (AS60ConversionItems item2 in endItem.CalcItems)
                                 {
