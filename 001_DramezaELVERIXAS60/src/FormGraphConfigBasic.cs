@@ -240,10 +240,10 @@ namespace Drameza.ELVERIX.AS60
             if (_YScaleItem.YScaleMode == YScaleModeCode.Manual)
             {
                 // Ｙ軸範囲指定
-                _YScaleItem.YScaleLower = Single.Parse(this.textBoxLowerLimit.Text);
+                _YScaleItem.YScaleLower = (Single)Math.Max(Single.MinValue, Math.Min(Single.MaxValue, Double.Parse(this.textBoxLowerLimit.Text)));
                 // Reached in Manual only, after CheckData has parsed both boxes; in Auto the
                 // earlier limits stay in YScaleItem.
-                _YScaleItem.YScaleUpper = Single.Parse(this.textBoxUpperLimit.Text);
+                _YScaleItem.YScaleUpper = (Single)Math.Max(Single.MinValue, Math.Min(Single.MaxValue, Double.Parse(this.textBoxUpperLimit.Text)));
             }
         }
 

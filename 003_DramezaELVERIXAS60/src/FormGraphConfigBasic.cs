@@ -96,7 +96,7 @@ namespace Drameza.ELVERIX.AS60
                 return;
             }
 
-            // This runs only after validation, so float.Parse in manual mode gets text that
+            // This runs only after validation, so double.Parse in manual mode gets text that
             // TryParse accepted.
             SetData();
             DialogResult = DialogResult.OK;
@@ -235,8 +235,8 @@ namespace Drameza.ELVERIX.AS60
             this._YScaleItem.YScaleMode = (YScaleModeCode)comboBoxScale.SelectedIndex;
             if (this._YScaleItem.YScaleMode == YScaleModeCode.Manual)
             {
-                this._YScaleItem.YScaleLower = float.Parse(textBoxLowerLimit.Text);
-                this._YScaleItem.YScaleUpper = float.Parse(textBoxUpperLimit.Text);
+                this._YScaleItem.YScaleLower = (float)Math.Max(float.MinValue, Math.Min(float.MaxValue, double.Parse(textBoxLowerLimit.Text)));
+                this._YScaleItem.YScaleUpper = (float)Math.Max(float.MinValue, Math.Min(float.MaxValue, double.Parse(textBoxUpperLimit.Text)));
             }            
         }
 
