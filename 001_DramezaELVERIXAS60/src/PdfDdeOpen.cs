@@ -147,7 +147,7 @@ namespace Drameza.ELVERIX.AS60
             // Only these three codes get their own message. Any other outcome without a
             // conversation falls through to the generic DdeConnect error below.
             uint Err = DdeGetLastError(_id);
-            switch (Err)
+            switch (_hConversation.ToInt32() == 0 ? Err : DMLERR_NO_ERROR)
             {
                 case DMLERR_DLL_NOT_INITIALIZED:
                     throw new Exception("DMLERR_DLL_NOT_INITIALIZED");

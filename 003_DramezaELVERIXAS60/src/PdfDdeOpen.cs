@@ -152,7 +152,8 @@ namespace Drameza.ELVERIX.AS60
             }
             // Reading DdeGetLastError also resets the instance's error code, so the check in
             // execute sees only errors from its own transaction.
-            switch (DdeGetLastError(_id))
+            UInt32 err = DdeGetLastError(_id);
+            switch (_hConversation.ToInt32() == 0 ? err : DMLERR_NO_ERROR)
             {
                 case DMLERR_DLL_NOT_INITIALIZED:
                     throw new Exception("DMLERR_DLL_NOT_INITIALIZED");
