@@ -187,9 +187,9 @@ namespace Drameza.ELVERIX.AS60
                 this._BreakWord = (BreakWord)int.Parse(nav.SelectSingleNode(NodeBreakWord).InnerXml);
                 this._OutputCode = (OutputCode)int.Parse(nav.SelectSingleNode(NodeOutputCode).InnerXml);
 
-                this._ProjectOpen = nav.SelectSingleNode(NodeProjectOpen).InnerXml;
-                this._ProjectSave = nav.SelectSingleNode(NodeProjectSave).InnerXml;
-                this._StoreFile = nav.SelectSingleNode(NodeStoreFile).InnerXml;
+                this._ProjectOpen = nav.SelectSingleNode(NodeProjectOpen).Value;
+                this._ProjectSave = nav.SelectSingleNode(NodeProjectSave).Value;
+                this._StoreFile = nav.SelectSingleNode(NodeStoreFile).Value;
               
                 for (int i = 0; i < 5; i++)
                 {

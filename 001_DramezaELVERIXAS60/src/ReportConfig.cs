@@ -491,7 +491,7 @@ namespace Drameza.ELVERIX.AS60
                 }
                 // OutputFile is the last item read, so any earlier failure leaves it at the
                 // Personal folder default.
-                this._OutputFile = nav.SelectSingleNode(NodeOutputFile).InnerXml;
+                this._OutputFile = nav.SelectSingleNode(NodeOutputFile).Value;
             }
             catch
             {
