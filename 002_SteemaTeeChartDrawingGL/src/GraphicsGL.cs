@@ -616,7 +616,7 @@ namespace Steema.TeeChart.Drawing.GL
                 Imports.glRotatef(TeeTextAngleZ, 0, 1, 0);
 
             double t = this.Font.Size;
-            Imports.glScalef((float)(t * TeeTextWidthFactor), (float)(t * TeeTextHeightFactor), 1f);
+            Imports.glScaled(t * 1.41, t * 1.6, 1);
 
             Imports.glNormal3i(0, 0, 1);
             Imports.glListBase(fontCache[index].Offset - 32);
@@ -1171,7 +1171,6 @@ namespace Steema.TeeChart.Drawing.GL
             TeeVertex3D(p4.X, p4.Y, z);
             Imports.glEnd();
 
-            Imports.glBegin(Imports.GL_QUADS);
             Color c = this.Brush.Color;
 
             if (c.A < 255)
@@ -1179,12 +1178,14 @@ namespace Steema.TeeChart.Drawing.GL
 
             SetColor(this.Brush.Color);
             SetBrushBitmap();
+            Imports.glBegin(Imports.GL_QUADS);
             TeeNormal(0, 0, -1);
             TeeVertex3D(p1.X, p1.Y, z);
             TeeVertex3D(p2.X, p2.Y, z);
             TeeVertex3D(p3.X, p3.Y, z);
             TeeVertex3D(p4.X, p4.Y, z);
             Imports.glEnd();
+            EndBrushBitmap();
 
             this.EndBlending();
         }
@@ -2706,7 +2707,10 @@ namespace Steema.TeeChart.Drawing.GL
             {
                 SetColor(Brush.Color);
 
-                StretchDraw(r, Brush, z, ThreeDPlane.XY);
+                if (Brush.Image == null)
+                    InternalRect(r, z);
+                else
+                    StretchDraw(r, Brush, z, ThreeDPlane.XY);
             }
         }
 
@@ -2750,7 +2754,7 @@ namespace Steema.TeeChart.Drawing.GL
             if (count > 0)
             {
                 SetPen();
-                Imports.glBegin(Imports.GL_LINES);
+                Imports.glBegin(Imports.GL_LINE_STRIP);
                 for (int i = 0; i < count; i++)
                     TeeVertex2D(p[i].X, p[i].Y);
                 Imports.glEnd();
@@ -2794,14 +2798,14 @@ namespace Steema.TeeChart.Drawing.GL
 
         /// <summary>
         /// Rotates around the anchor point: translate to (x, -y), rotate about z, then translate
-        /// back. The added z carries the depth, and TextOut applies its own flip and offset inside.
+        /// back. TextOut applies the depth with its own flip and offset inside.
         /// </summary>
         public override void RotateLabel(int x, int y, int z, string text, double rotDegree)
         {
             Imports.glPushMatrix();
             Imports.glTranslated(x, -y, 0);
             Imports.glRotated(rotDegree, 0, 0, 1);
-            Imports.glTranslated(-x, y, z);
+            Imports.glTranslated(-x, y, 0);
             TextOut(x, y, z, text);
             Imports.glPopMatrix();
         }
@@ -3229,7 +3233,7 @@ namespace Steema.TeeChart.Drawing.GL
         /// </summary>
         public override void Pie(int x1, int y1, int x2, int y2, double startAngle, double endAngle)
         {
-            Point[] p = new Point[128];
+            Point[] p = new Point[129];
             int i;
             double angle = (endAngle - startAngle) / 127.0;
             double centerX = (x1 + x2) * 0.5;
@@ -3243,8 +3247,8 @@ namespace Steema.TeeChart.Drawing.GL
             for (i = 0; i < 128; i++)
             {
                 Utils.SinCos((Math.PI * 0.5 + startAngle + i * angle) * (Math.PI / 180.0), out s, out c);
-                p[i].X = Utils.Round(centerX + majorAxis * c + minorAxis * s);
-                p[i].Y = Utils.Round(centerY - majorAxis * s + minorAxis * c);
+                p[i + 1].X = Utils.Round(centerX + majorAxis * c + minorAxis * s);
+                p[i + 1].Y = Utils.Round(centerY - majorAxis * s + minorAxis * c);
             }
             Polygon(p);
         }
