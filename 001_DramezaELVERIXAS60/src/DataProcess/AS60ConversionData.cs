@@ -1057,6 +1057,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 throw new StoreDataException(StoreError.NonFile);
 
             System.IO.File.Move(destFileName, tempFileName);
+            bool completed = false;
             try
             {
                 if (!readFile.LoadFromFile(tempFileName, this._Information.DataItem))
@@ -1079,11 +1080,25 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 }
                 readFile.Close();
                 writeFile.Close();
+                completed = true;
             }
             finally
             {
-                if (File.Exists(tempFileName))
-                    File.Delete(tempFileName);
+                // On success the .da_ copy is deleted; otherwise it is moved back under the
+                // original name.
+                if (completed)
+                {
+                    if (File.Exists(tempFileName))
+                        File.Delete(tempFileName);
+                }
+                else if (File.Exists(tempFileName))
+                {
+                    readFile.Close();
+                    writeFile.Close();
+                    if (File.Exists(destFileName))
+                        File.Delete(destFileName);
+                    File.Move(tempFileName, destFileName);
+                }
             }
 
         }

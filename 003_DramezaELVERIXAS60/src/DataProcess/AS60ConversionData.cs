@@ -1318,6 +1318,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 				throw new StoreDataException(StoreError.NonFile);
 			}
 			File.Move(dPath, sPath);
+			bool completed = false;
 
 			try
 			{
@@ -1348,13 +1349,28 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 }
                 readfile.Close();
                 writefile.Close();
+                completed = true;
             }
             finally
             {
-                // The ".da_" copy is deleted on every exit path, success or exception.
-                if (File.Exists(sPath))
+                // On success the ".da_" copy is deleted; otherwise it is moved back under the
+                // original name.
+                if (completed)
                 {
-                    File.Delete(sPath);
+                    if (File.Exists(sPath))
+                    {
+                        File.Delete(sPath);
+                    }
+                }
+                else if (File.Exists(sPath))
+                {
+                    readfile.Close();
+                    writefile.Close();
+                    if (File.Exists(dPath))
+                    {
+                        File.Delete(dPath);
+                    }
+                    File.Move(sPath, dPath);
                 }
             }
         }
