@@ -132,12 +132,13 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         file = file.Substring(0, file.Length - 3);
                         // Files are opened by rebuilding the name as prefix plus a three-digit
                         // index. FileList only sets how many indices are tried, so three matches
-                        // read rec000, rec001 and rec002.
+                        // read rec000, rec001 and rec002, or rec001 to rec003 when there is no 000 file.
+                        int start = File.Exists(dirPath + "\\" + file + "000.csv") ? 0 : 1;
                         for (i = 0; i < FileList.Count; i++)
                         {                           
-                            filepath1 = dirPath + "\\" + file + i.ToString("000") + ".csv";
+                            filepath1 = dirPath + "\\" + file + (i + start).ToString("000") + ".csv";
 
-                            // Index 0 carries the header. If the 000 file does not exist, the file
+                            // Index 0 carries the header. If the first file does not exist, the file
                             // the user chose is parsed as the header file instead.
                             if (i == 0)
                             {
