@@ -197,12 +197,15 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
             samplingCycle = InformationData.GetSamplingCycle;
 
-            // The item list is rebuilt for every file before the channel check removes from it. A
-            // channel dropped in one file is therefore restored for the next.
-            GetAuto2DataKind(InformationData, queryChannel);
+            // The item list is rebuilt for every file until one has stored rows; after that it
+            // keeps the channels of the stored layout.
+            if (_VM53ADataCount == 0)
+            {
+                GetAuto2DataKind(InformationData, queryChannel);
 
-            // ＸＹＺチャンネル切り替え
-            CheckChannelAuto2Valid(storeName);
+                // ＸＹＺチャンネル切り替え
+                CheckChannelAuto2Valid(storeName);
+            }
 
             try
             {
@@ -359,9 +362,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 // dataファイルの書出し
                 if (Count > 0)
                 {
-                    // The output header is created only with the first file. Later files append
-                    // rows to the same open file.
-                    if (fIndex == 0)
+                    // The output header is created with the first file that has rows. Later
+                    // files append rows to the same open file.
+                    if (_VM53ADataCount == 0)
                     {
                         InformationData.StartDate = this[0].EventDateTime;
                         if (_AS60VM53AFile.SaveToFile(TemporaryFileName, InformationData.DataType, InformationData.DataItem.Count, Count) == false)
@@ -409,10 +412,13 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
             // Must run before CheckChannelAuto1Valid, which removes entries from the list built
             // here.
-            GetAuto1DataKind(InformationData, queryChannel);
+            if (_VM53ADataCount == 0)
+            {
+                GetAuto1DataKind(InformationData, queryChannel);
 
-            // ＸＹＺチャンネル切り替え
-            CheckChannelAuto1Valid(storeName);
+                // ＸＹＺチャンネル切り替え
+                CheckChannelAuto1Valid(storeName);
+            }
 
             samplingCycle = InformationData.GetSamplingCycle;
 
@@ -514,7 +520,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 // dataファイルの書出し
                 if (Count > 0)
                 {
-                    if (fIndex == 0)
+                    if (_VM53ADataCount == 0)
                     {
                         InformationData.StartDate = this[0].EventDateTime;
                         if (_AS60VM53AFile.SaveToFile(TemporaryFileName, InformationData.DataType, InformationData.DataItem.Count, Count) == false)

@@ -212,11 +212,14 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
             double samplingCycleValue = InformationData.GetSamplingCycle;
             VibrationChannel vibration = VibrationChannel.X | VibrationChannel.Y | VibrationChannel.Z;
-            GetAuto2DataKind(InformationData, vibration);
+            if (_VM53ADataCount == 0)
+            {
+                GetAuto2DataKind(InformationData, vibration);
 
-            //	チャネルチェック
-            /*自動_2秒から確認*/
-            CheckChannelAuto2Valid(storeName);
+                //	チャネルチェック
+                /*自動_2秒から確認*/
+                CheckChannelAuto2Valid(storeName);
+            }
 
             System.IO.StreamReader sr = new System.IO.StreamReader(storeName);
             try
@@ -447,13 +450,13 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             }
             finally
             {
-                // The temporary store is opened only while handling file index 0, and only when
-                // that file produced rows. Its record count comes from that file. Later files only
-                // append and add to _VM53ADataCount.
+                // The temporary store is opened while handling the first file that produced rows.
+                // Its record count comes from that file. Later files only append and add to
+                // _VM53ADataCount.
                 if (Count > 0)
                 {
                     //	先頭ファイル
-                    if (fIndex == 0)
+                    if (_VM53ADataCount == 0)
                     {
                         InformationData.StartDate = this[0].EventDateTime;
 
@@ -502,11 +505,14 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             intervalDic.Add("1", 1000);
 
             VibrationChannel vibration = VibrationChannel.X | VibrationChannel.Y | VibrationChannel.Z;
-            GetAuto1DataKind(InformationData, vibration);
+            if (_VM53ADataCount == 0)
+            {
+                GetAuto1DataKind(InformationData, vibration);
 
-            //	チャネルチェック
-            /*自動_1秒から確認*/
-            CheckChannelAuto1Valid(storeName);
+                //	チャネルチェック
+                /*自動_1秒から確認*/
+                CheckChannelAuto1Valid(storeName);
+            }
 
             double samplingCycleValue = InformationData.GetSamplingCycle;
 
@@ -619,7 +625,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 if (Count > 0)
                 {
                     //	先頭ファイル
-                    if (fIndex == 0)
+                    if (_VM53ADataCount == 0)
                     {
                         InformationData.StartDate = this[0].EventDateTime;
 
@@ -853,7 +859,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 item1.EndDate = PseEndDateTime;
                 item2.CopyTo(item1);
                 InformationData.PauseDataList.AddItem(item1);
-                InformationData.PauseDataList.AddItem(item2);
+                InformationData.InvalidList.AddItem(item2);
 
                 PseStaDateTime = DateTime.MinValue;
                 PseEndDateTime = DateTime.MinValue;
@@ -1090,8 +1096,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 throw new StoreDataException(StoreError.NonFile);
             }
 
-            // DataItem is replaced for each file, so channels removed for an earlier file come
-            // back.
+            // DataItem is replaced for each file read before the temporary store is opened; after
+            // that it keeps the channels of the stored layout.
             info.DataItem.Assign(dialogData);
         }
 
