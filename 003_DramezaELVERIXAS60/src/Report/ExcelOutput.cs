@@ -211,8 +211,12 @@ namespace Drameza.ELVERIX.AS60.Report
                 columnIndex = 0;
                 for (int columnData = 0; columnData <= dataGrid.Columns.Count - 1; columnData++)
                 {
-                    // A null cell writes nothing and does not advance columnIndex, so the later
-                    // values in that row land one column further left.
+                    // A null cell writes nothing but still advances columnIndex, so the later
+                    // values in that row stay under their own header.
+                    if ((dataGrid.Rows[rowData].Cells[columnData].Value == null) && dataGrid.Columns[columnData].Visible)
+                    {
+                        columnIndex++;
+                    }
                     if ((dataGrid.Rows[rowData].Cells[columnData].Value != null) && dataGrid.Columns[columnData].Visible)
                     {
                         // Compares the sheet column, not the grid column. The second written
@@ -383,6 +387,10 @@ namespace Drameza.ELVERIX.AS60.Report
                 for (int columnData = 0; columnData <= dataGridTZ.Columns.Count - 1; columnData++)
                 {
                     System.Windows.Forms.Application.DoEvents();
+                    if ((dataGridTZ.Rows[rowData].Cells[columnData].Value == null) && dataGridTZ.Columns[columnData].Visible)
+                    {
+                        colIndex++;
+                    }
                     if ((dataGridTZ.Rows[rowData].Cells[columnData].Value != null) && dataGridTZ.Columns[columnData].Visible)
                     {
                         // Tests the grid column index, whereas the main table above tests the
@@ -755,8 +763,12 @@ namespace Drameza.ELVERIX.AS60.Report
                     for (int columnData = 0; columnData <= dataGridList[dailyIndex].Columns.Count - 1; columnData++)
                     {
                         System.Windows.Forms.Application.DoEvents();
-                        // A null cell writes nothing and does not advance columnIndex, so the
-                        // later values in that row land one column further left.
+                        // A null cell writes nothing but still advances columnIndex, so the
+                        // later values in that row stay under their own header.
+                        if ((dataGridList[dailyIndex].Rows[rowData].Cells[columnData].Value == null) && dataGridList[dailyIndex].Columns[columnData].Visible)
+                        {
+                            columnIndex++;
+                        }
                         if ((dataGridList[dailyIndex].Rows[rowData].Cells[columnData].Value != null) && dataGridList[dailyIndex].Columns[columnData].Visible)
                         {
                             if (columnIndex == MeasTimeIndex)//計測時間
