@@ -264,7 +264,7 @@ namespace Drameza.ELVERIX.AS60.Report
 				AS60Config.Instance().ReportConfig.Auto1CalcTime = (CalcTime)this.trackBarAuto1CalcTime.Value;
 			}
 			//    指定演算
-			else
+			else if (this.radioButtonAuto1SpecifiedCalc.Checked)
 			{
 				// Hours and minutes are stored together as one minute count and seconds
 				// separately. LoadData splits the count with /60 and %60, so 1:30 must be stored
