@@ -401,6 +401,7 @@ namespace Drameza.ELVERIX.AS60.Report
 			{
 				if (CheckOverwrite(true))
 				{
+					SwitchExe = false;
 					return;
 				}
 				_AS60ConversionProject.SaveProjectFileOverwrite();
@@ -992,32 +993,33 @@ namespace Drameza.ELVERIX.AS60.Report
 			{
 				_ProjectDataList.Clear();
 				int idx = 0;
-				// Here the report dictionaries and tab pages are addressed by the project item
-				// index i rather than by a separate report counter.
+				// Here the report dictionaries and tab pages are addressed by the report counter
+				// idx, numbered consecutively from 0 over the visible items only.
 				for (int i = 0; i <= _AS60ConversionProject.Count - 1; i++)
 				{
 					if (_AS60ConversionProject[i].ReportVisble)
 					{
 						_ProjectDataList.Add(i, idx);
-						_UserControlDailyReportList.Add(i, new UserControlDailyReport(this));
+						_UserControlDailyReportList.Add(idx, new UserControlDailyReport(this));
 						tabControlDailyFileName.TabPages.Add(new TabPage(_AS60ConversionProject[i].Data.InformationData.StoreFileName));
-						_UserControlDailyReportList[i].Dock = DockStyle.Fill;
-						tabControlDailyFileName.TabPages[i].Controls.Add(_UserControlDailyReportList[i]);
-						tabControlDailyFileName.TabPages[i].Text = _AS60ConversionProject[i].Data.InformationData.StoreFileName;
-						_UserControlDailyReportList[i].SetAS60ConversionProject(_AS60ConversionProject);
-						_UserControlDailyReportList[i].SetAS60ConversionProjectItem(_AS60ConversionProject[i]);
-						_UserControlDailyReportList[i].UpdateStoreFileData();
-						_UserControlDailyReportList[i].OnCommandRun += new GraphRunDaily(DoOnCommand);
-						_UserControlPeriodReportList.Add(i, new UserControlPeriodReport(this));
+						_UserControlDailyReportList[idx].Dock = DockStyle.Fill;
+						tabControlDailyFileName.TabPages[idx].Controls.Add(_UserControlDailyReportList[idx]);
+						tabControlDailyFileName.TabPages[idx].Text = _AS60ConversionProject[i].Data.InformationData.StoreFileName;
+						_UserControlDailyReportList[idx].SetAS60ConversionProject(_AS60ConversionProject);
+						_UserControlDailyReportList[idx].SetAS60ConversionProjectItem(_AS60ConversionProject[i]);
+						_UserControlDailyReportList[idx].UpdateStoreFileData();
+						_UserControlDailyReportList[idx].OnCommandRun += new GraphRunDaily(DoOnCommand);
+						_UserControlPeriodReportList.Add(idx, new UserControlPeriodReport(this));
 						tabControlPeriodFileName.TabPages.Add(new TabPage(_AS60ConversionProject[i].Data.InformationData.StoreFileName));
-						_UserControlPeriodReportList[i].Dock = DockStyle.Fill;
-						tabControlPeriodFileName.TabPages[i].Controls.Add(_UserControlPeriodReportList[i]);
-						tabControlPeriodFileName.TabPages[i].Text = Path.GetFileName(_AS60ConversionProject[i].Data.InformationData.StoreFileName);
-						_UserControlPeriodReportList[i].SetAS60ConversionProject(_AS60ConversionProject);
-						_UserControlPeriodReportList[i].SetAS60ConversionProjectItem(_AS60ConversionProject[i]);
-						_UserControlPeriodReportList[i].UpdateStoreFileData();
-						_UserControlPeriodReportList[i].OnCommandRun += new GraphRunPeriod(DoOnCommand);
+						_UserControlPeriodReportList[idx].Dock = DockStyle.Fill;
+						tabControlPeriodFileName.TabPages[idx].Controls.Add(_UserControlPeriodReportList[idx]);
+						tabControlPeriodFileName.TabPages[idx].Text = Path.GetFileName(_AS60ConversionProject[i].Data.InformationData.StoreFileName);
+						_UserControlPeriodReportList[idx].SetAS60ConversionProject(_AS60ConversionProject);
+						_UserControlPeriodReportList[idx].SetAS60ConversionProjectItem(_AS60ConversionProject[i]);
+						_UserControlPeriodReportList[idx].UpdateStoreFileData();
+						_UserControlPeriodReportList[idx].OnCommandRun += new GraphRunPeriod(DoOnCommand);
 						toolStripMenuItemOverWrite.Enabled = false;
+						idx++;
 					}
 					else
 					{
@@ -1356,7 +1358,7 @@ namespace Drameza.ELVERIX.AS60.Report
 			for (int i = 0; i <= _AS60ConversionProject.Count - 1; i++)
 			{
 				int index2 = _AS60ConversionProject[i].CopyIndex;
-				if (_ProjectDataList[i] <= _UserControlPeriodReportList.Count - 1)
+				if (_ProjectDataList[i] >= 0 && _ProjectDataList[i] <= _UserControlPeriodReportList.Count - 1)
 				{
 					if (NG == index2)
 					{
