@@ -132,7 +132,7 @@ namespace Drameza.ELVERIX.AS60.Report {
         int[] _ValidDataStIdxAry = null;                    // チャンネル単位の有効データ開始位置
         /// <summary>
         /// Daily, per-channel counts and start indices indexed [day][position], built in
-        /// SetDailyData. A channel with no valid items gets no entry here.
+        /// SetDailyData. A channel with no valid items gets count 0 and start 0 here.
         /// </summary>
         int[][] _ValidDataCountAryDaily = null;             // チャンネル・日単位の有効データ数
         int[][] _ValidDataStIdxAryDaily = null;             // チャンネル・日単位の有効データ開始位置
@@ -818,7 +818,7 @@ namespace Drameza.ELVERIX.AS60.Report {
             //----------------------------------------------
             // 表示する項目の名称取得
             //----------------------------------------------
-            if (_DailyStatisticsData.StatisticsData[_DateIndex].Count != _DataCount) {
+            if (_DailyStatisticsData.StatisticsAverage[_DateIndex].Count != _DataCount) {
                 if (_PrintPage == 0) {
                     _LAeq = false;
                     _CalcAvg = false;
@@ -1007,7 +1007,6 @@ namespace Drameza.ELVERIX.AS60.Report {
                     else {
                         // 印刷継続
                         e.HasMorePages = true;
-                        _DateIndex++;
                     }
                 }
                 else {
@@ -1662,7 +1661,7 @@ namespace Drameza.ELVERIX.AS60.Report {
             //----------------------------------------------
             // 表示する項目の名称取得
             //----------------------------------------------
-            if (_DailyStatisticsData.StatisticsData[_DateIndex].Count != _DataCount) {
+            if (_DailyStatisticsData.StatisticsAverage[_DateIndex].Count != _DataCount) {
                 if (_PrintGraph) {
                     _LAeq = false;
                     _CalcAvg = false;
@@ -1862,7 +1861,7 @@ namespace Drameza.ELVERIX.AS60.Report {
                         }
                     }
                     else {
-                        e.HasMorePages = false;
+                        e.HasMorePages = true;
                     }
                 }
                 else {
@@ -2670,7 +2669,7 @@ namespace Drameza.ELVERIX.AS60.Report {
             //----------------------------------------------
             // 表示する項目の名称取得
             //----------------------------------------------
-            if (_DailyStatisticsData.StatisticsData[_DateIndex].Count != _DataCount) {
+            if (_DailyStatisticsData.StatisticsAverage[_DateIndex].Count != _DataCount) {
                 if (_PrintGraph) {
                     _LAeq = false;
                     _CalcAvg = false;
@@ -2982,7 +2981,7 @@ namespace Drameza.ELVERIX.AS60.Report {
                         }
                     }
                     else {
-                        e.HasMorePages = false;
+                        e.HasMorePages = true;
                     }
                 }
                 else {
@@ -3163,8 +3162,8 @@ namespace Drameza.ELVERIX.AS60.Report {
         /// 有効なデータ数を算出
         /// </summary>
         private void SetValidDataCount(DataAdditionKind dataAdditionKind, out int iCnt, out int iIdx) {
-            // iIdx stays -1 when no entry qualifies; SetDailyData uses that to leave the channel
-            // out of its count and start lists.
+            // iIdx stays -1 when no entry qualifies; SetDailyData then records the channel with
+            // count 0 and start 0 in its count and start lists.
             iCnt = 0;
             iIdx = -1;
             for (int i = 0; i <= _AS60ConversionProjectItem.Report.ReportDisplay.Count - 1; i++) {
@@ -3546,13 +3545,17 @@ namespace Drameza.ELVERIX.AS60.Report {
                     int iCntIdx = -1;
                     // The count and first index come from ReportDisplay alone and do not depend on
                     // the day, so every day gets the same values for a given channel. They are
-                    // added only when the channel has at least one valid item; otherwise iCntIdx
-                    // stays -1.
+                    // added as found when the channel has at least one valid item; otherwise
+                    // iCntIdx stays -1 and count 0 with start 0 is added.
                     SetValidDataCount(DataAdditionKind.Main, out iCntTotalAdd, out iCntIdx);
-                    //有効データがなければスキップ　Skip if there is no valid data
+                    //有効データがなければ件数0で登録　Register a zero count if there is no valid data
                     if (-1 != iCntIdx) {
                         _ValidDataCountList.Add(iCntTotalAdd);
                         _ValidDataStIdxList.Add(iCntIdx);
+                    }
+                    else {
+                        _ValidDataCountList.Add(0);
+                        _ValidDataStIdxList.Add(0);
                     }
                 }
                 if ((i_Channel & SoundChannel.Sub1) == SoundChannel.Sub1) {
@@ -3567,10 +3570,14 @@ namespace Drameza.ELVERIX.AS60.Report {
                     int iCntTotalAdd = -1;
                     int iCntIdx = -1;
                     SetValidDataCount(DataAdditionKind.Sub1, out iCntTotalAdd, out iCntIdx);
-                    //有効データがなければスキップ　Skip if there is no valid data
+                    //有効データがなければ件数0で登録　Register a zero count if there is no valid data
                     if (-1 != iCntIdx) {
                         _ValidDataCountList.Add(iCntTotalAdd);
                         _ValidDataStIdxList.Add(iCntIdx);
+                    }
+                    else {
+                        _ValidDataCountList.Add(0);
+                        _ValidDataStIdxList.Add(0);
                     }
                 }
                 if ((i_Channel & SoundChannel.Sub2) == SoundChannel.Sub2) {
@@ -3585,10 +3592,14 @@ namespace Drameza.ELVERIX.AS60.Report {
                     int iCntTotalAdd = -1;
                     int iCntIdx = -1;
                     SetValidDataCount(DataAdditionKind.Sub2, out iCntTotalAdd, out iCntIdx);
-                    //有効データがなければスキップ　Skip if there is no valid data
+                    //有効データがなければ件数0で登録　Register a zero count if there is no valid data
                     if (-1 != iCntIdx) {
                         _ValidDataCountList.Add(iCntTotalAdd);
                         _ValidDataStIdxList.Add(iCntIdx);
+                    }
+                    else {
+                        _ValidDataCountList.Add(0);
+                        _ValidDataStIdxList.Add(0);
                     }
                 }
                 if ((i_Channel & SoundChannel.Sub3) == SoundChannel.Sub3) {
@@ -3603,10 +3614,14 @@ namespace Drameza.ELVERIX.AS60.Report {
                     int iCntTotalAdd = -1;
                     int iCntIdx = -1;
                     SetValidDataCount(DataAdditionKind.Sub3, out iCntTotalAdd, out iCntIdx);
-                    //有効データがなければスキップ　Skip if there is no valid data
+                    //有効データがなければ件数0で登録　Register a zero count if there is no valid data
                     if (-1 != iCntIdx) {
                         _ValidDataCountList.Add(iCntTotalAdd);
                         _ValidDataStIdxList.Add(iCntIdx);
+                    }
+                    else {
+                        _ValidDataCountList.Add(0);
+                        _ValidDataStIdxList.Add(0);
                     }
                 }
                 iCnt = iCnt + 4;
