@@ -631,7 +631,7 @@ namespace Drameza.ELVERIX.AS60.Report
             offsetY = PrintHeader + offsetY;
 
             // 最後のデータまで印刷したかチェック
-            if (_DailyStatisticsData.StatisticsData[_DateIndex].Count != _DataCount)
+            if (_DailyStatisticsData.StatisticsAverage[_DateIndex].Count != _DataCount)
             {
                 // グラフ部分
                 if (_PrintGraph)
