@@ -622,7 +622,7 @@ namespace Drameza.ELVERIX.AS60.Report {
             int cntD;
             int cntE;
             int cntF;
-            if (_DailyStatisticsData.StatisticsData[_DateIndex].Count != _DataCount) {
+            if (_DailyStatisticsData.StatisticsAverage[_DateIndex].Count != _DataCount) {
                 if (_PrintGraph) {
                     _PrintGraph = false;
                     _CalcAvg = false;
@@ -776,7 +776,6 @@ namespace Drameza.ELVERIX.AS60.Report {
                     }
                     else {
                         e.HasMorePages = true;
-                        _DateIndex++;
                     }
                 }
                 else {
