@@ -782,7 +782,7 @@ namespace Drameza.ELVERIX.AS60.Report
             //ヘッダの印刷範囲分オフセットする
             PrintMainY += (int)PrintHeader;
 
-            if (_DailyStatisticsData.StatisticsData[_DateIndex].Count != _DataCount)
+            if (_DailyStatisticsData.StatisticsAverage[_DateIndex].Count != _DataCount)
             {
                 //印刷のためにグラフを出力した場合
                 if (_PrintGraph == true)
