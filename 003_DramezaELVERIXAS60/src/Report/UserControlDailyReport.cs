@@ -313,7 +313,7 @@ namespace Drameza.ELVERIX.AS60.Report
             else
             {
                 dateTimePickerDispRangeStart.Value = _AS60ConversionProjectItem.Report.DailyStartDate;
-                dateTimePickerDispRangeEnd.Value = _AS60ConversionProjectItem.Report.DailyStartDate;
+                dateTimePickerDispRangeEnd.Value = _AS60ConversionProjectItem.Report.DailyEndDate;
             }
             //Dateの表示修正
             _DispStartDateTime = dateTimePickerDispRangeStart.Value;
@@ -741,7 +741,7 @@ namespace Drameza.ELVERIX.AS60.Report
                             {
                                 this._UserControlDispDataList[i].ReportDisplay.Assign(this._AS60ConversionProjectItem.Report.ReportDisplay);
                                 this._UserControlDispDataList[i].Sound = this.GetSelectSoundChannel();
-                                this._UserControlDispDataList[i].UpdateSoundChannel(ReportType.Period, false);
+                                this._UserControlDispDataList[i].UpdateSoundChannel(ReportType.Daily, false);
                             }
                         }
 
