@@ -299,7 +299,7 @@ namespace Drameza.ELVERIX.AS60.Report
                             // The closing point is added only when there are records, because
                             // currentItem holds no values otherwise.
                             if (dataList.Count > 0)
-                                linePart1.Add(currentItem.EventDateTime.ToOADate(), currentItem.GetCalcItems(_AS60ConversionProjectItem.Report.ReportDisplay[displayCount].DataIndex), "");
+                                linePart1.Add(currentItem.EventDateTime.ToOADate(), currentItem.GetCalcItems(_AS60ConversionProjectItem.Report.ReportDisplay[displayCount].DataIndex, dataAdditionKind), "");
                         }
                     }
                 }
