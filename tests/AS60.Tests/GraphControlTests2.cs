@@ -215,6 +215,16 @@ namespace AS60.Tests
         }
 
         [Fact]
+        public void GraphNX43RTCursorBarsKeepTheBandWidthAndGiveMainItsOwn()
+        {
+            GraphNX43RT lp = Show(new GraphNX43RT(), Open(Nx43rtStore()), 0);
+
+            // The eleven 1/1-octave bands are 3 wide, Main added after them 1.
+            BarSize bars = (BarSize)Find<TChart>(lp, "tChartCursor").Series[0];
+            Assert.Equal(Each(3, 11).Concat(new[] { 1.0 }), Enumerable.Range(0, bars.Count).Select(i => bars.SizeValues[i]));
+        }
+
+        [Fact]
         public void GraphVM55DrawsTheLvAndLeqItemsOfAVm55Store()
         {
             AS60ConversionProject project = Open(VmStore("VM-55", "Auto_0001", "VM_005", 34, 32));
