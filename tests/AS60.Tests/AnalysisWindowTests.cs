@@ -337,6 +337,32 @@ namespace AS60.Tests
         }
 
         [Fact]
+        public void GraphSettingsApplyFillsTheRowsAndCancelLeavesTheProject()
+        {
+            Start();
+            Drop(Nl20Store("NL2DATA"));
+            YScaleModeCode mode = Project[0].Analysis.AnalysisScale.YScaleMode;
+            float upper = Project[0].Analysis.AnalysisScale.YScaleUpper;
+            string applied = null;
+            _dialogAnswer = dialog =>
+            {
+                Find<CheckBox>(dialog, "checkBoxGraph1").Checked = true;
+                Find<ComboBox>(dialog, "comboBoxCheckApplyScale").SelectedIndex = 1;
+                Find<TextBox>(dialog, "textBoxCheckApplyUpperLimit").Text = "100";
+                Find<TextBox>(dialog, "textBoxCheckApplyLowerLimit").Text = "20";
+                Find<Button>(dialog, "buttonApply").PerformClick();
+                applied = Find<TextBox>(dialog, "textBoxUpperLimit1").Text;
+                return DialogResult.Cancel;
+            };
+
+            Click("ToolStripMenuItemGraphSettings");
+
+            Assert.Equal("100", applied);
+            Assert.Equal(mode, Project[0].Analysis.AnalysisScale.YScaleMode);
+            Assert.Equal(upper, Project[0].Analysis.AnalysisScale.YScaleUpper);
+        }
+
+        [Fact]
         public void ReportButtonIsRefusedInDemoModeAndTheWindowStays()
         {
             Start();
