@@ -363,6 +363,21 @@ namespace AS60.Tests
         }
 
         [Fact]
+        public void ProjectSettingsMoveDownWithNoCellSelectedMovesNothing()
+        {
+            Start();
+            Drop(Nl20Store("NL2DATA"));
+            Drop(Nl20Store("NL2DATB"));
+            string[] stores = { Project[0].Data.InformationData.StoreFileName, Project[1].Data.InformationData.StoreFileName };
+            FormProjectInfo dialog = ShowForm(new FormProjectInfo(Project));
+            Find<DataGridView>(dialog, "dataGridViewProject").ClearSelection();
+
+            Find<Button>(dialog, "buttonDown").PerformClick();
+
+            Assert.Equal(stores, new[] { 0, 1 }.Select(i => dialog.AS60Project[i].Data.InformationData.StoreFileName));
+        }
+
+        [Fact]
         public void ReportButtonIsRefusedInDemoModeAndTheWindowStays()
         {
             Start();
