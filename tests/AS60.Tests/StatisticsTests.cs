@@ -355,6 +355,27 @@ namespace AS60.Tests
         }
 
         [Fact]
+        public void SelectedRangeOutputFileOfIntervalLeqHoldsEveryIntervalOfTheRange()
+        {
+            // An NL-42 store measuring 10 minutes every hour: Leq records at 10:00, 11:00 and 12:00.
+            DateTime start = new DateTime(2024, 1, 2, 10, 0, 0);
+            string folder = Nl42Store("Auto_0001", "Off", 0, "10 m", 3);
+            string settings = Path.Combine(folder, "Auto_0001.RNH");
+            File.WriteAllText(settings, File.ReadAllText(settings).Replace("Timer Auto Interval,Off", "Timer Auto Interval,1h"));
+            Write(Path.Combine(folder, "Auto_Leq", "NL_005_SLM_Leq_0012_0001.rnd"), new[] { "No.,Date,Time,LAeq,LAE,LAFmax,LAFmin,Ly,L1,L2,L3,L4,L5,Over,Under" }
+                .Concat(Enumerable.Range(0, 3).Select(i => (i + 1) + "," + Time(start.AddHours(i)) + ",00:10:00," + (50 + i) + ".0,78.0,60.0,40.0,,58.0,55.0,50.0,45.0,42.0,,")));
+            AS60ConversionProject p = Open(folder);
+            string file = Path.Combine(_root, "out", "leq.csv");
+
+            p.SelectionDataFromFile(0, start, start.AddHours(2), file, new float[] { 5, 10, 50, 90, 95 });
+
+            // The last three lines are the three records, from the range's start on.
+            string[] lines = File.ReadAllLines(file);
+            Assert.Equal(Common.DateTimeToString(start, true), lines[lines.Length - 3].Split(',')[0]);
+            Assert.Equal(new[] { "50.0", "51.0", "52.0" }, lines.Skip(lines.Length - 3).Select(l => l.Split(',')[2]).ToArray());
+        }
+
+        [Fact]
         public void VibrationLevelPeriodReportGivesEachAxisLeqExtremesAndPercentiles()
         {
             // 200 readings at 100 ms. X runs 60.0, 60.5, ... 69.5 ten times over; Y stays at 50;
