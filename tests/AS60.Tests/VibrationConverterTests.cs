@@ -360,6 +360,30 @@ namespace AS60.Tests
         }
 
         [Fact]
+        public void VM53ALpStoreKeepsTheAxesOfItsFirstFileWithRows()
+        {
+            string store = Folder("Rec03");
+            Write(Path.Combine(store, "Rec03.RVH"), new[] { "File name,Rec03", "File number,3", "Data number,10",
+                "Frequency-weight,Lva", "Time-weight,630ms",
+                "Start Time," + T0.ToString("yyyy/MM/dd,HH:mm:ss"), "Stop Time," + T0.AddSeconds(1).ToString("yyyy/MM/dd,HH:mm:ss"),
+                "Sampling,0.1", "Measurment time,00:00:01" });
+            // File 0 holds only its heading line; Z (column 8) is 0 in file 1 and set in file 2.
+            Write(Path.Combine(store, "Rec_0000.rvd"), new[] { "X,Ov,Un,P,Y,Ov,Un,-,Z,Ov,Un" });
+            for (int f = 1; f < 3; f++)
+                Write(Path.Combine(store, "Rec_000" + f + ".rvd"), new[] { "X,Ov,Un,P,Y,Ov,Un,-,Z,Ov,Un" }.Concat(
+                    Enumerable.Range(0, 5).Select(n => Row(11, i => i == 0 ? Num(60 + f * 5 + n) : i == 4 ? Num(50 + f * 5 + n) : i == 8 ? Num(f == 1 ? 0 : 40) : null))));
+
+            AS60ConversionProject p = Open(store);
+
+            AS60ConversionData d = Data(p, 0);
+            Assert.Equal(2, d.InformationData.DataItem.Count);
+            AS60CutDownList r = Records(p, 0);
+            Assert.Equal(10, r.Count);
+            Assert.Equal(72.0f, r[7].GetCalcItems(DataKind.Lv, DataAdditionKind.Lvax));
+            Assert.Equal(62.0f, r[7].GetCalcItems(DataKind.Lv, DataAdditionKind.Lvay));
+        }
+
+        [Fact]
         public void VM53PA1LeqStoreReadsTheBlockOfItsOneAxisFromColumnThree()
         {
             string file = Path.Combine(Folder("PA1"), "PA1.rv1");
