@@ -357,6 +357,18 @@ namespace AS60.Tests
             Assert.Equal(new[] { 0.25f, 0.5f, 0.75f }, euRecords.Select(r => Values(r)[0]));
         }
 
+        [Fact]
+        public void Da40ViewerPartsNumberedFromOneOpenInTurnUpToTheirCommaRow()
+        {
+            string first = Da40Store("REC001.csv", "0.0,60.5,0.25");
+            Write(Path.Combine(Path.GetDirectoryName(first), "REC002.csv"), "0.1,61.0,0.5");
+            Write(Path.Combine(Path.GetDirectoryName(first), "REC003.csv"), "0.2,62.5,0.75", ",,,");
+
+            AS60ConversionProject project = Open(first);
+
+            Assert.Equal(new[] { 60.5f, 61.0f, 62.5f }, Records(project, 0).Select(r => Values(r)[0]));
+        }
+
         #endregion
 
         #region errors
