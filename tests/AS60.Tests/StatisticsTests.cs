@@ -211,6 +211,29 @@ namespace AS60.Tests
         }
 
         [Fact]
+        public void SoundLeqDailyReportOverTwoDaysFillsTheSecondDay()
+        {
+            // NL-42 data only on the second report day: three 10-minute Leq records from 10:00
+            // on 2 May, LAeq 50, 60 and 70.
+            DateTime start = T0.AddDays(1);
+            DataKind[] kinds = { DataKind.LAeq, DataKind.LAE, DataKind.LAFmax, DataKind.LAFmin,
+                DataKind.LN1, DataKind.LN2, DataKind.LN3, DataKind.LN4, DataKind.LN5 };
+            AS60ConversionProjectItem item = Converted(MachineType.NL42, StoreMeasurementMode.Leq, kinds, null, start, 3, 600000,
+                (i, j) => kinds[j] == DataKind.LAeq ? 50.0f + 10 * i : 60.0f);
+            AS60Config.Instance().ReportConfig.Auto2CalcTime = CalcTime.Min30;
+
+            DailyStatisticsData stat = new DailyStatisticsData();
+            stat.InformationData.Assign(item.Data.InformationData);
+            stat.ReportDisplay.Assign(item.Report.ReportDisplay);
+            stat.Execute(T0.Date, T0.Date.AddDays(1), item.StoreDataFileName);
+
+            // Only the second day holds data; its 10:00 slot is the ninth of the day from 06:00.
+            Assert.Equal(1, stat.StatisticsData.Count);
+            Assert.Equal(start, stat.StatisticsData[0][8].EventDateTime);
+            Assert.Equal(65.7f, stat.StatisticsData[0][8].GetCalcItems(DataKind.LAeq));
+        }
+
+        [Fact]
         public void Nl43DailyReportGivesTheLdenOfItsMainChannel()
         {
             // An NL-43 store (Main on) whose Leq item holds one 10-minute record in each of three
