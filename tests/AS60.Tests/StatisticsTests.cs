@@ -234,6 +234,28 @@ namespace AS60.Tests
         }
 
         [Fact]
+        public void OctaveLeqPeriodReportTalliesItsLy2Level()
+        {
+            // NX-42RT Leq data whose sub channel stores LAI as Ly2: three 10-minute records, LAI
+            // 50, 60 and 70 beside LAeq 60.
+            DataKind[] kinds = { DataKind.LAeq, DataKind.LAE, DataKind.LAFmax, DataKind.LAFmin, DataKind.LN1, DataKind.LAI };
+            DataAdditionKind[] bands = { DataAdditionKind.Main, DataAdditionKind.Main, DataAdditionKind.Main,
+                DataAdditionKind.Main, DataAdditionKind.Main, DataAdditionKind.Ly2 };
+            AS60ConversionProjectItem item = Converted(MachineType.NX42RT, StoreMeasurementMode.Leq, kinds, bands, T0, 3, 600000,
+                (i, j) => kinds[j] == DataKind.LAI ? 50.0f + 10 * i : 60.0f);
+            AS60Config.Instance().ReportConfig.Auto2CalcTime = CalcTime.Min30;
+
+            PeriodStatistics stat = new PeriodStatistics();
+            stat.InformationData.Assign(item.Data.InformationData);
+            stat.ReportDisplay.Assign(item.Report.ReportDisplay);
+            stat.Execute(T0, T0.AddMinutes(30), item.StoreDataFileName);
+
+            // LAI is averaged in power like the equivalent level: 10 lg((10^5 + 10^6 + 10^7) / 3).
+            Assert.Equal(65.7f, stat.StatisticsData[0].GetCalcItems(DataKind.LAI));
+            Assert.Equal(60.0f, stat.StatisticsData[0].GetCalcItems(DataKind.LAeq));
+        }
+
+        [Fact]
         public void Nl43DailyReportGivesTheLdenOfItsMainChannel()
         {
             // An NL-43 store (Main on) whose Leq item holds one 10-minute record in each of three
