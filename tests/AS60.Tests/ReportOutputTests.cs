@@ -124,6 +124,26 @@ namespace AS60.Tests
         }
 
         [Fact]
+        public void DailyAveragesPrintEachDaysTimeZoneTableOnTheNextPageWhenItDoesNotFit()
+        {
+            UserControlDailyReport daily = Daily();
+            PrintData print = new PrintData();
+            print.SetDailyData(Field<DailyStatisticsData>(daily, "_DailyStatisticsData"), _project, _project[0],
+                (Dictionary<int, TChart>)Private(daily, "CreateChartList", 1));
+            print.PrintDocument.PrintPage += print.pdDaily_AverageValue;
+            // A page a little shorter than A4: the chart and a day's 24 hourly rows fill it, and
+            // the time-zone table goes on to the next page.
+            print.PrintDocument.DefaultPageSettings.PaperSize = new System.Drawing.Printing.PaperSize("Custom", 850, 1030);
+            PreviewPrintController preview = new PreviewPrintController();
+            print.PrintDocument.PrintController = preview;
+
+            print.PrintDocument.Print();
+
+            // For each of the two days: chart and averages, then the time-zone table.
+            Assert.Equal(4, preview.GetPreviewPageInfo().Length);
+        }
+
+        [Fact]
         public void PeriodReportWrittenToExcelReadsBack()
         {
             UserControlPeriodReport period = Period();
