@@ -144,6 +144,22 @@ namespace AS60.Tests
         }
 
         [Fact]
+        public void DailyReportShowsTheStoredDisplayRange()
+        {
+            _project[0].Report.DailyStartDate = T0.Date;
+            _project[0].Report.DailyEndDate = T0.Date.AddDays(1);
+            UserControlDailyReport daily = new UserControlDailyReport(_form) { Dock = DockStyle.Fill };
+            _form.Controls.Add(daily);
+            daily.SetAS60ConversionProject(_project);
+            daily.SetAS60ConversionProjectItem(_project[0]);
+
+            daily.UpdateStoreFileData();
+
+            Assert.Equal(T0.Date, Find<DateTimePicker>(daily, "dateTimePickerDispRangeStart").Value);
+            Assert.Equal(T0.Date.AddDays(1), Find<DateTimePicker>(daily, "dateTimePickerDispRangeEnd").Value);
+        }
+
+        [Fact]
         public void PeriodReportWrittenToExcelReadsBack()
         {
             UserControlPeriodReport period = Period();
