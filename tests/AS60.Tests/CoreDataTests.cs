@@ -162,6 +162,7 @@ namespace AS60.Tests
                 config.AnalysisConfig.VX55RTBandRange = VX55RTBandRange.Range160Hz;
                 config.ReportConfig.Auto1SpecifiedCalcSecond = 30;
                 config.ReportConfig.Auto2CalcTime = CalcTime.Min15;
+                config.ReportConfig.OutputFile = Path.Combine(_root, "R&D reports");
                 config.SaveToXML();
 
                 config.ApplicationConfig.CutDown1 = 1;
@@ -174,6 +175,7 @@ namespace AS60.Tests
                 Assert.Equal(VX55RTBandRange.Range160Hz, config.AnalysisConfig.VX55RTBandRange);
                 Assert.Equal(30, config.ReportConfig.Auto1SpecifiedCalcSecond);
                 Assert.Equal(CalcTime.Min15, config.ReportConfig.Auto2CalcTime);
+                Assert.Equal(Path.Combine(_root, "R&D reports"), config.ReportConfig.OutputFile);
             }
             finally
             {
