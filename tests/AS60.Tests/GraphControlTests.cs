@@ -306,5 +306,25 @@ namespace AS60.Tests
             Assert.Equal(T0.AddSeconds(1), project[0].Analysis.ReviewSelectEndDate);
             Assert.Equal(new[] { "0 0..20", "0 0..1" }, ranges);
         }
+
+        [Fact]
+        public void OverviewIgnoresAPressBeforeItShowsAGraph()
+        {
+            Form form = new Form { Width = 1000, Height = 300 };
+            _forms.Add(form);
+            OverviewOwner overview = new OverviewOwner();
+            List<string> ranges = new List<string>();
+            overview.OnGraphSelectRangeChanged = (index, start, end) => ranges.Add(index.ToString());
+            overview.Parent = form;
+            overview.Dock = DockStyle.Fill;
+            form.Show();
+            Application.DoEvents();
+
+            // No project and no graph index yet: a click on the empty chart selects nothing.
+            TChart chart = Find<TChart>(overview, "tChartAll");
+            Mouse(chart, "OnMouseDown", chart.Width / 2);
+            Mouse(chart, "OnMouseUp", chart.Width / 2);
+            Assert.Empty(ranges);
+        }
     }
 }
