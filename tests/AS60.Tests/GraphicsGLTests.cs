@@ -50,5 +50,38 @@ namespace AS60.Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void GraphicsGLFillsARectangleAndAPieSliceFromItsCentre()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "graphicsgl-" + Guid.NewGuid().ToString("N") + ".png");
+            try
+            {
+                var chart = new TChart { Width = 400, Height = 300 };
+                chart.Aspect.View3D = false;
+                chart.Legend.Visible = false;
+                chart.AfterDraw += (sender, g) =>
+                {
+                    g.Pen.Visible = false;
+                    g.Brush.Color = Color.Red;
+                    g.Rectangle(new Rectangle(50, 50, 60, 40), 0);
+                    g.Brush.Color = Color.Lime;
+                    g.Pie(200, 100, 300, 200, 0, 90);
+                };
+                chart.Chart.Graphics3D = new GraphicsGL(chart.Chart);
+                chart.Bitmap.Save(file, ImageFormat.Png);
+
+                // The rectangle is filled, and the quarter slice reaches in to the centre (250, 150).
+                using (var png = new Bitmap(file))
+                {
+                    Assert.Equal(Color.Red.ToArgb(), png.GetPixel(80, 70).ToArgb());
+                    Assert.Equal(Color.Lime.ToArgb(), png.GetPixel(262, 150).ToArgb());
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }
