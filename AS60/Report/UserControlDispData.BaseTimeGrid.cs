@@ -32,17 +32,17 @@ namespace Drameza.ELVERIX.AS60.Report
             this.dataGridViewBaseTimeZone.Columns.Clear();
 
             //ヘッダー作るで！大変や！
-            DataGridViewTextBoxColumn dtgvtc = new DataGridViewTextBoxColumn();
+            DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
 
             //
             //【Time-Zone】
             //
-            dtgvtc.HeaderText = Drameza.ELVERIX.AS60.Report.Properties.Resources.HeaderTimeZoneLong;
-            dtgvtc.Width = 120;
-            dtgvtc.SortMode = DataGridViewColumnSortMode.NotSortable;
-            dtgvtc.ReadOnly = true;
-            dtgvtc.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            this.dataGridViewBaseTimeZone.Columns.Add(dtgvtc);
+            column.HeaderText = Drameza.ELVERIX.AS60.Report.Properties.Resources.HeaderTimeZoneLong;
+            column.Width = 120;
+            column.SortMode = DataGridViewColumnSortMode.NotSortable;
+            column.ReadOnly = true;
+            column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            this.dataGridViewBaseTimeZone.Columns.Add(column);
 
             //
             //X
@@ -96,10 +96,10 @@ namespace Drameza.ELVERIX.AS60.Report
 
                     for (int j = 0; j < _AS60ConversionProjectItem.Report.ReportDisplay.Count; j++)
                     {
-                        dtgvtc = new DataGridViewTextBoxColumn();
-                        dtgvtc.Width = 120;
-                        dtgvtc.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                        dtgvtc.SortMode = DataGridViewColumnSortMode.NotSortable;
+                        column = new DataGridViewTextBoxColumn();
+                        column.Width = 120;
+                        column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                        column.SortMode = DataGridViewColumnSortMode.NotSortable;
 
                         DataKind _NowDataKind = _AS60ConversionProjectItem.Report.ReportDisplay[j].DataIndex;
 
@@ -113,50 +113,50 @@ namespace Drameza.ELVERIX.AS60.Report
                             case DataKind.LN3:
                             case DataKind.LN4:
                             case DataKind.LN5:
-                                dtgvtc.HeaderText = "*" + StringAdapter.DataKindToStrDisp(_NowDataKind, false);
+                                column.HeaderText = "*" + StringAdapter.DataKindToStrDisp(_NowDataKind, false);
                                 break;
 
                             default:
-                                dtgvtc.HeaderText = "*" + StringAdapter.DataKindToStrDisp(_NowDataKind, false);
+                                column.HeaderText = "*" + StringAdapter.DataKindToStrDisp(_NowDataKind, false);
                                 break;
                         }
 
-                        dtgvtc.ReadOnly = true;
+                        column.ReadOnly = true;
 
-                        this.dataGridViewBaseTimeZone.Columns.Add(dtgvtc);
+                        this.dataGridViewBaseTimeZone.Columns.Add(column);
                     }
 
                     //
                     //チャンネル毎◇上限値
                     //
-                    dtgvtc = new DataGridViewTextBoxColumn();
-                    dtgvtc.Width = 80;
-                    dtgvtc.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                    dtgvtc.SortMode = DataGridViewColumnSortMode.NotSortable;
-                    dtgvtc.ReadOnly = true;
-                    this.dataGridViewBaseTimeZone.Columns.Add(dtgvtc);
+                    column = new DataGridViewTextBoxColumn();
+                    column.Width = 80;
+                    column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                    column.SortMode = DataGridViewColumnSortMode.NotSortable;
+                    column.ReadOnly = true;
+                    this.dataGridViewBaseTimeZone.Columns.Add(column);
 
                     //
                     //チャンネル毎◇下限値
                     //
-                    dtgvtc = new DataGridViewTextBoxColumn();
-                    dtgvtc.Width = 80;
-                    dtgvtc.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                    dtgvtc.SortMode = DataGridViewColumnSortMode.NotSortable;
-                    dtgvtc.ReadOnly = true;
-                    this.dataGridViewBaseTimeZone.Columns.Add(dtgvtc);
+                    column = new DataGridViewTextBoxColumn();
+                    column.Width = 80;
+                    column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                    column.SortMode = DataGridViewColumnSortMode.NotSortable;
+                    column.ReadOnly = true;
+                    this.dataGridViewBaseTimeZone.Columns.Add(column);
                 }
             }
 
             //
             //チャンネル毎◇無効範囲日(時)
             //
-            dtgvtc = new DataGridViewTextBoxColumn();
-            dtgvtc.Width = 120;
-            dtgvtc.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            dtgvtc.SortMode = DataGridViewColumnSortMode.NotSortable;
-            dtgvtc.ReadOnly = true;
-            this.dataGridViewBaseTimeZone.Columns.Add(dtgvtc);
+            column = new DataGridViewTextBoxColumn();
+            column.Width = 120;
+            column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            column.SortMode = DataGridViewColumnSortMode.NotSortable;
+            column.ReadOnly = true;
+            this.dataGridViewBaseTimeZone.Columns.Add(column);
 
             // When Lden is shown, one more row is added to hold the Lden values beneath the bands.
             if (LdnDisplay)
@@ -164,12 +164,12 @@ namespace Drameza.ELVERIX.AS60.Report
                 //
                 //空白列（列表示用）
                 //
-                dtgvtc = new DataGridViewTextBoxColumn();
-                dtgvtc.Width = 120;
-                dtgvtc.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                dtgvtc.SortMode = DataGridViewColumnSortMode.NotSortable;
-                dtgvtc.HeaderText = "";
-                this.dataGridViewBaseTimeZone.Columns.Add(dtgvtc);
+                column = new DataGridViewTextBoxColumn();
+                column.Width = 120;
+                column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                column.SortMode = DataGridViewColumnSortMode.NotSortable;
+                column.HeaderText = "";
+                this.dataGridViewBaseTimeZone.Columns.Add(column);
 
                 // Setting ColumnCount trims or pads the grid to this exact total, whatever the
                 // pass above added. The total is the band label, the values, an over and an under
@@ -191,9 +191,9 @@ namespace Drameza.ELVERIX.AS60.Report
             this.dataGridViewBaseTimeZone.Columns[0].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             this.dataGridViewBaseTimeZone.Columns[0].HeaderCell.Value = " " + Drameza.ELVERIX.AS60.Report.Properties.Resources.HeaderTimeZoneLong + " ";
 
-            // Despite its name this holds the next column index, starting just after the
+            // Holds the next column index, starting just after the
             // band-label column 0.
-            int _CurrentWriteRow = 1;
+            int _CurrentWriteColumn = 1;
 
             DataAdditionKind _AdditionKind;
             VibrationChannel _DesignatedChannel;
@@ -247,8 +247,8 @@ namespace Drameza.ELVERIX.AS60.Report
                     {
                         if (_AS60ConversionProjectItem.Report.ReportDisplay[k].DataValid)
                         {
-                            this.dataGridViewBaseTimeZone.Columns[_CurrentWriteRow].Width = 120;
-                            this.dataGridViewBaseTimeZone.Columns[_CurrentWriteRow].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+                            this.dataGridViewBaseTimeZone.Columns[_CurrentWriteColumn].Width = 120;
+                            this.dataGridViewBaseTimeZone.Columns[_CurrentWriteColumn].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 
                             DataKind _NowDataKind = _AS60ConversionProjectItem.Report.ReportDisplay[k].DataIndex;
                             switch (_NowDataKind)
@@ -258,13 +258,13 @@ namespace Drameza.ELVERIX.AS60.Report
                                 case DataKind.LN3:
                                 case DataKind.LN4:
                                 case DataKind.LN5:
-                                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteRow].HeaderCell.Value = "*" + StringAdapter.VibrationToStr(_NowDataKind, _AdditionKind);
-                                    _CurrentWriteRow++;
+                                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteColumn].HeaderCell.Value = "*" + StringAdapter.VibrationToStr(_NowDataKind, _AdditionKind);
+                                    _CurrentWriteColumn++;
                                     break;
 
                                 default:
-                                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteRow].HeaderCell.Value = StringAdapter.VibrationToStr(_NowDataKind, _AdditionKind);
-                                    _CurrentWriteRow++;
+                                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteColumn].HeaderCell.Value = StringAdapter.VibrationToStr(_NowDataKind, _AdditionKind);
+                                    _CurrentWriteColumn++;
                                     break;
                             }
                         }
@@ -273,27 +273,27 @@ namespace Drameza.ELVERIX.AS60.Report
                     //
                     //チャンネル毎◇上限値
                     //
-                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteRow].Width = 80;
-                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteRow].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteRow].HeaderCell.Value = _DesignatedChannel.ToString() + " " + Drameza.ELVERIX.AS60.Report.Properties.Resources.HeaderOver;
-                    _CurrentWriteRow++;
+                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteColumn].Width = 80;
+                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteColumn].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteColumn].HeaderCell.Value = _DesignatedChannel.ToString() + " " + Drameza.ELVERIX.AS60.Report.Properties.Resources.HeaderOver;
+                    _CurrentWriteColumn++;
 
                     //
                     //チャンネル毎◇下限値
                     //
-                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteRow].Width = 80;
-                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteRow].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteRow].HeaderCell.Value = _DesignatedChannel.ToString() + " " + Drameza.ELVERIX.AS60.Report.Properties.Resources.HeaderUnder;
-                    _CurrentWriteRow++;
+                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteColumn].Width = 80;
+                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteColumn].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteColumn].HeaderCell.Value = _DesignatedChannel.ToString() + " " + Drameza.ELVERIX.AS60.Report.Properties.Resources.HeaderUnder;
+                    _CurrentWriteColumn++;
                 }
             }
 
             //
             //チャンネル毎◇無効範囲日(時)
             //
-            this.dataGridViewBaseTimeZone.Columns[_CurrentWriteRow].Width = 120;
-            this.dataGridViewBaseTimeZone.Columns[_CurrentWriteRow].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            this.dataGridViewBaseTimeZone.Columns[_CurrentWriteRow].HeaderCell.Value = Drameza.ELVERIX.AS60.Report.Properties.Resources.HeaderInvalidRange;
+            this.dataGridViewBaseTimeZone.Columns[_CurrentWriteColumn].Width = 120;
+            this.dataGridViewBaseTimeZone.Columns[_CurrentWriteColumn].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            this.dataGridViewBaseTimeZone.Columns[_CurrentWriteColumn].HeaderCell.Value = Drameza.ELVERIX.AS60.Report.Properties.Resources.HeaderInvalidRange;
 
             if (LdnDisplay)
             {
@@ -301,24 +301,24 @@ namespace Drameza.ELVERIX.AS60.Report
                 // above reserves ChannelCount slots for these, so the two counts have to agree.
                 if ((_VibrationChannel & VibrationChannel.X) == VibrationChannel.X && _AS60ConversionProjectItem.Data.InformationData.IsChannelValid(VibrationChannel.X))
                 {
-                    _CurrentWriteRow++;
-                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteRow].Width = 80;
-                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteRow].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteRow].HeaderCell.Value = VibrationChannel.X.ToString() + " " + _TimeZoneData.LdenName;
+                    _CurrentWriteColumn++;
+                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteColumn].Width = 80;
+                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteColumn].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteColumn].HeaderCell.Value = VibrationChannel.X.ToString() + " " + _TimeZoneData.LdenName;
                 }
                 if ((_VibrationChannel & VibrationChannel.Y) == VibrationChannel.Y && _AS60ConversionProjectItem.Data.InformationData.IsChannelValid(VibrationChannel.Y))
                 {
-                    _CurrentWriteRow++;
-                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteRow].Width = 80;
-                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteRow].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteRow].HeaderCell.Value = VibrationChannel.Y.ToString() + " " + _TimeZoneData.LdenName;
+                    _CurrentWriteColumn++;
+                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteColumn].Width = 80;
+                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteColumn].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteColumn].HeaderCell.Value = VibrationChannel.Y.ToString() + " " + _TimeZoneData.LdenName;
                 }
                 if ((_VibrationChannel & VibrationChannel.Z) == VibrationChannel.Z && _AS60ConversionProjectItem.Data.InformationData.IsChannelValid(VibrationChannel.Z))
                 {
-                    _CurrentWriteRow++;
-                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteRow].Width = 80;
-                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteRow].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteRow].HeaderCell.Value = VibrationChannel.Z.ToString() + " " + _TimeZoneData.LdenName;
+                    _CurrentWriteColumn++;
+                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteColumn].Width = 80;
+                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteColumn].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                    this.dataGridViewBaseTimeZone.Columns[_CurrentWriteColumn].HeaderCell.Value = VibrationChannel.Z.ToString() + " " + _TimeZoneData.LdenName;
                 }
             }
 
@@ -332,13 +332,13 @@ namespace Drameza.ELVERIX.AS60.Report
             //
             //値
             //
-            _CurrentWriteRow = 1;
+            _CurrentWriteColumn = 1;
 
             for (int i = 0; i <= _TimeZoneData.Count - 1; i++)
             {
                 // The column index restarts at 1 for every band, so each row walks the same column
                 // sequence the header pass labelled.
-                _CurrentWriteRow = 1;
+                _CurrentWriteColumn = 1;
 
                 //
                 //X
@@ -398,54 +398,54 @@ namespace Drameza.ELVERIX.AS60.Report
                                 // stays responsive during a long fill. Other event handlers can
                                 // therefore run while the grid is only partly filled.
                                 Application.DoEvents();
-                                this.dataGridViewBaseTimeZone[_CurrentWriteRow, i].Value = StringAdapter.MeasDataToString(_TimeZoneData[i].GetCalcItems(_AS60ConversionProjectItem.Report.ReportDisplay[k].DataIndex, _AdditionKind));
-                                _CurrentWriteRow++;
+                                this.dataGridViewBaseTimeZone[_CurrentWriteColumn, i].Value = StringAdapter.MeasDataToString(_TimeZoneData[i].GetCalcItems(_AS60ConversionProjectItem.Report.ReportDisplay[k].DataIndex, _AdditionKind));
+                                _CurrentWriteColumn++;
                             }
                         }
 
                         //
                         //チャンネル毎◇上限値
                         //
-                        this.dataGridViewBaseTimeZone[_CurrentWriteRow, i].Value = StringAdapter.BoolToString(_TimeZoneData[i].OverVibrationCalcData(_DesignatedChannel));
-                        _CurrentWriteRow++;
+                        this.dataGridViewBaseTimeZone[_CurrentWriteColumn, i].Value = StringAdapter.BoolToString(_TimeZoneData[i].OverVibrationCalcData(_DesignatedChannel));
+                        _CurrentWriteColumn++;
 
                         //
                         //チャンネル毎◇下限値
                         //
-                        this.dataGridViewBaseTimeZone[_CurrentWriteRow, i].Value = StringAdapter.BoolToString(_TimeZoneData[i].UnderVibrationCalcData(_DesignatedChannel));
-                        _CurrentWriteRow++;
+                        this.dataGridViewBaseTimeZone[_CurrentWriteColumn, i].Value = StringAdapter.BoolToString(_TimeZoneData[i].UnderVibrationCalcData(_DesignatedChannel));
+                        _CurrentWriteColumn++;
                     }
                 }
 
                 //TimeIssue
-                this.dataGridViewBaseTimeZone[_CurrentWriteRow, i].Value = StringAdapter.BoolToString(_TimeZoneData[i].InvalidData);
+                this.dataGridViewBaseTimeZone[_CurrentWriteColumn, i].Value = StringAdapter.BoolToString(_TimeZoneData[i].InvalidData);
             }
 
-            // _CurrentWriteRow still holds the invalid-range column index left by the last band.
+            // _CurrentWriteColumn still holds the invalid-range column index left by the last band.
             // The Lden cells continue to its right, matching the header pass. With no bands the
             // loop never runs and it stays at 1.
             if (LdnDisplay)
             {
                 if ((_VibrationChannel & VibrationChannel.X) == VibrationChannel.X && _AS60ConversionProjectItem.Data.InformationData.IsChannelValid(VibrationChannel.X))
                 {
-                    _CurrentWriteRow++;
+                    _CurrentWriteColumn++;
                     // The Lden values go into row index 4 for every channel. RowCount is the band
                     // count plus one here, so this row exists only when there are at least four
                     // bands. LdenVibration is read by fixed position (0 = X, 1 = Y, 2 = Z), not by
                     // the compacted column order.
-                    this.dataGridViewBaseTimeZone[_CurrentWriteRow, 4].Value = StringAdapter.MeasDataToString(_TimeZoneData.LdenVibration[0]);
+                    this.dataGridViewBaseTimeZone[_CurrentWriteColumn, 4].Value = StringAdapter.MeasDataToString(_TimeZoneData.LdenVibration[0]);
                 }
 
                 if ((_VibrationChannel & VibrationChannel.Y) == VibrationChannel.Y && _AS60ConversionProjectItem.Data.InformationData.IsChannelValid(VibrationChannel.Y))
                 {
-                    _CurrentWriteRow++;
-                    this.dataGridViewBaseTimeZone[_CurrentWriteRow, 4].Value = StringAdapter.MeasDataToString(_TimeZoneData.LdenVibration[1]);
+                    _CurrentWriteColumn++;
+                    this.dataGridViewBaseTimeZone[_CurrentWriteColumn, 4].Value = StringAdapter.MeasDataToString(_TimeZoneData.LdenVibration[1]);
                 }
 
                 if ((_VibrationChannel & VibrationChannel.Z) == VibrationChannel.Z && _AS60ConversionProjectItem.Data.InformationData.IsChannelValid(VibrationChannel.Z))
                 {
-                    _CurrentWriteRow++;
-                    this.dataGridViewBaseTimeZone[_CurrentWriteRow, 4].Value = StringAdapter.MeasDataToString(_TimeZoneData.LdenVibration[2]);
+                    _CurrentWriteColumn++;
+                    this.dataGridViewBaseTimeZone[_CurrentWriteColumn, 4].Value = StringAdapter.MeasDataToString(_TimeZoneData.LdenVibration[2]);
                 }
             }
 
@@ -476,26 +476,26 @@ namespace Drameza.ELVERIX.AS60.Report
             this.dataGridViewBaseTimeZone.Columns.Clear();
 
             //ヘッダー作るで！大変や！
-            DataGridViewTextBoxColumn dtgvtc = new DataGridViewTextBoxColumn();
+            DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
 
             //
             //【Time-Zone】
             //
-            dtgvtc.HeaderText = Drameza.ELVERIX.AS60.Report.Properties.Resources.HeaderTimeZoneLong;
-            dtgvtc.Width = 120;
-            dtgvtc.SortMode = DataGridViewColumnSortMode.NotSortable;
-            dtgvtc.ReadOnly = true;
-            dtgvtc.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            this.dataGridViewBaseTimeZone.Columns.Add(dtgvtc);
+            column.HeaderText = Drameza.ELVERIX.AS60.Report.Properties.Resources.HeaderTimeZoneLong;
+            column.Width = 120;
+            column.SortMode = DataGridViewColumnSortMode.NotSortable;
+            column.ReadOnly = true;
+            column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            this.dataGridViewBaseTimeZone.Columns.Add(column);
 
             // Columns take the first _LoopCount entries of ReportDisplay by position, whether or
             // not each entry's DataValid is set. The value loop below uses the same positions.
             for (int i = 0; i <= _LoopCount - 1; i++)
             {
-                dtgvtc = new DataGridViewTextBoxColumn();
-                dtgvtc.Width = 120;
-                dtgvtc.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                dtgvtc.SortMode = DataGridViewColumnSortMode.NotSortable;
+                column = new DataGridViewTextBoxColumn();
+                column.Width = 120;
+                column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                column.SortMode = DataGridViewColumnSortMode.NotSortable;
 
                 DataKind _NowDataKind = _AS60ConversionProjectItem.Report.ReportDisplay[i].DataIndex;
 
@@ -508,17 +508,17 @@ namespace Drameza.ELVERIX.AS60.Report
                     case DataKind.LN3:
                     case DataKind.LN4:
                     case DataKind.LN5:
-                        dtgvtc.HeaderText = "*" + StringAdapter.DataKindToStrDisp(_NowDataKind, false);
+                        column.HeaderText = "*" + StringAdapter.DataKindToStrDisp(_NowDataKind, false);
                         break;
                     
                     default:
-                        dtgvtc.HeaderText = "*" + StringAdapter.DataKindToStrDisp(_NowDataKind, false);
+                        column.HeaderText = "*" + StringAdapter.DataKindToStrDisp(_NowDataKind, false);
                         break;
                 }
 
-                dtgvtc.ReadOnly = true;
+                column.ReadOnly = true;
 
-                this.dataGridViewBaseTimeZone.Columns.Add(dtgvtc);
+                this.dataGridViewBaseTimeZone.Columns.Add(column);
             }
 
             if (LdnDisplay)
@@ -526,12 +526,12 @@ namespace Drameza.ELVERIX.AS60.Report
                 //
                 //空白列（列表示用）
                 //
-                dtgvtc = new DataGridViewTextBoxColumn();
-                dtgvtc.Width = 120;
-                dtgvtc.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                dtgvtc.SortMode = DataGridViewColumnSortMode.NotSortable;
-                dtgvtc.HeaderText = "";
-                this.dataGridViewBaseTimeZone.Columns.Add(dtgvtc);
+                column = new DataGridViewTextBoxColumn();
+                column.Width = 120;
+                column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                column.SortMode = DataGridViewColumnSortMode.NotSortable;
+                column.HeaderText = "";
+                this.dataGridViewBaseTimeZone.Columns.Add(column);
 
                 // Sound layout: band label, one column per counted display item, then over, under
                 // and invalid-range flags, plus one Lden column when shown. Example: 3 valid items
