@@ -31,8 +31,8 @@ namespace Drameza.ELVERIX.AS60.Report
             //変数初期化
             for ( iDataCnt = 0; iDataCnt <= this._AS60ConversionProjectItem.Report.ReportDisplay.Count - 1; iDataCnt++ )
             {
-                bool bo = this._AS60ConversionProjectItem.Report.ReportDisplay[ iDataCnt ].DataValid;
-                if ( bo )
+                bool bValid = this._AS60ConversionProjectItem.Report.ReportDisplay[ iDataCnt ].DataValid;
+                if ( bValid )
                 {
                     // Every valid item is counted, whatever its kind, and the column count below
                     // relies on this total.
@@ -420,8 +420,8 @@ namespace Drameza.ELVERIX.AS60.Report
             int iDataCount = 0;
             for ( int iCount = 0; iCount <= this._AS60ConversionProjectItem.Report.ReportDisplay.Count - 1; iCount++ )
             {
-                bool bo = this._AS60ConversionProjectItem.Report.ReportDisplay[ iCount ].DataValid;
-                if ( bo )
+                bool bValid = this._AS60ConversionProjectItem.Report.ReportDisplay[ iCount ].DataValid;
+                if ( bValid )
                 {
                     iDataCount++;
                 }
