@@ -1327,7 +1327,7 @@ namespace Drameza.ELVERIX.AS60.Report
 		{
 			// A negative CopyIndex means the item has no copy source.
 			int index = aS60ConversionProjectItem.CopyIndex;
-			int NG = -1;
+			int itemIndex = -1;
 			for (int i = 0; i <= _AS60ConversionProject.Count - 1; i++)
 			{
 				if (aS60ConversionProjectItem == _AS60ConversionProject[i])
@@ -1344,7 +1344,7 @@ namespace Drameza.ELVERIX.AS60.Report
 							_UserControlDailyReportList[_ProjectDataList[i]].UpdateMemo(memo);
 							break;
 					}
-					NG = i;
+					itemIndex = i;
 					break;
 				}
 			}
@@ -1360,7 +1360,7 @@ namespace Drameza.ELVERIX.AS60.Report
 				int index2 = _AS60ConversionProject[i].CopyIndex;
 				if (_ProjectDataList[i] >= 0 && _ProjectDataList[i] <= _UserControlPeriodReportList.Count - 1)
 				{
-					if (NG == index2)
+					if (itemIndex == index2)
 					{
 						_UserControlDailyReportList[_ProjectDataList[i]].UpdateMemo(memo);
 						_UserControlPeriodReportList[_ProjectDataList[i]].UpdateMemo(memo);
