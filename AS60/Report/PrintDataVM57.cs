@@ -152,7 +152,7 @@ namespace Drameza.ELVERIX.AS60.Report
                               _Channel, e);
 
             //ヘッダの印刷範囲分オフセットする
-            PrintMainY += (int)PrintHeader;
+            PrintMainY += PrintHeader;
             #region データの印刷
             // A chart and table are printed only while rows remain. With an empty StatisticsData
             // the page carries only the header and page number, and the section still advances
@@ -318,7 +318,7 @@ namespace Drameza.ELVERIX.AS60.Report
             PrintPeriodHeader(PrintMainY, PrintStartX, Properties.Resources.PrintHeaderPeriodAverage, _Channel, e);
 
             //ヘッダの印刷範囲分オフセットする
-            PrintMainY += (int)PrintHeader;
+            PrintMainY += PrintHeader;
 
             // The table is skipped when every average row was already printed on an earlier page.
             // That happens when the time-zone summary did not fit and was moved to this page.
@@ -619,7 +619,7 @@ namespace Drameza.ELVERIX.AS60.Report
             PrintDailyHeader(PrintMainY, PrintStartX, Properties.Resources.PrintHeaderDailyValue, _Channel, e);
 
             //ヘッダの印刷範囲分オフセットする
-            PrintMainY += (int)PrintHeader;
+            PrintMainY += PrintHeader;
 
             string PrintTextValue;
             int cnt, cnt2, cnt3;
@@ -780,7 +780,7 @@ namespace Drameza.ELVERIX.AS60.Report
             PrintDailyHeader(PrintMainY, PrintStartX, Properties.Resources.PrintHeaderDailyAverage, _Channel, e);
 
             //ヘッダの印刷範囲分オフセットする
-            PrintMainY += (int)PrintHeader;
+            PrintMainY += PrintHeader;
 
             if (_DailyStatisticsData.StatisticsAverage[_DateIndex].Count != _DataCount)
             {
