@@ -809,8 +809,7 @@ namespace Steema.TeeChart.Drawing.GL
         {
             Int32[] vals = new Int32[1];
             Imports.glGetIntegerv(CanvasGL.GL_MAX_TEXTURE_SIZE, vals);
-            bool r = ((aBitmap.Width <= vals[0]) && (aBitmap.Height <= vals[0]));
-            return r;
+            return (aBitmap.Width <= vals[0]) && (aBitmap.Height <= vals[0]);
         }
 
         private void DeleteTexture(int index)
