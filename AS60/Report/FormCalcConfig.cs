@@ -238,8 +238,8 @@ namespace Drameza.ELVERIX.AS60.Report
 			}
 
 			// 整除チェック
-			int calcTime = hour * 60 * 60 + minute * 60 + sec;
-			int oneDay = 86400;
+			int calcTime = hour * CommonDef.MinsPerHour * CommonDef.SecsPerMin + minute * CommonDef.SecsPerMin + sec;
+			int oneDay = CommonDef.SecsPerDay;
 			// calcTime is always 1 to 86400 here, since all zero was rejected above, so the modulo
 			// never divides by zero. For example, 0:08:00 is 480 s and 86400 / 480 = 180, so it
 			// divides evenly; 0:07:00 is 420 s and leaves 300, so it returns false.
@@ -319,8 +319,8 @@ namespace Drameza.ELVERIX.AS60.Report
 
 				// This reverses the minute count from SaveData: 90 gives 1 hour and 30 minutes,
 				// 1440 gives 24 and 0.
-				specifiedCalcTime = AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcTime / 60;
-				specifiedCalcSecond = AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcTime % 60;
+				specifiedCalcTime = AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcTime / CommonDef.MinsPerHour;
+				specifiedCalcSecond = AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcTime % CommonDef.MinsPerHour;
 				specifiedCalcSec = AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcSecond;
 				this.textBoxAuto1Hour.Text = specifiedCalcTime.ToString();
 				this.textBoxAuto1Minute.Text = specifiedCalcSecond.ToString();
@@ -338,8 +338,8 @@ namespace Drameza.ELVERIX.AS60.Report
 				//    指定演算
 				this.radioButtonAuto2SpecifiedCalc.Checked = ((Valid)AS60Config.Instance().ReportConfig.Auto2SpecifiedCalc == Valid.OFF ? false : true);
 
-				specifiedCalcTime = AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcTime / 60;
-				specifiedCalcSecond = AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcTime % 60;
+				specifiedCalcTime = AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcTime / CommonDef.MinsPerHour;
+				specifiedCalcSecond = AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcTime % CommonDef.MinsPerHour;
 				specifiedCalcSec = AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcSecond;
 				this.textBoxAuto2Hour.Text = specifiedCalcTime.ToString();
 				this.textBoxAuto2Minute.Text = specifiedCalcSecond.ToString();

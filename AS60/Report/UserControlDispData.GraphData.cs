@@ -88,7 +88,7 @@ namespace Drameza.ELVERIX.AS60.Report
                             // The specified time is minutes plus seconds. For example, 5 min and
                             // 20 s gives 320 s.
                             if (AS60Config.Instance().ReportConfig.Auto1SpecifiedCalc == Valid.ON)
-                                dbSec = (double)AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcTime * 60d + (double)AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcSecond;
+                                dbSec = (double)AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcTime * CommonDef.SecsPerMin + (double)AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcSecond;
                             else
                                 dbSec = Common.CalcTimeToSeconds(AS60Config.Instance().ReportConfig.Auto1CalcTime);
                         }
@@ -98,7 +98,7 @@ namespace Drameza.ELVERIX.AS60.Report
                         if (AS60Config.Instance().ReportConfig.Auto2MeasTime == Valid.ON)
                         {
                             if (AS60Config.Instance().ReportConfig.Auto2SpecifiedCalc == Valid.ON)
-                                dbSec = (double)AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcTime * 60d + (double)AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcSecond;
+                                dbSec = (double)AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcTime * CommonDef.SecsPerMin + (double)AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcSecond;
                             else
                                 dbSec = Common.CalcTimeToSeconds(AS60Config.Instance().ReportConfig.Auto2CalcTime);
                         }
@@ -108,7 +108,7 @@ namespace Drameza.ELVERIX.AS60.Report
                             // dividing, so the division truncates. For example, 1500 ms gives 1 s,
                             // and anything under 1000 ms gives 0, which the check below turns into
                             // the default 60 s.
-                            dbSec = (int)_AS60ConversionProjectItem.Data.InformationData.GetSamplingCycle / 1000;
+                            dbSec = (int)_AS60ConversionProjectItem.Data.InformationData.GetSamplingCycle / CommonDef.MSecsPerSec;
                             if (dbSec <= 0d)
                                 dbSec = 60d;    //計測間隔データが0のときは,初期値60秒で計算する
                         }
@@ -346,7 +346,7 @@ namespace Drameza.ELVERIX.AS60.Report
                         else
                         {
                             if (AS60Config.Instance().ReportConfig.Auto1SpecifiedCalc == Valid.ON)
-                                dbSec = (double)AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcTime * 60d + (double)AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcSecond;
+                                dbSec = (double)AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcTime * CommonDef.SecsPerMin + (double)AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcSecond;
                             else
                                 dbSec = Common.CalcTimeToSeconds(AS60Config.Instance().ReportConfig.Auto1CalcTime);
                         }
@@ -356,7 +356,7 @@ namespace Drameza.ELVERIX.AS60.Report
                         if (AS60Config.Instance().ReportConfig.Auto2MeasTime == Valid.ON)
                         {
                             if (AS60Config.Instance().ReportConfig.Auto2SpecifiedCalc == Valid.ON)
-                                dbSec = (double)AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcTime * 60d + (double)AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcSecond;
+                                dbSec = (double)AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcTime * CommonDef.SecsPerMin + (double)AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcSecond;
                             else
                                 dbSec = Common.CalcTimeToSeconds(AS60Config.Instance().ReportConfig.Auto2CalcTime);
                         }
@@ -365,7 +365,7 @@ namespace Drameza.ELVERIX.AS60.Report
                             // The sampling cycle is in milliseconds and is truncated to whole
                             // seconds. For example, 1500 ms gives 1 s, and under 1000 ms gives 0,
                             // which becomes 60 s below.
-                            dbSec = (int)_AS60ConversionProjectItem.Data.InformationData.GetSamplingCycle / 1000;
+                            dbSec = (int)_AS60ConversionProjectItem.Data.InformationData.GetSamplingCycle / CommonDef.MSecsPerSec;
                             if (dbSec <= 0d)
                                 dbSec = 60d;    //計測間隔データが0のときは,初期値60秒で計算する
                         }
@@ -520,7 +520,7 @@ namespace Drameza.ELVERIX.AS60.Report
                         else
                         {
                             if (AS60Config.Instance().ReportConfig.Auto1SpecifiedCalc == Valid.ON)
-                                dbSec = (double)AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcTime * 60d + (double)AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcSecond;
+                                dbSec = (double)AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcTime * CommonDef.SecsPerMin + (double)AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcSecond;
                             else
                                 dbSec = Common.CalcTimeToSeconds(AS60Config.Instance().ReportConfig.Auto1CalcTime);
                         }
@@ -530,7 +530,7 @@ namespace Drameza.ELVERIX.AS60.Report
                         if (AS60Config.Instance().ReportConfig.Auto2MeasTime == Valid.ON)
                         {
                             if (AS60Config.Instance().ReportConfig.Auto2SpecifiedCalc == Valid.ON)
-                                dbSec = (double)AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcTime * 60d + (double)AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcSecond;
+                                dbSec = (double)AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcTime * CommonDef.SecsPerMin + (double)AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcSecond;
                             else
                                 dbSec = Common.CalcTimeToSeconds(AS60Config.Instance().ReportConfig.Auto2CalcTime);
                         }
@@ -539,7 +539,7 @@ namespace Drameza.ELVERIX.AS60.Report
                             // The sampling cycle is in milliseconds and is truncated to whole
                             // seconds. For example, 1500 ms gives 1 s, and under 1000 ms gives 0,
                             // which becomes 60 s below.
-                            dbSec = (int)_AS60ConversionProjectItem.Data.InformationData.GetSamplingCycle / 1000;
+                            dbSec = (int)_AS60ConversionProjectItem.Data.InformationData.GetSamplingCycle / CommonDef.MSecsPerSec;
                             if (dbSec <= 0d)
                                 dbSec = 60d;    //計測間隔データが0のときは,初期値60秒で計算する
                         }

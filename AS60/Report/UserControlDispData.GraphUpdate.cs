@@ -632,7 +632,7 @@ namespace Drameza.ELVERIX.AS60.Report
                         else
                         {
                             if (AS60Config.Instance().ReportConfig.Auto1SpecifiedCalc == Valid.ON)
-                                calcTime = AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcTime * 60
+                                calcTime = AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcTime * CommonDef.SecsPerMin
                                             + AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcSecond;
                             else
                                 calcTime = Common.CalcTimeToSeconds(AS60Config.Instance().ReportConfig.Auto1CalcTime);
@@ -644,7 +644,7 @@ namespace Drameza.ELVERIX.AS60.Report
                         if (AS60Config.Instance().ReportConfig.Auto2MeasTime != Valid.ON)
                         {
                             if (AS60Config.Instance().ReportConfig.Auto2SpecifiedCalc == Valid.ON)
-                                calcTime = AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcTime * 60
+                                calcTime = AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcTime * CommonDef.SecsPerMin
                                             + AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcSecond;
                             else
                                 calcTime = Common.CalcTimeToSeconds(AS60Config.Instance().ReportConfig.Auto2CalcTime);
@@ -654,7 +654,7 @@ namespace Drameza.ELVERIX.AS60.Report
                             // GetSamplingCycle is in milliseconds and is cast to int before the
                             // integer division, so 60000 ms gives 60 s and any cycle under 1000 ms
                             // gives 0, which the fallback below turns into 60 s.
-                            calcTime = (int)_AS60ConversionProjectItem.Data.InformationData.GetSamplingCycle / 1000;
+                            calcTime = (int)_AS60ConversionProjectItem.Data.InformationData.GetSamplingCycle / CommonDef.MSecsPerSec;
 
                             if (calcTime <= 0)
                             {
