@@ -494,29 +494,29 @@ namespace Drameza.ELVERIX.AS60.Report
                     tChartCalcValue.Refresh();
                     _OnTabSelectedIndexChanged.Invoke(false);
 
-                    #region Bugfix21016
+                    #region Grid scroll-bar refresh
                     // All three grids are reset on every tab change, whichever tab is shown; only
                     // the order differs. This applies again in the branch with no callback.
                     GridViewScrollBarsUpdate(dataGridViewCalcValue);
                     GridViewScrollBarsUpdate(dataGridViewAveragePerHour);
                     GridViewScrollBarsUpdate(dataGridViewBaseTimeZone);
-                    #endregion //Bugfix21016
+                    #endregion //Grid scroll-bar refresh
                 }
                 else
                 {
                     tChartAverageValue.Refresh();
                     _OnTabSelectedIndexChanged.Invoke(true);
 
-                    #region Bugfix21016
+                    #region Grid scroll-bar refresh
                     GridViewScrollBarsUpdate(dataGridViewAveragePerHour);
                     GridViewScrollBarsUpdate(dataGridViewBaseTimeZone);
                     GridViewScrollBarsUpdate(dataGridViewCalcValue);
-                    #endregion //Bugfix21016
+                    #endregion //Grid scroll-bar refresh
                 }
             }
             else
             {
-                #region Bugfix21016
+                #region Grid scroll-bar refresh
                 if ((sender as TabControl).SelectedIndex == 0)
                 {
                     GridViewScrollBarsUpdate(dataGridViewCalcValue);
@@ -529,7 +529,7 @@ namespace Drameza.ELVERIX.AS60.Report
                     GridViewScrollBarsUpdate(dataGridViewBaseTimeZone);
                     GridViewScrollBarsUpdate(dataGridViewCalcValue);
                 }
-                #endregion //Bugfix21016
+                #endregion //Grid scroll-bar refresh
             }
             
             // _rangeOverVisible must hold an entry for every tab index. An index with no entry,
