@@ -241,7 +241,6 @@ namespace Drameza.ELVERIX.AS60.Report
             int CalcDataNumber = 0;
             int DataNumber = 0;
 
-            //#07-------->>>
             AvgWidth = _AvgLineRightEdge;
             // Number of time-zone rows in the summary table below the averages.
             DataNumber = _PeriodStatistics.TimeZoneData.Count;
@@ -253,8 +252,6 @@ namespace Drameza.ELVERIX.AS60.Report
                 DataNumber++;
                 CalcDataNumber++;
             }
-
-            //#07<<-----------
 
             offsetY = e.MarginBounds.Top;
             offsetX = e.MarginBounds.Left;
@@ -516,7 +513,7 @@ namespace Drameza.ELVERIX.AS60.Report
                 e.Graphics.DrawLine(_DrawPen, offsetX, offsetY - OffsetYHeight, offsetX + _CalcLineRightEdge, offsetY - OffsetYHeight);
                 _DrawStartY = offsetY - OffsetYHeight;
                 offsetY += OffsetYHeight;
-                _OffSetItemX = 0; //#12
+                _OffSetItemX = 0;
 
                 while (true)
                 {
@@ -607,7 +604,6 @@ namespace Drameza.ELVERIX.AS60.Report
             int CalcDataNumber = 0;
             int DataNumber = 0;
 
-            //#07-------->>>
             AvgWidth = _AvgLineRightEdge;
             // Time-zone rows for the current day.
             DataNumber = _DailyStatisticsData.TimeZoneData[_DateIndex].Count;
@@ -620,8 +616,6 @@ namespace Drameza.ELVERIX.AS60.Report
                 DataNumber++;
                 CalcDataNumber++;
             }
-
-            //#07<<-----------
 
             offsetY += e.MarginBounds.Top;
             offsetX = e.MarginBounds.Left;
@@ -939,7 +933,7 @@ namespace Drameza.ELVERIX.AS60.Report
         /// </summary>
         private void PrintDailyHeader(int offsetY, int offsetX, string TitleName, VibrationChannel Channel, PrintPageEventArgs e)
         {
-            // Ch追加  //#02
+            // Ch追加
             string TitleNameAndChr = TitleName + TitleChStr(Channel);
 
             // 機械名　印刷日時
