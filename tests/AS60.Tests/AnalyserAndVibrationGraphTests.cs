@@ -12,17 +12,17 @@ using Xunit;
 namespace AS60.Tests
 {
     /// <summary>
-    /// The graph controls of part two (NX-43RT, VM-55, VM-57, VX-55RT, VX-57RT) and the difference
-    /// windows, each made as the analysis window makes it for a store opened through
-    /// AS60ConversionProject.Add: what their charts and lists hold. They share the collection of
-    /// GraphControlTests, so no two run at once.
+    /// The graph controls of the real-time analysers and vibration meters (NX-43RT, VM-55, VM-57,
+    /// VX-55RT, VX-57RT) and their difference windows, each made as the analysis window makes it for a
+    /// store opened through AS60ConversionProject.Add: what their charts and lists hold. They share
+    /// the collection of GraphControlTests, so no two run at once.
     /// </summary>
     [Collection("GraphControls")]
-    public class GraphControlTests2 : TestStores
+    public class AnalyserAndVibrationGraphTests : TestStores
     {
         private static readonly DateTime T0 = new DateTime(2024, 1, 2, 10, 0, 0);
 
-        public GraphControlTests2() : base("as60graph2_")
+        public AnalyserAndVibrationGraphTests() : base("as60graphav_")
         {
         }
 
