@@ -13,7 +13,7 @@ using Drameza.ELVERIX.AS60.Report.Properties;
 namespace Drameza.ELVERIX.AS60.Report {
     public class PrintData {
         /// <summary>
-        /// Besides its name, PrintDafaultSetting uses this value as all four page margins, so
+        /// Besides its name, PrintDefaultSetting uses this value as all four page margins, so
         /// changing it also moves the margins.
         /// </summary>
         public const int PrintPerPageDataCount = 50;
@@ -172,7 +172,7 @@ namespace Drameza.ELVERIX.AS60.Report {
         }
         /// <summary>
         /// Left shift for the measured-value tables of the NL43 and 43RT handlers, applied after
-        /// the section heading. It equals the margin set in PrintDafaultSetting.
+        /// the section heading. It equals the margin set in PrintDefaultSetting.
         /// </summary>
         private int _OffsetX_Chousei = 50;   // PC小Daily印刷調整
 
@@ -188,13 +188,13 @@ namespace Drameza.ELVERIX.AS60.Report {
         private enum PrintChIndex { Main, Sub1, Sub2, Sub3 }
 
         /// <summary>
-        /// Init must run first, because PrintDafaultSetting writes margins into the PrintDocument
+        /// Init must run first, because PrintDefaultSetting writes margins into the PrintDocument
         /// that Init creates.
         /// </summary>
         public PrintData() {
             Init();
 
-            PrintDafaultSetting();
+            PrintDefaultSetting();
         }
 
         /// <summary>
@@ -1129,7 +1129,7 @@ namespace Drameza.ELVERIX.AS60.Report {
 
                 // Moves the table 50 units left of the margin; the section heading above was drawn
                 // before the shift and stays at the margin. With the 50 margin set by
-                // PrintDafaultSetting, the table's left border lands at x = 0. iOffsetX is local,
+                // PrintDefaultSetting, the table's left border lands at x = 0. iOffsetX is local,
                 // so every page starts again at the margin.
                 iOffsetX = iOffsetX - _OffsetX_Chousei;
                 e.Graphics.DrawString(Resources.HeaderStartDateTime, _PrintFont, Brushes.Black, iOffsetX + 61, iOffsetY, _FormatCenter);
@@ -2994,7 +2994,7 @@ namespace Drameza.ELVERIX.AS60.Report {
         /// Margins are in hundredths of an inch, so each margin is half an inch. This needs the
         /// _PrintDocument that Init creates.
         /// </summary>
-        private void PrintDafaultSetting() {
+        private void PrintDefaultSetting() {
             _PrintDocument.DefaultPageSettings.Margins.Top = PrintPerPageDataCount;        // 上
             _PrintDocument.DefaultPageSettings.Margins.Left = PrintPerPageDataCount;       // 左
             _PrintDocument.DefaultPageSettings.Margins.Bottom = PrintPerPageDataCount;     // 下
@@ -3386,7 +3386,7 @@ namespace Drameza.ELVERIX.AS60.Report {
         #region パブリック内容
 
         /// <summary>
-        /// Replacing the document discards the margins and orientation set by PrintDafaultSetting.
+        /// Replacing the document discards the margins and orientation set by PrintDefaultSetting.
         /// </summary>
         public PrintDocument PrintDocument {
             get { return _PrintDocument; }

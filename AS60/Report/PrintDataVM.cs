@@ -87,7 +87,7 @@ namespace Drameza.ELVERIX.AS60.Report
             Init();
             // Must run after Init, because it sets the margins on the PrintDocument that Init
             // creates.
-            PrintDafaultSetting();
+            PrintDefaultSetting();
         }
         #endregion
 
@@ -1000,7 +1000,7 @@ namespace Drameza.ELVERIX.AS60.Report
         /// Sets margins and portrait orientation on the PrintDocument created in Init. A document
         /// assigned later through the property does not get these settings.
         /// </summary>
-        private void PrintDafaultSetting()
+        private void PrintDefaultSetting()
         {
             // マージン
             _PrintDocument.DefaultPageSettings.Margins.Top = PrintPerPageDataCount;
@@ -1044,7 +1044,7 @@ namespace Drameza.ELVERIX.AS60.Report
         }
 
         /// <summary>
-        /// Replacing the document does not copy the margins set in PrintDafaultSetting.
+        /// Replacing the document does not copy the margins set in PrintDefaultSetting.
         /// </summary>
         public PrintDocument PrintDocument
         {

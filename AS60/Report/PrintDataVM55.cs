@@ -101,11 +101,11 @@ namespace Drameza.ELVERIX.AS60.Report {
         
         /// <summary>
         /// Init must run first because it creates the PrintDocument whose margins are set next. In
-        /// the reverse order PrintDafaultSetting would dereference a null document.
+        /// the reverse order PrintDefaultSetting would dereference a null document.
         /// </summary>
         public PrintDataVM55() {
             Init();
-            PrintDafaultSetting();
+            PrintDefaultSetting();
         }
 
         /// <summary>
@@ -829,7 +829,7 @@ namespace Drameza.ELVERIX.AS60.Report {
             e.Graphics.DrawString(this._AS60ConversionProjectItem.Data.InformationData.Memo3, this._PrintFont, System.Drawing.Brushes.Black, ((float)((offsetX + 20))), ((float)((offsetY + this.HeaderOffsetY[11]))), this._FormatLeft);
         }
 
-        private void PrintDafaultSetting() {
+        private void PrintDefaultSetting() {
             // Margins are in hundredths of an inch, so 50 gives half an inch on each side. They
             // reuse PrintPerPageDataCount, so changing that constant also changes the margins.
             _PrintDocument.DefaultPageSettings.Margins.Top = PrintPerPageDataCount;

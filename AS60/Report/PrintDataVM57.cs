@@ -124,11 +124,11 @@ namespace Drameza.ELVERIX.AS60.Report
 
         public PrintDataVM57()
         {
-            // Init creates _PrintDocument, which PrintDafaultSetting then configures. Calling them
+            // Init creates _PrintDocument, which PrintDefaultSetting then configures. Calling them
             // in the other order throws NullReferenceException.
             Init();
 
-            PrintDafaultSetting();
+            PrintDefaultSetting();
         }
         #region periodValue印刷フレームイベントメソッド
         /// <summary>
@@ -1086,7 +1086,7 @@ namespace Drameza.ELVERIX.AS60.Report
         /// <summary>
         /// 印刷初期設定を行う。
         /// </summary>
-        private void PrintDafaultSetting()
+        private void PrintDefaultSetting()
         {
             //頁のマージン設定（上下、左右）
             _PrintDocument.DefaultPageSettings.Margins.Top = PrintPerPageDataCount; //上端距離[0.01インチ単位]
@@ -1222,7 +1222,7 @@ namespace Drameza.ELVERIX.AS60.Report
         {
             get { return _PrintDocument; }
             // A document assigned here does not receive the margins or portrait setting from
-            // PrintDafaultSetting.
+            // PrintDefaultSetting.
             set { this._PrintDocument = value; }
         }
 
