@@ -867,7 +867,7 @@ namespace Drameza.ELVERIX.AS60.Report {
         
         private void DrawChartGraph(System.Drawing.Printing.PrintPageEventArgs e, ref int offSetY, int offSetX, VibrationChannel channel, VM55LvLva freq) {
             int ct;
-            Steema.TeeChart.Tools.ColorLine TChart;
+            Steema.TeeChart.Tools.ColorLine colorLine;
             System.Drawing.Rectangle Rect = new System.Drawing.Rectangle();
 
             // Each date has six consecutive charts: X Lv, X Lva, Y Lv, Y Lva, Z Lv and Z Lva at
@@ -900,15 +900,15 @@ namespace Drameza.ELVERIX.AS60.Report {
                     break;
             }
 
-            TChart = new Steema.TeeChart.Tools.ColorLine(_ChartList[ct].Chart);
+            colorLine = new Steema.TeeChart.Tools.ColorLine(_ChartList[ct].Chart);
 
             // The chart's first tool must be a ColorLine; any other tool type at index 0 throws
             // InvalidCastException here.
-            TChart = (Steema.TeeChart.Tools.ColorLine)_ChartList[ct].Tools[0];
+            colorLine = (Steema.TeeChart.Tools.ColorLine)_ChartList[ct].Tools[0];
             // The color line is switched off only while the chart is drawn onto the page. It is
             // switched back on and refreshed afterwards, so the printed chart leaves it out while
             // the on-screen chart shows it again.
-            TChart.Active = false;
+            colorLine.Active = false;
             _ChartList[ct].Refresh();
 
             Rect.X = offSetX;
@@ -928,7 +928,7 @@ namespace Drameza.ELVERIX.AS60.Report {
             // chart.
             offSetY += Rect.Height + 30;
 
-            TChart.Active = true;
+            colorLine.Active = true;
             _ChartList[ct].Refresh();
         }
         

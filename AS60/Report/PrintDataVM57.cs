@@ -1183,12 +1183,12 @@ namespace Drameza.ELVERIX.AS60.Report
                     break;
             }
             //グラフの先頭ツール（ColorLine）を取得
-            Steema.TeeChart.Tools.ColorLine cloorLine = new Steema.TeeChart.Tools.ColorLine(_ChartList[RecordingGroup].Chart);
+            Steema.TeeChart.Tools.ColorLine colorLine = new Steema.TeeChart.Tools.ColorLine(_ChartList[RecordingGroup].Chart);
             // Tools[0] of the chart must be a ColorLine, or this cast throws InvalidCastException.
             // The line is switched off and the chart refreshed so that the marker is not drawn on
             // paper.
-            cloorLine = (Steema.TeeChart.Tools.ColorLine)_ChartList[RecordingGroup].Tools[0];
-            cloorLine.Active = false;
+            colorLine = (Steema.TeeChart.Tools.ColorLine)_ChartList[RecordingGroup].Tools[0];
+            colorLine.Active = false;
             _ChartList[RecordingGroup].Refresh();
 
             System.Drawing.Rectangle destRecting = new Rectangle();
@@ -1206,7 +1206,7 @@ namespace Drameza.ELVERIX.AS60.Report
 
             // Turning the line back on and refreshing restores the on-screen chart. Without these
             // two steps the marker stays hidden in the window after printing.
-            cloorLine.Active = true;
+            colorLine.Active = true;
             _ChartList[RecordingGroup].Refresh();
 
         }
