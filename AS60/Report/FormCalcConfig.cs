@@ -303,8 +303,8 @@ namespace Drameza.ELVERIX.AS60.Report
 			try
 			{
 				int calcTime;
-				int specifiedCalcTime;
-				int specifiedCalcSecond;
+				int specifiedCalcHour;
+				int specifiedCalcMinute;
 				int specifiedCalcSec;
 
 				// 上限値以下
@@ -319,11 +319,11 @@ namespace Drameza.ELVERIX.AS60.Report
 
 				// This reverses the minute count from SaveData: 90 gives 1 hour and 30 minutes,
 				// 1440 gives 24 and 0.
-				specifiedCalcTime = AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcTime / CommonDef.MinsPerHour;
-				specifiedCalcSecond = AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcTime % CommonDef.MinsPerHour;
+				specifiedCalcHour = AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcTime / CommonDef.MinsPerHour;
+				specifiedCalcMinute = AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcTime % CommonDef.MinsPerHour;
 				specifiedCalcSec = AS60Config.Instance().ReportConfig.Auto1SpecifiedCalcSecond;
-				this.textBoxAuto1Hour.Text = specifiedCalcTime.ToString();
-				this.textBoxAuto1Minute.Text = specifiedCalcSecond.ToString();
+				this.textBoxAuto1Hour.Text = specifiedCalcHour.ToString();
+				this.textBoxAuto1Minute.Text = specifiedCalcMinute.ToString();
 				this.textBoxAuto1Sec.Text = specifiedCalcSec.ToString();
 
 				// 上限値表示
@@ -338,11 +338,11 @@ namespace Drameza.ELVERIX.AS60.Report
 				//    指定演算
 				this.radioButtonAuto2SpecifiedCalc.Checked = ((Valid)AS60Config.Instance().ReportConfig.Auto2SpecifiedCalc == Valid.OFF ? false : true);
 
-				specifiedCalcTime = AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcTime / CommonDef.MinsPerHour;
-				specifiedCalcSecond = AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcTime % CommonDef.MinsPerHour;
+				specifiedCalcHour = AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcTime / CommonDef.MinsPerHour;
+				specifiedCalcMinute = AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcTime % CommonDef.MinsPerHour;
 				specifiedCalcSec = AS60Config.Instance().ReportConfig.Auto2SpecifiedCalcSecond;
-				this.textBoxAuto2Hour.Text = specifiedCalcTime.ToString();
-				this.textBoxAuto2Minute.Text = specifiedCalcSecond.ToString();
+				this.textBoxAuto2Hour.Text = specifiedCalcHour.ToString();
+				this.textBoxAuto2Minute.Text = specifiedCalcMinute.ToString();
 				this.textBoxAuto2Sec.Text = specifiedCalcSec.ToString();
 
 				//    測定全時間
