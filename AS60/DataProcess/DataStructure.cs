@@ -63,13 +63,13 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         /// <summary>
         /// Yの目盛りのデータを計算する
         /// </summary>
-        public void GetYScaleData()
+        public void UpdateYScaleData()
         {
             for (int i = 0; i < _Items.Count; i++)
             {
                 // Each item's own range is refreshed first, so the merged range uses up-to-date
                 // values.
-                _Items[i].GetYScaleData();
+                _Items[i].UpdateYScaleData();
                 _MaxData = Math.Max(_MaxData, _Items[i].MaxData);
                 _MinData = Math.Min(_MinData, _Items[i].MinData);
             }
@@ -202,7 +202,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         /// <summary>
         /// Yの目盛りのデータを計算する
         /// </summary>
-        public void GetYScaleData()
+        public void UpdateYScaleData()
         {
             // This only widens the current range. An item removed earlier still counts until a new
             // list is made.

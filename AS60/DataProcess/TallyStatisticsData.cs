@@ -312,7 +312,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     // empty list created at the top.
                     itemsDate = Stat.GetItemsAveDate;
                     _ItemsDaily = Stat.ItemsDate;
-                    _ItemsDaily.GetYScaleData();
+                    _ItemsDaily.UpdateYScaleData();
 
                     // The range accumulates over passes. Calc 40..85 and hourly 55..70 give
                     // 40..85. The time-zone pass does not contribute.
@@ -327,7 +327,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     sw1.Stop();
                     
                     _Items = Stat.Items;
-                    _Items.GetYScaleData();
+                    _Items.UpdateYScaleData();
 
                     _MaxData = Math.Max(_MaxData, _Items.MaxData);
                     _MinData = Math.Min(_MinData, _Items.MinData);
@@ -390,7 +390,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     // ItemsAveDate is read. Keep that order when moving these steps.
                     StatAve.SetItemsAveDate = itemsDate;
                     _ItemsDailyAve = StatAve.ItemsAveDate;
-                    _ItemsDailyAve.GetYScaleData();
+                    _ItemsDailyAve.UpdateYScaleData();
 
                     _MaxData = Math.Max(_MaxData, _ItemsDailyAve.MaxData);
                     _MinData = Math.Min(_MinData, _ItemsDailyAve.MinData);
@@ -403,7 +403,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     sw2.Stop();
                     
                     _ItemsAve = StatAve.Items;
-                    _ItemsAve.GetYScaleData();
+                    _ItemsAve.UpdateYScaleData();
 
                     _MaxData = Math.Max(_MaxData, _ItemsAve.MaxData);
                     _MinData = Math.Min(_MinData, _ItemsAve.MinData);
