@@ -858,7 +858,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         /// <summary>
         /// Returns a copy of the last point of list index, moved forward by half a block of
         /// sampling cycles. That is the gap between the two points of a pair written by
-        /// AS60TrunDownData, so a graph line can reach the end of the last block. CutDown4 moves by
+        /// AS60CutDownData, so a graph line can reach the end of the last block. CutDown4 moves by
         /// one cycle. Example: CutDown1 = 60 and a 100 ms cycle add 3000 ms. An empty list returns
         /// a new item with no values.
         /// </summary>
@@ -2055,7 +2055,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         /// CutDown3 for .da3. The method also refills value.MaxData and value.MinData from every
         /// record.
         /// </summary>
-        public void AS60TrunDownData(AS60ConversionData value, string sourcefileName)
+        public void AS60CutDownData(AS60ConversionData value, string sourcefileName)
         {
             AS60ConversionReadFile readFile = new AS60ConversionReadFile();
             int i;

@@ -438,7 +438,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         stopwatch2.Start();
                         // Writes the cut-down files next to rp, and CutDownLoadFromFile reads them
                         // back, so these two calls must stay in this order.
-                        pItem.Data.AS60TrunDownData(pItem.Data, rp);
+                        pItem.Data.AS60CutDownData(pItem.Data, rp);
                         stopwatch2.Stop();
 
                         pItem.Data.CutDownLoadFromFile(rp);
@@ -1934,7 +1934,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     // reloaded through the slot's StoreDataFileName, which after the Move is that
                     // same file.
                     tempFileName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(fileName2), System.IO.Path.GetFileNameWithoutExtension(fileName2));
-                    _Items[index1].Data.AS60TrunDownData(_Items[index1].Data, tempFileName);
+                    _Items[index1].Data.AS60CutDownData(_Items[index1].Data, tempFileName);
 
                     tempFileName = CurrentFolderName + "TEMP\\" + System.IO.Path.GetFileNameWithoutExtension(_Items[index1].StoreDataFileName);
                     _Items[index1].Data.CutDownLoadFromFile(tempFileName);
@@ -1989,7 +1989,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     TempSaveData(index1);
                     _Items[index1].Data.CutDown.Clear(); // 前のデータが残っていることがあるので、追加の前にデータを解放する。
                     tempFileName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(fileName1), System.IO.Path.GetFileNameWithoutExtension(fileName1));
-                    _Items[index1].Data.AS60TrunDownData(_Items[index1].Data, tempFileName);
+                    _Items[index1].Data.AS60CutDownData(_Items[index1].Data, tempFileName);
 
                     tempFileName = CurrentFolderName + "TEMP\\" + System.IO.Path.GetFileNameWithoutExtension(_Items[index1].StoreDataFileName);
                     _Items[index1].Data.CutDownLoadFromFile(tempFileName);

@@ -67,7 +67,7 @@ namespace AS60.Tests
             float[] values = { 50.0f, 52.5f, 49.1f, 60.3f, 55.0f, float.MinValue, 40.2f, 47.0f, 58.8f, 51.1f };
             AS60ConversionData data = WriteStore(baseName, StoreDataType.dB, values);
 
-            data.AS60TrunDownData(data, baseName);
+            data.AS60CutDownData(data, baseName);
             data.CutDownLoadFromFile(baseName);
 
             // Every record comes back from the full data file, the gap as float.MinValue.
@@ -99,7 +99,7 @@ namespace AS60.Tests
             string baseName = Path.Combine(_root, "eu");
             AS60ConversionData data = WriteStore(baseName, StoreDataType.EU, new[] { 0.25f, -0.4f, 0.3f });
 
-            data.AS60TrunDownData(data, baseName);
+            data.AS60CutDownData(data, baseName);
             data.CutDownLoadFromFile(baseName);
 
             Assert.Equal(-0.4f, data.CutDown[CutDownType.CutDown4][1].GetCalcItems(DataKind.LAeq, DataAdditionKind.NoData));
