@@ -223,15 +223,15 @@ namespace Drameza.ELVERIX.AS60
 		/// <summary>
 		/// 有効数字を計算する
 		/// </summary>
-		/// <param name="price"></param>
+		/// <param name="value"></param>
 		/// <returns></returns>
-		private static int GetPrecision1(float price)
+		private static int GetPrecision1(float value)
 		{
 			// Counts decimals in the float's default current-culture text after trailing zeros are
 			// cut. So 1.25f gives "1.25" and 2, while 40f gives "4" with no separator and 0. The
 			// separator searched for must therefore be the current culture's, not the export
 			// setting.
-			string s = price.ToString().TrimEnd(new char[] { '0' });
+			string s = value.ToString().TrimEnd(new char[] { '0' });
 			int i = s.IndexOf(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 			if (i == -1)
 			{

@@ -39,8 +39,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         {
             string csvName;
             int index;
-            long move;
-            long free;
+            long requiredBytes;
+            long freeBytes;
             bool ret=false;
             string rpPath;
             // ファイルの存在確認
@@ -57,11 +57,11 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             if (machineType != MachineType.Non)
             {
                 // 仕分け先のドライブの容量を計算
-                move = (Int64)Math.Ceiling(FileOperation.GetDirectorySize(Path.GetDirectoryName(csvName)) * 1.500000);
+                requiredBytes = (Int64)Math.Ceiling(FileOperation.GetDirectorySize(Path.GetDirectoryName(csvName)) * 1.500000);
                 // ドライブのフリーエリア容量を計算
-                free = FileOperation.GetFreeDiskSize(driveName);
+                freeBytes = FileOperation.GetFreeDiskSize(driveName);
                 // ドライブに十分な空き容量があるか
-                if (free < move)
+                if (freeBytes < requiredBytes)
                 {
                     throw new StoreDataException(StoreError.DiskFull);
                 }

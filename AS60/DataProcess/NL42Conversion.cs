@@ -1209,12 +1209,12 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     // below is not.
                     count++;
                 }
-                catch (StoreDataException Exception)
+                catch (StoreDataException storeError)
                 {
                     // A StoreDataException leaves the file read. Any other failure in a row drops
                     // only that row, and reading goes on with the next line. Changes made before
                     // the failure, such as filled rows and range updates, are kept.
-                    throw new StoreDataException(Exception.StoreException);
+                    throw new StoreDataException(storeError.StoreException);
                 }
                 catch
                 {

@@ -838,12 +838,12 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         row++;
                     }
                     // ファイルファイル探知で例外が発生した場合
-                    catch (StoreDataException sex)
+                    catch (StoreDataException storeError)
                     {
                         // Store errors propagate with the same code. Any other exception, such as
                         // a short row or an unparsable value, drops just that row; filler rows
                         // already added for it stay in the buffer.
-                        throw new StoreDataException(sex.StoreException);
+                        throw new StoreDataException(storeError.StoreException);
                     }
                     catch
                     {
@@ -1095,11 +1095,11 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         this.LastDateTime = item1.EventDateTime;
                     }
                     // ファイルファイル探知で例外が発生した場合
-                    catch (StoreDataException sex)
+                    catch (StoreDataException storeError)
                     {
                         // Any other exception drops the current record. Lines already consumed are
                         // not reread, so the next line is taken as the start of a new record.
-                        throw new StoreDataException(sex.StoreException);
+                        throw new StoreDataException(storeError.StoreException);
                     }
                     catch
                     {
