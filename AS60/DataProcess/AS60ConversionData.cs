@@ -270,7 +270,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             }
             // Interval length in milliseconds. The interval index arithmetic below divides by it,
             // and that branch is only entered when GetIntervalTime is above 0.
-            double MikiSec = this._Information.GetIntervalTime;
+            double intervalMs = this._Information.GetIntervalTime;
             DateTime LeqStartDate, LeqEndDate;
             DateTime lastLVDateTime, MaxLeqEndDate;
             long i;
@@ -293,14 +293,14 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 {
                     // i is the index of the interval holding startDate, truncated toward zero.
                     // DataCount is the number of intervals spanned plus 2, which allows for a
-                    // partial first and last interval. Example: MikiSec = 60000, start 30 s and
+                    // partial first and last interval. Example: intervalMs = 60000, start 30 s and
                     // end 130 s after the measurement start give i = 0 and DataCount = 100000 /
                     // 60000 + 2 = 3.
                     CurrentLVIndex = this._Information.GetCurrentIndex(startDate);
                     TimeSpan cTime = startDate - this._Information.StartDate;
-                    i = (long)(cTime.TotalMilliseconds / MikiSec);
+                    i = (long)(cTime.TotalMilliseconds / intervalMs);
                     cTime = endDate - startDate;
-                    DataCount = (long)(cTime.TotalMilliseconds / MikiSec) + 2;
+                    DataCount = (long)(cTime.TotalMilliseconds / intervalMs) + 2;
                     lastLVDateTime = DateTime.MinValue;
                     MaxLeqEndDate = DateTime.MinValue;
                     // In Leq mode each interval opens a Leq window that is GetTimeSetting long and
@@ -317,7 +317,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         }
                         else
                         {
-                            LeqStartDate = Common.AddDateTimeSampling(this._Information.MachineName, this._Information.StartDate, i * MikiSec);
+                            LeqStartDate = Common.AddDateTimeSampling(this._Information.MachineName, this._Information.StartDate, i * intervalMs);
                             LeqEndDate = Common.AddDateTimeSampling(this._Information.MachineName, LeqStartDate, this._Information.GetTimeSetting);
                             LeqEndDate = LeqEndDate.AddMilliseconds(-1);
                         }
@@ -365,8 +365,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         // start up to endDate.
                         CurrentLVIndex = this._Information.GetCurrentIndex(endDate);
                         cTime = endDate - this._Information.StartDate;
-                        long XX = (long)(cTime.TotalMilliseconds / MikiSec);
-                        LeqStartDate = Common.AddDateTimeSampling(this._Information.MachineName, this._Information.StartDate, XX * MikiSec);
+                        long XX = (long)(cTime.TotalMilliseconds / intervalMs);
+                        LeqStartDate = Common.AddDateTimeSampling(this._Information.MachineName, this._Information.StartDate, XX * intervalMs);
                         LeqEndDate = Common.AddDateTimeSampling(this._Information.MachineName, LeqStartDate, this._Information.GetTimeSetting);
                         LeqEndDate = LeqEndDate.AddMilliseconds(-1);
                         if (LeqStartDate <= endDate && LeqEndDate >= endDate)
@@ -388,14 +388,14 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         // Recounts the intervals from the first whole one up to endDate. The loop
                         // then adds one item per window, clips each end to endDate, and stops as
                         // soon as an interval starts after endDate.
-                        LeqStartDate = Common.AddDateTimeSampling(this._Information.MachineName, this._Information.StartDate, i * MikiSec);
+                        LeqStartDate = Common.AddDateTimeSampling(this._Information.MachineName, this._Information.StartDate, i * intervalMs);
                         cTime = endDate - LeqStartDate;
-                        DataCount = (long)(cTime.TotalMilliseconds / MikiSec) + 2;
+                        DataCount = (long)(cTime.TotalMilliseconds / intervalMs) + 2;
                         long j;
                         for (j = 0; j < DataCount; j++)
                         {
                             item = new SupDataItem();
-                            item.StartDate = Common.AddDateTimeSampling(this._Information.MachineName, this._Information.StartDate, i * MikiSec);
+                            item.StartDate = Common.AddDateTimeSampling(this._Information.MachineName, this._Information.StartDate, i * intervalMs);
                             LeqEndDate = Common.AddDateTimeSampling(this._Information.MachineName, item.StartDate, this._Information.GetTimeSetting);
                             if (LeqEndDate > endDate)
                                 LeqEndDate = endDate;
@@ -448,7 +448,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 span.TotalMilliseconds <= Common.StringTimeDoubleParse(this._Information.SamplingCycle))
                             {
                                 SupDataItem startSup = this._Information.CheckDataRange(LeqStartDate);
-                                SupDataItem endSup = this._Information.CheckDataRange(LeqStartDate.AddMilliseconds(MikiSec));
+                                SupDataItem endSup = this._Information.CheckDataRange(LeqStartDate.AddMilliseconds(intervalMs));
                                 if (startSup.EndDate <= LeqStartDate &&
                                     endSup.StartDate >= LeqEndDate && !islastInvalid)
                                 {
@@ -480,7 +480,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                             {
 
                                                 period = Common.StringTimeDoubleParse(this._Information.SamplingCycle);
-                                                item.StartDate = mrk.StartDate.AddMilliseconds(MikiSec);
+                                                item.StartDate = mrk.StartDate.AddMilliseconds(intervalMs);
                                                 lastLVDateTime = item.StartDate;
                                                 LeqEndDate = item.StartDate.AddMilliseconds(period);
                                             }
@@ -491,14 +491,14 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 }
                                 else
                                 {
-                                    item.StartDate = Common.AddDateTimeSampling(this._Information.MachineName, lastLVDateTime, MikiSec);
+                                    item.StartDate = Common.AddDateTimeSampling(this._Information.MachineName, lastLVDateTime, intervalMs);
                                     lastLVDateTime = item.StartDate;
                                     // If the data range found ends before the stepped start, the
                                     // start moves to one interval after that range's start.
                                     SupDataItem mrk = this._Information.CheckDataRange(item.StartDate);
                                     if (mrk.EndDate < item.StartDate)
                                     {
-                                        item.StartDate = Common.AddDateTimeSampling(this._Information.MachineName, mrk.StartDate, MikiSec);
+                                        item.StartDate = Common.AddDateTimeSampling(this._Information.MachineName, mrk.StartDate, intervalMs);
                                     }
                                     if (mrk.EndDate < maxLeqEndDate)
                                     {
@@ -529,7 +529,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         }
                         else if (this._Information.MachineName == MachineType.SXA1RT)
                         {
-                            LeqStartDate = Common.AddDateTimeSampling(this._Information.MachineName, this._Information.StartDate, i * MikiSec);
+                            LeqStartDate = Common.AddDateTimeSampling(this._Information.MachineName, this._Information.StartDate, i * intervalMs);
                             LeqEndDate = Common.AddDateTimeSampling(this._Information.MachineName, LeqStartDate, this._Information.GetTimeSetting);
                             // For SXA1RT without a sampling cycle, whole windows are marked from
                             // the interval holding startDate, and item ends are not clipped to
@@ -542,7 +542,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             else
                             {
                                 i++;
-                                LeqStartDate = Common.AddDateTimeSampling(this._Information.MachineName, this._Information.StartDate, i * MikiSec);
+                                LeqStartDate = Common.AddDateTimeSampling(this._Information.MachineName, this._Information.StartDate, i * intervalMs);
                                 LeqEndDate = Common.AddDateTimeSampling(this._Information.MachineName, LeqStartDate, this._Information.GetTimeSetting);
 
                                 // The start fell in the gap after a window. Marking continues only
@@ -559,7 +559,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 if (caunt == 0 && lastLVDateTime != DateTime.MinValue)
                                     item.StartDate = lastLVDateTime;
                                 else
-                                    item.StartDate = Common.AddDateTimeSampling(this._Information.MachineName, this._Information.StartDate, i * MikiSec);
+                                    item.StartDate = Common.AddDateTimeSampling(this._Information.MachineName, this._Information.StartDate, i * intervalMs);
                                 LeqEndDate = Common.AddDateTimeSampling(this._Information.MachineName, item.StartDate, this._Information.GetTimeSetting);
                                 if (caunt == DataCount - 1 && lastLVDateTime != DateTime.MinValue)
                                 {
@@ -582,7 +582,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             // For the other models outside Leq mode, whole windows are marked from
                             // the interval holding startDate. Each item spans its full window
                             // minus 1 ms and is not clipped to endDate.
-                            LeqStartDate = Common.AddDateTimeSampling(this._Information.MachineName, this._Information.StartDate, i * MikiSec);
+                            LeqStartDate = Common.AddDateTimeSampling(this._Information.MachineName, this._Information.StartDate, i * intervalMs);
                             LeqEndDate = Common.AddDateTimeSampling(this._Information.MachineName, LeqStartDate, this._Information.GetTimeSetting);
                             if (LeqStartDate <= startDate &&
                                 LeqEndDate >= startDate)
@@ -592,7 +592,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             else
                             {
                                 i++;
-                                LeqStartDate = Common.AddDateTimeSampling(this._Information.MachineName, this._Information.StartDate, i * MikiSec);
+                                LeqStartDate = Common.AddDateTimeSampling(this._Information.MachineName, this._Information.StartDate, i * intervalMs);
                                 LeqEndDate = Common.AddDateTimeSampling(this._Information.MachineName, LeqStartDate, this._Information.GetTimeSetting);
 
                                 // The start fell in a gap. Unless the next window holds endDate or
@@ -609,7 +609,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 if (caunt == 0 && lastLVDateTime != DateTime.MinValue)
                                     item.StartDate = lastLVDateTime;
                                 else
-                                    item.StartDate = Common.AddDateTimeSampling(this._Information.MachineName, this._Information.StartDate, i * MikiSec);
+                                    item.StartDate = Common.AddDateTimeSampling(this._Information.MachineName, this._Information.StartDate, i * intervalMs);
                                 LeqEndDate = Common.AddDateTimeSampling(this._Information.MachineName, item.StartDate, this._Information.GetTimeSetting);
                                 if (caunt == DataCount - 1 && lastLVDateTime != DateTime.MinValue)
                                 {
@@ -2079,9 +2079,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             AS60ConversionItem ddmax = new AS60ConversionItem();
             AS60ConversionItem ddmin = new AS60ConversionItem();
 
-            // Running maximum (ddadily) and minimum (ddbufadily) of the current .da3 block.
-            AS60ConversionItem ddadily = new AS60ConversionItem();
-            AS60ConversionItem ddbufadily = new AS60ConversionItem();
+            // Running maximum (da3Max) and minimum (da3Min) of the current .da3 block.
+            AS60ConversionItem da3Max = new AS60ConversionItem();
+            AS60ConversionItem da3Min = new AS60ConversionItem();
 
             string fileName, da1, da2, da3;
             AS60ConversionWriteFile wFile1 = new AS60ConversionWriteFile(),
@@ -2132,8 +2132,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     ddmax.Add(this._Information.DataItem[i].Index, this._Information.DataItem[i].Octave, float.MinValue);
                     ddmin.Add(this._Information.DataItem[i].Index, this._Information.DataItem[i].Octave, float.MaxValue);
 
-                    ddadily.Add(this._Information.DataItem[i].Index, this._Information.DataItem[i].Octave, float.MinValue);
-                    ddbufadily.Add(this._Information.DataItem[i].Index, this._Information.DataItem[i].Octave, float.MaxValue);
+                    da3Max.Add(this._Information.DataItem[i].Index, this._Information.DataItem[i].Octave, float.MinValue);
+                    da3Min.Add(this._Information.DataItem[i].Index, this._Information.DataItem[i].Octave, float.MaxValue);
                 }
                 for (no = 0; no < readFile.DataCount; no++)
                 {
@@ -2174,11 +2174,11 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         }
                         if (dcut > 0)//最終区間の記録
                         {
-                            if (ditem.Value > ddadily.GetCalcItems(ditem.Index, ditem.Octave))
+                            if (ditem.Value > da3Max.GetCalcItems(ditem.Index, ditem.Octave))
                             {
-                                ddadily.SetCalcItems(ditem.Index, ditem.Octave, ditem.Value);
+                                da3Max.SetCalcItems(ditem.Index, ditem.Octave, ditem.Value);
                                 if (ii == 0)
-                                    ddadily.EventDateTime = item.EventDateTime;
+                                    da3Max.EventDateTime = item.EventDateTime;
                             }
                         }
                         // MaxData takes every value, including float.MinValue, which can never
@@ -2203,11 +2203,11 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             }
                             if (dcut > 0)
                             {
-                                if (ditem.Value < ddbufadily.GetCalcItems(ditem.Index, ditem.Octave))
+                                if (ditem.Value < da3Min.GetCalcItems(ditem.Index, ditem.Octave))
                                 {
-                                    ddbufadily.SetCalcItems(ditem.Index, ditem.Octave, ditem.Value);
+                                    da3Min.SetCalcItems(ditem.Index, ditem.Octave, ditem.Value);
                                     if (ii == 0)
-                                        ddbufadily.EventDateTime = item.EventDateTime;
+                                        da3Min.EventDateTime = item.EventDateTime;
                                 }
                             }
                             value.MinData = Math.Min(ditem.Value, value.MinData);
@@ -2220,24 +2220,24 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         // is still partial, so the tail of the file is not dropped.
                         if (ddaily == 0 || (no == readFile.DataCount - 1 && ddaily != 0))
                         {
-                            AS60ConversionItem bref, bref2;
-                            bref = new AS60ConversionItem();
-                            bref2 = new AS60ConversionItem();
-                            bref.EventDateTime = ddadily.EventDateTime;
-                            bref2.EventDateTime = ddbufadily.EventDateTime;
+                            AS60ConversionItem maxPoint, minPoint;
+                            maxPoint = new AS60ConversionItem();
+                            minPoint = new AS60ConversionItem();
+                            maxPoint.EventDateTime = da3Max.EventDateTime;
+                            minPoint.EventDateTime = da3Min.EventDateTime;
                             foreach (AS60ConversionItems buffitem in item.CalcItems)
                             {
-                                bref.Add(buffitem.Index,buffitem.Octave,ddadily.GetCalcItems(buffitem.Index,buffitem.Octave));
+                                maxPoint.Add(buffitem.Index,buffitem.Octave,da3Max.GetCalcItems(buffitem.Index,buffitem.Octave));
                                 // A minimum still at float.MaxValue means the block had no valid
                                 // value for that item. It is written as float.MinValue, the same
                                 // no-data marker the source uses.
-                                if (ddbufadily.GetCalcItems(buffitem.Index, buffitem.Octave) != float.MaxValue)
+                                if (da3Min.GetCalcItems(buffitem.Index, buffitem.Octave) != float.MaxValue)
                                 {
-                                    bref2.Add(buffitem.Index, buffitem.Octave, ddbufadily.GetCalcItems(buffitem.Index, buffitem.Octave));
+                                    minPoint.Add(buffitem.Index, buffitem.Octave, da3Min.GetCalcItems(buffitem.Index, buffitem.Octave));
                                 }
                                 else
                                 {
-                                    bref2.Add(buffitem.Index, buffitem.Octave, float.MinValue);
+                                    minPoint.Add(buffitem.Index, buffitem.Octave, float.MinValue);
                                 }
                             }
                             // The pair is written in the time order of its extremes: when the
@@ -2246,33 +2246,33 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             // sampling cycles. Example: a 100 ms cycle and CutDown3 = 600 put the
                             // second point 30000 ms after the block start. dcut / 2 is integer
                             // division, so odd block lengths round down.
-                            if (bref.EventDateTime > bref2.EventDateTime)
+                            if (maxPoint.EventDateTime > minPoint.EventDateTime)
                             {
-                                bref2.EventDateTime = ddlastover;
-                                bref.EventDateTime = Common.AddDateTimeSampling(this._Information.MachineName,
+                                minPoint.EventDateTime = ddlastover;
+                                maxPoint.EventDateTime = Common.AddDateTimeSampling(this._Information.MachineName,
                                     ddlastover,
                                     value.InformationData.GetSamplingCycle * (dcut / 2));
-                                wFile3.WriteItemCutDown(bref2);
-                                wFile3.WriteItemCutDown(bref);
+                                wFile3.WriteItemCutDown(minPoint);
+                                wFile3.WriteItemCutDown(maxPoint);
                             }
                             else
                             {
-                                bref.EventDateTime = ddlastover;
-                                bref2.EventDateTime = Common.AddDateTimeSampling(this._Information.MachineName,
+                                maxPoint.EventDateTime = ddlastover;
+                                minPoint.EventDateTime = Common.AddDateTimeSampling(this._Information.MachineName,
                                     ddlastover,
                                     value.InformationData.GetSamplingCycle * (dcut / 2));
-                                wFile3.WriteItemCutDown(bref);
-                                wFile3.WriteItemCutDown(bref2);
+                                wFile3.WriteItemCutDown(maxPoint);
+                                wFile3.WriteItemCutDown(minPoint);
                             }
-                            bref = null;
-                            bref2 = null;
+                            maxPoint = null;
+                            minPoint = null;
                             dcnt3 += 2;
                             // Reset the holders for the next block, using the same sentinels as at
                             // the start.
                             foreach (AS60ConversionItems buffitem in item.CalcItems)
                             {
-                                ddadily.SetCalcItems(buffitem.Index, buffitem.Octave, float.MinValue);
-                                ddbufadily.SetCalcItems(buffitem.Index, buffitem.Octave, float.MaxValue);
+                                da3Max.SetCalcItems(buffitem.Index, buffitem.Octave, float.MinValue);
+                                da3Min.SetCalcItems(buffitem.Index, buffitem.Octave, float.MaxValue);
                             }
                         }
                         else
@@ -2290,45 +2290,45 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         // Lets the Windows Forms message loop run during a long conversion so the
                         // window keeps responding. Other event handlers can run at this point.
                         Application.DoEvents();
-                        AS60ConversionItem bref, bref2;
-                        bref = new AS60ConversionItem();
-                        bref2 = new AS60ConversionItem();
-                        bref.EventDateTime = dmax.EventDateTime;
-                        bref2.EventDateTime = dmin.EventDateTime;
+                        AS60ConversionItem maxPoint, minPoint;
+                        maxPoint = new AS60ConversionItem();
+                        minPoint = new AS60ConversionItem();
+                        maxPoint.EventDateTime = dmax.EventDateTime;
+                        minPoint.EventDateTime = dmin.EventDateTime;
                         foreach (AS60ConversionItems buffitem in item.CalcItems)
                         {
-                            bref.Add(buffitem.Index,buffitem.Octave,  dmax.GetCalcItems(buffitem.Index, buffitem.Octave));
+                            maxPoint.Add(buffitem.Index,buffitem.Octave,  dmax.GetCalcItems(buffitem.Index, buffitem.Octave));
                             if (dmin.GetCalcItems(buffitem.Index, buffitem.Octave) != float.MaxValue)
                             {
-                                bref2.Add(buffitem.Index,buffitem.Octave,  dmin.GetCalcItems(buffitem.Index, buffitem.Octave));
+                                minPoint.Add(buffitem.Index,buffitem.Octave,  dmin.GetCalcItems(buffitem.Index, buffitem.Octave));
                             }
                             else
                             {
-                                bref2.Add(buffitem.Index, buffitem.Octave, float.MinValue);
+                                minPoint.Add(buffitem.Index, buffitem.Octave, float.MinValue);
                             }
                         }
                         // Same ordering rule as for .da3: earlier extreme first, times replaced by
                         // the block start and the block start plus dlo / 2 sampling cycles.
-                        if (bref.EventDateTime > bref2.EventDateTime)
+                        if (maxPoint.EventDateTime > minPoint.EventDateTime)
                         {
-                            bref2.EventDateTime = dlastdown;
-                            bref.EventDateTime = Common.AddDateTimeSampling(this._Information.MachineName,
+                            minPoint.EventDateTime = dlastdown;
+                            maxPoint.EventDateTime = Common.AddDateTimeSampling(this._Information.MachineName,
                                 dlastdown,
                                 value.InformationData.GetSamplingCycle * (dlo / 2));
-                            wFile1.WriteItemCutDown(bref2);
-                            wFile1.WriteItemCutDown(bref);
+                            wFile1.WriteItemCutDown(minPoint);
+                            wFile1.WriteItemCutDown(maxPoint);
                         }
                         else
                         {
-                            bref.EventDateTime = dlastdown;
-                            bref2.EventDateTime = Common.AddDateTimeSampling(this._Information.MachineName,
+                            maxPoint.EventDateTime = dlastdown;
+                            minPoint.EventDateTime = Common.AddDateTimeSampling(this._Information.MachineName,
                                 dlastdown,
                                 value.InformationData.GetSamplingCycle * (dlo / 2));
-                            wFile1.WriteItemCutDown(bref);
-                            wFile1.WriteItemCutDown(bref2);
+                            wFile1.WriteItemCutDown(maxPoint);
+                            wFile1.WriteItemCutDown(minPoint);
                         }
-                        bref = null;
-                        bref2 = null;
+                        maxPoint = null;
+                        minPoint = null;
                         dCnt1 += 2;
                         foreach (AS60ConversionItems buffitem in item.CalcItems)
                         {
@@ -2347,46 +2347,46 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     }
                     if (dind == 0 || (no == readFile.DataCount - 1 && dind != 0))
                     {
-                        AS60ConversionItem bref, bref2;
-                        bref = new AS60ConversionItem();
-                        bref2 = new AS60ConversionItem();
-                        bref.EventDateTime = ddmax.EventDateTime;
-                        bref2.EventDateTime = ddmin.EventDateTime;
+                        AS60ConversionItem maxPoint, minPoint;
+                        maxPoint = new AS60ConversionItem();
+                        minPoint = new AS60ConversionItem();
+                        maxPoint.EventDateTime = ddmax.EventDateTime;
+                        minPoint.EventDateTime = ddmin.EventDateTime;
                         foreach (AS60ConversionItems buffitem in item.CalcItems)
                         {
-                            bref.Add(buffitem.Index,buffitem.Octave,ddmax.GetCalcItems(buffitem.Index, buffitem.Octave));
+                            maxPoint.Add(buffitem.Index,buffitem.Octave,ddmax.GetCalcItems(buffitem.Index, buffitem.Octave));
                             if (ddmin.GetCalcItems(buffitem.Index, buffitem.Octave) != float.MaxValue)
                             {
-                                bref2.Add(buffitem.Index,buffitem.Octave, ddmin.GetCalcItems(buffitem.Index, buffitem.Octave));
+                                minPoint.Add(buffitem.Index,buffitem.Octave, ddmin.GetCalcItems(buffitem.Index, buffitem.Octave));
                             }
                             else
                             {
-                                bref2.Add(buffitem.Index, buffitem.Octave, float.MinValue);
+                                minPoint.Add(buffitem.Index, buffitem.Octave, float.MinValue);
                             }
                         }
                         // Same ordering rule for .da2, with the second point ddup / 2 sampling
                         // cycles after the block start.
-                        if (bref.EventDateTime > bref2.EventDateTime)
+                        if (maxPoint.EventDateTime > minPoint.EventDateTime)
                         {
-                            bref2.EventDateTime = ddlastup;
-                            bref.EventDateTime = Common.AddDateTimeSampling(this._Information.MachineName,
+                            minPoint.EventDateTime = ddlastup;
+                            maxPoint.EventDateTime = Common.AddDateTimeSampling(this._Information.MachineName,
                                 ddlastup,
                                 value.InformationData.GetSamplingCycle * (ddup / 2));
-                            wFile2.WriteItemCutDown(bref2);
-                            wFile2.WriteItemCutDown(bref);
+                            wFile2.WriteItemCutDown(minPoint);
+                            wFile2.WriteItemCutDown(maxPoint);
                         }
                         else
                         {
-                            bref.EventDateTime = ddlastup;
-                            bref2.EventDateTime = Common.AddDateTimeSampling(this._Information.MachineName,
+                            maxPoint.EventDateTime = ddlastup;
+                            minPoint.EventDateTime = Common.AddDateTimeSampling(this._Information.MachineName,
                                 ddlastup,
                                 value.InformationData.GetSamplingCycle * (ddup / 2));
-                            wFile2.WriteItemCutDown(bref);
-                            wFile2.WriteItemCutDown(bref2);
+                            wFile2.WriteItemCutDown(maxPoint);
+                            wFile2.WriteItemCutDown(minPoint);
                         }
 
-                        bref = null;
-                        bref2 = null;
+                        maxPoint = null;
+                        minPoint = null;
                         dCnt2 += 2;
                         foreach (AS60ConversionItems buffitem in item.CalcItems)
                         {

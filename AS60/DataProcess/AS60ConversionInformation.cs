@@ -597,7 +597,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
         /// <summary>
         /// Maps a cursor time to a record index for SXA1RT data. In Leq mode, with intervals
-        /// recorded, it walks _SXA1IntervalList. It counts csSam-long slots in each gap between
+        /// recorded, it walks _SXA1IntervalList. It counts cycleMs-long slots in each gap between
         /// intervals, plus one record per interval passed. Otherwise it counts whole interval
         /// cycles plus the offset inside the current cycle.
         /// </summary>
@@ -606,18 +606,18 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             TimeSpan ts = cursorDate - _StartDate;
             TimeSpan iv;
             int idx;
-            double csSam;
-            double csSla;
+            double cycleMs;
+            double intervalMs;
             double sam = Common.StringTimeDoubleParse(_SamplingCycle);
             if (MeasurementMode == StoreMeasurementMode.Lp)
             {
-                csSam = sam;
-                csSla = GetIntervalTime;
+                cycleMs = sam;
+                intervalMs = GetIntervalTime;
             }
             else
             {
-                csSam = Common.StringTimeDoubleParse(_TimeSetting);
-                csSla = GetIntervalTime;
+                cycleMs = Common.StringTimeDoubleParse(_TimeSetting);
+                intervalMs = GetIntervalTime;
             }
             DateTime tmpEndDate;
             long reslut;
@@ -626,8 +626,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                && _MeasurementMode == StoreMeasurementMode.Leq
                && _SXA1IntervalList.Count > 0)
             {
-                TimeSpan ips = new TimeSpan(0, 0, 0, 0, (int) csSam);
-                // Worked example: csSam is 1000 ms, one interval runs from start+5 s to start+8 s,
+                TimeSpan ips = new TimeSpan(0, 0, 0, 0, (int) cycleMs);
+                // Worked example: cycleMs is 1000 ms, one interval runs from start+5 s to start+8 s,
                 // and the cursor is at start+10 s. The gap before the interval gives 5, the
                 // interval adds 1, and the 2 s after its end add 2, so the index is 8.
                 iv = ts;
@@ -646,14 +646,14 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         if (_SXA1IntervalList[i].EndDate > cursorDate)
                         {
                             iv = cursorDate - _StartDate;
-                            idx += (int)Math.Floor(iv.TotalMilliseconds / csSam);
+                            idx += (int)Math.Floor(iv.TotalMilliseconds / cycleMs);
                             return idx;
                         }
                         else
                         {
                             // Slots in the gap from the recording start to the first interval.
                             iv = _SXA1IntervalList[i].StartDate - _StartDate;
-                            idx = (int)Math.Floor(iv.TotalMilliseconds / csSam);
+                            idx = (int)Math.Floor(iv.TotalMilliseconds / cycleMs);
                         }
                     }
                     else
@@ -665,7 +665,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             // previous interval ended and stop; this interval's own record is not
                             // added.
                             iv = cursorDate - _SXA1IntervalList[i - 1].EndDate;
-                            idx += (int)Math.Floor(iv.TotalMilliseconds / csSam);
+                            idx += (int)Math.Floor(iv.TotalMilliseconds / cycleMs);
                             return idx;
                         }
                         else
@@ -674,7 +674,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             // so the list is expected in ascending time order. An out-of-order
                             // pair gives a negative gap, which lowers the index.
                             iv = _SXA1IntervalList[i].StartDate - _SXA1IntervalList[i - 1].EndDate;
-                            idx += (int)Math.Floor(iv.TotalMilliseconds / csSam);
+                            idx += (int)Math.Floor(iv.TotalMilliseconds / cycleMs);
                         }
                     }
                     // Kept so the slots after the last interval passed can be added once the loop
@@ -695,7 +695,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 {
                     // Only a positive remainder is added. A cursor at or before the last
                     // interval's end adds nothing here.
-                    idx += (int)Math.Floor(iv.TotalMilliseconds / csSam);
+                    idx += (int)Math.Floor(iv.TotalMilliseconds / cycleMs);
                 }
 
                 //03.間隔のインデックス + Cursorの位置から求める
@@ -704,11 +704,11 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             else
             {
                 //間隔インデックス取得
-                idx = (int)(Math.Floor(ts.TotalMilliseconds / csSla));
-                // Worked example, with sam 10000 ms, csSla 60000 ms, GetSamplingCycle 100 ms and
+                idx = (int)(Math.Floor(ts.TotalMilliseconds / intervalMs));
+                // Worked example, with sam 10000 ms, intervalMs 60000 ms, GetSamplingCycle 100 ms and
                 // the cursor 125300 ms after start. idx is 2 full cycles, tmpN is 5300, and the
                 // result is 2 × 100 + 53 = 253.
-                tmpEndDate = _StartDate.AddMilliseconds(csSla * idx);
+                tmpEndDate = _StartDate.AddMilliseconds(intervalMs * idx);
                 iv = cursorDate - tmpEndDate;
                 tmpN = iv.TotalMilliseconds;
                 // In Leq mode an offset beyond one sam length is pulled back by one sampling cycle
@@ -718,7 +718,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     tmpN -= GetSamplingCycle;
                 }
                 // Each completed interval cycle adds floor(sam / GetSamplingCycle) records,
-                // whatever the value of csSla.
+                // whatever the value of intervalMs.
                 reslut = idx * (long)Math.Floor(sam / GetSamplingCycle);
                 // A cursor before the cycle boundary (negative tmpN) adds nothing beyond the whole
                 // cycles.
@@ -733,7 +733,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
         /// <summary>
         /// Variant of GetSXA1RTIndex in which aFlag is not read. In the interval walk it adds no
-        /// separate record per interval. Instead, each interval's start is moved on by one csSam
+        /// separate record per interval. Instead, each interval's start is moved on by one cycleMs
         /// slot, and a cursor inside an interval is counted up to that moved start.
         /// </summary>
         public long GetSXA1RTIndex(DateTime cursorDate, bool aFlag)
@@ -741,18 +741,18 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             TimeSpan ts = cursorDate - _StartDate;
             TimeSpan iv;
             int idx;
-            double csSam;
-            double csSla;
+            double cycleMs;
+            double intervalMs;
             double sam = Common.StringTimeDoubleParse(_SamplingCycle);
             if (MeasurementMode == StoreMeasurementMode.Lp)
             {
-                csSam = sam;
-                csSla = GetIntervalTime;
+                cycleMs = sam;
+                intervalMs = GetIntervalTime;
             }
             else
             {
-                csSam = Common.StringTimeDoubleParse(_TimeSetting);
-                csSla = GetIntervalTime;
+                cycleMs = Common.StringTimeDoubleParse(_TimeSetting);
+                intervalMs = GetIntervalTime;
             }
             DateTime tmpEndDate;
             long reslut;
@@ -761,7 +761,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                && _MeasurementMode == StoreMeasurementMode.Leq
                && _SXA1IntervalList.Count > 0)
             {
-                TimeSpan ips = new TimeSpan(0, 0, 0, 0, (int)csSam);
+                TimeSpan ips = new TimeSpan(0, 0, 0, 0, (int)cycleMs);
                 iv = ts;
                 idx = 0;
                 DateTime intervalEndData = DateTime.MinValue;
@@ -778,26 +778,26 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             if (_SXA1IntervalList[i].StartDate >= cursorDate)
                             {
                                 iv = cursorDate - _StartDate;
-                                idx += (int)Math.Floor(iv.TotalMilliseconds / csSam);
+                                idx += (int)Math.Floor(iv.TotalMilliseconds / cycleMs);
                             }
                             else
                             {
                                 // The cursor is inside the first interval, so the index stops at
                                 // the interval start plus one slot.
                                 var a = _SXA1IntervalList[i].StartDate;
-                                iv = a.AddMilliseconds(csSam) - _StartDate;
-                                idx += (int)Math.Floor(iv.TotalMilliseconds / csSam);
+                                iv = a.AddMilliseconds(cycleMs) - _StartDate;
+                                idx += (int)Math.Floor(iv.TotalMilliseconds / cycleMs);
                             }
                             return idx;
                         }
                         else
                         {
-                            // With csSam 1000 ms and an interval starting 5 s after the recording
+                            // With cycleMs 1000 ms and an interval starting 5 s after the recording
                             // start, this gap counts as 6 slots: the start plus one slot. It
                             // matches the other overload's 5 + 1.
                             var a = _SXA1IntervalList[i].StartDate;
-                            iv = a.AddMilliseconds(csSam) - _StartDate;
-                            idx = (int)Math.Floor(iv.TotalMilliseconds / csSam);
+                            iv = a.AddMilliseconds(cycleMs) - _StartDate;
+                            idx = (int)Math.Floor(iv.TotalMilliseconds / cycleMs);
                         }
                     }
                     else
@@ -810,21 +810,21 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             if (_SXA1IntervalList[i].StartDate >= cursorDate)
                             {
                                 iv = cursorDate - _SXA1IntervalList[i - 1].EndDate;
-                                idx += (int)Math.Floor(iv.TotalMilliseconds / csSam);
+                                idx += (int)Math.Floor(iv.TotalMilliseconds / cycleMs);
                             }
                             else
                             {
                                 var a = _SXA1IntervalList[i].StartDate;
-                                iv = a.AddMilliseconds(csSam) - _SXA1IntervalList[i - 1].EndDate;
-                                idx += (int)Math.Floor(iv.TotalMilliseconds / csSam);
+                                iv = a.AddMilliseconds(cycleMs) - _SXA1IntervalList[i - 1].EndDate;
+                                idx += (int)Math.Floor(iv.TotalMilliseconds / cycleMs);
                             }
                             return idx;
                         }
                         else
                         {
                             var a = _SXA1IntervalList[i].StartDate;
-                            iv = a.AddMilliseconds(csSam) - _SXA1IntervalList[i - 1].EndDate;
-                            idx += (int)Math.Floor(iv.TotalMilliseconds / csSam);
+                            iv = a.AddMilliseconds(cycleMs) - _SXA1IntervalList[i - 1].EndDate;
+                            idx += (int)Math.Floor(iv.TotalMilliseconds / cycleMs);
                         }
                     }
                     intervalEndData = _SXA1IntervalList[i].EndDate;
@@ -839,7 +839,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 //足してみてもタイムが無かったら足さない
                 if (iv.TotalMilliseconds > 0)
                 {
-                    idx += (int)Math.Floor(iv.TotalMilliseconds / csSam);
+                    idx += (int)Math.Floor(iv.TotalMilliseconds / cycleMs);
                 }
 
                 //03.間隔のインデックス + Cursorの位置から求める
@@ -848,8 +848,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             else
             {
                 //間隔インデックス取得
-                idx = (int)(Math.Floor(ts.TotalMilliseconds / csSla));
-                tmpEndDate = _StartDate.AddMilliseconds(csSla * idx);
+                idx = (int)(Math.Floor(ts.TotalMilliseconds / intervalMs));
+                tmpEndDate = _StartDate.AddMilliseconds(intervalMs * idx);
                 iv = cursorDate - tmpEndDate;
                 tmpN = iv.TotalMilliseconds;
                 if (_MeasurementMode == StoreMeasurementMode.Leq && tmpN > sam)
@@ -867,8 +867,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         }
 
         /// <summary>
-        /// Snaps a cursor time to the start of its csSam slot within the current interval cycle.
-        /// Example: interval 60000 ms, csSam 1000 ms, cursor 125300 ms after start. Cycle 2 begins
+        /// Snaps a cursor time to the start of its cycleMs slot within the current interval cycle.
+        /// Example: interval 60000 ms, cycleMs 1000 ms, cursor 125300 ms after start. Cycle 2 begins
         /// at 120000 ms, 5300 ms into it is slot 5, and the result is start + 125000 ms.
         /// </summary>
         public DateTime GetSXA1RTDate(DateTime cursorDate)
@@ -877,25 +877,25 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             TimeSpan iv;
             int idx;
             DateTime dt;
-            double csSam;
-            double csSla;
+            double cycleMs;
+            double intervalMs;
             if (MeasurementMode == StoreMeasurementMode.Lp)
             {
-                csSam = Common.StringTimeDoubleParse(_SamplingCycle);
-                csSla = (GetIntervalTime);
+                cycleMs = Common.StringTimeDoubleParse(_SamplingCycle);
+                intervalMs = (GetIntervalTime);
             }
             else
             {
-                csSam = Common.StringTimeDoubleParse(_TimeSetting);
-                csSla = (GetIntervalTime);
+                cycleMs = Common.StringTimeDoubleParse(_TimeSetting);
+                intervalMs = (GetIntervalTime);
             }
-            idx = (int)(Math.Floor(ts.TotalMilliseconds / csSla));
-            DateTime endate = _StartDate.AddMilliseconds(csSla * idx);
+            idx = (int)(Math.Floor(ts.TotalMilliseconds / intervalMs));
+            DateTime endate = _StartDate.AddMilliseconds(intervalMs * idx);
             iv = cursorDate - endate;
             dt = new DateTime();
-            dt = _StartDate.AddMilliseconds(idx * csSla);
-            idx = (int)Math.Floor(iv.TotalMilliseconds/ csSam);
-            dt = dt.AddMilliseconds(idx * csSam);
+            dt = _StartDate.AddMilliseconds(idx * intervalMs);
+            idx = (int)Math.Floor(iv.TotalMilliseconds/ cycleMs);
+            dt = dt.AddMilliseconds(idx * cycleMs);
             return dt;
         }
 
@@ -912,31 +912,31 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         public SupDataItem CheckDataRange(DateTime cursorDate)
         {
             // Returns the cycle that holds the cursor. It starts at the cycle boundary and ends
-            // sam − csSam later. In Lp mode both values come from _SamplingCycle, so the range has
+            // sam − cycleMs later. In Lp mode both values come from _SamplingCycle, so the range has
             // zero length. In Leq mode with sam 10000 ms and a 1000 ms time setting, a cycle
             // starting at 120000 ms ends at 129000 ms.
             SupDataItem dt = new SupDataItem();
             TimeSpan ts = cursorDate - _StartDate;
             TimeSpan iv;
             int idx;
-            double csSam;
-            double csSla;
+            double cycleMs;
+            double intervalMs;
             DateTime tmpEndDate;
             double sam = Common.StringTimeDoubleParse(_SamplingCycle);
             if (MeasurementMode == StoreMeasurementMode.Lp)
             {
-                csSam = Common.StringTimeDoubleParse(_SamplingCycle);
-                csSla = GetIntervalTime;
+                cycleMs = Common.StringTimeDoubleParse(_SamplingCycle);
+                intervalMs = GetIntervalTime;
             }
             else
             {
-                csSam = Common.StringTimeDoubleParse(_TimeSetting);
-                csSla = GetIntervalTime;
+                cycleMs = Common.StringTimeDoubleParse(_TimeSetting);
+                intervalMs = GetIntervalTime;
             }
-            idx = (int)(Math.Floor(ts.TotalMilliseconds / csSla));
-            tmpEndDate = _StartDate.AddMilliseconds(csSla * idx);
+            idx = (int)(Math.Floor(ts.TotalMilliseconds / intervalMs));
+            tmpEndDate = _StartDate.AddMilliseconds(intervalMs * idx);
             iv = cursorDate - tmpEndDate;
-            DateTime dt1 = tmpEndDate.AddMilliseconds(sam - csSam);
+            DateTime dt1 = tmpEndDate.AddMilliseconds(sam - cycleMs);
             dt.StartDate = tmpEndDate;
             dt.EndDate = dt1;
             return dt;

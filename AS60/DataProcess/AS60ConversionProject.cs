@@ -2413,9 +2413,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         {
                             chData = new AS60ConversionItem(); ;
                             chData.EventDateTime = cursorDate;
-                            foreach (CalcItemsBase iArco in _Items[index].Data.InformationData.DataItem.Items)
+                            foreach (CalcItemsBase dataItem in _Items[index].Data.InformationData.DataItem.Items)
                             {
-                                chData.Add(iArco.Index, iArco.Octave, float.MinValue);
+                                chData.Add(dataItem.Index, dataItem.Octave, float.MinValue);
                             }
                             chData.EventDateTime = cursorDate;
                             return chData;
@@ -2434,9 +2434,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         {
                             chData = new AS60ConversionItem(); ;
                             chData.EventDateTime = cursorDate;
-                            foreach (CalcItemsBase iArco in _Items[index].Data.InformationData.DataItem.Items)
+                            foreach (CalcItemsBase dataItem in _Items[index].Data.InformationData.DataItem.Items)
                             {
-                                chData.Add(iArco.Index, iArco.Octave, float.MinValue);
+                                chData.Add(dataItem.Index, dataItem.Octave, float.MinValue);
                             }
                             chData.EventDateTime = cursorDate;
                             return chData;
@@ -2456,9 +2456,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         {
                             AS60ConversionItem noData = new AS60ConversionItem();
                             noData.EventDateTime = cursorDate;
-                            foreach (CalcItemsBase iArco in _Items[index].Data.InformationData.DataItem.Items)
+                            foreach (CalcItemsBase dataItem in _Items[index].Data.InformationData.DataItem.Items)
                             {
-                                noData.Add(iArco.Index, iArco.Octave, float.MinValue);
+                                noData.Add(dataItem.Index, dataItem.Octave, float.MinValue);
                             }
                             dt = Common.AddDateTimeSampling(_Items[index].Data.InformationData.MachineName, chData.EventDateTime, _Items[index].Data.InformationData.GetSamplingCycle);
                             if (cursorDate > dt)
@@ -2473,9 +2473,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 {
                     chData = new AS60ConversionItem(); ;
                     chData.EventDateTime = cursorDate;
-                    foreach (CalcItemsBase iArco in _Items[index].Data.InformationData.DataItem.Items)
+                    foreach (CalcItemsBase dataItem in _Items[index].Data.InformationData.DataItem.Items)
                     {
-                        chData.Add(iArco.Index, iArco.Octave, float.MinValue);
+                        chData.Add(dataItem.Index, dataItem.Octave, float.MinValue);
                     }
                     chData.EventDateTime = cursorDate;
                     return chData;
@@ -2486,9 +2486,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             {
                 chData = new AS60ConversionItem(); ;
                 chData.EventDateTime = cursorDate;
-                foreach (CalcItemsBase iArco in _Items[index].Data.InformationData.DataItem.Items)
+                foreach (CalcItemsBase dataItem in _Items[index].Data.InformationData.DataItem.Items)
                 {
-                    chData.Add(iArco.Index, iArco.Octave, float.MinValue);
+                    chData.Add(dataItem.Index, dataItem.Octave, float.MinValue);
                 }
                 chData.EventDateTime = cursorDate;
                 return chData;
@@ -2524,9 +2524,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {
                         AS60ConversionItem noData = new AS60ConversionItem();
                         noData.EventDateTime = cursorDate;
-                        foreach (CalcItemsBase iArco in _Items[index].Data.InformationData.DataItem.Items)
+                        foreach (CalcItemsBase dataItem in _Items[index].Data.InformationData.DataItem.Items)
                         {
-                            noData.Add(iArco.Index, iArco.Octave, float.MinValue);
+                            noData.Add(dataItem.Index, dataItem.Octave, float.MinValue);
                         }
                         dt = Common.AddDateTimeSampling(_Items[index].Data.InformationData.MachineName, chData.EventDateTime, _Items[index].Data.InformationData.GetSamplingCycle);
                         if (cursorDate > dt)
@@ -2540,9 +2540,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 {
                     chData = new AS60ConversionItem(); ;
                     chData.EventDateTime = cursorDate;
-                    foreach (CalcItemsBase iArco in _Items[index].Data.InformationData.DataItem.Items)
+                    foreach (CalcItemsBase dataItem in _Items[index].Data.InformationData.DataItem.Items)
                     {
-                        chData.Add(iArco.Index, iArco.Octave, float.MinValue);
+                        chData.Add(dataItem.Index, dataItem.Octave, float.MinValue);
                     }
                     chData.EventDateTime = cursorDate;
                     return chData;
@@ -2552,9 +2552,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             {
                 chData = new AS60ConversionItem(); ;
                 chData.EventDateTime = cursorDate;
-                foreach (CalcItemsBase iArco in _Items[index].Data.InformationData.DataItem.Items)
+                foreach (CalcItemsBase dataItem in _Items[index].Data.InformationData.DataItem.Items)
                 {
-                    chData.Add(iArco.Index, iArco.Octave, float.MinValue);
+                    chData.Add(dataItem.Index, dataItem.Octave, float.MinValue);
                 }
                 chData.EventDateTime = cursorDate;
                 return chData;

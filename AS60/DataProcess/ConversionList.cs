@@ -23,16 +23,16 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         /// <summary>
         /// 処理の経過率に通知をするハンドル
         /// </summary>
-        private StoreHandler hg;
+        private StoreHandler _StoreEvent;
         /// <summary>
         /// 処理経過のイベント
         /// </summary>
         public event StoreHandler StoreEvent
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { hg += value; }
+            add { _StoreEvent += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { hg -= value; }
+            remove { _StoreEvent -= value; }
         }
         /// <summary>
         /// イベント呼び出し情報の構造体実装
@@ -95,7 +95,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         /// </summary>
         protected void StoreProcessing(ProcessType value, int index, long allCount)
         {
-            if (hg != null)
+            if (_StoreEvent != null)
             {
                 if (index == 0)
                 {
@@ -111,7 +111,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     this._ConversionEventArgs.ProgressIndex = (int)(idx * 100);
                 }
                 _ConversionEventArgs.StoreType = value;
-                this.hg(this, this._ConversionEventArgs);
+                this._StoreEvent(this, this._ConversionEventArgs);
                 // A handler cancels by setting StoreType to Cancel on the shared args object.
                 if (this._ConversionEventArgs.StoreType == ProcessType.Cancel)
                     throw new StoreDataException(StoreError.Cancel);

@@ -830,14 +830,14 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             //基準時間による データがない箇所を区切りとして設定する           
                             TimeSpan ts = dtItem.EventDateTime - _LastDateTime;
                             DateTime lDate = _LastDateTime;
-                            // Only a step longer than one sampling cycle adds rows, and rewm
+                            // Only a step longer than one sampling cycle adds rows, and missingRows
                             // counts the whole missing cycles. Example with a 100 ms cycle: last
                             // row at 10:00:00.000 and this row at 10:00:00.500 give 500 / 100 - 1
                             // = 4 rows, at .100, .200, .300 and .400. A 550 ms step also gives 4.
                             if (ts.TotalMilliseconds > intSample)
                             {
-                                int rewm = (int)(ts.TotalMilliseconds / intSample) - 1;
-                                for (int sIndex = 0; sIndex < rewm; sIndex++)
+                                int missingRows = (int)(ts.TotalMilliseconds / intSample) - 1;
+                                for (int sIndex = 0; sIndex < missingRows; sIndex++)
                                 {
                                     // データの追加
                                     AS60ConversionItem dt = new AS60ConversionItem();

@@ -30,7 +30,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         /// </summary>
         protected override void GetLpDataKind(AS60ConversionInformation info, DataKind[] value, DataAdditionKind[] valueAdd)
         {
-            DisplayData dmp = new DisplayData();
+            DisplayData kinds = new DisplayData();
 
             var dataL = DataKind.NoData;
             // These three collections and Common.IndexToSoundChannel are all indexed by the same
@@ -497,7 +497,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {
                         value[index] = mags[i];
                         valueAdd[index] = adds[j];
-                        dmp.Add(mags[i], adds[j]);
+                        kinds.Add(mags[i], adds[j]);
                         index++;
                     }
                 }
@@ -509,7 +509,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             // would give "LZF". In the example above it lands at position 5.
             value[index] = Common.StringToDataKind("L" + info.Band_Frequency + info.Band_Time);
             valueAdd[index] = DataAdditionKind.POA;
-            dmp.Add(Common.StringToDataKind("L" + info.Band_Frequency + info.Band_Time), DataAdditionKind.POA);
+            kinds.Add(Common.StringToDataKind("L" + info.Band_Frequency + info.Band_Time), DataAdditionKind.POA);
             index++;
             if ("Octave" == info.AnalysisMode)
             {
@@ -522,7 +522,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {
                         value[index] = dataL;
                         valueAdd[index] = add;
-                        dmp.Add(dataL, add);
+                        kinds.Add(dataL, add);
                         index++;
                     }
                 }
@@ -532,7 +532,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {
                         value[index] = dataL;
                         valueAdd[index] = add;
-                        dmp.Add(dataL, add);
+                        kinds.Add(dataL, add);
                         index++;
                     }
                 }
@@ -548,7 +548,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         {
                             value[index] = dataL;
                             valueAdd[index] = add;
-                            dmp.Add(dataL, add);
+                            kinds.Add(dataL, add);
                             index++;
                         }
                     }
@@ -558,7 +558,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         {
                             value[index] = dataL;
                             valueAdd[index] = add;
-                            dmp.Add(dataL, add);
+                            kinds.Add(dataL, add);
                             index++;
                         }
                     }
@@ -573,7 +573,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {
                         value[index] = dataL;
                         valueAdd[index] = add;
-                        dmp.Add(dataL, add);
+                        kinds.Add(dataL, add);
                         index++;
                     }
                 }
@@ -583,7 +583,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {
                         value[index] = dataL;
                         valueAdd[index] = add;
-                        dmp.Add(dataL, add);
+                        kinds.Add(dataL, add);
                         index++;
                     }
                 }
@@ -596,7 +596,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         {
                             value[index] = dataL;
                             valueAdd[index] = add;
-                            dmp.Add(dataL, add);
+                            kinds.Add(dataL, add);
                             index++;
                         }
                     }
@@ -606,7 +606,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         {
                             value[index] = dataL;
                             valueAdd[index] = add;
-                            dmp.Add(dataL, add);
+                            kinds.Add(dataL, add);
                             index++;
                         }
                     }
@@ -624,7 +624,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {
                         value[index] = dataL;
                         valueAdd[index] = add;
-                        dmp.Add(dataL, add);
+                        kinds.Add(dataL, add);
                         index++;
                     }
                 }
@@ -634,7 +634,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {
                         value[index] = dataL;
                         valueAdd[index] = add;
-                        dmp.Add(dataL, add);
+                        kinds.Add(dataL, add);
                         index++;
                     }
                 }
@@ -647,7 +647,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {
                         value[index] = dataL;
                         valueAdd[index] = add;
-                        dmp.Add(dataL, add);
+                        kinds.Add(dataL, add);
                         index++;
                     }
                 }
@@ -657,7 +657,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {
                         value[index] = dataL;
                         valueAdd[index] = add;
-                        dmp.Add(dataL, add);
+                        kinds.Add(dataL, add);
                         index++;
                     }
                 }
@@ -665,7 +665,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
             // DataItem is replaced only after every entry has been written, so it matches the
             // filled part of value and valueAdd.
-            info.DataItem.Assign(dmp);
+            info.DataItem.Assign(kinds);
         }
 
         /// <summary>
@@ -677,7 +677,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         /// </summary>
         protected override void GetLeqDataKind(AS60ConversionInformation info, DataKind[] value, DataAdditionKind[] valueAdd)
         {
-            DisplayData dmp = new DisplayData();
+            DisplayData kinds = new DisplayData();
 
             var dataL = DataKind.NoData;
             List<DataAdditionKind> adds = new List<DataAdditionKind>();
@@ -698,7 +698,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     dataMain = Common.GetDataKindIndex(info.MachineName, info.AttributeFreqMain, info.AttributeTimeMain, item);
                     value[index] = dataMain;
                     valueAdd[index] = DataAdditionKind.Main;
-                    dmp.Add(dataMain, DataAdditionKind.Main);
+                    kinds.Add(dataMain, DataAdditionKind.Main);
                     index++;
                 }
                 if ("On" == info.AttributeSubChannel1)
@@ -706,7 +706,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     dataSub1 = Common.GetDataKindIndex(info.MachineName, info.AttributeFreqSub1, info.AttributeTimeSub1, item);
                     value[index] = dataSub1;
                     valueAdd[index] = DataAdditionKind.Sub1;
-                    dmp.Add(dataSub1, DataAdditionKind.Sub1);
+                    kinds.Add(dataSub1, DataAdditionKind.Sub1);
                     index++;
                 }
                 if ("On" == info.AttributeSubChannel2)
@@ -714,7 +714,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     dataSub2 = Common.GetDataKindIndex(info.MachineName, info.AttributeFreqSub2, info.AttributeTimeSub2, item);
                     value[index] = dataSub2;
                     valueAdd[index] = DataAdditionKind.Sub2;
-                    dmp.Add(dataSub2, DataAdditionKind.Sub2);
+                    kinds.Add(dataSub2, DataAdditionKind.Sub2);
                     index++;
                 }
                 if ("On" == info.AttributeSubChannel3)
@@ -722,7 +722,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     dataSub3 = Common.GetDataKindIndex(info.MachineName, info.AttributeFreqSub3, info.AttributeTimeSub3, item);
                     value[index] = dataSub3;
                     valueAdd[index] = DataAdditionKind.Sub3;
-                    dmp.Add(dataSub3, DataAdditionKind.Sub3);
+                    kinds.Add(dataSub3, DataAdditionKind.Sub3);
                     index++;
                 }
 
@@ -737,7 +737,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     // band lists below.
                     value[index] = Common.GetDataKindIndex(info.MachineName, info.Band_Frequency, info.Band_Time, item);
                     valueAdd[index] = DataAdditionKind.POA;
-                    dmp.Add(Common.GetDataKindIndex(info.MachineName, info.Band_Frequency, info.Band_Time, item), DataAdditionKind.POA);
+                    kinds.Add(Common.GetDataKindIndex(info.MachineName, info.Band_Frequency, info.Band_Time, item), DataAdditionKind.POA);
                     index++;
 
                     // The branching is the same as in the Lp layout. The difference is that the
@@ -753,7 +753,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             {
                                 value[index] = dataL;
                                 valueAdd[index] = add;
-                                dmp.Add(dataL, add);
+                                kinds.Add(dataL, add);
                                 index++;
                             }
                         }
@@ -763,7 +763,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             {
                                 value[index] = dataL;
                                 valueAdd[index] = add;
-                                dmp.Add(dataL, add);
+                                kinds.Add(dataL, add);
                                 index++;
                             }
                         }
@@ -780,7 +780,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 {
                                     value[index] = dataL;
                                     valueAdd[index] = add;
-                                    dmp.Add(dataL, add);
+                                    kinds.Add(dataL, add);
                                     index++;
                                 }
                             }
@@ -790,7 +790,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 {
                                     value[index] = dataL;
                                     valueAdd[index] = add;
-                                    dmp.Add(dataL, add);
+                                    kinds.Add(dataL, add);
                                     index++;
                                 }
                             }
@@ -805,7 +805,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             {
                                 value[index] = dataL;
                                 valueAdd[index] = add;
-                                dmp.Add(dataL, add);
+                                kinds.Add(dataL, add);
                                 index++;
                             }
                         }
@@ -815,7 +815,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             {
                                 value[index] = dataL;
                                 valueAdd[index] = add;
-                                dmp.Add(dataL, add);
+                                kinds.Add(dataL, add);
                                 index++;
                             }
                         }
@@ -828,7 +828,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 {
                                     value[index] = dataL;
                                     valueAdd[index] = add;
-                                    dmp.Add(dataL, add);
+                                    kinds.Add(dataL, add);
                                     index++;
                                 }
                             }
@@ -838,7 +838,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 {
                                     value[index] = dataL;
                                     valueAdd[index] = add;
-                                    dmp.Add(dataL, add);
+                                    kinds.Add(dataL, add);
                                     index++;
                                 }
                             }
@@ -855,7 +855,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             {
                                 value[index] = dataL;
                                 valueAdd[index] = add;
-                                dmp.Add(dataL, add);
+                                kinds.Add(dataL, add);
                                 index++;
                             }
                         }
@@ -865,7 +865,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             {
                                 value[index] = dataL;
                                 valueAdd[index] = add;
-                                dmp.Add(dataL, add);
+                                kinds.Add(dataL, add);
                                 index++;
                             }
                         }
@@ -880,7 +880,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             {
                                 value[index] = dataL;
                                 valueAdd[index] = add;
-                                dmp.Add(dataL, add);
+                                kinds.Add(dataL, add);
                                 index++;
                             }
                         }
@@ -890,7 +890,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             {
                                 value[index] = dataL;
                                 valueAdd[index] = add;
-                                dmp.Add(dataL, add);
+                                kinds.Add(dataL, add);
                                 index++;
                             }
                         }
@@ -899,7 +899,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             }
             // Assigned once, after all display items are processed, so DataItem matches the filled
             // part of value and valueAdd.
-            info.DataItem.Assign(dmp);
+            info.DataItem.Assign(kinds);
         }
     }
 }

@@ -567,26 +567,26 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             DateTime sTime;
             DateTime eTime;
 
-            System.Data.SQLite.SQLiteConnection connsq = new System.Data.SQLite.SQLiteConnection("Data Source=" + storeName);
-            string Sracher_category_list = "SELECT * FROM category_table";
-            System.Data.SQLite.SQLiteCommand Srachersq_category = new System.Data.SQLite.SQLiteCommand(Sracher_category_list, connsq);
+            System.Data.SQLite.SQLiteConnection connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + storeName);
+            string categoryQuery = "SELECT * FROM category_table";
+            System.Data.SQLite.SQLiteCommand categoryCommand = new System.Data.SQLite.SQLiteCommand(categoryQuery, connection);
             // Open is outside the try blocks, so a failure here surfaces as the SQLite exception
             // itself.
-            connsq.Open();
+            connection.Open();
 
-            System.Data.SQLite.SQLiteDataReader rssq_category;
+            System.Data.SQLite.SQLiteDataReader categoryReader;
             try
             {
 
-                rssq_category = Srachersq_category.ExecuteReader();
+                categoryReader = categoryCommand.ExecuteReader();
 
-                while (rssq_category.Read())
+                while (categoryReader.Read())
                 {
-                    Int32 category_id_work = rssq_category.GetInt32(0);          // --主キー unsigned int
+                    Int32 category_id_work = categoryReader.GetInt32(0);          // --主キー unsigned int
 
-                    MachineType = rssq_category.GetString(1);                   // --機種名 text not null
-                    nMacineItemNumber = rssq_category.GetInt32(2);              // --機種番号 unsigned int not null
-                    groupName = rssq_category.GetString(3);                     // --部屋名 text not null
+                    MachineType = categoryReader.GetString(1);                   // --機種名 text not null
+                    nMacineItemNumber = categoryReader.GetInt32(2);              // --機種番号 unsigned int not null
+                    groupName = categoryReader.GetString(3);                     // --部屋名 text not null
 
                     if (MachineType == "SX-A1RT" && nMacineItemNumber == 1)
                     {
@@ -597,7 +597,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     }
                 }
 
-                rssq_category.Close();
+                categoryReader.Close();
             }
             catch
             {
@@ -605,20 +605,20 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             }
 
             //----- 該当カテゴリーのみデータICへ登録する
-            string Sracher_data_list = "SELECT * FROM data_table";
+            string dataQuery = "SELECT * FROM data_table";
 
-            System.Data.SQLite.SQLiteCommand Srachersq_data = new System.Data.SQLite.SQLiteCommand(Sracher_data_list, connsq);
+            System.Data.SQLite.SQLiteCommand dataCommand = new System.Data.SQLite.SQLiteCommand(dataQuery, connection);
             try
             {
-                System.Data.SQLite.SQLiteDataReader rssq_data = Srachersq_data.ExecuteReader();
+                System.Data.SQLite.SQLiteDataReader dataReader = dataCommand.ExecuteReader();
 
-                while (rssq_data.Read())
+                while (dataReader.Read())
                 {
                     // Columns by position: 1 is the category id, 2 and 3 are start and end in
                     // milliseconds since the Unix epoch.
-                    int category_id = rssq_data.GetInt32(1);
-                    start_time = rssq_data.GetInt64(2);
-                    end_time = rssq_data.GetInt64(3);
+                    int category_id = dataReader.GetInt32(1);
+                    start_time = dataReader.GetInt64(2);
+                    end_time = dataReader.GetInt64(3);
 
                     sTime = FromUnixTime(start_time);
                     eTime = FromUnixTime(end_time);
@@ -639,9 +639,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         _InvalidList.AddItem(aSupData);
                     }
                 }
-                rssq_data.Close();
-                connsq.Close();
-                connsq.Dispose();
+                dataReader.Close();
+                connection.Close();
+                connection.Dispose();
             }
             catch
             {

@@ -140,7 +140,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         if (invalid == true)
                             return;
 
-                        SupDataItem wallSit = new SupDataItem();
+                        SupDataItem rightPiece = new SupDataItem();
                         _Items.RemoveAt(index);
                         // Cutting out exactly the stored span just removes it.
                         if (item.StartDate == value.StartDate && item.EndDate == value.EndDate)
@@ -156,8 +156,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         AreaItem.StartDate = item.StartDate;
                         AreaItem.EndDate = value.StartDate.AddMilliseconds(-1);
 
-                        wallSit.StartDate = value.EndDate;
-                        wallSit.EndDate = item.EndDate;
+                        rightPiece.StartDate = value.EndDate;
+                        rightPiece.EndDate = item.EndDate;
 
                         // AreaItem.StartDate equals item.StartDate here, so the left piece is
                         // dropped when the cut begins at the stored span's start. The right piece
@@ -165,7 +165,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         if (AreaItem.StartDate != value.StartDate)
                             _Items.Add(AreaItem);
 
-                        _Items.Add(wallSit);
+                        _Items.Add(rightPiece);
                         return;
 
                     }

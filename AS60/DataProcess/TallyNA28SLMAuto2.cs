@@ -38,13 +38,13 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         {
             for (int i = 0; i < _ItemReportDisplay.Count; i++)
             {
-                DataKind lbcd;
-                DataAdditionKind lbsub;
+                DataKind kind;
+                DataAdditionKind addition;
 
-                _ItemReportDisplay.IndexOfReportDisplayItem(i, out lbcd, out lbsub);
-                DataKindKey lb = DataKindKey.MakeKey(lbcd, lbsub);
+                _ItemReportDisplay.IndexOfReportDisplayItem(i, out kind, out addition);
+                DataKindKey lb = DataKindKey.MakeKey(kind, addition);
 
-                switch (lbcd)
+                switch (kind)
                 {
                     case DataKind.NoData:
                         continue;
@@ -89,16 +89,16 @@ namespace Drameza.ELVERIX.AS60.DataProcess
          //計算処理
         public override AS60ConversionItem CalcEnd()
         {
-            DataKind lbcd;
-            DataAdditionKind lbsub;
+            DataKind kind;
+            DataAdditionKind addition;
             AS60ConversionItem lreconvitem = new AS60ConversionItem();
 
             for (int i = 0; i < _ItemReportDisplay.Count; i++)
             {
-                _ItemReportDisplay.IndexOfReportDisplayItem(i, out lbcd, out lbsub);
-                DataKindKey lb = DataKindKey.MakeKey(lbcd, lbsub);
+                _ItemReportDisplay.IndexOfReportDisplayItem(i, out kind, out addition);
+                DataKindKey lb = DataKindKey.MakeKey(kind, addition);
 
-                switch (lbcd)
+                switch (kind)
                 {
                     case DataKind.LAI:
                     case DataKind.LAeq:
@@ -113,11 +113,11 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             // The Mean is multiplied by 10 to undo the division by 10 applied when
                             // each value was added in SetStatisticsData.
                             if(POctStatistics[lb].DataNumber > 0)
-                            { lreconvitem.Add(lbcd, _Report ? DataAdditionKind.NoData : lbsub, Common.SingleRoundOff(POctStatistics[lb].Mean * 10, 1)); } else {
+                            { lreconvitem.Add(kind, _Report ? DataAdditionKind.NoData : addition, Common.SingleRoundOff(POctStatistics[lb].Mean * 10, 1)); } else {
                        
                             // float.MinValue is the no-data marker on output, the same marker that
                             // SetStatisticsData skips on input.
-                            lreconvitem.Add(lbcd, _Report ? DataAdditionKind.NoData : lbsub, float.MinValue);
+                            lreconvitem.Add(kind, _Report ? DataAdditionKind.NoData : addition, float.MinValue);
                             }
                         }
                         break;
@@ -134,10 +134,10 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             as60val = (float)(Math.Log10(as60val));
                             // 10を掛けてAS60と同じ桁にする
                             as60val *= 10;
-                            lreconvitem.Add(lbcd, _Report ? DataAdditionKind.NoData : lbsub, Common.SingleRoundOff(as60val, 1));
+                            lreconvitem.Add(kind, _Report ? DataAdditionKind.NoData : addition, Common.SingleRoundOff(as60val, 1));
                             }
                             else
-                            { lreconvitem.Add(lbcd, _Report ? DataAdditionKind.NoData : lbsub, float.MinValue); }
+                            { lreconvitem.Add(kind, _Report ? DataAdditionKind.NoData : addition, float.MinValue); }
                         }
                         break;
                     case DataKind.LN1:
@@ -147,9 +147,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     case DataKind.LN5:
                         {
                             if (NOctStatistics[lb].DataNumber >0)
-                            { lreconvitem.Add(lbcd, _Report ? DataAdditionKind.NoData : lbsub, Common.SingleRoundOff(NOctStatistics[lb].Mean, 1)); }
+                            { lreconvitem.Add(kind, _Report ? DataAdditionKind.NoData : addition, Common.SingleRoundOff(NOctStatistics[lb].Mean, 1)); }
                             else
-                            { lreconvitem.Add(lbcd, _Report ? DataAdditionKind.NoData : lbsub, float.MinValue); }
+                            { lreconvitem.Add(kind, _Report ? DataAdditionKind.NoData : addition, float.MinValue); }
                         }
                         break;
                     case DataKind.LAFmax:
@@ -180,9 +180,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             if (NOctStatistics[lb].DataNumber > 0) { 
                                 // MaxValue and MinValue are read only when DataNumber > 0.
                                 // Otherwise float.MinValue is written.
-                                lreconvitem.Add(lbcd, _Report ? DataAdditionKind.NoData : lbsub, Common.SingleRoundOff(NOctStatistics[lb].MaxValue, 1));
+                                lreconvitem.Add(kind, _Report ? DataAdditionKind.NoData : addition, Common.SingleRoundOff(NOctStatistics[lb].MaxValue, 1));
                             } else { 
-                            lreconvitem.Add(lbcd, _Report ? DataAdditionKind.NoData : lbsub, float.MinValue);
+                            lreconvitem.Add(kind, _Report ? DataAdditionKind.NoData : addition, float.MinValue);
                             }
                         }
                         break;
@@ -203,9 +203,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     case DataKind.LZ10msmin:
                         {
                             if(NOctStatistics[lb].DataNumber>0){ 
-                                    lreconvitem.Add(lbcd, _Report ? DataAdditionKind.NoData : lbsub, Common.SingleRoundOff(NOctStatistics[lb].MinValue, 1));
+                                    lreconvitem.Add(kind, _Report ? DataAdditionKind.NoData : addition, Common.SingleRoundOff(NOctStatistics[lb].MinValue, 1));
                             }else{
-                                    lreconvitem.Add(lbcd, _Report ? DataAdditionKind.NoData : lbsub, float.MinValue);
+                                    lreconvitem.Add(kind, _Report ? DataAdditionKind.NoData : addition, float.MinValue);
                             }
                             
                         }
@@ -237,14 +237,14 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
             for (int i = 0; i < _ItemReportDisplay.Count; i++)
             {
-                DataKind lbcd;
-                DataAdditionKind lbsub;
+                DataKind kind;
+                DataAdditionKind addition;
 
-                _ItemReportDisplay.IndexOfReportDisplayItem(i, out lbcd, out lbsub);
-                DataKindKey lb = DataKindKey.MakeKey(lbcd, lbsub);
+                _ItemReportDisplay.IndexOfReportDisplayItem(i, out kind, out addition);
+                DataKindKey lb = DataKindKey.MakeKey(kind, addition);
 
                 // 集計開始時、項目の計算値を初期化する。		
-                switch (lbcd)
+                switch (kind)
                 {
                     case DataKind.NoData:
                         continue;
@@ -308,14 +308,14 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
             for (int i = 0; i < _ItemReportDisplay.Count; i++)
             {
-                DataKind lbcd;
-                DataAdditionKind lbsub;
+                DataKind kind;
+                DataAdditionKind addition;
 
-                _ItemReportDisplay.IndexOfReportDisplayItem(i, out lbcd, out lbsub);
+                _ItemReportDisplay.IndexOfReportDisplayItem(i, out kind, out addition);
 
-                DataKindKey lb = DataKindKey.MakeKey(lbcd, lbsub);
+                DataKindKey lb = DataKindKey.MakeKey(kind, addition);
 
-                switch (lbcd)
+                switch (kind)
                 {
                     case DataKind.NoData:
                         continue;
@@ -332,7 +332,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     case DataKind.LE:
                     case DataKind.LCtm5:
                     case DataKind.LZtm5:
-                        float lboct = item.GetCalcItems(lbcd, lbsub);
+                        float lboct = item.GetCalcItems(kind, addition);
                         //NoData
                         if (lboct == float.MinValue)
                         {
@@ -347,7 +347,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         }
                         break;
                     default:
-                        float lbnor = item.GetCalcItems(lbcd, lbsub);
+                        float lbnor = item.GetCalcItems(kind, addition);
                         //NoData
                         if (lbnor != float.MinValue)
                         {

@@ -138,7 +138,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         /// <param name="storeName">ファイル名称.</param>
         private bool VM53PA1ConversionAuto1Data(string storeName)
         {
-            DateTime wadt;
+            DateTime recordTime;
             DateTime[] wsdt = new DateTime[3];
             DateTime[] weDt = new DateTime[3];
             DateTime[] wsplusdt = new DateTime[3];
@@ -194,7 +194,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         // from the start date, one sampling cycle per sample. With a 10:00:00
                         // start and a 100 ms cycle, three samples are stamped 10:00:00.0, .1 and
                         // .2, and EndDate becomes 10:00:00.3.
-                        wadt = this.InformationData.StartDate;
+                        recordTime = this.InformationData.StartDate;
                         wChannel = VibrationChannel.X;
 
                         // Each pass reads one sample of 3 bytes per enabled channel. If the file
@@ -208,7 +208,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             pitem = new AS60ConversionItem();
 
                             //発生時刻
-                            pitem.EventDateTime = wadt;
+                            pitem.EventDateTime = recordTime;
 
                             //測定時間
                             pitem.MeasTime = TimeSpan.FromMilliseconds(psamplingtime);
@@ -321,10 +321,10 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             }
 
                             //start
-                            wadt = wadt.AddMilliseconds(psamplingtime);
+                            recordTime = recordTime.AddMilliseconds(psamplingtime);
                             // EndDate is updated on every sample, so after a failure it reflects
                             // the last sample processed.
-                            this.InformationData.EndDate = wadt;
+                            this.InformationData.EndDate = recordTime;
                             //休止
                             if ((wchenkData[2] & 0x20) == (byte)0x20)
                             {
