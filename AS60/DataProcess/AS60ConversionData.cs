@@ -458,10 +458,10 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             i = 0;
                             lastLVDateTime = DateTime.MinValue;
                             double period = Common.StringTimeDoubleParse(this._Information.SamplingCycle);
-                            for (long caunt = 0; caunt < DataCount; caunt++)
+                            for (long count = 0; count < DataCount; count++)
                             {
                                 item = new SupDataItem();
-                                if (caunt == 0)
+                                if (count == 0)
                                 {
                                     item.StartDate = LeqStartDate;
                                     lastLVDateTime = item.StartDate;
@@ -509,7 +509,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                         LeqEndDate = maxLeqEndDate;
                                     }
                                 }
-                                if (caunt == DataCount - 1 &&
+                                if (count == DataCount - 1 &&
                                     MaxLeqEndDate != DateTime.MinValue)
                                 {
                                     if (LeqEndDate > MaxLeqEndDate)
@@ -553,15 +553,15 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     return;
                             }
                             lastLVDateTime = DateTime.MinValue;
-                            for (long caunt = 0; caunt < DataCount; caunt++)
+                            for (long count = 0; count < DataCount; count++)
                             {
                                 item = new SupDataItem();
-                                if (caunt == 0 && lastLVDateTime != DateTime.MinValue)
+                                if (count == 0 && lastLVDateTime != DateTime.MinValue)
                                     item.StartDate = lastLVDateTime;
                                 else
                                     item.StartDate = Common.AddDateTimeSampling(this._Information.MachineName, this._Information.StartDate, i * intervalMs);
                                 LeqEndDate = Common.AddDateTimeSampling(this._Information.MachineName, item.StartDate, this._Information.GetTimeSetting);
-                                if (caunt == DataCount - 1 && lastLVDateTime != DateTime.MinValue)
+                                if (count == DataCount - 1 && lastLVDateTime != DateTime.MinValue)
                                 {
                                     if (LeqEndDate > MaxLeqEndDate)
                                         LeqEndDate = MaxLeqEndDate;
@@ -603,15 +603,15 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     return;
                             }
                             lastLVDateTime = DateTime.MinValue;
-                            for (long caunt = 0; caunt < DataCount; caunt++)
+                            for (long count = 0; count < DataCount; count++)
                             {
                                 item = new SupDataItem();
-                                if (caunt == 0 && lastLVDateTime != DateTime.MinValue)
+                                if (count == 0 && lastLVDateTime != DateTime.MinValue)
                                     item.StartDate = lastLVDateTime;
                                 else
                                     item.StartDate = Common.AddDateTimeSampling(this._Information.MachineName, this._Information.StartDate, i * intervalMs);
                                 LeqEndDate = Common.AddDateTimeSampling(this._Information.MachineName, item.StartDate, this._Information.GetTimeSetting);
-                                if (caunt == DataCount - 1 && lastLVDateTime != DateTime.MinValue)
+                                if (count == DataCount - 1 && lastLVDateTime != DateTime.MinValue)
                                 {
                                     if (LeqEndDate > MaxLeqEndDate)
                                         LeqEndDate = MaxLeqEndDate;

@@ -620,7 +620,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 intervalMs = GetIntervalTime;
             }
             DateTime tmpEndDate;
-            long reslut;
+            long result;
             double tmpN;
             if (_MachineName == MachineType.SXA1RT
                && _MeasurementMode == StoreMeasurementMode.Leq
@@ -699,7 +699,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 }
 
                 //03.間隔のインデックス + Cursorの位置から求める
-                reslut = (long)idx;
+                result = (long)idx;
             }
             else
             {
@@ -719,16 +719,16 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 }
                 // Each completed interval cycle adds floor(sam / GetSamplingCycle) records,
                 // whatever the value of intervalMs.
-                reslut = idx * (long)Math.Floor(sam / GetSamplingCycle);
+                result = idx * (long)Math.Floor(sam / GetSamplingCycle);
                 // A cursor before the cycle boundary (negative tmpN) adds nothing beyond the whole
                 // cycles.
                 if (tmpN > 0d)
                 {
-                    reslut += (long)Math.Floor(tmpN / GetSamplingCycle);
+                    result += (long)Math.Floor(tmpN / GetSamplingCycle);
                 }
             }
 
-            return reslut;
+            return result;
         }
 
         /// <summary>
@@ -755,7 +755,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 intervalMs = GetIntervalTime;
             }
             DateTime tmpEndDate;
-            long reslut;
+            long result;
             double tmpN;
             if (_MachineName == MachineType.SXA1RT
                && _MeasurementMode == StoreMeasurementMode.Leq
@@ -843,7 +843,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 }
 
                 //03.間隔のインデックス + Cursorの位置から求める
-                reslut = (long)idx;
+                result = (long)idx;
             }
             else
             {
@@ -856,14 +856,14 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 {
                     tmpN -= GetSamplingCycle;
                 }
-                reslut = idx * (long)Math.Floor(sam / GetSamplingCycle);
+                result = idx * (long)Math.Floor(sam / GetSamplingCycle);
                 if (tmpN > 0d)
                 {
-                    reslut += (long)Math.Floor(tmpN / GetSamplingCycle);
+                    result += (long)Math.Floor(tmpN / GetSamplingCycle);
                 }
             }
 
-            return reslut;
+            return result;
         }
 
         /// <summary>

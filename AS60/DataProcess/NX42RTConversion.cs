@@ -995,12 +995,12 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                    }
                 }
 
-                string sirial;
-                sirial = dataList[Serial_Number];
+                string serial;
+                serial = dataList[Serial_Number];
                 // An empty serial number is shown as "-".
-                if (sirial != "")
+                if (serial != "")
                 {
-                    machine = sirial;
+                    machine = serial;
                 }
                 else
                 {

@@ -461,8 +461,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             DateTime[] wstredt = new DateTime[3];
             DateTime[] wstrsplusdt = new DateTime[3];
             DateTime[] wstreplusdt = new DateTime[3];
-            DateTime wChenkIn = DateTime.MinValue;
-            DateTime wChenkEn = DateTime.MinValue;
+            DateTime wInvalidStartDt = DateTime.MinValue;
+            DateTime wInvalidEndDt = DateTime.MinValue;
 
             wstrsdt[0] = DateTime.MinValue;
             wstrsdt[1] = DateTime.MinValue;
@@ -476,8 +476,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             wstreplusdt[0] = DateTime.MinValue;
             wstreplusdt[1] = DateTime.MinValue;
             wstreplusdt[2] = DateTime.MinValue;
-            wChenkIn = DateTime.MinValue;
-            wChenkEn = DateTime.MinValue;
+            wInvalidStartDt = DateTime.MinValue;
+            wInvalidEndDt = DateTime.MinValue;
 
             GetAuto2DataKind(this.InformationData, this._VibrationChannel);
 
@@ -691,32 +691,32 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     wstrLineData = wstrSplitData[titemNO + 12].Trim();
                                     if (wstrLineData.StartsWith("1"))
                                     {
-                                        if (wChenkIn == DateTime.MinValue)
+                                        if (wInvalidStartDt == DateTime.MinValue)
                                         {
-                                            wChenkIn = pitem.EventDateTime;
+                                            wInvalidStartDt = pitem.EventDateTime;
                                         }
-                                        else if ((wChenkEn.AddMilliseconds(1)) < pitem.EventDateTime)
+                                        else if ((wInvalidEndDt.AddMilliseconds(1)) < pitem.EventDateTime)
                                         {
                                             //初期設定
                                             SupDataItem _InvalidData = new SupDataItem();
-                                            _InvalidData.StartDate = wChenkIn;
-                                            _InvalidData.EndDate = wChenkEn;
+                                            _InvalidData.StartDate = wInvalidStartDt;
+                                            _InvalidData.EndDate = wInvalidEndDt;
                                             this.InformationData.InvalidList.AddItem(_InvalidData);
-                                            wChenkIn = pitem.EventDateTime;
+                                            wInvalidStartDt = pitem.EventDateTime;
                                         }
-                                        wChenkEn = pitem.EventDateTime.AddMilliseconds(psamplingtime);
-                                        wChenkEn = wChenkEn.AddMilliseconds(-1);
+                                        wInvalidEndDt = pitem.EventDateTime.AddMilliseconds(psamplingtime);
+                                        wInvalidEndDt = wInvalidEndDt.AddMilliseconds(-1);
                                         pitem.Supplement |= DataSup.Over;
                                     }
-                                    else if (wChenkIn != DateTime.MinValue)
+                                    else if (wInvalidStartDt != DateTime.MinValue)
                                     {
                                         //初期設定
                                         SupDataItem _InvalidData = new SupDataItem();
-                                        _InvalidData.StartDate = wChenkIn;
-                                        _InvalidData.EndDate = wChenkEn;
+                                        _InvalidData.StartDate = wInvalidStartDt;
+                                        _InvalidData.EndDate = wInvalidEndDt;
                                         this.InformationData.InvalidList.AddItem(_InvalidData);
-                                        wChenkIn = DateTime.MinValue;
-                                        wChenkEn = DateTime.MinValue;
+                                        wInvalidStartDt = DateTime.MinValue;
+                                        wInvalidEndDt = DateTime.MinValue;
                                     }
                                 }
 
@@ -777,11 +777,11 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             //無効
                             if (i == 2)
                             {
-                                if (wChenkIn != DateTime.MinValue)
+                                if (wInvalidStartDt != DateTime.MinValue)
                                 {
                                     SupDataItem _InvalidData = new SupDataItem();
-                                    _InvalidData.StartDate = wChenkIn;
-                                    _InvalidData.EndDate = wChenkEn;
+                                    _InvalidData.StartDate = wInvalidStartDt;
+                                    _InvalidData.EndDate = wInvalidEndDt;
                                     this.InformationData.InvalidList.AddItem(_InvalidData);
                                 }
                             }

@@ -301,7 +301,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             // The header must run first because it creates the items, their temp file names and
             // their writers. Each item's numbered files are then read in turn, and the finally
             // block closes every writer even when a read throws.
-            bool seccess = false;
+            bool success = false;
 
             // ヘッダ
             this.ConversionHeader(storeName);
@@ -347,7 +347,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             // 格納ファイルの情報を変換
                             if (_Items[count].InformationData.MeasurementMode == StoreMeasurementMode.Lp)
                             {
-                                if ((seccess = this.ConversionAuto1Data(targetDir, count, fileCount, appType)) == true)
+                                if ((success = this.ConversionAuto1Data(targetDir, count, fileCount, appType)) == true)
                                 {
                                     this.SupDataLastCheck(count);
                                     break;
@@ -355,7 +355,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             }
                             else
                             {
-                                if ((seccess = this.ConversionAuto2Data(targetDir, count, fileCount, appType)) == true)
+                                if ((success = this.ConversionAuto2Data(targetDir, count, fileCount, appType)) == true)
                                 {
                                     this.SupDataLastCheck(count);
                                     break;
@@ -404,7 +404,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 }
             }
 
-            return seccess;
+            return success;
         }
 
         /// <summary>
