@@ -322,8 +322,7 @@ namespace Drameza.ELVERIX.AS60
                     int m = int.Parse(str[1]);
                     int s = int.Parse(str[2]);
 
-                    TimeSpan ret = new TimeSpan(d, h, m, s);
-                    return ret;
+                    return new TimeSpan(d, h, m, s);
                 }
                 else
                 {
@@ -710,23 +709,23 @@ namespace Drameza.ELVERIX.AS60
                     break;
 
                 case DataDisplayKind.LN1:
-                    kind = ((DataKind)DataKind.LN1).ToString();
+                    kind = DataKind.LN1.ToString();
                     break;
 
                 case DataDisplayKind.LN2:
-                    kind = ((DataKind)DataKind.LN2).ToString();
+                    kind = DataKind.LN2.ToString();
                     break;
 
                 case DataDisplayKind.LN3:
-                    kind = ((DataKind)DataKind.LN3).ToString();
+                    kind = DataKind.LN3.ToString();
                     break;
 
                 case DataDisplayKind.LN4:
-                    kind = ((DataKind)DataKind.LN4).ToString();
+                    kind = DataKind.LN4.ToString();
                     break;
 
                 case DataDisplayKind.LN5:
-                    kind = ((DataKind)DataKind.LN5).ToString();
+                    kind = DataKind.LN5.ToString();
                     break;
 
                 case DataDisplayKind.Lpeak:

@@ -62,8 +62,7 @@ namespace Drameza.ELVERIX.AS60
         public static double EUAutoScaleMax(double maxValue, double minValue)
         {
             // For example, max 10 and min 0 give 10.5. When max equals min there is no margin.
-            double max = maxValue + ((maxValue - minValue) * 0.05);
-            return max;
+            return maxValue + ((maxValue - minValue) * 0.05);
         }
 
         /// <summary>
@@ -74,8 +73,7 @@ namespace Drameza.ELVERIX.AS60
         /// <returns>最小軸値</returns>
         public static double EUAutoScaleMin(double maxValue, double minValue)
         {
-            double min = minValue - ((maxValue - minValue) * 0.05);
-            return min;
+            return minValue - ((maxValue - minValue) * 0.05);
         }
     }
 }

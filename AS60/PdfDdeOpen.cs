@@ -116,7 +116,7 @@ namespace Drameza.ELVERIX.AS60
             _acrobat = Activator.CreateInstance(type);
 
             //DDE初期化
-            uint ret = DdeInitialize(ref _id, pfnCallback(), (uint)APPCMD_CLIENTONLY, 0);
+            uint ret = DdeInitialize(ref _id, pfnCallback(), APPCMD_CLIENTONLY, 0);
             // This is a client-only instance with no callback. If it throws here, no string handle
             // or conversation exists yet.
             if (ret != DMLERR_NO_ERROR)

@@ -1764,8 +1764,7 @@ namespace Drameza.ELVERIX.AS60
 			// than five characters makes Substring throw.
 			int nLength = dispName.Length - 3;
 			string temp = dispName.Substring(nLength, 3);
-			string retText = dispName.Substring(0, nLength - 2) + temp;
-			return retText;
+			return dispName.Substring(0, nLength - 2) + temp;
 		}
 
 		/// <summary>

@@ -301,7 +301,7 @@ namespace Drameza.ELVERIX.AS60
                 int index = 0;
                 // count is zero-based, while names are one-based with at least two digits. Count 0
                 // gives "VX55RTGradationData01" and count 9 gives "VX55RTGradationData10".
-                string nodeName = NodeVibrationGradationData + string.Format("{0:D2}", (int)(count + 1));
+                string nodeName = NodeVibrationGradationData + string.Format("{0:D2}", count + 1);
                 // Always reads 75 items, however many were saved, matching the 75 entries
                 // InitVX55RTGradation creates.
                 for (index = 0; index < 75; index++)
@@ -328,7 +328,7 @@ namespace Drameza.ELVERIX.AS60
         public void SaveToXML(System.Xml.XmlDocument xml, System.Xml.XmlElement parentNode, int count)
         {            
             // This must build the same node name that LoadFromXML looks for.
-            string kindName = NodeVibrationGradationData + string.Format("{0:D2}", (int)(count + 1));
+            string kindName = NodeVibrationGradationData + string.Format("{0:D2}", count + 1);
             System.Xml.XmlElement childElement = xml.CreateElement(kindName);
             int index = 0;
             
@@ -425,12 +425,12 @@ namespace Drameza.ELVERIX.AS60
         {
             try
             {
-                string nodeName = NodeGradationColor + string.Format("{0:D2}", (int)(index + 1));
+                string nodeName = NodeGradationColor + string.Format("{0:D2}", index + 1);
                 // The colour is stored as its signed 32-bit ARGB value. For example, 255,0,24,255
                 // is 0xFF0018FF, saved as -16770817; full alpha always gives a negative number.
                 _Color = Color.FromArgb(nav.SelectSingleNode(nodeName).ValueAsInt);
 
-                nodeName = NodeGradationKind + string.Format("{0:D2}", (int)(index + 1));
+                nodeName = NodeGradationKind + string.Format("{0:D2}", index + 1);
                 // The text has the form "DataKind,DataAdditionKind", for example "Lv,Lvx", as
                 // SaveToXML writes it.
                 string s = nav.SelectSingleNode(nodeName).InnerXml;
@@ -456,7 +456,7 @@ namespace Drameza.ELVERIX.AS60
         public void SaveToXML(System.Xml.XmlDocument xml, System.Xml.XmlElement parentNode, int index)
         {
             //色
-            string nodeName = NodeGradationColor + string.Format("{0:D2}", (int)(index + 1));
+            string nodeName = NodeGradationColor + string.Format("{0:D2}", index + 1);
             System.Xml.XmlElement childElement = xml.CreateElement(nodeName);
             // ToArgb keeps alpha, so FromArgb(int) on load gives back the same channels. A named
             // colour comes back as a plain ARGB colour.
@@ -468,7 +468,7 @@ namespace Drameza.ELVERIX.AS60
                        + _DataAdditionKind.ToString();
             // Enum member names are written, not their numbers. Renaming a DataKind or
             // DataAdditionKind member makes saved settings fail to parse on load.
-            nodeName = NodeGradationKind + string.Format("{0:D2}", (int)(index + 1));
+            nodeName = NodeGradationKind + string.Format("{0:D2}", index + 1);
             childElement = xml.CreateElement(nodeName);
             childText = xml.CreateTextNode(s);
             childElement.AppendChild(childText);

@@ -882,17 +882,16 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             if (MeasurementMode == StoreMeasurementMode.Lp)
             {
                 cycleMs = Common.StringTimeDoubleParse(_SamplingCycle);
-                intervalMs = (GetIntervalTime);
+                intervalMs = GetIntervalTime;
             }
             else
             {
                 cycleMs = Common.StringTimeDoubleParse(_TimeSetting);
-                intervalMs = (GetIntervalTime);
+                intervalMs = GetIntervalTime;
             }
             idx = (int)(Math.Floor(ts.TotalMilliseconds / intervalMs));
             DateTime endate = _StartDate.AddMilliseconds(intervalMs * idx);
             iv = cursorDate - endate;
-            dt = new DateTime();
             dt = _StartDate.AddMilliseconds(idx * intervalMs);
             idx = (int)Math.Floor(iv.TotalMilliseconds/ cycleMs);
             dt = dt.AddMilliseconds(idx * cycleMs);

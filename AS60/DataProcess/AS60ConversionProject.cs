@@ -2242,7 +2242,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     // 600000 to 659900, so the time stands. A putDate at 700000 falls outside, so
                     // the cursor jumps to 1200000, the start of the next interval.
                     putDate = Common.AddDateTimeSampling(_Items[index].Data.InformationData.MachineName, cursorDate, _Items[index].Data.InformationData.GetSamplingCycle, 1);
-                    ts = (TimeSpan)(putDate - _Items[index].Data.InformationData.StartDate);
+                    ts = putDate - _Items[index].Data.InformationData.StartDate;
                     t1 = Common.StringTimeDoubleParse(_Items[index].Data.InformationData.SamplingCycle);
                     t2 = _Items[index].Data.InformationData.GetIntervalTime;
                     I = (int)Math.Floor(ts.TotalMilliseconds / t2);
@@ -2315,7 +2315,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     _Items[index].Data.InformationData.GetIntervalTime > 0)
                 {
                     putDate = Common.AddDateTimeSampling(_Items[index].Data.InformationData.MachineName, cursorDate, _Items[index].Data.InformationData.GetSamplingCycle, -1);
-                    ts = (TimeSpan)(putDate - _Items[index].Data.InformationData.StartDate);
+                    ts = putDate - _Items[index].Data.InformationData.StartDate;
                     t1 = Common.StringTimeDoubleParse(_Items[index].Data.InformationData.SamplingCycle);
                     t2 = _Items[index].Data.InformationData.GetIntervalTime;
                     I = (int)Math.Floor(ts.TotalMilliseconds / t2);

@@ -191,7 +191,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 }
                 // Count is the record index the reader seeks to. It can come out negative and is
                 // clamped only after the header has been written.
-                Count = (Int64)(_Items.InformationData.GetCurrentIndex(dt));
+                Count = _Items.InformationData.GetCurrentIndex(dt);
                 #endregion
 
                 // The source is loaded before the output file is opened. A missing source
@@ -494,7 +494,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 _Items.InformationData.StartDate,
                                 index * a + _Items.InformationData.GetSamplingCycle);
                 }
-                Count = (Int64)(_Items.InformationData.GetCurrentIndex(dt));
+                Count = _Items.InformationData.GetCurrentIndex(dt);
                 #endregion
 
                 // The source is loaded before the output file is opened, so a missing source
@@ -868,16 +868,16 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {
                         sup = new SupDataItem();
                         sup = _Items.InformationData.SXA1IntervalList.IsExistData(startDate);
-                        Count = (Int64)(_Items.InformationData.GetSXA1RTIndex(sup.EndDate));
+                        Count = _Items.InformationData.GetSXA1RTIndex(sup.EndDate);
                     }
                     else
                     {
-                        Count = (Int64)(_Items.InformationData.GetSXA1RTIndex(startDate));
+                        Count = _Items.InformationData.GetSXA1RTIndex(startDate);
                     }
                 }
                 else
                 {
-                    Count = (Int64)(_Items.InformationData.GetCurrentIndex(dt));
+                    Count = _Items.InformationData.GetCurrentIndex(dt);
                 }
                 #endregion
 
@@ -1179,7 +1179,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 		                            // The data kind of this cell is resolved from the machine, the
 		                            // Sub frequency and time attributes, and the display kind of
 		                            // the line.
-		                            data = (DataKind)Common.GetDataKindIndex(_Items.InformationData.MachineName, _Items.InformationData.Sub_Frequency, _Items.InformationData.Sub_Time, kind);
+		                            data = Common.GetDataKindIndex(_Items.InformationData.MachineName, _Items.InformationData.Sub_Frequency, _Items.InformationData.Sub_Time, kind);
 		                            str += StringAdapter.MeasDataToString(packData.GetCalcItems(data, DataAdditionKind.Sub)) + _Splitter;
 								}
 		                    }
@@ -1187,7 +1187,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 		                    DataKind num;
 							if (_Analysis.CalcItem[count++] || OutputTarget)
 							{
-		                        num = (DataKind)Common.GetDataKindIndex(_Items.InformationData.MachineName, _Items.InformationData.AttributeFreq, _Items.InformationData.AttributeTime, kind);	
+		                        num = Common.GetDataKindIndex(_Items.InformationData.MachineName, _Items.InformationData.AttributeFreq, _Items.InformationData.AttributeTime, kind);	
 		                        str += StringAdapter.MeasDataToString(packData.GetCalcItems(num, DataAdditionKind.Main)) + _Splitter;
 							}
                             #endregion
@@ -1196,7 +1196,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             DataKind data2;
                             // One data kind, from the band frequency and time attributes, serves
                             // every band on this line.
-                            data2 = (DataKind)Common.GetDataKindIndex(_Items.InformationData.MachineName, _Items.InformationData.Band_Frequency, _Items.InformationData.Band_Time, kind);
+                            data2 = Common.GetDataKindIndex(_Items.InformationData.MachineName, _Items.InformationData.Band_Frequency, _Items.InformationData.Band_Time, kind);
                             foreach (DataAdditionKind dak in octBandList)
                             {
                                 if (_Items.InformationData.DataItem.IsValid (DataAdditionKind.POA) || dak != DataAdditionKind.POA)
@@ -1217,8 +1217,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         if (_Items.InformationData.DataItem.IsValid(DataAdditionKind.Ly))
                         {
                             DataKind eInd = _Items.InformationData.DataItem.IsDataKind(DataAdditionKind.Ly);
-                            string sindinf = eInd.ToString();
-                            str = sindinf;
+                            str = eInd.ToString();
                             str += _Splitter + StringAdapter.MeasDataToString(packData.GetCalcItems(eInd, DataAdditionKind.Ly)) + _Splitter;
                             _WriteText.WriteLine(str);
                         }
@@ -1392,7 +1391,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 _Items.InformationData.StartDate,
                                 index * a + _Items.InformationData.GetSamplingCycle);
                 }
-                Count = (Int64)(_Items.InformationData.GetCurrentIndex(dt));
+                Count = _Items.InformationData.GetCurrentIndex(dt);
                 #endregion
 
                 if (read.LoadFromFile(loadfileName, _Items.InformationData.DataItem) == false)
@@ -1904,7 +1903,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     DataKind data;
                                     if (_Analysis.CalcItem[count++] || OutputTarget)
                                     {
-                                        data = (DataKind)Common.GetDataKindIndex(_Items.InformationData.MachineName, _Items.InformationData.AttributeFreqMain, _Items.InformationData.AttributeTimeMain, kind);
+                                        data = Common.GetDataKindIndex(_Items.InformationData.MachineName, _Items.InformationData.AttributeFreqMain, _Items.InformationData.AttributeTimeMain, kind);
                                         str += StringAdapter.MeasDataToString(packData.GetCalcItems(data, DataAdditionKind.Main)) + _Splitter;
                                     }
                                 }
@@ -1914,7 +1913,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     DataKind data;
                                     if (_Analysis.CalcItem[count++] || OutputTarget)
                                     {
-                                        data = (DataKind)Common.GetDataKindIndex(_Items.InformationData.MachineName, _Items.InformationData.AttributeFreqSub1, _Items.InformationData.AttributeTimeSub1, kind);
+                                        data = Common.GetDataKindIndex(_Items.InformationData.MachineName, _Items.InformationData.AttributeFreqSub1, _Items.InformationData.AttributeTimeSub1, kind);
                                         str += StringAdapter.MeasDataToString(packData.GetCalcItems(data, DataAdditionKind.Sub1)) + _Splitter;
                                     }
                                 }
@@ -1924,7 +1923,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     DataKind data;
                                     if (_Analysis.CalcItem[count++] || OutputTarget)
                                     {
-                                        data = (DataKind)Common.GetDataKindIndex(_Items.InformationData.MachineName, _Items.InformationData.AttributeFreqSub2, _Items.InformationData.AttributeTimeSub2, kind);
+                                        data = Common.GetDataKindIndex(_Items.InformationData.MachineName, _Items.InformationData.AttributeFreqSub2, _Items.InformationData.AttributeTimeSub2, kind);
                                         str += StringAdapter.MeasDataToString(packData.GetCalcItems(data, DataAdditionKind.Sub2)) + _Splitter;
                                     }
                                 }
@@ -1934,7 +1933,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     DataKind data;
                                     if (_Analysis.CalcItem[count++] || OutputTarget)
                                     {
-                                        data = (DataKind)Common.GetDataKindIndex(_Items.InformationData.MachineName, _Items.InformationData.AttributeFreqSub3, _Items.InformationData.AttributeTimeSub3, kind);
+                                        data = Common.GetDataKindIndex(_Items.InformationData.MachineName, _Items.InformationData.AttributeFreqSub3, _Items.InformationData.AttributeTimeSub3, kind);
                                         str += StringAdapter.MeasDataToString(packData.GetCalcItems(data, DataAdditionKind.Sub3)) + _Splitter;
                                     }
                                 }
@@ -1958,7 +1957,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                         {
                                             // POA values resolve with the band frequency and
                                             // Band_Time.
-                                            data = (DataKind)Common.GetDataKindIndex(_Items.InformationData.MachineName, _Items.InformationData.Band_Frequency, _Items.InformationData.Band_Time, kind);
+                                            data = Common.GetDataKindIndex(_Items.InformationData.MachineName, _Items.InformationData.Band_Frequency, _Items.InformationData.Band_Time, kind);
                                             str += StringAdapter.MeasDataToString(packData.GetCalcItems(data, DataAdditionKind.POA)) + _Splitter;
                                         }
                                     }
@@ -1967,7 +1966,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     if (octBandListRT1 != null)
                                     {
                                         DataKind data;
-                                        data = (DataKind)Common.GetDataKindIndex(_Items.InformationData.MachineName, _Items.InformationData.Band_Frequency, _Items.InformationData.Band_Time, kind);
+                                        data = Common.GetDataKindIndex(_Items.InformationData.MachineName, _Items.InformationData.Band_Frequency, _Items.InformationData.Band_Time, kind);
                                         foreach (DataAdditionKind anRT1Band in octBandListRT1)
                                         {
                                             if (anRT1Band != DataAdditionKind.POA)
@@ -1987,7 +1986,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                         DataKind data;
                                         // RT2 values resolve with Band2_Time, RT1 values with
                                         // Band_Time.
-                                        data = (DataKind)Common.GetDataKindIndex(_Items.InformationData.MachineName, _Items.InformationData.Band_Frequency, _Items.InformationData.Band2_Time, kind);
+                                        data = Common.GetDataKindIndex(_Items.InformationData.MachineName, _Items.InformationData.Band_Frequency, _Items.InformationData.Band2_Time, kind);
                                         foreach (DataAdditionKind anRT2Band in octBandListRT2)
                                         {
                                             if (anRT2Band != DataAdditionKind.POA)
@@ -2221,7 +2220,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 index * a + _Items.InformationData.GetSamplingCycle);
                 }
                 // Count is the record index to seek to; it is clamped below if negative.
-                Count = (Int64)(_Items.InformationData.GetCurrentIndex(dt));
+                Count = _Items.InformationData.GetCurrentIndex(dt);
                 #endregion
 
                 // The source is loaded before the output file is opened, so a missing source
@@ -2428,7 +2427,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 _Items.InformationData.StartDate,
                                 index * a + _Items.InformationData.GetSamplingCycle);
                 }
-                Count = (Int64)(_Items.InformationData.GetCurrentIndex(dt));
+                Count = _Items.InformationData.GetCurrentIndex(dt);
                 #endregion
 
                 // The source is loaded before the output file is opened, so a missing source
@@ -2728,7 +2727,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 _Items.InformationData.StartDate,
                                 index * a + _Items.InformationData.GetSamplingCycle);
                 }
-                Count = (Int64)(_Items.InformationData.GetCurrentIndex(dt));
+                Count = _Items.InformationData.GetCurrentIndex(dt);
                 #endregion
 
                 // The source is loaded before the output file is opened, so a missing source
@@ -3156,7 +3155,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 _Items.InformationData.StartDate,
                                 index * a + _Items.InformationData.GetSamplingCycle);
                 }
-                Count = (Int64)(_Items.InformationData.GetCurrentIndex(dt));
+                Count = _Items.InformationData.GetCurrentIndex(dt);
                 #endregion
 
                 // The source is loaded before the output file is opened, so a missing source
@@ -3565,7 +3564,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 _Items.InformationData.StartDate,
                                 index * a + _Items.InformationData.GetSamplingCycle);
                 }
-                Count = (Int64)(_Items.InformationData.GetCurrentIndex(dt));
+                Count = _Items.InformationData.GetCurrentIndex(dt);
                 #endregion
 
                 // The source is loaded before the output file is opened, so a missing source
@@ -4094,7 +4093,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 _Items.InformationData.StartDate,
                                 index * a + _Items.InformationData.GetSamplingCycle);
                 }
-                Count = (Int64)(_Items.InformationData.GetCurrentIndex(dt));
+                Count = _Items.InformationData.GetCurrentIndex(dt);
                 #endregion
 
                 // The source is loaded before the output file is opened, so a missing source

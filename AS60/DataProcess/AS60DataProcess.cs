@@ -487,17 +487,17 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 // 解析データ保存したファイルの場合
                 if (extension == ".csv")
                 {
-                    fileName = (string)storeName;
+                    fileName = storeName;
                 }
                     // NL-21/22の解析データ保存したファイルの場合
                 else if (extension == ".rp1")
                 {
-                    fileName = (string)storeName;
+                    fileName = storeName;
                 }
                     // VM-53の解析データ保存したファイルの場合
                 else if (extension == ".rv1")
                 {
-                    fileName = (string)storeName;
+                    fileName = storeName;
                 }
                 else
                 {
@@ -521,7 +521,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                     if (File.Exists(path + checkName))
                     {
-                        fileName = (string)(path + checkName);
+                        fileName = path + checkName;
                     }
                     else
                     {
@@ -538,7 +538,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                         if (File.Exists(path + checkName))
                         {
-                            fileName = (string)(path + checkName);
+                            fileName = path + checkName;
                         }
                     }
                 }

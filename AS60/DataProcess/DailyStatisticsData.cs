@@ -122,7 +122,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {
                         // 1000 % cycle must be 0. For example, a 200 ms cycle passes and 400
                         // fails. A cycle that truncates to 0 throws DivideByZeroException.
-                        if ((int)(1000 % (int)InformationData.GetSamplingCycle) != 0)
+                        if ((1000 % (int)InformationData.GetSamplingCycle) != 0)
                         {
                             // 1000 / (サンプリング周期) の余りがゼロでない場合はエラー
                             throw new TallyDataException(TallyError.CalcError);

@@ -69,30 +69,30 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     }
                 }
                 // An empty serial number is shown as "-".
-                if ((string)dictionary[Serial_Number] != "")
+                if (dictionary[Serial_Number] != "")
                 {
-                    serialnumber = (string)dictionary[Serial_Number];
+                    serialnumber = dictionary[Serial_Number];
                 }
                 else
                 {
                     serialnumber = "-";
                 }
                 // The index number must parse as an integer, otherwise the whole read fails.
-                _IndexNumber = int.Parse(((string)dictionary[Index_Number]).Trim());
-                _StoreNumber = ((string)dictionary[Store_Name]).Trim();
+                _IndexNumber = int.Parse((dictionary[Index_Number]).Trim());
+                _StoreNumber = (dictionary[Store_Name]).Trim();
 
                 //ロガーデータのLpとLeqのデータ数
                 try
                 {
                     // A missing or non-numeric count becomes 0. That keeps this mode's set from
                     // being created rather than failing the whole read.
-                    lpDataNumber = int.Parse(((string)dictionary[Lp_Data_Number]).Trim());
+                    lpDataNumber = int.Parse((dictionary[Lp_Data_Number]).Trim());
                 }
                 catch { lpDataNumber = 0; }
 
                 try
                 {
-                    leqDataNumber = int.Parse(((string)dictionary[Leq_Data_Number]).Trim());
+                    leqDataNumber = int.Parse((dictionary[Leq_Data_Number]).Trim());
                 }
                 catch { leqDataNumber = 0; }
 
@@ -103,7 +103,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 // sets get distinct names. For example, a file named S1.txt gives S1_Lp and
                 // S1_Leq, while with only one mode on the set keeps the bare name S1. Spaces are
                 // removed first, so a spaced-out "Off" still counts as off.
-                if (((string)dictionary[Lp_Store_Interval]).Replace(" ", "") != "Off" && ((string)dictionary[Leq_Measure_Interval]).Replace(" ", "") != "Off")
+                if ((dictionary[Lp_Store_Interval]).Replace(" ", "") != "Off" && (dictionary[Leq_Measure_Interval]).Replace(" ", "") != "Off")
                 {
                     Lpstore = Lpstore + "_" + StoreMeasurementMode.Lp.ToString();
                     Leqstore = Leqstore + "_" + StoreMeasurementMode.Leq.ToString();
@@ -111,7 +111,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                 // Any value other than exactly "Off" turns the sub channel on. The flag is only
                 // ever set here, never cleared.
-                if ((string)dictionary[Sub_Channel] != "Off")
+                if (dictionary[Sub_Channel] != "Off")
                 {
                     _SubChannel = true;
                 }
@@ -119,30 +119,30 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 try
                 {
                     // If the HPF header is missing or the check throws, the set records "Off".
-                    Hpfmode = Common.HPFModeStringCheck((string)dictionary[HPFMode]);
+                    Hpfmode = Common.HPFModeStringCheck(dictionary[HPFMode]);
                 }
                 catch
                 {
                     Hpfmode = "Off";
                 }
 
-                Sub_Freq = (string)dictionary[Sub_Frequency_Weighting];
-                Sub_Time = (string)dictionary[Sub_Time_Weighting];
+                Sub_Freq = dictionary[Sub_Frequency_Weighting];
+                Sub_Time = dictionary[Sub_Time_Weighting];
                 // i is the index in _Items of the set being filled, so _Items is expected to be
                 // empty on entry. The Lp set is at 0, and the Leq set is at 0 or 1 depending on
                 // whether an Lp set was added.
                 int i = 0;
                 // The Lp set is created only when Lp storing is on and the file reports at least
                 // one Lp record.
-                if (((string)dictionary[Lp_Store_Interval]).Replace(" ", "") != "Off" && lpDataNumber > 0)
+                if ((dictionary[Lp_Store_Interval]).Replace(" ", "") != "Off" && lpDataNumber > 0)
                 {
                     AS60ConversionData items = new AS60ConversionData();
                     // A model other than these two names leaves MachineName at its default.
-                    if ((string)dictionary[Model] == NL_62_Name)
+                    if (dictionary[Model] == NL_62_Name)
                     {
                         items.InformationData.MachineName = MachineType.NL62;
                     }
-                    else if ((string)dictionary[Model] == NL_62A_Name)
+                    else if (dictionary[Model] == NL_62A_Name)
                     {
                         items.InformationData.MachineName = MachineType.NL62A;
                     }
@@ -155,19 +155,19 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     items.InformationData.HighPassMode = Hpfmode;
                     _Items.Add(items);
 
-                    _Items[i].InformationData.AttributeFreq = ((string)dictionary[Frequency_Weighting]).Trim();
-                    _Items[i].InformationData.AttributeTime = ((string)dictionary[Time_Weighting]).Trim();
-                    _Items[i].InformationData.LN1 = (string)dictionary[Time_Rate_1];
-                    _Items[i].InformationData.LN2 = (string)dictionary[Time_Rate_2];
-                    _Items[i].InformationData.LN3 = (string)dictionary[Time_Rate_3];
-                    _Items[i].InformationData.LN4 = (string)dictionary[Time_Rate_4];
-                    _Items[i].InformationData.LN5 = (string)dictionary[Time_Rate_5];
+                    _Items[i].InformationData.AttributeFreq = (dictionary[Frequency_Weighting]).Trim();
+                    _Items[i].InformationData.AttributeTime = (dictionary[Time_Weighting]).Trim();
+                    _Items[i].InformationData.LN1 = dictionary[Time_Rate_1];
+                    _Items[i].InformationData.LN2 = dictionary[Time_Rate_2];
+                    _Items[i].InformationData.LN3 = dictionary[Time_Rate_3];
+                    _Items[i].InformationData.LN4 = dictionary[Time_Rate_4];
+                    _Items[i].InformationData.LN5 = dictionary[Time_Rate_5];
                     // _LyType is one field shared by both sets. When both sets are built, the Leq
                     // block overwrites it, so afterwards it holds the Leq set's value.
-                    _LyType = (string)dictionary[Ly_Type];
-                    _Items[i].InformationData.Ly = (string)dictionary[Ly_Type];
+                    _LyType = dictionary[Ly_Type];
+                    _Items[i].InformationData.Ly = dictionary[Ly_Type];
                     _Items[i].InformationData.MeasurementMode = StoreMeasurementMode.Lp;
-                    _Items[i].InformationData.SamplingCycle = Common.ReadDataNull((string)dictionary[Lp_Store_Interval]);
+                    _Items[i].InformationData.SamplingCycle = Common.ReadDataNull(dictionary[Lp_Store_Interval]);
                     string sampleCycle = _Items[i].InformationData.SamplingCycle;
                     // The comparison is exact: only "100 ms" and "10ms" keep Ly, and any other
                     // spelling turns it Off.
@@ -197,25 +197,25 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         //LyがOffで読み込まれていた場合、現状表示のラベルはLmaxかLtm5
                         _Items[i].InformationData.Ly = "Off";
                     }
-                    _Items[i].InformationData.TimeSetting = Common.ReadDataNull((string)dictionary[Leq_Measure_Interval]);
-                    _Items[i].InformationData.StartDate = Common.DateTimeParse((string)dictionary[Measure_Time_Start], true);
-                    _Items[i].InformationData.EndDate = Common.DateTimeParse((string)dictionary[Measure_Time_End], true);
-                    _Items[i].InformationData.MeasurementTime = (string)dictionary[Measure_Time];
-                    _Items[i].InformationData.IntervalTime = Common.ReadDataNull((string)dictionary[Timer_Auto_Interval]);
-                    _Items[i].InformationData.LowPassFrequency = Common.ReadDataNull((string)dictionary[CutoffFrequency]);
+                    _Items[i].InformationData.TimeSetting = Common.ReadDataNull(dictionary[Leq_Measure_Interval]);
+                    _Items[i].InformationData.StartDate = Common.DateTimeParse(dictionary[Measure_Time_Start], true);
+                    _Items[i].InformationData.EndDate = Common.DateTimeParse(dictionary[Measure_Time_End], true);
+                    _Items[i].InformationData.MeasurementTime = dictionary[Measure_Time];
+                    _Items[i].InformationData.IntervalTime = Common.ReadDataNull(dictionary[Timer_Auto_Interval]);
+                    _Items[i].InformationData.LowPassFrequency = Common.ReadDataNull(dictionary[CutoffFrequency]);
                     i += 1;
                 }
 
                 // Likewise, the Leq set needs Leq measuring on and at least one Leq record
                 // reported.
-                if (((string)dictionary[Leq_Measure_Interval]).Replace(" ", "") != "Off" && leqDataNumber > 0)
+                if ((dictionary[Leq_Measure_Interval]).Replace(" ", "") != "Off" && leqDataNumber > 0)
                 {
                     AS60ConversionData items = new AS60ConversionData();
-                    if ((string)dictionary[Model] == NL_62_Name)
+                    if (dictionary[Model] == NL_62_Name)
                     {
                         items.InformationData.MachineName = MachineType.NL62;
                     }
-                    else if ((string)dictionary[Model] == NL_62A_Name)
+                    else if (dictionary[Model] == NL_62A_Name)
                     {
                         items.InformationData.MachineName = MachineType.NL62A;
                     }
@@ -228,15 +228,15 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     items.InformationData.HighPassMode = Hpfmode;
                     _Items.Add(items);
 
-                    _Items[i].InformationData.AttributeFreq = ((string)dictionary[Frequency_Weighting]).Trim();
-                    _Items[i].InformationData.AttributeTime = ((string)dictionary[Time_Weighting]).Trim();
-                    _Items[i].InformationData.LN1 = (string)dictionary[Time_Rate_1];
-                    _Items[i].InformationData.LN2 = (string)dictionary[Time_Rate_2];
-                    _Items[i].InformationData.LN3 = (string)dictionary[Time_Rate_3];
-                    _Items[i].InformationData.LN4 = (string)dictionary[Time_Rate_4];
-                    _Items[i].InformationData.LN5 = (string)dictionary[Time_Rate_5];
-                    _LyType = (string)dictionary[Ly_Type];
-                    _Items[i].InformationData.Ly = (string)dictionary[Ly_Type];
+                    _Items[i].InformationData.AttributeFreq = (dictionary[Frequency_Weighting]).Trim();
+                    _Items[i].InformationData.AttributeTime = (dictionary[Time_Weighting]).Trim();
+                    _Items[i].InformationData.LN1 = dictionary[Time_Rate_1];
+                    _Items[i].InformationData.LN2 = dictionary[Time_Rate_2];
+                    _Items[i].InformationData.LN3 = dictionary[Time_Rate_3];
+                    _Items[i].InformationData.LN4 = dictionary[Time_Rate_4];
+                    _Items[i].InformationData.LN5 = dictionary[Time_Rate_5];
+                    _LyType = dictionary[Ly_Type];
+                    _Items[i].InformationData.Ly = dictionary[Ly_Type];
                     // Unlike the Lp set, the Leq set keeps Ly whatever the sampling cycle, and it
                     // keeps Lmax or Ltm5 as read. Only C or G weighting on both channels turns it
                     // Off.
@@ -252,19 +252,19 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     }
                     _Items[i].InformationData.MeasurementMode = StoreMeasurementMode.Leq;
                     // The Leq set also takes its SamplingCycle from the Lp store interval header.
-                    _Items[i].InformationData.SamplingCycle = Common.ReadDataNull((string)dictionary[Lp_Store_Interval]);
-                    _Items[i].InformationData.TimeSetting = Common.ReadDataNull((string)dictionary[Leq_Measure_Interval]);
-                    _Items[i].InformationData.StartDate = Common.DateTimeParse((string)dictionary[Measure_Time_Start], true);
-                    _Items[i].InformationData.EndDate = Common.DateTimeParse((string)dictionary[Measure_Time_End], true);
-                    _Items[i].InformationData.MeasurementTime = (string)dictionary[Measure_Time];
-                    _Items[i].InformationData.IntervalTime = Common.ReadDataNull((string)dictionary[Timer_Auto_Interval]);
-                    _Items[i].InformationData.LowPassFrequency = Common.ReadDataNull((string)dictionary[CutoffFrequency]);
+                    _Items[i].InformationData.SamplingCycle = Common.ReadDataNull(dictionary[Lp_Store_Interval]);
+                    _Items[i].InformationData.TimeSetting = Common.ReadDataNull(dictionary[Leq_Measure_Interval]);
+                    _Items[i].InformationData.StartDate = Common.DateTimeParse(dictionary[Measure_Time_Start], true);
+                    _Items[i].InformationData.EndDate = Common.DateTimeParse(dictionary[Measure_Time_End], true);
+                    _Items[i].InformationData.MeasurementTime = dictionary[Measure_Time];
+                    _Items[i].InformationData.IntervalTime = Common.ReadDataNull(dictionary[Timer_Auto_Interval]);
+                    _Items[i].InformationData.LowPassFrequency = Common.ReadDataNull(dictionary[CutoffFrequency]);
                 }
 
                 // TryParse leaves the count at 0 on failure, so an unreadable count is taken as no
                 // data.
-                long.TryParse((string)dictionary[Lp_Data_Number], out _LpDataCount);
-                long.TryParse((string)dictionary[Leq_Data_Number], out _LeqDataCount);
+                long.TryParse(dictionary[Lp_Data_Number], out _LpDataCount);
+                long.TryParse(dictionary[Leq_Data_Number], out _LeqDataCount);
 
                 //最初に取得したLpとLeqのデータ数に応じて、配列の数を定義
                 for (i = 0; i < _Items.Count; i++)

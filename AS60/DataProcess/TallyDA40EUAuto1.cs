@@ -35,7 +35,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 // Only Average, Max and Min are reported, and any other display kind is skipped.
                 DataKind CalcDataKindIndex = _ItemReportDisplay.IndexOfReportDisplayItem(i);
 
-                switch ((DataKind)CalcDataKindIndex)
+                switch (CalcDataKindIndex)
                 {
                     case DataKind.Average:
                         // Rounded at 4 digits rather than the 1 used for sound levels.

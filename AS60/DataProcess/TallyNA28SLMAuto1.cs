@@ -571,7 +571,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 								continue;
 							// Every accepted value is added, and CalcEnd reports MaxValue for
 							// these kinds and MinValue for the kinds below.
-							NOctStatistics[key].Add((float)val, 0);
+							NOctStatistics[key].Add(val, 0);
 						}
 						break;
 					case DataKind.LAFmin:
@@ -593,7 +593,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 							float val = item.GetCalcItems(lmin,add);
 							if(val == float.MinValue)
 								continue;
-							NOctStatistics[key].Add((float)val, 0);
+							NOctStatistics[key].Add(val, 0);
 						}
 						break;
 				}

@@ -794,7 +794,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 						}
 						// No scaling is applied here, unlike the eq kinds. CalcEnd rounds these
 						// values directly.
-						this.NStatistics[kind].Add((float)value, 0);
+						this.NStatistics[kind].Add(value, 0);
 						break;
 
 					case DataKind.LAFmin:           // LAMIN
@@ -836,7 +836,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 						{
 							continue;
 						}
-						this.NStatistics[kind].Add((float)value, 0);
+						this.NStatistics[kind].Add(value, 0);
 						break;
 
 					case DataKind.Lpeak:                // peak
@@ -849,7 +849,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 						{
 							continue;
 						}
-						this.NStatistics[kind].Add((float)value, 0);
+						this.NStatistics[kind].Add(value, 0);
 						break;
 
 					case DataKind.LAeq_1s_N1:        // LAeq_1s_N1
@@ -862,7 +862,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 						{
 							continue;
 						}
-						this.NStatistics[kind].Add((float)value, 0);
+						this.NStatistics[kind].Add(value, 0);
 						break;
 
 					default:

@@ -1209,7 +1209,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             vFloatData = item.GetCalcItems(vPeakIndex  , vch);
                             if (vFloatData == float.MinValue)
                                 continue; 
-                            NOctStatistics[vkey].Add((float)vFloatData, 0);
+                            NOctStatistics[vkey].Add(vFloatData, 0);
                             break;
                         // LpMax(Statistics)
                         case DataKind.LAFmax  :
@@ -1259,7 +1259,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             vFloatData = item.GetCalcItems(vMaxIndex  , vch);
                             if (vFloatData == float.MinValue)
                                 continue; 
-                            NOctStatistics[vkey].Add((float)vFloatData, 0);
+                            NOctStatistics[vkey].Add(vFloatData, 0);
                             break;
 
                         // LApeak
@@ -1274,7 +1274,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 vFloatData = item.GetCalcItems(vIndex  , vch);
                                 if (vFloatData == float.MinValue)
                                     continue; 
-                                NOctStatistics[vkey].Add((float)vFloatData, 0);
+                                NOctStatistics[vkey].Add(vFloatData, 0);
                             }
                             break;
 
@@ -1326,7 +1326,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             vFloatData = item.GetCalcItems(vMinIndex  , vch);
                             if (vFloatData == float.MinValue)
                                 continue; 
-                            NOctStatistics[vkey].Add((float)vFloatData, 0);
+                            NOctStatistics[vkey].Add(vFloatData, 0);
                             break;
                     }
                 }

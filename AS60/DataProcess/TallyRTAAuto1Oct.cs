@@ -33,7 +33,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             // and maxima, minima, peaks and the LAeq_1s_N kinds a Statistics. Dictionary.Add
             // throws on a repeated key, so this must run once per instance and the display list
             // must not hold the same kind and band twice.
-            for (int i = 0; i < (int)_ItemReportDisplay.Count; i++)
+            for (int i = 0; i < _ItemReportDisplay.Count; i++)
             {
                 DataKind dataKind = _ItemReportDisplay[i].DataIndex;
                 DataAdditionKind dataAdd = _ItemReportDisplay[i].OctaveIndex;
@@ -444,7 +444,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             // Empties every accumulator after base.CalcStart, so a new calculation carries no
             // samples from the previous one. The dictionary indexers throw KeyNotFoundException
             // for a key that Init did not add, so Init must have run over the same display list.
-            for (int i = 0; i < (int)_ItemReportDisplay.Count; i++)
+            for (int i = 0; i < _ItemReportDisplay.Count; i++)
             {
                 DataKind dataKind = _ItemReportDisplay[i].DataIndex;
                 DataAdditionKind dataAdd = _ItemReportDisplay[i].OctaveIndex;
@@ -907,7 +907,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     continue;
                                 }
                                 //パワー積算なので、値はそのまま使用
-                                NOctStatistics[items].Add((float)value, 0);
+                                NOctStatistics[items].Add(value, 0);
                             }
                             else
                             {
@@ -916,7 +916,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                 {
                                     continue;
                                 }
-                                NOctStatistics[items].Add((float)value, 0);
+                                NOctStatistics[items].Add(value, 0);
                             }
                         }
                         break;
@@ -932,7 +932,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             {
                                 continue;
                             }
-                            NOctStatistics[items].Add((float)value, 0);
+                            NOctStatistics[items].Add(value, 0);
                         }
                         break;
 
@@ -948,7 +948,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             {
                                 continue;
                             }
-                            NOctStatistics[items].Add((float)value, 0);
+                            NOctStatistics[items].Add(value, 0);
                         }
                         break;
                 }

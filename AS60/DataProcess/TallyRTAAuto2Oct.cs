@@ -33,7 +33,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                 // This split of kinds must match the one in CalcStart and SetStatisticsData. A
                 // kind routed differently there would index a dictionary that lacks its key.
-                switch ((DataKind)CalcDataKindIndex)
+                switch (CalcDataKindIndex)
                 {
                     case DataKind.NoData:
                         continue;
@@ -92,7 +92,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 //統計計算データ種別
                 DataKindKey DKKey = DataKindKey.MakeKey(CalcDataKindIndex, AddDataKindIndex);
 
-                switch ((DataKind)CalcDataKindIndex)
+                switch (CalcDataKindIndex)
                 {
                     case DataKind.NoData:
                         continue;
@@ -232,7 +232,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 //統計計算データ種別
                 DataKindKey DKKey = DataKindKey.MakeKey(CalcDataKindIndex, AddDataKindIndex);
 
-                switch ((DataKind)CalcDataKindIndex)
+                switch (CalcDataKindIndex)
                 {
                     case DataKind.NoData:
                         continue;
@@ -295,7 +295,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 //統計計算データ種別
                 DataKindKey DKKey = DataKindKey.MakeKey(CalcDataKindIndex, AddDataKindIndex);
 
-                switch ((DataKind)CalcDataKindIndex)
+                switch (CalcDataKindIndex)
                 {
                     case DataKind.NoData:
                         continue;

@@ -343,7 +343,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             TimeSpan ts;
                             DateTime dta = this[0].EventDateTime;
                             DateTime dtb = this[1].EventDateTime;
-                            ts = (TimeSpan)(dtb - dta);
+                            ts = dtb - dta;
                             if (InformationData.GetSamplingCycle != ts.TotalMilliseconds
                                 && InformationData.IntervalTime == "")
                             {

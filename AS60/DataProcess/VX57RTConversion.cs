@@ -673,8 +673,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         bool existvalue = false;
                         foreach(Single value in dataList)
                         {
-                            Single filterValue = (Single)value;
-                            if (filterValue != Single.MinValue)
+                            if (value != Single.MinValue)
                             {
                                 existvalue = true;
                                 break;
