@@ -329,7 +329,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             try
             {
                 // A full list is refused before anything is read.
-                if (_Items.Count == 32)
+                if (_Items.Count == CommonConst.GraphMaxCount)
                 {
                     throw new StoreDataException(Drameza.ELVERIX.AS60.StoreError.OverArea);
                 }
@@ -450,7 +450,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         pItem.ProjectItemSetting(_ApplicationType);
                         // Datasets beyond the 32nd are skipped without an error, although the loop
                         // still runs for them.
-                        if (_Items.Count < 32)
+                        if (_Items.Count < CommonConst.GraphMaxCount)
                         {
                             _Items.AddItem(pItem, _ApplicationType);
 
@@ -1761,7 +1761,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             {
                 // The appended copy remembers its source through CopyIndex. A full list of 32
                 // raises OverArea, and an index past the end is ignored.
-                if (_Items.Count != 32)
+                if (_Items.Count != CommonConst.GraphMaxCount)
                 {
                     buffer.Assign(_Items[index]);
                     buffer.CopyIndex = index;
@@ -2937,7 +2937,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
             ApplicationSaveToXML(xml, root);
             ReviewSaveToXML(xml, root);
-            for (i = 0; i < 32; i++)
+            for (i = 0; i < CommonConst.GraphMaxCount; i++)
             {
                 if (i < _Items.Count)
                 {
@@ -3300,7 +3300,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 // file with Store1 to Store3 gives three items. An error inside GraphN or ReportN
                 // also ends loading there, and item N is kept with whatever settings were already
                 // read.
-                for (i = 0; i < 32; i++)
+                for (i = 0; i < CommonConst.GraphMaxCount; i++)
                 {
                     nav = baseNav.SelectSingleNode(NTOP + "/Store" + string.Format("{0}", i + 1));
                     StoreLoadFromXML(nav, i);

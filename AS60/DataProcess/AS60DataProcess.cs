@@ -663,7 +663,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {
                         machineType = MachineType.Non;
                     }
-                    else if (chCount + nowChCount > 32)
+                    else if (chCount + nowChCount > CommonConst.GraphMaxCount)
                     {
                         throw new StoreDataException(StoreError.DA40OverArea);
                     }
@@ -762,7 +762,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             // Each enabled channel counts as two: "Total Enabled Channels=4" adds
                             // 8 toward the 32 limit, reported with the same DA40OverArea error.
                             chCount = int.Parse(splitChCountSXA1[1]) * 2;
-                            if (chCount + nowChCount > 32)
+                            if (chCount + nowChCount > CommonConst.GraphMaxCount)
                             {
                                 throw new StoreDataException(StoreError.DA40OverArea);
                             }
@@ -918,7 +918,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                             {
                                 machineType = MachineType.Non;
                             }
-                            else if (dataCount + nowChCount > 32)
+                            else if (dataCount + nowChCount > CommonConst.GraphMaxCount)
                             {
                                 throw new StoreDataException(StoreError.NL42OverArea);
                             }

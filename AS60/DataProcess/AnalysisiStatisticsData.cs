@@ -42,7 +42,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         // This is the only check for arbitrary spans, and no calculation-time
                         // settings are validated. For example, a 250 ms cycle passes and a 300 ms
                         // cycle throws.
-                        if ((1000 % (int)InformationData.GetSamplingCycle) != 0)
+                        if ((CommonDef.MSecsPerSec % (int)InformationData.GetSamplingCycle) != 0)
                         {
                             // 1000 / (サンプリング周期) の余りがゼロでない場合はエラー
                             throw new TallyDataException(TallyError.CalcError);

@@ -103,7 +103,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     else
                     {
                         // サンプリング周期
-                        AddCalcTime = (int)InformationData.GetSamplingCycle / 1000;
+                        AddCalcTime = (int)InformationData.GetSamplingCycle / CommonDef.MSecsPerSec;
                         // Truncation gives 0 for cycles under 1000 ms, so the value is raised to
                         // the 1 s minimum.
                         if (AddCalcTime <= 0)
@@ -122,7 +122,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     {
                         // 1000 % cycle must be 0. For example, a 200 ms cycle passes and 400
                         // fails. A cycle that truncates to 0 throws DivideByZeroException.
-                        if ((1000 % (int)InformationData.GetSamplingCycle) != 0)
+                        if ((CommonDef.MSecsPerSec % (int)InformationData.GetSamplingCycle) != 0)
                         {
                             // 1000 / (サンプリング周期) の余りがゼロでない場合はエラー
                             throw new TallyDataException(TallyError.CalcError);

@@ -116,7 +116,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     else
                     {
                         // サンプリング周期
-                        AddCalcTime = (int)InformationData.GetSamplingCycle / 1000;
+                        AddCalcTime = (int)InformationData.GetSamplingCycle / CommonDef.MSecsPerSec;
                         // Integer division truncates, so any cycle under 1000 ms gives 0 and is
                         // raised to 1 here. A 2500 ms cycle gives 2.
                         if (AddCalcTime <= 0)
@@ -136,7 +136,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         // 1000 must be an exact multiple of the cycle. A cycle of 100 or 250
                         // passes, 300 fails, and any cycle over 1000 fails. A cycle that truncates
                         // to 0 throws DivideByZeroException rather than TallyDataException.
-                        if ((1000 % (int)InformationData.GetSamplingCycle) != 0)
+                        if ((CommonDef.MSecsPerSec % (int)InformationData.GetSamplingCycle) != 0)
                         {
                             // 1000 / (サンプリング周期) の余りがゼロでない場合はエラー
                             throw new TallyDataException(TallyError.CalcError);

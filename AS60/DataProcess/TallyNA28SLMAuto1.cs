@@ -173,7 +173,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 			else if(_Information.GetSamplingCycle == 200)
 				sampling = 5;
 			else
-				sampling = (int)(1000 / _Information.GetSamplingCycle);
+				sampling = (int)(CommonDef.MSecsPerSec / _Information.GetSamplingCycle);
 
 			DataAdditionKind add;
 

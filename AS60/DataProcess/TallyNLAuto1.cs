@@ -214,7 +214,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 			}
 			else
 			{
-				svmrate = (int)(1000 / _Information.GetSamplingCycle);
+				svmrate = (int)(CommonDef.MSecsPerSec / _Information.GetSamplingCycle);
 			}
 
 

@@ -377,9 +377,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             else
             {
                 if (this._Information.GetSamplingCycle > 1000)      // Bigger than 1000ms
-                    samplingCyclem_Per1 = 1000 / this._Information.GetSamplingCycle;
+                    samplingCyclem_Per1 = CommonDef.MSecsPerSec / this._Information.GetSamplingCycle;
                 else
-                    eventCount = (int)(1000 / this._Information.GetSamplingCycle);  // Other
+                    eventCount = (int)(CommonDef.MSecsPerSec / this._Information.GetSamplingCycle);  // Other
             }
 
             for (int vCount = 0; vCount < this._ItemReportDisplay.Count; vCount++)

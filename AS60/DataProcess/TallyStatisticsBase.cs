@@ -346,7 +346,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             {
                 if (InformationData.MeasurementMode == StoreMeasurementMode.Leq)
                 {
-                    if ((AddCalcTime * 1000) >= InformationData.GetIntervalTime)
+                    if ((AddCalcTime * CommonDef.MSecsPerSec) >= InformationData.GetIntervalTime)
                     {
                         AddSamplingTime = InformationData.GetSamplingCycle; ; // ミリ秒(1000固定)
                     }
@@ -364,9 +364,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             {
                 if (InformationData.GetIntervalTime > 0)
                 {
-                    if ((AddCalcTime * 1000) >= InformationData.GetIntervalTime)
+                    if ((AddCalcTime * CommonDef.MSecsPerSec) >= InformationData.GetIntervalTime)
                     {
-                        AddSamplingTime = AddCalcTime * 1000;
+                        AddSamplingTime = AddCalcTime * CommonDef.MSecsPerSec;
                     }
                     else
                     {
@@ -375,9 +375,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 }
                 else
                 {
-                    if ((AddCalcTime * 1000) >= InformationData.GetIntervalTime)
+                    if ((AddCalcTime * CommonDef.MSecsPerSec) >= InformationData.GetIntervalTime)
                     {
-                        AddSamplingTime = AddCalcTime * 1000;
+                        AddSamplingTime = AddCalcTime * CommonDef.MSecsPerSec;
                     }
                     else
                     {
@@ -1580,7 +1580,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             {
                 if (InformationData.MeasurementMode == StoreMeasurementMode.Leq)
                 {
-                    if ((AddCalcTime * 1000) >= InformationData.GetIntervalTime)
+                    if ((AddCalcTime * CommonDef.MSecsPerSec) >= InformationData.GetIntervalTime)
                     {
                         AddSamplingTime = InformationData.GetSamplingCycle; // ミリ秒(1000固定)
                     }
@@ -1598,9 +1598,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             {
                 if (InformationData.GetIntervalTime > 0)
                 {
-                    if ((AddCalcTime * 1000) > InformationData.GetIntervalTime)
+                    if ((AddCalcTime * CommonDef.MSecsPerSec) > InformationData.GetIntervalTime)
                     {
-                        AddSamplingTime = AddCalcTime * 1000;
+                        AddSamplingTime = AddCalcTime * CommonDef.MSecsPerSec;
                     }
                     else
                     {
@@ -1609,9 +1609,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 }
                 else
                 {
-                    if ((AddCalcTime * 1000) >= InformationData.GetIntervalTime)
+                    if ((AddCalcTime * CommonDef.MSecsPerSec) >= InformationData.GetIntervalTime)
                     {
-                        AddSamplingTime = AddCalcTime * 1000;
+                        AddSamplingTime = AddCalcTime * CommonDef.MSecsPerSec;
                     }
                     else
                     {
