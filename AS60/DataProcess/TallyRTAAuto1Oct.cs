@@ -186,7 +186,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                         {
                             // CalcEnd reports these kinds as the largest value added, the same as
                             // the max kinds.
-                            Statistics st = new Statistics();    //　９月２４日　BugfixNo.67
+                            Statistics st = new Statistics();
                             NOctStatistics.Add(items, st);
                         }
                         break;
@@ -586,7 +586,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     case DataKind.LAeq_1s_N4:
                     case DataKind.LAeq_1s_N5:
                         {
-                            NOctStatistics[items].Clear();  // BugfixNo.68 2012/9/24
+                            NOctStatistics[items].Clear();
                         }
                         break;
                 }
@@ -942,7 +942,6 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     case DataKind.LAeq_1s_N4:
                     case DataKind.LAeq_1s_N5:
                         {
-                            // BugfixNo.68  2012/9/24
                             float value = item.GetCalcItems(freqLpVal, octaveIndex);
                             if (value == float.MinValue)
                             {

@@ -64,11 +64,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                         case DataKind.LN1:
                         case DataKind.LN2:
-                        // START ( #4558 #4720 ItemReportDisplayにないDataKindがあると暴走する対応 )
                         case DataKind.LN3:
                         case DataKind.LN4:
                         case DataKind.LN5:
-                        // END ( #4558 #4720 ItemReportDisplayにないDataKindがあると暴走する対応 )
                             {
                                 // SetStatisticsData adds Lv times ten, truncated to int, so the
                                 // histogram works on that tenth scale.
@@ -139,11 +137,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                         case DataKind.LN1:
                         case DataKind.LN2:
-                        // START ( #4558 #4720 ItemReportDisplayにないDataKindがあると暴走する対応 )
                         case DataKind.LN3:
                         case DataKind.LN4:
                         case DataKind.LN5:
-                        // END ( #4558 #4720 ItemReportDisplayにないDataKindがあると暴走する対応 )
                             {
                                 // Percentiles need at least 100 samples. With fewer, the result is
                                 // float.MinValue.
@@ -155,11 +151,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                                     var lnInputPercentInPrintBase = 100 - AS60Config.Instance().CommonConfig.LN[LNIndex];
                                     if (this.NOctHistogram[key].IsValidPercent(lnInputPercentInPrintBase))
                                     {
-                                        // start ( #4559 HMI-81【H】帳票印刷でHistogram以外のLN1等が表示されたまま処理されて異常動作する )
                                         var value =
                                                 (float)this.NOctHistogram[key].Summary(
                                                 100 - AS60Config.Instance().CommonConfig.LN[LNIndex]);
-                                        // end ( #4559 HMI-81【H】帳票印刷でHistogram以外のLN1等が表示されたまま処理されて異常動作する )
                                         // 出力時に桁数を丸める
                                         value /= 10;
                                         // Dividing by 10 undoes the tenth scale, so 653 becomes
@@ -246,11 +240,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                         case DataKind.LN1:
                         case DataKind.LN2:
-                        // START ( #4558 #4720 ItemReportDisplayにないDataKindがあると暴走する対応 )
                         case DataKind.LN3:
                         case DataKind.LN4:
                         case DataKind.LN5:
-                        // END ( #4558 #4720 ItemReportDisplayにないDataKindがあると暴走する対応 )
                             this.NOctHistogram[key].Clear();
                             break;
 
@@ -400,11 +392,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 
                         case DataKind.LN1:
                         case DataKind.LN2:
-                        // START ( #4558 #4720 ItemReportDisplayにないDataKindがあると暴走する対応 )
                         case DataKind.LN3:
                         case DataKind.LN4:
                         case DataKind.LN5:
-                        // END ( #4558 #4720 ItemReportDisplayにないDataKindがあると暴走する対応 )
 
                             if (!AllPassMode)
                             {
