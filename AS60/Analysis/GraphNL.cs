@@ -172,7 +172,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 // opposite corners: start time at Y -1000 and end time at Y +1000. The shape sits
                 // on the right axis, which runs 0 to 100, so the rectangle always covers the full
                 // plot height.
-                sp = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart.Series[92];
+                sp = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart.Series[AnalysisConst.GraphSelectRange];
                 _DragState = CheckSelectType(sp, e);
 
                 // A press away from both edges starts a new selection at the pressed time, with
@@ -231,7 +231,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     _SelectRangeStart = _SelectRangeEnd;
                     _SelectRangeEnd = date;
                 }
-                Steema.TeeChart.Styles.Shape sp = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart.Series[92];
+                Steema.TeeChart.Styles.Shape sp = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart.Series[AnalysisConst.GraphSelectRange];
                 // A plain click leaves a zero-width rectangle. In that case no menu is shown,
                 // because every menu action needs a time span.
                 if (sp.XValues.Count != 2) { return; }
@@ -262,8 +262,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 // edge. Outside the plot the cursor saved on entry is restored.
                 if (_MouseDown == false)
                 {
-                    if (tChartGraph.Series.Count < 92) { return; }
-                    Steema.TeeChart.Styles.Shape sp = (Steema.TeeChart.Styles.Shape)tChartGraph.Series[92];
+                    if (tChartGraph.Series.Count < AnalysisConst.GraphSelectRange) { return; }
+                    Steema.TeeChart.Styles.Shape sp = (Steema.TeeChart.Styles.Shape)tChartGraph.Series[AnalysisConst.GraphSelectRange];
                     if (valueX < _AS60Project[_GraphIndex].Analysis.ReviewSelectStartDate.ToOADate() ||
                         valueX > _AS60Project[_GraphIndex].Analysis.ReviewSelectEndDate.ToOADate())
                     {
@@ -390,7 +390,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// </summary>
         private void tChartGraph_ClickSeries(object sender, Steema.TeeChart.Styles.Series s, int valueIndex, MouseEventArgs e)
         { 
-            if (s != tChartGraph[88]) { return; }
+            if (s != tChartGraph[AnalysisConst.GraphSoundMarker]) { return; }
             if (OnPlaySound != null)
             {
                 // Series 88 holds the sound markers, and valueIndex picks the entry in SoundList.
@@ -705,7 +705,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// </summary>
         private void toolStripMenuItemGraphCapture_Click(object sender, EventArgs e)
         {
-            Steema.TeeChart.Styles.Shape sp = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart.Series[91];
+            Steema.TeeChart.Styles.Shape sp = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart.Series[AnalysisConst.GraphCalcRange];
             // Tag "0" is the capture without the calculation range. Series 91 is hidden only while
             // the image is taken and is shown again afterwards.
             if ((string)((ToolStripMenuItem)sender).Tag == "0")
@@ -792,7 +792,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
             // As with a mouse selection, the menu is shown below the button only when the range
             // has width.
-            Steema.TeeChart.Styles.Shape sp = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart.Series[92];
+            Steema.TeeChart.Styles.Shape sp = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart.Series[AnalysisConst.GraphSelectRange];
             if (sp.XValues.Count != 2) { return; }
             if (sp.XValues[0] == sp.XValues[1]) { return; }
             System.Drawing.Point p = new System.Drawing.Point(buttonSelectRangeUpdate.Left, buttonSelectRangeUpdate.Top + buttonSelectRangeUpdate.Height);
@@ -1441,7 +1441,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             _SelectRangeEnd = CursorPos;
             Steema.TeeChart.Tools.CursorTool ct = (Steema.TeeChart.Tools.CursorTool)tChartGraph.Tools[0];
             ct.XValue = CursorPos.ToOADate();
-            Steema.TeeChart.Styles.Shape sp = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart.Series[92];
+            Steema.TeeChart.Styles.Shape sp = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart.Series[AnalysisConst.GraphSelectRange];
             sp.Clear();
             sp.Add(ct.XValue, (double)-1000);
             sp.Add(ct.XValue, (double)1000);
@@ -1580,7 +1580,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 lvi.SubItems.Add(StringAdapter.LongTimeToString2(cd.EventDateTime, temStamp));
 
 				int dsp = 0;
-				Steema.TeeChart.Styles.Line sp = (Steema.TeeChart.Styles.Line)tChartGraph[90];
+				Steema.TeeChart.Styles.Line sp = (Steema.TeeChart.Styles.Line)tChartGraph[AnalysisConst.GraphSelectSymbol];
 				sp.Clear();
                 System.Globalization.NumberFormatInfo nfi = new System.Globalization.CultureInfo(
                     System.Globalization.CultureInfo.CurrentCulture.Name, false).NumberFormat;             
@@ -1828,7 +1828,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // The selection is redrawn from the fields and the pickers are synced from it. Callers
             // must set the fields first.
-            Steema.TeeChart.Styles.Shape sp = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart.Series[92];
+            Steema.TeeChart.Styles.Shape sp = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart.Series[AnalysisConst.GraphSelectRange];
             sp.Clear(); 
             sp.Add((double)_SelectRangeStart.ToOADate(), (double)-1000);
             sp.Add((double)_SelectRangeEnd.ToOADate(), (double)1000);
@@ -1841,7 +1841,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         private void DrawCalcRange()
         {
             // Series 91 marks the range the last calculation actually used.
-            Steema.TeeChart.Styles.Shape sp = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart.Series[91];
+            Steema.TeeChart.Styles.Shape sp = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart.Series[AnalysisConst.GraphCalcRange];
             sp.Clear(); 
             sp.Add((double)_AnalysisiStatisticsData.SelectStartDate.ToOADate(), (double)-1000);
             sp.Add((double)_AnalysisiStatisticsData.SelectEndDate.ToOADate(), (double)1000);
@@ -1903,7 +1903,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// </summary>
         private void ClearSelectShape(Steema.TeeChart.Tools.CursorTool cursor)
         {
-            Steema.TeeChart.Styles.Shape sp = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart.Series[92];
+            Steema.TeeChart.Styles.Shape sp = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart.Series[AnalysisConst.GraphSelectRange];
             sp.Clear();
             sp.Add(cursor.XValue, (double)-1000);
             sp.Add(cursor.XValue, (double)1000);

@@ -156,7 +156,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
             // Index 87 is the invalid band series. Its height is reapplied after the axis range
             // changes.
-            Gantt mygantt = (Gantt)chart[87];
+            Gantt mygantt = (Gantt)chart[AnalysisConst.GraphInvalidArea];
             mygantt.Pointer.VertSize = GetInvalidAreaGanttChartSize(chart);
 
             chart.Refresh();
@@ -179,7 +179,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // Index 89 is the transparent measurement period line. It is cleared so it always
             // holds exactly the start and end points.
-            FastLine line = (FastLine)chart[89];
+            FastLine line = (FastLine)chart[AnalysisConst.GraphDummy];
             line.Clear();
             line.Add(project[graphIndex].Data.InformationData.StartDate, 0);
             line.Add(project[graphIndex].Data.InformationData.EndDate, 0);
@@ -195,7 +195,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// <param name="kind">表示データ指示</param>
         public virtual void DrawGraph(TChart chart, AS60ConversionProject project, int graphIndex, DataDisplayKind kind)
         {
-            FastLine line = (FastLine)chart[89];
+            FastLine line = (FastLine)chart[AnalysisConst.GraphDummy];
             line.Add(project[graphIndex].Data.InformationData.StartDate, 0);
             line.Add(project[graphIndex].Data.InformationData.EndDate, 0);
         }
@@ -372,7 +372,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public virtual void DrawOverUnderMarker(TChart chart, AS60ConversionProject project, int graphIndex)
         {
             // Over Range
-            Gantt gantt = (Gantt)chart[81];
+            Gantt gantt = (Gantt)chart[AnalysisConst.GraphOverMarker];
             // Each series is cleared before it is filled, so a redraw replaces the bands rather
             // than adding to them.
             gantt.Clear();
@@ -384,7 +384,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             // Under Range
-            gantt = (Gantt)chart[80];
+            gantt = (Gantt)chart[AnalysisConst.GraphUnderMarker];
             // The under-range band uses the same Y value of 91 as the over-range band, on its own
             // series at index 80.
             gantt.Clear();
@@ -405,7 +405,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public virtual void DrawMarker(TChart chart, AS60ConversionProject project, int graphIndex)
         {
             // Marker 表示
-            Gantt gantt = (Gantt)chart[82];
+            Gantt gantt = (Gantt)chart[AnalysisConst.GraphMarker4];
             // Marker n is drawn with colour entry n - 1. All marker bands share Y = 85.
             gantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker4List.Count; i++)
@@ -416,7 +416,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             // Marker 表示
-            gantt = (Gantt)chart[83];
+            gantt = (Gantt)chart[AnalysisConst.GraphMarker3];
             gantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker3List.Count; i++)
             {
@@ -426,7 +426,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             // Marker 表示
-            gantt = (Gantt)chart[84];
+            gantt = (Gantt)chart[AnalysisConst.GraphMarker2];
             gantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker2List.Count; i++)
             {
@@ -436,7 +436,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             // Marker 表示
-            gantt = (Gantt)chart[85];
+            gantt = (Gantt)chart[AnalysisConst.GraphMarker1];
             gantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker1List.Count; i++)
             {
@@ -446,7 +446,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             // Marker 表示
-            gantt = (Gantt)chart[86];
+            gantt = (Gantt)chart[AnalysisConst.GraphUserMarker];
             gantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UserMarkerList.Count; i++)
             {
@@ -465,7 +465,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public virtual void DrawSoundMarker(TChart chart, AS60ConversionProject project, int graphIndex)
         {
             // SoundMarker 表示
-            Gantt gantt = (Gantt)chart[88];
+            Gantt gantt = (Gantt)chart[AnalysisConst.GraphSoundMarker];
             gantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.SoundList.Count; i++)
             {
@@ -485,7 +485,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// <param name="graphIndex">プロジェクトのIndex</param>
         public virtual void DrawInvalidArea(TChart chart, AS60ConversionProject project, int graphIndex)
         {
-            Gantt gantt = (Gantt)chart[87];
+            Gantt gantt = (Gantt)chart[AnalysisConst.GraphInvalidArea];
             gantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.InvalidList.Count; i++)
             {
