@@ -249,7 +249,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // Index 221 is the invalid-period Gantt only because 208 lines and 13 Gantts are
             // created before it in InitGraph. Adding or removing an earlier series silently
             // retargets this cast.
-            Gantt gantt = (Gantt)chart[221];
+            Gantt gantt = (Gantt)chart[AnalysisConstNL43.GraphInvalidArea];
             gantt.Pointer.VertSize = GetInvalidAreaGanttChartSize(chart);
             chart.Refresh();
         }
@@ -406,7 +406,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void DrawOverUnderMarker(TChart chart, AS60ConversionProject project, int graphIndex)
         {
             //MAIN
-            Gantt gantt = (Gantt)chart[208];
+            Gantt gantt = (Gantt)chart[AnalysisConstNL43.GraphOverMainMarker];
             gantt.Clear();
 
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannel.Main).Count; i++)
@@ -417,7 +417,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //SUB1
-            gantt = (Gantt)chart[209];
+            gantt = (Gantt)chart[AnalysisConstNL43.GraphOverSub1Marker];
             gantt.Clear();
 
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannel.Sub1).Count; i++)
@@ -427,7 +427,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //SUB2
-            gantt = (Gantt)chart[210];
+            gantt = (Gantt)chart[AnalysisConstNL43.GraphOverSub2Marker];
             gantt.Clear();
 
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannel.Sub2).Count; i++)
@@ -437,7 +437,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //SUB3
-            gantt = (Gantt)chart[211];
+            gantt = (Gantt)chart[AnalysisConstNL43.GraphOverSub3Marker];
             gantt.Clear();
 
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannel.Sub3).Count; i++)
@@ -447,7 +447,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //MAIN
-            gantt = (Gantt)chart[212];
+            gantt = (Gantt)chart[AnalysisConstNL43.GraphUnderMainMarker];
             gantt.Clear();
 
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannel.Main).Count; i++)
@@ -457,7 +457,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //SUB1
-            gantt = (Gantt)chart[213];
+            gantt = (Gantt)chart[AnalysisConstNL43.GraphUnderSub1Marker];
             gantt.Clear();
 
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannel.Sub1).Count; i++)
@@ -467,7 +467,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //SUB2
-            gantt = (Gantt)chart[214];
+            gantt = (Gantt)chart[AnalysisConstNL43.GraphUnderSub2Marker];
             gantt.Clear();
 
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannel.Sub2).Count; i++)
@@ -477,7 +477,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //SUB3
-            gantt = (Gantt)chart[215];
+            gantt = (Gantt)chart[AnalysisConstNL43.GraphUnderSub3Marker];
             gantt.Clear();
 
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannel.Sub3).Count; i++)
@@ -495,7 +495,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // The marker lists go in reverse order: Marker4 to series 216 down to Marker1 to
             // series 219. Each MarkerN uses colour index N - 1, and all share row 85.
-            Gantt gantt = (Gantt)chart[216];
+            Gantt gantt = (Gantt)chart[AnalysisConstNL43.GraphMarker4];
             gantt.Clear();
 
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker4List.Count; i++)
@@ -504,7 +504,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     project[graphIndex].Data.InformationData.Marker4List[i].EndDate, 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[3]);
             }
 
-            gantt = (Gantt)chart[217];
+            gantt = (Gantt)chart[AnalysisConstNL43.GraphMarker3];
             gantt.Clear();
 
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker3List.Count; i++)
@@ -513,7 +513,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     project[graphIndex].Data.InformationData.Marker3List[i].EndDate, 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[2]);
             }
 
-            gantt = (Gantt)chart[218];
+            gantt = (Gantt)chart[AnalysisConstNL43.GraphMarker2];
             gantt.Clear();
 
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker2List.Count; i++)
@@ -522,7 +522,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     project[graphIndex].Data.InformationData.Marker2List[i].EndDate, 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[1]);
             }
 
-            gantt = (Gantt)chart[219];
+            gantt = (Gantt)chart[AnalysisConstNL43.GraphMarker1];
             gantt.Clear();
 
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker1List.Count; i++)
@@ -531,7 +531,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     project[graphIndex].Data.InformationData.Marker1List[i].EndDate, 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[0]);
             }
 
-            gantt = (Gantt)chart[220];
+            gantt = (Gantt)chart[AnalysisConstNL43.GraphUserMarker];
             gantt.Clear();
 
             for (int i = 0; i < project[graphIndex].Data.InformationData.UserMarkerList.Count; i++)
@@ -547,7 +547,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
         public override void DrawSoundMarker(TChart chart, AS60ConversionProject project, int graphIndex)
         {
-            Gantt gantt = (Gantt)chart[222];
+            Gantt gantt = (Gantt)chart[AnalysisConstNL43.GraphSoundMarker];
             gantt.Clear();
 
             for (int i = 0; i < project[graphIndex].Data.InformationData.SoundList.Count; i++)
@@ -563,7 +563,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
         public override void DrawInvalidArea(TChart chart, AS60ConversionProject project, int graphIndex)
         {
-            Gantt gantt = (Gantt)chart[221];
+            Gantt gantt = (Gantt)chart[AnalysisConstNL43.GraphInvalidArea];
             gantt.Clear();
 
             for (int i = 0; i < project[graphIndex].Data.InformationData.InvalidList.Count; i++)

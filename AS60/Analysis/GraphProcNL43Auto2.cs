@@ -330,7 +330,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
             // This cast relies on series 221 being the Gantt created in InitGraph. Its bar size is
             // recomputed from the resized chart.
-            Gantt serIndex221 = (Gantt)chart[221];    //!< Series221 Invalid
+            Gantt serIndex221 = (Gantt)chart[AnalysisConstNL43.GraphInvalidArea];    //!< Series221 Invalid
             serIndex221.Pointer.VertSize = GetInvalidAreaGanttChartSize(chart);
 
             ((Control)chart).Refresh();
@@ -574,7 +574,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
 
             //208
-            Gantt overMain = (Gantt)chart[208];   //!< Series208 主 Over
+            Gantt overMain = (Gantt)chart[AnalysisConstNL43.GraphOverMainMarker];   //!< Series208 主 Over
             // Bar heights are right-axis values: 91 for over and under, 85 for markers, 50 for the
             // invalid area and 106.5 for recording. ResetGanttSize changes the axis range, not
             // these values.
@@ -586,7 +586,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //209
-            Gantt overSub1 = (Gantt)chart[209];  //!< Series209 CH2 Over
+            Gantt overSub1 = (Gantt)chart[AnalysisConstNL43.GraphOverSub1Marker];  //!< Series209 CH2 Over
             overSub1.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannel.Sub1).Count; i++)
             {
@@ -595,7 +595,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //210
-            Gantt overSub2 = (Gantt)chart[210];   //!< Series210 CH3 Over
+            Gantt overSub2 = (Gantt)chart[AnalysisConstNL43.GraphOverSub2Marker];   //!< Series210 CH3 Over
             overSub2.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannel.Sub2).Count; i++)
             {
@@ -604,7 +604,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //211
-            Gantt overSub3 = (Gantt)chart[211];  //!< Series211 CH4 Over
+            Gantt overSub3 = (Gantt)chart[AnalysisConstNL43.GraphOverSub3Marker];  //!< Series211 CH4 Over
             overSub3.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannel.Sub3).Count; i++)
             {
@@ -613,7 +613,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //212
-            Gantt underMain = (Gantt)chart[212];   //!< Series212 主 Under
+            Gantt underMain = (Gantt)chart[AnalysisConstNL43.GraphUnderMainMarker];   //!< Series212 主 Under
             underMain.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannel.Main).Count; i++)
             {
@@ -622,7 +622,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //213
-            Gantt underSub1 = (Gantt)chart[213];  //!< Series213 CH2 Under
+            Gantt underSub1 = (Gantt)chart[AnalysisConstNL43.GraphUnderSub1Marker];  //!< Series213 CH2 Under
             underSub1.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannel.Sub1).Count; i++)
             {
@@ -631,7 +631,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //214
-            Gantt underSub2 = (Gantt)chart[214];   //!< Series214 CH3 Under
+            Gantt underSub2 = (Gantt)chart[AnalysisConstNL43.GraphUnderSub2Marker];   //!< Series214 CH3 Under
             underSub2.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannel.Sub2).Count; i++)
             {
@@ -640,7 +640,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //215
-            Gantt underSub3 = (Gantt)chart[215];  //!< Series215 CH4 Under
+            Gantt underSub3 = (Gantt)chart[AnalysisConstNL43.GraphUnderSub3Marker];  //!< Series215 CH4 Under
             underSub3.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannel.Sub3).Count; i++)
             {
@@ -658,7 +658,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void DrawMarker(TChart chart, AS60ConversionProject project, int graphIndex)
         {
             //216
-            Gantt index4Marker = (Gantt)chart[216];               //!< Series216 マーカー4
+            Gantt index4Marker = (Gantt)chart[AnalysisConstNL43.GraphMarker4];               //!< Series216 マーカー4
             index4Marker.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker4List.Count; i++)
             {
@@ -668,7 +668,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
             
             //217
-            Gantt index3Marker = (Gantt)chart[217];         //!< Series217 マーカー3
+            Gantt index3Marker = (Gantt)chart[AnalysisConstNL43.GraphMarker3];         //!< Series217 マーカー3
             index3Marker.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker3List.Count; i++)
             {
@@ -677,7 +677,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //218
-            Gantt index2Marker = (Gantt)chart[218];         //!< Series218 マーカー2
+            Gantt index2Marker = (Gantt)chart[AnalysisConstNL43.GraphMarker2];         //!< Series218 マーカー2
             index2Marker.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker2List.Count; i++)
             {
@@ -686,7 +686,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //219
-            Gantt index1Marker = (Gantt)chart[219];         //!< Series219 マーカー1
+            Gantt index1Marker = (Gantt)chart[AnalysisConstNL43.GraphMarker1];         //!< Series219 マーカー1
             index1Marker.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker1List.Count; i++)
             {
@@ -695,7 +695,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //220
-            Gantt userMarker = (Gantt)chart[220];         //!< Series220 ユーザーマーカー
+            Gantt userMarker = (Gantt)chart[AnalysisConstNL43.GraphUserMarker];         //!< Series220 ユーザーマーカー
             userMarker.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UserMarkerList.Count; i++)
             {
@@ -712,7 +712,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void DrawSoundMarker(TChart chart, AS60ConversionProject project, int graphIndex)
         {
             //222
-            Gantt sound = (Gantt)chart[222];          //!< Series222 録音区間
+            Gantt sound = (Gantt)chart[AnalysisConstNL43.GraphSoundMarker];          //!< Series222 録音区間
             sound.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.SoundList.Count; i++)
             {
@@ -729,7 +729,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void DrawInvalidArea(TChart chart, AS60ConversionProject project, int graphIndex)
         {
             //221
-            Gantt invalidArea = (Gantt)chart[221];          //!< Series221 Invalid 無効区間
+            Gantt invalidArea = (Gantt)chart[AnalysisConstNL43.GraphInvalidArea];          //!< Series221 Invalid 無効区間
             invalidArea.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.InvalidList.Count; i++)
             {
