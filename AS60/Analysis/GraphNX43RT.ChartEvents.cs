@@ -894,7 +894,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// <param name="e"></param>
         private void toolStripMenuItemGraphCapture_Click(object sender, EventArgs e)
         {
-            Shape cursorPoint = (Shape)this.tChartGraph.Chart.Series[3786]; // カーソル位置;
+            Shape cursorPoint = (Shape)this.tChartGraph.Chart.Series[AnalysisConstNX43RT.GraphCalcRange]; // カーソル位置;
             // When the menu item's Tag is "0", the cursor-position shape is hidden for the capture
             // and shown again below. Any other Tag value leaves it visible in the image.
             if ((string)((ToolStripMenuItem)sender).Tag == "0")

@@ -671,7 +671,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         private void ClearSelectShape(CursorTool cursor)
         {
             // Series 3787 is the range-selection shape. DrawSelectRange must use the same index.
-            Steema.TeeChart.Styles.Shape selectRange = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart.Series[3787];
+            Steema.TeeChart.Styles.Shape selectRange = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart.Series[AnalysisConstNX43RT.GraphSelectRange];
 
             selectRange.Clear();	// 古い情報を削除
             // The shape collapses to zero width at the cursor. The y values -1000 and 1000 make it
@@ -689,7 +689,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// </summary>
         private void DrawSelectRange()
         {
-            Steema.TeeChart.Styles.Shape selectRange = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart.Series[3787];
+            Steema.TeeChart.Styles.Shape selectRange = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart.Series[AnalysisConstNX43RT.GraphSelectRange];
 
             selectRange.Clear();	// 古い情報を削除
             // The fields keep the order in which the range was picked, so start may be later than
@@ -707,7 +707,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // Series 3786 is a separate shape for the statistics range. It is redrawn only from
             // _AnalysisiStatisticsData and never from the selection fields.
-            Steema.TeeChart.Styles.Shape statsSelectRange = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart.Series[3786];
+            Steema.TeeChart.Styles.Shape statsSelectRange = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart.Series[AnalysisConstNX43RT.GraphCalcRange];
 
             statsSelectRange.Clear();	// 古い情報を削除
             statsSelectRange.Add(_AnalysisiStatisticsData.SelectStartDate, -1000.0);

@@ -90,7 +90,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
                     // The series is cleared on every call so that only the point for the current
                     // cursor remains.
-                    Line TmpSeries = (Line)tChartGraph[3785];
+                    Line TmpSeries = (Line)tChartGraph[AnalysisConstNX43RT.GraphSelectSymbol];
                     TmpSeries.Clear();
 
                     NumberFormatInfo formatInfo = (new CultureInfo(CultureInfo.CurrentCulture.Name, false)).NumberFormat;

@@ -707,7 +707,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         private void tChartGraph_ClickSeries(object sender, Series s, int valueIndex, MouseEventArgs e)
         {
             // Only clicks on series 3783 start playback, and only when a handler is attached.
-            if (s == this.tChartGraph[3783])
+            if (s == this.tChartGraph[AnalysisConstNX43RT.GraphSoundMarker])
             {
                 if (OnPlaySound != null)
                 {
@@ -785,7 +785,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
                 // Series 3787 must be the Shape that marks the selection. A different type makes
                 // the cast throw, and the catch below discards it.
-                Steema.TeeChart.Styles.Shape shape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[3787];
+                Steema.TeeChart.Styles.Shape shape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[AnalysisConstNX43RT.GraphSelectRange];
 
                 this._DragState = this.CheckSelectType(shape, e);
 
@@ -868,7 +868,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     this._SelectRangeEnd = wk;
                 }
 
-                Steema.TeeChart.Styles.Shape shape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[3787];
+                Steema.TeeChart.Styles.Shape shape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[AnalysisConstNX43RT.GraphSelectRange];
 
                 // The selection menu opens only when the shape holds two points with different X
                 // values, that is, when a real range is selected.
@@ -906,9 +906,9 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     #region マウスの移動
 
                     // Returns while the chart series have not yet been built.
-                    if (tChartGraph.Series.Count < 3787) return;
+                    if (tChartGraph.Series.Count < AnalysisConstNX43RT.GraphSelectRange) return;
 
-                    Steema.TeeChart.Styles.Shape shape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Series[3787];
+                    Steema.TeeChart.Styles.Shape shape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Series[AnalysisConstNX43RT.GraphSelectRange];
 
                     // カーソル範囲外だったらマウスポインタを×マークにします
                     if (selectStartX < this._AS60Project[this._GraphIndex].Analysis.ReviewSelectStartDate.ToOADate() ||

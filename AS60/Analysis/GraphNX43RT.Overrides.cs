@@ -96,7 +96,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // The context menu opens only when this Shape holds exactly two points with different
             // X values, which means the range is not empty. SetCursor and InitGraph both add two
             // points at the same X, and that counts as no range.
-            Shape shapeAny = (Shape)tChartGraph.Chart.Series[3787];
+            Shape shapeAny = (Shape)tChartGraph.Chart.Series[AnalysisConstNX43RT.GraphSelectRange];
             if (shapeAny.XValues.Count != 2)
             {
                 return;
@@ -656,7 +656,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             CursorTool cursor = (CursorTool)tChartGraph.Tools[0];
 
             cursor.XValue = CursorPos.ToOADate();
-            Shape sm = (Shape)tChartGraph.Chart.Series[3787];
+            Shape sm = (Shape)tChartGraph.Chart.Series[AnalysisConstNX43RT.GraphSelectRange];
             sm.Clear();
             sm.Add(cursor.XValue, -1000);
             sm.Add(cursor.XValue, 1000);

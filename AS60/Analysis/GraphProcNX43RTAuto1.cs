@@ -422,7 +422,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			chart.Axes.Right.Minimum = chart.Axes.Right.Maximum - chart.Axes.Right.Maximum * size;
 
 			// 非常の大きいゲイン対応
-			Gantt invalidAreaGantt = (Gantt)chart[3782];
+			Gantt invalidAreaGantt = (Gantt)chart[AnalysisConstNX43RT.GraphInvalidArea];
 			// Index 3782 is the invalid-area Gantt; its band height must follow the new axis
 			// range.
 			invalidAreaGantt.Pointer.VertSize = GetInvalidAreaGanttChartSize(chart);
@@ -604,7 +604,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			//------------------------------------------
 			// 主系
 			//------------------------------------------
-			Gantt gant = (Gantt)chart[3768];
+			Gantt gant = (Gantt)chart[AnalysisConstNX43RT.GraphOverMainMarker];
 			// Over markers for Main, Sub1, Sub2, Sub3 and Band use indices 3768-3772. The under
 			// markers use 3773-3776. All are drawn at Y = 91 on the right axis, so over and under
 			// share one row.
@@ -621,7 +621,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			//------------------------------------------
 			// 副系
 			//------------------------------------------
-			gant = (Gantt)chart[3769];
+			gant = (Gantt)chart[AnalysisConstNX43RT.GraphOverSub1Marker];
 			gant.Clear();
 
 			for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Sub1).Count; i++)
@@ -635,7 +635,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			//------------------------------------------
 			// 副系２
 			//------------------------------------------
-			gant = (Gantt)chart[3770];
+			gant = (Gantt)chart[AnalysisConstNX43RT.GraphOverSub2Marker];
 			gant.Clear();
 
 			for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Sub2).Count; i++)
@@ -649,7 +649,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			//------------------------------------------
 			// 副系３
 			//------------------------------------------
-			gant = (Gantt)chart[3771];
+			gant = (Gantt)chart[AnalysisConstNX43RT.GraphOverSub3Marker];
 			gant.Clear();
 
 			for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Sub3).Count; i++)
@@ -663,7 +663,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			//------------------------------------------
 			// 部分オーバー
 			//------------------------------------------
-			gant = (Gantt)chart[3772];
+			gant = (Gantt)chart[AnalysisConstNX43RT.GraphOverBandMarker];
 			gant.Clear();
 
 			// Band has an over row only; no under Gantt exists for it.
@@ -679,7 +679,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			//------------------------------------------
 			// 主系
 			//------------------------------------------
-			gant = (Gantt)chart[3773];
+			gant = (Gantt)chart[AnalysisConstNX43RT.GraphUnderMainMarker];
 			gant.Clear();
 
 			for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Main).Count; i++)
@@ -693,7 +693,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			//------------------------------------------
 			// 副系
 			//------------------------------------------
-			gant = (Gantt)chart[3774];
+			gant = (Gantt)chart[AnalysisConstNX43RT.GraphUnderSub1Marker];
 			gant.Clear();
 
 			for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Sub1).Count; i++)
@@ -707,7 +707,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			//------------------------------------------
 			// 副系２
 			//------------------------------------------
-			gant = (Gantt)chart[3775];
+			gant = (Gantt)chart[AnalysisConstNX43RT.GraphUnderSub2Marker];
 			gant.Clear();
 
 			for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Sub2).Count; i++)
@@ -721,7 +721,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			//------------------------------------------
 			// 副系３
 			//------------------------------------------
-			gant = (Gantt)chart[3776];
+			gant = (Gantt)chart[AnalysisConstNX43RT.GraphUnderSub3Marker];
 			gant.Clear();
 
 			for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Sub3).Count; i++)
@@ -747,7 +747,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			Gantt gant;
 			// Recording markers 4 to 1 use indices 3777-3780 and user markers use 3781, all at Y =
 			// 85.
-			gant = (Gantt)chart[3777];
+			gant = (Gantt)chart[AnalysisConstNX43RT.GraphMarker4];
 			gant.Clear();
 
 			for (int i = 0; i < project[graphIndex].Data.InformationData.Marker4List.Count; i++)
@@ -758,7 +758,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 							ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[3]);
 			}
 
-			gant = (Gantt)chart[3778];
+			gant = (Gantt)chart[AnalysisConstNX43RT.GraphMarker3];
 			gant.Clear();
 
 			for (int i = 0; i < project[graphIndex].Data.InformationData.Marker3List.Count; i++)
@@ -769,7 +769,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 							ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[2]);
 			}
 
-			gant = (Gantt)chart[3779];
+			gant = (Gantt)chart[AnalysisConstNX43RT.GraphMarker2];
 			gant.Clear();
 
 			for (int i = 0; i < project[graphIndex].Data.InformationData.Marker2List.Count; i++)
@@ -780,7 +780,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 							ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[1]);
 			}
 
-			gant = (Gantt)chart[3780];
+			gant = (Gantt)chart[AnalysisConstNX43RT.GraphMarker1];
 			gant.Clear();
 
 			for (int i = 0; i < project[graphIndex].Data.InformationData.Marker1List.Count; i++)
@@ -794,7 +794,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			//------------------------------------------
 			// ユーザーマーカー
 			//------------------------------------------
-			gant = (Gantt)chart[3781];
+			gant = (Gantt)chart[AnalysisConstNX43RT.GraphUserMarker];
 			gant.Clear();
 
 			for (int i = 0; i < project[graphIndex].Data.InformationData.UserMarkerList.Count; i++)
@@ -816,7 +816,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		public override void DrawSoundMarker(TChart chart, AS60ConversionProject project, int graphIndex)
 		{
 			// Index 3783 is drawn at Y = 106.5, which is above the 0-100 range InitGraph sets.
-			Gantt gant = (Gantt)chart[3783];
+			Gantt gant = (Gantt)chart[AnalysisConstNX43RT.GraphSoundMarker];
 			gant.Clear();
 
 			for (int i = 0; i < project[graphIndex].Data.InformationData.SoundList.Count; i++)
@@ -838,7 +838,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			//------------------------------------------
 			// 無効領域
 			//------------------------------------------
-			Gantt gant = (Gantt)chart[3782];
+			Gantt gant = (Gantt)chart[AnalysisConstNX43RT.GraphInvalidArea];
 			// Index 3782 is drawn at Y = 50, mid-scale on the right axis.
 			gant.Clear();
 

@@ -544,7 +544,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             chart.Axes.Right.Minimum = chart.Axes.Right.Maximum - (chart.Axes.Right.Maximum * ratioWithScale);
 
             // 欠落区間
-            ((Gantt)chart[3782]).Pointer.VertSize = this.GetInvalidAreaGanttChartSize(chart);
+            ((Gantt)chart[AnalysisConstNX43RT.GraphInvalidArea]).Pointer.VertSize = this.GetInvalidAreaGanttChartSize(chart);
 
             chart.Refresh();
         }
@@ -791,7 +791,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
 
             // ｵｰﾊﾞｰ区間
-            Gantt shape = (Gantt)chart[3768];
+            Gantt shape = (Gantt)chart[AnalysisConstNX43RT.GraphOverMainMarker];
             // Positions 3768-3772 hold the over spans for main, sub1, sub2, sub3 and band in
             // InitGraph's creation order. Over and under spans of every channel share row 91 on
             // the right axis.
@@ -802,7 +802,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             // sub1
-            shape = (Gantt)chart[3769];
+            shape = (Gantt)chart[AnalysisConstNX43RT.GraphOverSub1Marker];
             shape.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Sub1).Count; i++)
             {
@@ -810,7 +810,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             // sub2
-            shape = (Gantt)chart[3770];
+            shape = (Gantt)chart[AnalysisConstNX43RT.GraphOverSub2Marker];
             shape.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Sub2).Count; i++)
             {
@@ -818,7 +818,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             // sub3
-            shape = (Gantt)chart[3771];
+            shape = (Gantt)chart[AnalysisConstNX43RT.GraphOverSub3Marker];
             shape.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Sub3).Count; i++)
             {
@@ -826,7 +826,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             // band
-            shape = (Gantt)chart[3772];
+            shape = (Gantt)chart[AnalysisConstNX43RT.GraphOverBandMarker];
             shape.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Band).Count; i++)
             {
@@ -834,7 +834,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             // ｱﾝﾀﾞｰ区間
-            shape = (Gantt)chart[3773];
+            shape = (Gantt)chart[AnalysisConstNX43RT.GraphUnderMainMarker];
             // Under spans have no band series; positions 3773-3776 cover main to sub3 only.
             shape.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Main).Count; i++)
@@ -843,7 +843,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             // sub1
-            shape = (Gantt)chart[3774];
+            shape = (Gantt)chart[AnalysisConstNX43RT.GraphUnderSub1Marker];
             shape.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Sub1).Count; i++)
             {
@@ -851,7 +851,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             // sub2
-            shape = (Gantt)chart[3775];
+            shape = (Gantt)chart[AnalysisConstNX43RT.GraphUnderSub2Marker];
             shape.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Sub2).Count; i++)
             {
@@ -859,7 +859,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             // sub3
-            shape = (Gantt)chart[3776];
+            shape = (Gantt)chart[AnalysisConstNX43RT.GraphUnderSub3Marker];
             shape.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Sub3).Count; i++)
             {
@@ -880,35 +880,35 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // Positions 3777-3781 hold Marker4, Marker3, Marker2, Marker1 and the user markers,
             // all on row 85. MeasMarkerColor is indexed by marker number minus one, so Marker4
             // takes entry 3.
-            Gantt shape = (Gantt)chart[3777];
+            Gantt shape = (Gantt)chart[AnalysisConstNX43RT.GraphMarker4];
             shape.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker4List.Count; i++)
             {
                 shape.Add(project[graphIndex].Data.InformationData.Marker4List[i].StartDate, project[graphIndex].Data.InformationData.Marker4List[i].EndDate, 85.0, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[3]);
             }
 
-            shape = (Gantt)chart[3778];
+            shape = (Gantt)chart[AnalysisConstNX43RT.GraphMarker3];
             shape.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker3List.Count; i++)
             {
                 shape.Add(project[graphIndex].Data.InformationData.Marker3List[i].StartDate, project[graphIndex].Data.InformationData.Marker3List[i].EndDate, 85.0, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[2]);
             }
 
-            shape = (Gantt)chart[3779];
+            shape = (Gantt)chart[AnalysisConstNX43RT.GraphMarker2];
             shape.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker2List.Count; i++)
             {
                 shape.Add(project[graphIndex].Data.InformationData.Marker2List[i].StartDate, project[graphIndex].Data.InformationData.Marker2List[i].EndDate, 85.0, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[1]);
             }
 
-            shape = (Gantt)chart[3780];
+            shape = (Gantt)chart[AnalysisConstNX43RT.GraphMarker1];
             shape.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker1List.Count; i++)
             {
                 shape.Add(project[graphIndex].Data.InformationData.Marker1List[i].StartDate, project[graphIndex].Data.InformationData.Marker1List[i].EndDate, 85.0, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[0]);
             }
 
-            shape = (Gantt)chart[3781];
+            shape = (Gantt)chart[AnalysisConstNX43RT.GraphUserMarker];
             shape.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UserMarkerList.Count; i++)
             {
@@ -927,7 +927,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // Row 106.5 is above the right-axis Maximum unless the chart is at least about 437
             // pixels tall (97 + 3 * 3.17 = 106.5).
-            Gantt shape20 = (Gantt)chart[3783];
+            Gantt shape20 = (Gantt)chart[AnalysisConstNX43RT.GraphSoundMarker];
             shape20.Clear();
 
             for (int i = 0; i < project[graphIndex].Data.InformationData.SoundList.Count; i++)
@@ -945,7 +945,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void DrawInvalidArea(TChart chart, AS60ConversionProject project, int graphIndex)
         {
             // 欠落区間
-            Gantt shape29 = (Gantt)chart[3782];
+            Gantt shape29 = (Gantt)chart[AnalysisConstNX43RT.GraphInvalidArea];
             // Row 50 is the middle of the default 0 to 100 scale. The bar height comes from
             // GetInvalidAreaGanttChartSize, not from this method.
             shape29.Clear();
