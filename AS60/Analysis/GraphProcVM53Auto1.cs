@@ -101,7 +101,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			chart.Axes.Right.Minimum = (chart.Axes.Right.Maximum - (chart.Axes.Right.Maximum * percent_value));
 
 			// Index 120 must stay the invalid area Gantt created in InitGraph.
-			Gantt g = (Gantt)chart[120]; // Invalid Area
+			Gantt g = (Gantt)chart[AnalysisConstVM.GraphInvalidArea]; // Invalid Area
 			g.Pointer.VertSize = GetInvalidAreaGanttChartSize(chart);
 			chart.Refresh();
 		}
@@ -141,7 +141,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 	        FastLine[] f = new FastLine[108];
             {
                 // Series 122 spans StartDate to EndDate at Y 0 to fix the time range of the chart.
-                FastLine Line = (FastLine)chart[122];
+                FastLine Line = (FastLine)chart[AnalysisConstVM.GraphDummy];
                 Line.Clear();
                 Line.Add(project[graphIndex].Data.InformationData.StartDate, 0);
                 Line.Add(project[graphIndex].Data.InformationData.EndDate, 0);
@@ -431,7 +431,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			Gantt g;
 
 			// bars
-			g = (Gantt)chart[111]; // over marker x
+			g = (Gantt)chart[AnalysisConstVM.GraphOverXMarker]; // over marker x
 			g.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.X).Count; i++)
             {
@@ -445,7 +445,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     ColorInfo.Instance().OverAreaColor);
             }
 
-			g = (Gantt)chart[112]; // over marker y
+			g = (Gantt)chart[AnalysisConstVM.GraphOverYMarker]; // over marker y
 			g.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Y).Count; i++)
             {
@@ -456,7 +456,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     ColorInfo.Instance().OverAreaColor);
             }
 
-			g = (Gantt)chart[113]; // over marker z
+			g = (Gantt)chart[AnalysisConstVM.GraphOverZMarker]; // over marker z
 			g.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Z).Count; i++)
             {
@@ -467,7 +467,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     ColorInfo.Instance().OverAreaColor);
             }
 
-			g = (Gantt)chart[108]; // under marker x
+			g = (Gantt)chart[AnalysisConstVM.GraphUnderXMarker]; // under marker x
 			g.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.X).Count; i++)
             {
@@ -478,7 +478,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                  ColorInfo.Instance().UnderAreaColor);
             }
 
-			g = (Gantt)chart[109]; // under marker y
+			g = (Gantt)chart[AnalysisConstVM.GraphUnderYMarker]; // under marker y
 			g.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Y).Count; i++)
             {
@@ -489,7 +489,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                  ColorInfo.Instance().UnderAreaColor);
             }
 
-			g = (Gantt)chart[110]; // under marker z
+			g = (Gantt)chart[AnalysisConstVM.GraphUnderZMarker]; // under marker z
 			g.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Z).Count; i++)
             {
@@ -505,7 +505,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		{
 			Gantt g;
 
-			g = (Gantt)chart[114]; // meas marker 4
+			g = (Gantt)chart[AnalysisConstVM.GraphMarker4]; // meas marker 4
 			g.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker4List.Count; i++)
             {
@@ -517,7 +517,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                  ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[3]);
             }
 
-			g = (Gantt)chart[115]; // meas marker 3
+			g = (Gantt)chart[AnalysisConstVM.GraphMarker3]; // meas marker 3
 			g.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker3List.Count; i++)
             {
@@ -528,7 +528,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                  ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[2]);
             }
 
-			g = (Gantt)chart[116]; // meas marker 2
+			g = (Gantt)chart[AnalysisConstVM.GraphMarker2]; // meas marker 2
 			g.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker2List.Count; i++)
             {
@@ -539,7 +539,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                  ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[1]);
             }
 
-			g = (Gantt)chart[117]; // meas marker 1
+			g = (Gantt)chart[AnalysisConstVM.GraphMarker1]; // meas marker 1
 			g.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker1List.Count; i++)
             {
@@ -550,7 +550,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                  ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[0]);
             }
 
-			g = (Gantt)chart[118]; // meas marker pause
+			g = (Gantt)chart[AnalysisConstVM.GraphPauseMarker]; // meas marker pause
 			g.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.PauseDataList.Count; i++)
             {
@@ -561,7 +561,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                  ColorInfo.Instance().PauseMarkerColor);
             }
 
-			g = (Gantt)chart[119]; // meas marker user
+			g = (Gantt)chart[AnalysisConstVM.GraphUserMarker]; // meas marker user
 			g.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UserMarkerList.Count; i++)
             {
@@ -577,7 +577,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		{
 			Gantt g;
 
-			g = (Gantt)chart[121]; // Sound Marker
+			g = (Gantt)chart[AnalysisConstVM.GraphSoundMarker]; // Sound Marker
 			g.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.SoundList.Count; i++)
             {
@@ -596,7 +596,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		{
 			Gantt g;
 
-			g = (Gantt)chart[120]; // Invalid Area
+			g = (Gantt)chart[AnalysisConstVM.GraphInvalidArea]; // Invalid Area
 			g.Clear();
 
             for (int i = 0; i < project[graphIndex].Data.InformationData.InvalidList.Count; i++)

@@ -128,7 +128,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
             // Series 120 is the dead zone bar created in InitGraph. This cast fails if the
             // creation order changes.
-            Gantt ganttChart = (Gantt)chart[120];
+            Gantt ganttChart = (Gantt)chart[AnalysisConstVM.GraphInvalidArea];
             ganttChart.Pointer.VertSize = GetInvalidAreaGanttChartSize(chart);
             chart.Refresh();
         }
@@ -554,7 +554,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void DrawOverUnderMarker(TChart chart, AS60ConversionProject project, int graphIndex)
         {
             //OverUnder
-            Gantt ganttChart = (Gantt)chart[111];  //Gantt X:OverAreaColor
+            Gantt ganttChart = (Gantt)chart[AnalysisConstVM.GraphOverXMarker];  //Gantt X:OverAreaColor
             // Each bar series is cleared and then refilled from its list, so repeated calls do not
             // stack bars. An empty list leaves the series empty.
             ganttChart.Clear();
@@ -564,31 +564,31 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 // one row and are told apart only by series and colour.
                 ganttChart.Add(project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.X)[i].StartDate, project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.X)[i].EndDate, 91, ColorInfo.Instance().OverAreaColor);
             }
-            ganttChart = (Gantt)chart[112]; //Gantt Y:OverAreaColor
+            ganttChart = (Gantt)chart[AnalysisConstVM.GraphOverYMarker]; //Gantt Y:OverAreaColor
             ganttChart.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Y).Count; i++)
             {
                 ganttChart.Add(project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Y)[i].StartDate, project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Y)[i].EndDate, 91, ColorInfo.Instance().OverAreaColor);
             }
-            ganttChart = (Gantt)chart[113];//Gantt Z:OverAreaColor
+            ganttChart = (Gantt)chart[AnalysisConstVM.GraphOverZMarker];//Gantt Z:OverAreaColor
             ganttChart.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Z).Count; i++)
             {
                 ganttChart.Add(project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Z)[i].StartDate, project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Z)[i].EndDate, 91, ColorInfo.Instance().OverAreaColor);
             }
-            ganttChart = (Gantt)chart[108]; // Gantt X:UnderAreaColor
+            ganttChart = (Gantt)chart[AnalysisConstVM.GraphUnderXMarker]; // Gantt X:UnderAreaColor
             ganttChart.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.X).Count; i++)
             {
                 ganttChart.Add(project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.X)[i].StartDate, project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.X)[i].EndDate, 91, ColorInfo.Instance().UnderAreaColor);
             }
-            ganttChart = (Gantt)chart[109]; // Gantt Y:UnderAreaColor
+            ganttChart = (Gantt)chart[AnalysisConstVM.GraphUnderYMarker]; // Gantt Y:UnderAreaColor
             ganttChart.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Y).Count; i++)
             {
                 ganttChart.Add(project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Y)[i].StartDate, project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Y)[i].EndDate, 91, ColorInfo.Instance().UnderAreaColor);
             }
-            ganttChart = (Gantt)chart[110]; // Gantt Z:UnderAreaColor
+            ganttChart = (Gantt)chart[AnalysisConstVM.GraphUnderZMarker]; // Gantt Z:UnderAreaColor
             ganttChart.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Z).Count; i++)
             {
@@ -607,7 +607,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             #region マーカー表示
             {
                 //表示エリア及び位置(イベントマーカー4個、ポーズマーカー、ユーザーマーカーの6本分)
-                Gantt ganttChart = (Gantt)chart[114];  //Gantt MeasMarker4
+                Gantt ganttChart = (Gantt)chart[AnalysisConstVM.GraphMarker4];  //Gantt MeasMarker4
                 // The six marker bars share Y 85.
                 ganttChart.Clear();
                 for (int i = 0; i < project[graphIndex].Data.InformationData.Marker4List.Count; i++)
@@ -616,32 +616,32 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     // series 117 with colour index 0.
                     ganttChart.Add(project[graphIndex].Data.InformationData.Marker4List[i].StartDate, project[graphIndex].Data.InformationData.Marker4List[i].EndDate, 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[3]);
                 }
-                ganttChart = (Gantt)chart[115];  //Gantt MeasMarker3
+                ganttChart = (Gantt)chart[AnalysisConstVM.GraphMarker3];  //Gantt MeasMarker3
                 ganttChart.Clear();
                 for (int i = 0; i < project[graphIndex].Data.InformationData.Marker3List.Count; i++)
                 {
                     ganttChart.Add(project[graphIndex].Data.InformationData.Marker3List[i].StartDate, project[graphIndex].Data.InformationData.Marker3List[i].EndDate, 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[2]);
                 }
-                ganttChart = (Gantt)chart[116];  //Gantt MeasMarker2
+                ganttChart = (Gantt)chart[AnalysisConstVM.GraphMarker2];  //Gantt MeasMarker2
                 ganttChart.Clear();
                 for (int i = 0; i < project[graphIndex].Data.InformationData.Marker2List.Count; i++)
                 {
                     ganttChart.Add(project[graphIndex].Data.InformationData.Marker2List[i].StartDate, project[graphIndex].Data.InformationData.Marker2List[i].EndDate, 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[1]);
                 }
-                ganttChart = (Gantt)chart[117]; //Gantt MeasMarker1
+                ganttChart = (Gantt)chart[AnalysisConstVM.GraphMarker1]; //Gantt MeasMarker1
                 ganttChart.Clear();
                 for (int i = 0; i < project[graphIndex].Data.InformationData.Marker1List.Count; i++)
                 {
                     ganttChart.Add(project[graphIndex].Data.InformationData.Marker1List[i].StartDate, project[graphIndex].Data.InformationData.Marker1List[i].EndDate, 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[0]);
                 }
 
-                ganttChart = (Gantt)chart[118]; //Gantt PauseMarker
+                ganttChart = (Gantt)chart[AnalysisConstVM.GraphPauseMarker]; //Gantt PauseMarker
                 ganttChart.Clear();
                 for (int i = 0; i < project[graphIndex].Data.InformationData.PauseDataList.Count; i++)
                 {
                     ganttChart.Add(project[graphIndex].Data.InformationData.PauseDataList[i].StartDate, project[graphIndex].Data.InformationData.PauseDataList[i].EndDate, 85, ColorInfo.Instance().PauseMarkerColor);
                 }
-                ganttChart = (Gantt)chart[119]; //Gantt UserMarker
+                ganttChart = (Gantt)chart[AnalysisConstVM.GraphUserMarker]; //Gantt UserMarker
                 ganttChart.Clear();
                 for (int i = 0; i < project[graphIndex].Data.InformationData.UserMarkerList.Count; i++)
                 {
@@ -660,7 +660,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void DrawSoundMarker(TChart chart, AS60ConversionProject project, int graphIndex)
         {
             //表示エリア及び位置
-            Gantt ganttChart = (Gantt)chart[121];  //Gantt Sound
+            Gantt ganttChart = (Gantt)chart[AnalysisConstVM.GraphSoundMarker];  //Gantt Sound
             ganttChart.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.SoundList.Count; i++)
             {
@@ -679,7 +679,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// <param name="graphIndex">描画対象のインデックス</param>
         public override void DrawInvalidArea(TChart chart, AS60ConversionProject project, int graphIndex)
         {
-            Gantt ganttChart = (Gantt)chart[120];  //Gantt InvalidArea
+            Gantt ganttChart = (Gantt)chart[AnalysisConstVM.GraphInvalidArea];  //Gantt InvalidArea
             ganttChart.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.InvalidList.Count; i++)
             {

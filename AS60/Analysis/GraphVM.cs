@@ -1155,14 +1155,14 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // Series 108-110 and 111-113 are the under/over bars for X, Y and Z in that order. A
             // channel's pair is shown when any row of that channel is checked, and hidden when none
             // is.
-            this.tChartGraph.Series[111].Visible = X;
-            this.tChartGraph.Series[108].Visible = X;
+            this.tChartGraph.Series[AnalysisConstVM.GraphOverXMarker].Visible = X;
+            this.tChartGraph.Series[AnalysisConstVM.GraphUnderXMarker].Visible = X;
 
-            this.tChartGraph.Series[112].Visible = Y;
-            this.tChartGraph.Series[109].Visible = Y;
+            this.tChartGraph.Series[AnalysisConstVM.GraphOverYMarker].Visible = Y;
+            this.tChartGraph.Series[AnalysisConstVM.GraphUnderYMarker].Visible = Y;
 
-            this.tChartGraph.Series[113].Visible = Z;
-            this.tChartGraph.Series[110].Visible = Z;
+            this.tChartGraph.Series[AnalysisConstVM.GraphOverZMarker].Visible = Z;
+            this.tChartGraph.Series[AnalysisConstVM.GraphUnderZMarker].Visible = Z;
 
         }
 
