@@ -151,7 +151,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             chart.Axes.Right.Minimum = chart.Axes.Right.Maximum - chart.Axes.Right.Maximum * chartheight;
 
             // Index 228 is the invalid-area series, gan13 in InitGraph.
-            Gantt gan13 = (Gantt)(chart[228]);
+            Gantt gan13 = (Gantt)(chart[AnalysisConstVM55.GraphInvalidArea]);
             //放置時間シリーズの大きさを調整する
             gan13.Pointer.VertSize = this.GetInvalidAreaGanttChartSize(chart);
             chart.Refresh();
@@ -299,7 +299,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             FastLine[] LineList = new FastLine[54 * 4];
 
             //カーソル測定用シリーズ
-            FastLine fl = (FastLine)chart[230];
+            FastLine fl = (FastLine)chart[AnalysisConstVM55.GraphDummy];
             // Cleared and refilled on every draw, so its span follows the current StartDate and
             // EndDate.
             fl.Clear();
@@ -476,7 +476,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // Series 219 to 221 hold over-range periods for X, Y, Z and 216 to 218 hold
             // under-range periods. All six sit at Y = 91 on the right axis and differ only by
             // OverAreaColor or UnderAreaColor.
-            Gantt gan1 = (Gantt)(chart[219]);
+            Gantt gan1 = (Gantt)(chart[AnalysisConstVM55.GraphOverXMarker]);
             gan1.Clear();
 
             //X軸
@@ -486,7 +486,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 91, ColorInfo.Instance().OverAreaColor);
             }
 
-            gan1 = (Gantt)(chart[220]);
+            gan1 = (Gantt)(chart[AnalysisConstVM55.GraphOverYMarker]);
             gan1.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Y).Count; i++)
             {
@@ -494,7 +494,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 91, ColorInfo.Instance().OverAreaColor);
             }
 
-            gan1 = (Gantt)(chart[221]);
+            gan1 = (Gantt)(chart[AnalysisConstVM55.GraphOverZMarker]);
             gan1.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Z).Count; i++)
             {
@@ -502,7 +502,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 91, ColorInfo.Instance().OverAreaColor);
             }
 
-            gan1 = (Gantt)(chart[216]);
+            gan1 = (Gantt)(chart[AnalysisConstVM55.GraphUnderXMarker]);
             gan1.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.X).Count; i++)
             {
@@ -510,7 +510,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 91, ColorInfo.Instance().UnderAreaColor);
             }
 
-            gan1 = (Gantt)(chart[217]);
+            gan1 = (Gantt)(chart[AnalysisConstVM55.GraphUnderYMarker]);
             gan1.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Y).Count; i++)
             {
@@ -518,7 +518,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 91, ColorInfo.Instance().UnderAreaColor);
             }
 
-            gan1 = (Gantt)(chart[218]);
+            gan1 = (Gantt)(chart[AnalysisConstVM55.GraphUnderZMarker]);
             gan1.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Z).Count; i++)
             {
@@ -539,7 +539,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // Series 222 to 225 take markers 4 down to 1 with colour index 3 down to 0. Markers,
             // pauses and user markers all share Y = 85.
-            Gantt gan1 = (Gantt)(chart[222]);
+            Gantt gan1 = (Gantt)(chart[AnalysisConstVM55.GraphMarker4]);
             gan1.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker4List.Count; i++)
             {
@@ -548,7 +548,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[3]);
             }
 
-            gan1 = (Gantt)(chart[223]);
+            gan1 = (Gantt)(chart[AnalysisConstVM55.GraphMarker3]);
             gan1.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker3List.Count; i++)
             {
@@ -556,7 +556,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[2]);
             }
 
-            gan1 = (Gantt)(chart[224]);
+            gan1 = (Gantt)(chart[AnalysisConstVM55.GraphMarker2]);
             gan1.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker2List.Count; i++)
             {
@@ -564,7 +564,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[1]);
             }
 
-            gan1 = (Gantt)(chart[225]);
+            gan1 = (Gantt)(chart[AnalysisConstVM55.GraphMarker1]);
             gan1.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker1List.Count; i++)
             {
@@ -572,7 +572,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[0]);
             }
 
-            gan1 = (Gantt)(chart[226]);
+            gan1 = (Gantt)(chart[AnalysisConstVM55.GraphPauseMarker]);
             gan1.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.PauseDataList.Count; i++)
             {
@@ -580,7 +580,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 85, ColorInfo.Instance().PauseMarkerColor);
             }
 
-            gan1 = (Gantt)(chart[227]);
+            gan1 = (Gantt)(chart[AnalysisConstVM55.GraphUserMarker]);
             gan1.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UserMarkerList.Count; i++)
             {
@@ -600,7 +600,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void DrawSoundMarker(TChart chart, AS60ConversionProject project, int graphIndex)
         {
             // Y = 106.5 is the highest of the Gantt rows.
-            Gantt gan1 = (Gantt)(chart[229]);
+            Gantt gan1 = (Gantt)(chart[AnalysisConstVM55.GraphSoundMarker]);
             gan1.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.SoundList.Count; i++)
             {
@@ -621,7 +621,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void DrawInvalidArea(TChart chart, AS60ConversionProject project, int graphIndex)
         {
             // Y = 50 is the lowest of the Gantt rows.
-            Gantt gan1 = (Gantt)(chart[228]);
+            Gantt gan1 = (Gantt)(chart[AnalysisConstVM55.GraphInvalidArea]);
             gan1.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.InvalidList.Count; i++)
             {

@@ -154,7 +154,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // Index 228 is the invalid-area Gantt only because InitGraph creates 216 line series,
             // then twelve Gantts (216 to 227), then this one. Adding or reordering series in
             // InitGraph shifts it.
-            Gantt target = (Gantt)chart[228];
+            Gantt target = (Gantt)chart[AnalysisConstVM55.GraphInvalidArea];
 
             target.Pointer.VertSize = GetInvalidAreaGanttChartSize(chart);
             chart.Refresh();
@@ -490,38 +490,38 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// <param name="graphIndex"></param>
         public override void DrawOverUnderMarker(Steema.TeeChart.TChart chart, AS60ConversionProject project, int graphIndex)
         {
-            Gantt gc = (Gantt)chart[219];
+            Gantt gc = (Gantt)chart[AnalysisConstVM55.GraphOverXMarker];
             gc.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.X).Count; i++)
             {
                 // Over- and under-range bars are centred at 91 on the right axis.
                 gc.Add(project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.X)[i].StartDate, project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.X)[i].EndDate, 91, ColorInfo.Instance().OverAreaColor);
             }
-            gc = (Gantt)chart[220];
+            gc = (Gantt)chart[AnalysisConstVM55.GraphOverYMarker];
             gc.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Y).Count; i++)
             {
                 gc.Add(project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Y)[i].StartDate, project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Y)[i].EndDate, 91, ColorInfo.Instance().OverAreaColor);
             }
-            gc = (Gantt)chart[221];
+            gc = (Gantt)chart[AnalysisConstVM55.GraphOverZMarker];
             gc.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Z).Count; i++)
             {
                 gc.Add(project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Z)[i].StartDate, project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Z)[i].EndDate, 91, ColorInfo.Instance().OverAreaColor);
             }
-            gc = (Gantt)chart[216];
+            gc = (Gantt)chart[AnalysisConstVM55.GraphUnderXMarker];
             gc.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.X).Count; i++)
             {
                 gc.Add(project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.X)[i].StartDate, project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.X)[i].EndDate, 91, ColorInfo.Instance().UnderAreaColor);
             }
-            gc = (Gantt)chart[217];
+            gc = (Gantt)chart[AnalysisConstVM55.GraphUnderYMarker];
             gc.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Y).Count; i++)
             {
                 gc.Add(project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Y)[i].StartDate, project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Y)[i].EndDate, 91, ColorInfo.Instance().UnderAreaColor);
             }
-            gc = (Gantt)chart[218];
+            gc = (Gantt)chart[AnalysisConstVM55.GraphUnderZMarker];
             gc.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Z).Count; i++)
             {
@@ -537,38 +537,38 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// <param name="graphIndex"></param>
         public override void DrawMarker(Steema.TeeChart.TChart chart, AS60ConversionProject project, int graphIndex)
         {
-            Gantt gc = (Gantt)chart[222];
+            Gantt gc = (Gantt)chart[AnalysisConstVM55.GraphMarker4];
             gc.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker4List.Count; i++)
             {
                 // Marker, pause and user bars share the row at 85 on the right axis.
                 gc.Add(project[graphIndex].Data.InformationData.Marker4List[i].StartDate, project[graphIndex].Data.InformationData.Marker4List[i].EndDate, 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[3]);
             }
-            gc = (Gantt)chart[223];
+            gc = (Gantt)chart[AnalysisConstVM55.GraphMarker3];
             gc.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker3List.Count; i++)
             {
                 gc.Add(project[graphIndex].Data.InformationData.Marker3List[i].StartDate, project[graphIndex].Data.InformationData.Marker3List[i].EndDate, 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[2]);
             }
-            gc = (Gantt)chart[224];
+            gc = (Gantt)chart[AnalysisConstVM55.GraphMarker2];
             gc.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker2List.Count; i++)
             {
                 gc.Add(project[graphIndex].Data.InformationData.Marker2List[i].StartDate, project[graphIndex].Data.InformationData.Marker2List[i].EndDate, 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[1]);
             }
-            gc = (Gantt)chart[225];
+            gc = (Gantt)chart[AnalysisConstVM55.GraphMarker1];
             gc.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker1List.Count; i++)
             {
                 gc.Add(project[graphIndex].Data.InformationData.Marker1List[i].StartDate, project[graphIndex].Data.InformationData.Marker1List[i].EndDate, 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[0]);
             }
-            gc = (Gantt)chart[226];
+            gc = (Gantt)chart[AnalysisConstVM55.GraphPauseMarker];
             gc.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.PauseDataList.Count; i++)
             {
                 gc.Add(project[graphIndex].Data.InformationData.PauseDataList[i].StartDate, project[graphIndex].Data.InformationData.PauseDataList[i].EndDate, 85, ColorInfo.Instance().PauseMarkerColor);
             }
-            gc = (Gantt)chart[227];
+            gc = (Gantt)chart[AnalysisConstVM55.GraphUserMarker];
             gc.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UserMarkerList.Count; i++)
             {
@@ -584,7 +584,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// <param name="graphIndex"></param>
         public override void DrawSoundMarker(Steema.TeeChart.TChart chart, AS60ConversionProject project, int graphIndex)
         {
-            Gantt gc = (Gantt)chart[229];
+            Gantt gc = (Gantt)chart[AnalysisConstVM55.GraphSoundMarker];
             gc.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.SoundList.Count; i++)
             {
@@ -603,7 +603,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// <param name="graphIndex"></param>
         public override void DrawInvalidArea(Steema.TeeChart.TChart chart, AS60ConversionProject project, int graphIndex)
         {
-            Gantt gc = (Gantt)chart[228];
+            Gantt gc = (Gantt)chart[AnalysisConstVM55.GraphInvalidArea];
             gc.Clear();
 
             for (int i = 0; i < project[graphIndex].Data.InformationData.InvalidList.Count; i++)

@@ -1383,14 +1383,14 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // Series 216-218 and 219-221 are the over/under lines for X, Y and Z in that order. A
             // channel's pair is shown when any velocity or acceleration row of that channel is
             // checked, and hidden when none is.
-            this.tChartGraph.Series[219].Visible = X;
-            this.tChartGraph.Series[216].Visible = X;
+            this.tChartGraph.Series[AnalysisConstVM55.GraphOverXMarker].Visible = X;
+            this.tChartGraph.Series[AnalysisConstVM55.GraphUnderXMarker].Visible = X;
 
-            this.tChartGraph.Series[220].Visible = Y;
-            this.tChartGraph.Series[217].Visible = Y;
+            this.tChartGraph.Series[AnalysisConstVM55.GraphOverYMarker].Visible = Y;
+            this.tChartGraph.Series[AnalysisConstVM55.GraphUnderYMarker].Visible = Y;
 
-            this.tChartGraph.Series[221].Visible = Z;
-            this.tChartGraph.Series[218].Visible = Z;
+            this.tChartGraph.Series[AnalysisConstVM55.GraphOverZMarker].Visible = Z;
+            this.tChartGraph.Series[AnalysisConstVM55.GraphUnderZMarker].Visible = Z;
 
         }
 
@@ -1472,7 +1472,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 this._MouseDown = true;
                 // Series 233 is the selection rectangle and series 232 is the last calculated
                 // range. Both are Shape series whose two points give the left and right edges.
-                Shape shape = (Shape)tChartGraph.Chart.Series[233];
+                Shape shape = (Shape)tChartGraph.Chart.Series[AnalysisConstVM55.GraphSelectRange];
 
                 // The drag edge is judged against the shape as it stood before this click, so
                 // grabbing an edge resizes the existing selection instead of replacing it.
@@ -1569,7 +1569,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 }
 
                 //範囲がなければなんもしない
-                Shape shape = (Shape)this.tChartGraph.Chart.Series[233];
+                Shape shape = (Shape)this.tChartGraph.Chart.Series[AnalysisConstVM55.GraphSelectRange];
                 // A menu is offered only for a real range: two points with different X values.
                 if (shape.XValues.Count != 2)
                     return;
@@ -1614,12 +1614,12 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 if (this._MouseDown == false)
                 {
                     //カーソルが画面設定(Windowsハンドル＋データ領域）された後で動かないと発生する？
-                    if (tChartGraph.Series.Count < 233)
+                    if (tChartGraph.Series.Count < AnalysisConstVM55.GraphSelectRange)
                         return;
 
                     // The count check above returns while the chart does not yet have its full set
                     // of series.
-                    Shape shape = (Shape)this.tChartGraph.Series[233];
+                    Shape shape = (Shape)this.tChartGraph.Series[AnalysisConstVM55.GraphSelectRange];
                     
                     if (x < this._AS60Project[this._GraphIndex].Analysis.ReviewSelectStartDate.ToOADate()
                         || x > this._AS60Project[this._GraphIndex].Analysis.ReviewSelectEndDate.ToOADate())
@@ -1768,7 +1768,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         private void tChartGraph_ClickSeries(object sender, Series s, int valueIndex, System.Windows.Forms.MouseEventArgs e)
         {
             //一番最後の振動波形の折線でなければ、無視
-            if (s != this.tChartGraph[229])
+            if (s != this.tChartGraph[AnalysisConstVM55.GraphSoundMarker])
                 return;
 
             // Only a click on series 229 gets here, and it only shows the notice.
@@ -2058,7 +2058,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         #region "「グラフコピー」「グラフコピー（[S],[C]を除く）」クリック"
         private void toolStripMenuItemGraphCapture_Click(object sender, EventArgs e)
         {
-            Shape sC = (Shape)tChartGraph.Chart.Series[232];
+            Shape sC = (Shape)tChartGraph.Chart.Series[AnalysisConstVM55.GraphCalcRange];
 
             // Tag "0" marks the menu items that copy without the calculated-range shape (series
             // 232). The shape is hidden only for the capture and shown again afterwards, while Tag
@@ -2157,7 +2157,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             // The operations menu opens under this button only when the result has non-zero width.
-            Shape shape = (Shape)this.tChartGraph.Chart.Series[233];
+            Shape shape = (Shape)this.tChartGraph.Chart.Series[AnalysisConstVM55.GraphSelectRange];
             if (shape.XValues.Count != 2)
                 return;
 
@@ -2995,7 +2995,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             CursorTool cursor = (CursorTool)tChartGraph.Tools[0];
             cursor.XValue = CursorPos.ToOADate();
 
-            Shape shape = (Shape)tChartGraph.Chart.Series[233];
+            Shape shape = (Shape)tChartGraph.Chart.Series[AnalysisConstVM55.GraphSelectRange];
             shape.Clear();
             shape.Add(cursor.XValue, -1000);
             shape.Add(cursor.XValue, 1000);
@@ -3146,7 +3146,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             listViewCursor.Items.Clear();
 
             // Series 231 holds the cursor point and is emptied on every redraw.
-            Line line = (Line)tChartGraph[231];
+            Line line = (Line)tChartGraph[AnalysisConstVM55.GraphSelectSymbol];
             line.Clear();
 
             try
@@ -3559,7 +3559,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
         private void DrawSelectRange()
         {
-            Shape shape = (Shape)tChartGraph.Chart.Series[233];
+            Shape shape = (Shape)tChartGraph.Chart.Series[AnalysisConstVM55.GraphSelectRange];
             shape.Clear();
             shape.Add(_SelectRangeStart, -1000);
             shape.Add(_SelectRangeEnd, 1000);
@@ -3571,7 +3571,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
         private void DrawCalcRange()
         {
-            Shape shape = (Shape)tChartGraph.Chart.Series[232];
+            Shape shape = (Shape)tChartGraph.Chart.Series[AnalysisConstVM55.GraphCalcRange];
             shape.Clear();
             shape.Add(_AnalysisiStatisticsData.SelectStartDate, -1000);
             shape.Add(_AnalysisiStatisticsData.SelectEndDate, 1000);
@@ -3615,7 +3615,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
         private void ClearSelectShape(CursorTool cursor)
         {
-            Shape shape = (Shape)tChartGraph.Chart.Series[233];
+            Shape shape = (Shape)tChartGraph.Chart.Series[AnalysisConstVM55.GraphSelectRange];
             shape.Clear();
             shape.Add(cursor.XValue, -1000);
             shape.Add(cursor.XValue, 1000);
