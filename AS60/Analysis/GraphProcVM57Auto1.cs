@@ -169,7 +169,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
             // Index 228 is the invalid-area Gantt bar. Its bar height comes from the chart size,
             // so it is recomputed on every resize.
-            Gantt Index14 = (Gantt)chart[228];
+            Gantt Index14 = (Gantt)chart[AnalysisConstVM57.GraphInvalidArea];
             Index14.Pointer.VertSize = GetInvalidAreaGanttChartSize(chart);
             chart.Refresh();
         }
@@ -312,7 +312,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             FastLine[] LineList = new FastLine[216];
 
             // カーソル用のラインを初期化
-            FastLine LineSeries8 = (FastLine)chart[230];
+            FastLine LineSeries8 = (FastLine)chart[AnalysisConstVM57.GraphDummy];
             LineSeries8.Clear();
             // The two points span the whole recorded range on the left axis, at y 0.
             LineSeries8.Add(project[graphIndex].Data.InformationData.StartDate, 0);
@@ -471,7 +471,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // Series 219 to 221 hold the X/Y/Z exceedance bars and 216 to 218 the lower bars. All
             // six share the row at y 91 on the right axis and differ only in colour.
-            Gantt ganttSeries = (Gantt)chart[219];
+            Gantt ganttSeries = (Gantt)chart[AnalysisConstVM57.GraphOverXMarker];
             ganttSeries.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.X).Count; i++)
             {
@@ -482,7 +482,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                 91, ColorInfo.Instance().OverAreaColor);
             }
 
-            ganttSeries = (Gantt)chart[220];
+            ganttSeries = (Gantt)chart[AnalysisConstVM57.GraphOverYMarker];
             ganttSeries.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Y).Count; i++)
             {
@@ -491,7 +491,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                 91, ColorInfo.Instance().OverAreaColor);
             }
 
-            ganttSeries = (Gantt)chart[221];
+            ganttSeries = (Gantt)chart[AnalysisConstVM57.GraphOverZMarker];
             ganttSeries.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Z).Count; i++)
             {
@@ -500,7 +500,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                 91, ColorInfo.Instance().OverAreaColor );
             }
 
-            ganttSeries = (Gantt)chart[216];
+            ganttSeries = (Gantt)chart[AnalysisConstVM57.GraphUnderXMarker];
             ganttSeries.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.X).Count; i++)
             {
@@ -509,7 +509,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                 91, ColorInfo.Instance().UnderAreaColor );
             }
 
-            ganttSeries = (Gantt)chart[217];
+            ganttSeries = (Gantt)chart[AnalysisConstVM57.GraphUnderYMarker];
             ganttSeries.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Y).Count; i++)
             {
@@ -519,7 +519,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
 
-            ganttSeries = (Gantt)chart[218];
+            ganttSeries = (Gantt)chart[AnalysisConstVM57.GraphUnderZMarker];
             ganttSeries.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Z).Count; i++)
             {
@@ -532,7 +532,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         // マーカー描画
         public override void DrawMarker(TChart chart, AS60ConversionProject project, int graphIndex)
         {
-            Gantt ganttSeries = (Gantt)chart[222];
+            Gantt ganttSeries = (Gantt)chart[AnalysisConstVM57.GraphMarker4];
             ganttSeries.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker4List.Count; i++)
             {
@@ -543,7 +543,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[3] );
             }
 
-            ganttSeries = (Gantt)chart[223];
+            ganttSeries = (Gantt)chart[AnalysisConstVM57.GraphMarker3];
             ganttSeries.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker3List.Count; i++)
             {
@@ -552,7 +552,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[2]);
             }
 
-            ganttSeries = (Gantt)chart[224];
+            ganttSeries = (Gantt)chart[AnalysisConstVM57.GraphMarker2];
             ganttSeries.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker2List.Count; i++)
             {
@@ -561,7 +561,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[1]);
             }
 
-            ganttSeries = (Gantt)chart[225];
+            ganttSeries = (Gantt)chart[AnalysisConstVM57.GraphMarker1];
             ganttSeries.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker1List.Count; i++)
             {
@@ -570,7 +570,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                 85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[0]);
             }
 
-            ganttSeries = (Gantt)chart[226];
+            ganttSeries = (Gantt)chart[AnalysisConstVM57.GraphPauseMarker];
             ganttSeries.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.PauseDataList.Count; i++)
             {
@@ -579,7 +579,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                 85, ColorInfo.Instance().PauseMarkerColor);
             }
 
-            ganttSeries = (Gantt)chart[227];
+            ganttSeries = (Gantt)chart[AnalysisConstVM57.GraphUserMarker];
             ganttSeries.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UserMarkerList.Count; i++)
             {
@@ -592,7 +592,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         // 録音マーカー描画
         public override void DrawSoundMarker(TChart chart, AS60ConversionProject project, int graphIndex)
         {
-            Gantt ganttSeries = (Gantt)chart[229];
+            Gantt ganttSeries = (Gantt)chart[AnalysisConstVM57.GraphSoundMarker];
             ganttSeries.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.SoundList.Count; i++)
             {
@@ -607,7 +607,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         // 無効区間描画
         public override void DrawInvalidArea(TChart chart, AS60ConversionProject project, int graphIndex)
         {
-            Gantt ganttSeries = (Gantt)chart[228];
+            Gantt ganttSeries = (Gantt)chart[AnalysisConstVM57.GraphInvalidArea];
             ganttSeries.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.InvalidList.Count; i++)
             {

@@ -177,7 +177,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // Index 228 is the invalid-area band only because InitGraph creates 216 lines and then
             // twelve Gantts before it. Adding or reordering any series there shifts this index and
             // every other hard-coded one from 216 to 229.
-            Gantt g = (Gantt)chart[228];
+            Gantt g = (Gantt)chart[AnalysisConstVM57.GraphInvalidArea];
             g.Pointer.VertSize = GetInvalidAreaGanttChartSize( chart );
             ((TChart)chart).Refresh();
     }
@@ -537,7 +537,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void DrawOverUnderMarker(TChart chart, AS60ConversionProject project, int graphIndex)
         {
             /*** 過大データマーカー ***/
-            Gantt gantt5 = (Gantt)chart[219];
+            Gantt gantt5 = (Gantt)chart[AnalysisConstVM57.GraphOverXMarker];
             // Series 219-221 are the over bands for X, Y and Z, and 216-218 the under bands. All
             // six sit at 91 on the right axis, so over and under bands of every axis share one
             // row.
@@ -547,14 +547,14 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 gantt5.Add(project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.X)[i].StartDate,
                         project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.X)[i].EndDate, 91, ColorInfo.Instance().OverAreaColor);
             }
-            gantt5 = (Gantt)chart[220];
+            gantt5 = (Gantt)chart[AnalysisConstVM57.GraphOverYMarker];
             gantt5.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Y).Count; i++)
             {
                 gantt5.Add(project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Y)[i].StartDate,
                         project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Y)[i].EndDate, 91, ColorInfo.Instance().OverAreaColor);
             }
-            gantt5 = (Gantt)chart[221];
+            gantt5 = (Gantt)chart[AnalysisConstVM57.GraphOverZMarker];
             gantt5.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Z).Count; i++)
             {
@@ -563,21 +563,21 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             /*** 未満データマーカー ***/
-            gantt5 = (Gantt)chart[216];
+            gantt5 = (Gantt)chart[AnalysisConstVM57.GraphUnderXMarker];
             gantt5.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.X).Count; i++)
             {
                 gantt5.Add(project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.X)[i].StartDate,
                         project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.X)[i].EndDate, 91, ColorInfo.Instance().UnderAreaColor );
             }
-            gantt5 = (Gantt)chart[217];
+            gantt5 = (Gantt)chart[AnalysisConstVM57.GraphUnderYMarker];
             gantt5.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Y).Count; i++)
             {
                 gantt5.Add(project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Y)[i].StartDate,
                         project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Y)[i].EndDate, 91, ColorInfo.Instance().UnderAreaColor );
             }
-            gantt5 = (Gantt)chart[218];
+            gantt5 = (Gantt)chart[AnalysisConstVM57.GraphUnderZMarker];
             gantt5.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Z).Count; i++)
             {
@@ -595,7 +595,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void DrawMarker(TChart chart, AS60ConversionProject project, int graphIndex)
         {
             /*** Marker4データマーカー ***/
-            Gantt gantt1 = (Gantt)chart[222];
+            Gantt gantt1 = (Gantt)chart[AnalysisConstVM57.GraphMarker4];
             // Marker4 to Marker1 are series 222-225 at height 85. The colour index is the marker
             // number minus one, so Marker4 uses entry 3.
             gantt1.Clear();
@@ -606,7 +606,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             /*** Marker3データマーカー ***/
-            gantt1 = (Gantt)chart[223];
+            gantt1 = (Gantt)chart[AnalysisConstVM57.GraphMarker3];
             gantt1.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker3List.Count; i++)
             {
@@ -615,7 +615,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             /*** Marker2データマーカー ***/
-            gantt1 = (Gantt)chart[224];
+            gantt1 = (Gantt)chart[AnalysisConstVM57.GraphMarker2];
             gantt1.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker2List.Count; i++)
             {
@@ -624,7 +624,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             /*** Marker1データマーカー ***/
-            gantt1 = (Gantt)chart[225];
+            gantt1 = (Gantt)chart[AnalysisConstVM57.GraphMarker1];
             gantt1.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker1List.Count; i++)
             {
@@ -633,7 +633,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             /*** 一時停止データマーカー ***/
-            gantt1 = (Gantt)chart[226];
+            gantt1 = (Gantt)chart[AnalysisConstVM57.GraphPauseMarker];
             // Pause (226) and user (227) bands share the row at 85 with the measurement markers.
             gantt1.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.PauseDataList.Count; i++)
@@ -643,7 +643,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             /*** ユーザーマーカーを表示するマーカー ***/
-            gantt1 = (Gantt)chart[227];
+            gantt1 = (Gantt)chart[AnalysisConstVM57.GraphUserMarker];
             gantt1.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UserMarkerList.Count; i++)
             {
@@ -663,7 +663,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             Gantt gantt1;
 
             /*** 音圧測定区間を表示するマーカー ***/
-            gantt1 = (Gantt)chart[229];
+            gantt1 = (Gantt)chart[AnalysisConstVM57.GraphSoundMarker];
             // 106.5 lies above the 0-100 right range InitGraph sets. After ResetGanttSize, its
             // centre is inside the axis only when 97 + 3×Height/138 ≥ 106.5, which needs a chart
             // about 437 pixels tall or more.
@@ -685,7 +685,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             Gantt gantt1;
             // 無効区間を表示するマーカー
-            gantt1 = (Gantt)chart[228];
+            gantt1 = (Gantt)chart[AnalysisConstVM57.GraphInvalidArea];
             // This band's height comes from GetInvalidAreaGanttChartSize and is set again in
             // ResetGanttSize whenever the chart is resized.
             gantt1.Clear();

@@ -1222,12 +1222,12 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // The over/under marker series are fixed per axis: 216 and 219 for X, 217 and 220 for
             // Y, 218 and 221 for Z. A pair is shown while any Lv or Lva item of that axis is
             // checked.
-            tChartGraph.Series[219].Visible = TimeOverLevelX;
-            tChartGraph.Series[216].Visible = TimeOverLevelX;
-            tChartGraph.Series[220].Visible = TimeOverLevelY;
-            tChartGraph.Series[217].Visible = TimeOverLevelY;
-            tChartGraph.Series[221].Visible = TimeOverLevelZ;
-            tChartGraph.Series[218].Visible = TimeOverLevelZ;
+            tChartGraph.Series[AnalysisConstVM57.GraphOverXMarker].Visible = TimeOverLevelX;
+            tChartGraph.Series[AnalysisConstVM57.GraphUnderXMarker].Visible = TimeOverLevelX;
+            tChartGraph.Series[AnalysisConstVM57.GraphOverYMarker].Visible = TimeOverLevelY;
+            tChartGraph.Series[AnalysisConstVM57.GraphUnderYMarker].Visible = TimeOverLevelY;
+            tChartGraph.Series[AnalysisConstVM57.GraphOverZMarker].Visible = TimeOverLevelZ;
+            tChartGraph.Series[AnalysisConstVM57.GraphUnderZMarker].Visible = TimeOverLevelZ;
         }
 
         private void tChartGraph_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -1290,7 +1290,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                         tempSelectPosition = _AS60Project[_GraphIndex].Analysis.ReviewSelectEndDate;
                     }
                     this._MouseDown = true;
-                    Steema.TeeChart.Styles.Shape selectionShape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[233];
+                    Steema.TeeChart.Styles.Shape selectionShape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[AnalysisConstVM57.GraphSelectRange];
                     // A press within 5 px inside an edge of the current selection drags that edge.
                     // A press anywhere else starts a new selection.
                     this._DragState = CheckSelectType(selectionShape, e);
@@ -1368,7 +1368,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                         this._SelectRangeEnd = temp;
                     }
 
-                    Steema.TeeChart.Styles.Shape selectionShape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[233];
+                    Steema.TeeChart.Styles.Shape selectionShape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[AnalysisConstVM57.GraphSelectRange];
 
                     // The menu opens only for a selection with two distinct x values. A plain
                     // click leaves zero width and only moves the cursor.
@@ -1414,11 +1414,11 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 // left-axis value range, the pointer saved on MouseEnter is restored.
                 if (!_MouseDown)
                 {
-                    if (this.tChartGraph.Series.Count < 233)
+                    if (this.tChartGraph.Series.Count < AnalysisConstVM57.GraphSelectRange)
                     {
                         return;
                     }
-                    Steema.TeeChart.Styles.Shape selectionShape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Series[233];
+                    Steema.TeeChart.Styles.Shape selectionShape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Series[AnalysisConstVM57.GraphSelectRange];
 
                     if (tempPositionX < _AS60Project[_GraphIndex].Analysis.ReviewSelectStartDate.ToOADate() || tempPositionX > _AS60Project[_GraphIndex].Analysis.ReviewSelectEndDate.ToOADate())
                     {
@@ -1541,7 +1541,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // Only a click on series 229 does anything here, and all it does is show an
             // information message.
-            if (!s.Equals(tChartGraph[229]))
+            if (!s.Equals(tChartGraph[AnalysisConstVM57.GraphSoundMarker]))
             {
                 return;
             }
@@ -1790,7 +1790,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // Series 232 is the calculation-range shape (see DrawCalcRange). Tag "0" captures the
             // chart without it; the shape is hidden only for the export and shown again
             // afterwards.
-            Steema.TeeChart.Styles.Shape validRangeShape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[232];
+            Steema.TeeChart.Styles.Shape validRangeShape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[AnalysisConstVM57.GraphCalcRange];
 
             if ((string)((System.Windows.Forms.ToolStripMenuItem)sender).Tag == "0")
             {
@@ -1871,7 +1871,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 }
             }
 
-            Steema.TeeChart.Styles.Shape selectionShape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[233];
+            Steema.TeeChart.Styles.Shape selectionShape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[AnalysisConstVM57.GraphSelectRange];
             // The command menu opens just below the button, and only for a selection of non-zero
             // width.
             if (selectionShape.XValues.Count != 2)
@@ -2498,7 +2498,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             Steema.TeeChart.Tools.CursorTool c = (Steema.TeeChart.Tools.CursorTool)this.tChartGraph.Tools[0];
             c.XValue = CursorPos.ToOADate();
 
-            Steema.TeeChart.Styles.Shape selectionShape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[233];
+            Steema.TeeChart.Styles.Shape selectionShape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[AnalysisConstVM57.GraphSelectRange];
             selectionShape.Clear();
             selectionShape.Add(c.XValue, -1000);
             selectionShape.Add(c.XValue, 1000);
@@ -2642,7 +2642,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             _CursorPos = cursorPos;
             listViewCursor.SuspendLayout();
             listViewCursor.Items.Clear();
-            Steema.TeeChart.Styles.Line AberLine = (Steema.TeeChart.Styles.Line)this.tChartGraph[231];
+            Steema.TeeChart.Styles.Line AberLine = (Steema.TeeChart.Styles.Line)this.tChartGraph[AnalysisConstVM57.GraphSelectSymbol];
             AberLine.Clear();
 
             try
@@ -3237,7 +3237,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// <summary>グラフ上に選択範囲を描画する</summary>
         private void DrawSelectRange()
         {
-            Steema.TeeChart.Styles.Shape selectionShape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[233];
+            Steema.TeeChart.Styles.Shape selectionShape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[AnalysisConstVM57.GraphSelectRange];
             selectionShape.Clear();
             // The start and end become the rectangle's x corners, and the y values stretch it over
             // the plot height.
@@ -3250,7 +3250,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // This shows the range of the last calculation held by the statistics object, not the
             // current selection.
-            Steema.TeeChart.Styles.Shape calcRangeShape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[232];
+            Steema.TeeChart.Styles.Shape calcRangeShape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[AnalysisConstVM57.GraphCalcRange];
             calcRangeShape.Clear();
             calcRangeShape.Add(_AnalysisiStatisticsData.SelectStartDate, -1000);
             calcRangeShape.Add(_AnalysisiStatisticsData.SelectEndDate, 1000);
@@ -3294,7 +3294,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
         private void ClearSelectShape(Steema.TeeChart.Tools.CursorTool cursor)
         {
-            Steema.TeeChart.Styles.Shape selectionShape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[233];
+            Steema.TeeChart.Styles.Shape selectionShape = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[AnalysisConstVM57.GraphSelectRange];
             selectionShape.Clear();
             selectionShape.Add(cursor.XValue, -1000);
             selectionShape.Add(cursor.XValue, 1000);
