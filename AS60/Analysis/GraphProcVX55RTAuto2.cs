@@ -201,7 +201,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             chart.Axes.Right.Minimum = chart.Axes.Right.Maximum - (chart.Axes.Right.Maximum * plotOffset);
 
             // Index 312 is the invalid-area Gantt. Its bar height follows the new chart size.
-            Gantt getting = (Gantt)chart[312];
+            Gantt getting = (Gantt)chart[AnalysisConstVX55RT.GraphInvalidArea];
             getting.Pointer.VertSize = GetInvalidAreaGanttChartSize(chart);
             chart.Refresh();
         }
@@ -512,7 +512,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void DrawOverUnderMarker(TChart chart, AS60ConversionProject project, int graphIndex)
         {
             //OverMarker描画
-            Gantt getting = (Gantt)chart[303];
+            Gantt getting = (Gantt)chart[AnalysisConstVX55RT.GraphOverXMarker];
             getting.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.X).Count; i++)
             {
@@ -520,7 +520,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                             project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.X)[i].EndDate,
                             91, ColorInfo.Instance().OverAreaColor);
             }
-            getting = (Gantt)chart[304];
+            getting = (Gantt)chart[AnalysisConstVX55RT.GraphOverYMarker];
             getting.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Y).Count; i++)
             {
@@ -528,7 +528,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                             project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Y)[i].EndDate,
                             91, ColorInfo.Instance().OverAreaColor);
             }
-            getting = (Gantt)chart[305];
+            getting = (Gantt)chart[AnalysisConstVX55RT.GraphOverZMarker];
             getting.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Z).Count; i++)
             {
@@ -538,7 +538,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //UnderMarker描画
-            getting = (Gantt)chart[300];
+            getting = (Gantt)chart[AnalysisConstVX55RT.GraphUnderXMarker];
             getting.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.X).Count; i++)
             {
@@ -546,7 +546,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                             project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.X)[i].EndDate,
                             91, ColorInfo.Instance().UnderAreaColor);
             }
-            getting = (Gantt)chart[301];
+            getting = (Gantt)chart[AnalysisConstVX55RT.GraphUnderYMarker];
             getting.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Y).Count; i++)
             {
@@ -554,7 +554,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                             project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Y)[i].EndDate,
                             91, ColorInfo.Instance().UnderAreaColor);
             }
-            getting = (Gantt)chart[302];
+            getting = (Gantt)chart[AnalysisConstVX55RT.GraphUnderZMarker];
             getting.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Z).Count; i++)
             {
@@ -570,7 +570,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// </summary>
         public override void DrawMarker(TChart chart, AS60ConversionProject project, int graphIndex)
         {
-            Gantt getting = (Gantt)chart[306];
+            Gantt getting = (Gantt)chart[AnalysisConstVX55RT.GraphMarker4];
             getting.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker4List.Count; i++)
             {
@@ -579,7 +579,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[3]);
             }
 
-            getting = (Gantt)chart[307];
+            getting = (Gantt)chart[AnalysisConstVX55RT.GraphMarker3];
             getting.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker3List.Count; i++)
             {
@@ -588,7 +588,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[2]);
             }
 
-            getting = (Gantt)chart[308];
+            getting = (Gantt)chart[AnalysisConstVX55RT.GraphMarker2];
             getting.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker2List.Count; i++)
             {
@@ -597,7 +597,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[1]);
             }
 
-            getting = (Gantt)chart[309];
+            getting = (Gantt)chart[AnalysisConstVX55RT.GraphMarker1];
             getting.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker1List.Count; i++)
             {
@@ -606,7 +606,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[0]);
             }
 
-            getting = (Gantt)chart[310];
+            getting = (Gantt)chart[AnalysisConstVX55RT.GraphPauseMarker];
             getting.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.PauseDataList.Count; i++)
             {
@@ -615,7 +615,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     85, ColorInfo.Instance().PauseMarkerColor);
             }
 
-            getting = (Gantt)chart[311];
+            getting = (Gantt)chart[AnalysisConstVX55RT.GraphUserMarker];
             getting.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UserMarkerList.Count; i++)
             {
@@ -630,7 +630,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // The sound row sits at 106.5, above the 0–100 range set in InitGraph, with a 12-pixel
             // bar.
-            Gantt getting = (Gantt)chart[313];
+            Gantt getting = (Gantt)chart[AnalysisConstVX55RT.GraphSoundMarker];
             getting.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.SoundList.Count; i++)
             {
@@ -645,7 +645,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // Drawn at 50, the midpoint of the 0–100 right axis set in InitGraph, with a bar
             // height from GetInvalidAreaGanttChartSize.
-            Gantt getting = (Gantt)chart[312];
+            Gantt getting = (Gantt)chart[AnalysisConstVX55RT.GraphInvalidArea];
             getting.Clear();
 
             for (int i = 0; i < project[graphIndex].Data.InformationData.InvalidList.Count; i++)

@@ -51,7 +51,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 if (_MouseDown == false)
                 {
                     // マウスがダウンしていない
-                    if (this.tChartGraph.Series.Count < 317)
+                    if (this.tChartGraph.Series.Count < AnalysisConstVX55RT.GraphSelectRange)
                     {
                         return;
                     }
@@ -59,7 +59,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     // Series[317] is cast to a Shape and serves as the hit-test target for the
                     // selection edges. The count check just above returns early when the chart has
                     // fewer series, so this index is never read out of range.
-                    Steema.TeeChart.Styles.Shape sphere = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Series[317];
+                    Steema.TeeChart.Styles.Shape sphere = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Series[AnalysisConstVX55RT.GraphSelectRange];
 
                     // 範囲外か
                     if (dComponentXScreenPoint < _AS60Project[_GraphIndex].Analysis.ReviewSelectStartDate.ToOADate()

@@ -29,7 +29,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		{
 			// Series 317 holds the selection shape. Both points share one X value, so the shape is
 			// a zero-width line at the cursor, spanning -1000 to 1000 vertically.
-			Shape	SelectShape = (Shape)this.tChartGraph.Chart.Series[317];
+			Shape	SelectShape = (Shape)this.tChartGraph.Chart.Series[AnalysisConstVX55RT.GraphSelectRange];
 			SelectShape.Clear();
 			SelectShape.Add(cursor.XValue, -1000d);
 			SelectShape.Add(cursor.XValue, 1000d);
@@ -42,7 +42,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		/// </summary>
 		private void DrawSelectRange()
 		{
-			Shape	SelectShape = (Shape)this.tChartGraph.Chart.Series[317];
+			Shape	SelectShape = (Shape)this.tChartGraph.Chart.Series[AnalysisConstVX55RT.GraphSelectRange];
 			SelectShape.Clear();
 			SelectShape.Add(this._SelectRangeStart, -1000d);
 			SelectShape.Add(this._SelectRangeEnd, 1000d);
@@ -56,7 +56,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		/// </summary>
 		private void DrawCalcRange( )
 		{
-			Shape	CalcShape = (Shape)this.tChartGraph.Chart.Series[316];
+			Shape	CalcShape = (Shape)this.tChartGraph.Chart.Series[AnalysisConstVX55RT.GraphCalcRange];
 			CalcShape.Clear();
 			// The calculation range shape spans the range held in the statistics data, not the
 			// current selection fields.

@@ -87,7 +87,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     lvi.SubItems.Add(StringAdapter.DateToString(CursorInfo.EventDateTime));
                     lvi = this.listViewCursorRight.Items.Add(Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_Time);
                     lvi.SubItems.Add(StringAdapter.LongTimeToString(CursorInfo.EventDateTime));
-                    Steema.TeeChart.Styles.Line chartMarkSeries = ((Steema.TeeChart.Styles.Line)this.tChartGraph[315]);
+                    Steema.TeeChart.Styles.Line chartMarkSeries = ((Steema.TeeChart.Styles.Line)this.tChartGraph[AnalysisConstVX55RT.GraphSelectSymbol]);
                     // The marker series is emptied so that points from an earlier cursor position
                     // do not remain.
                     chartMarkSeries.Clear();

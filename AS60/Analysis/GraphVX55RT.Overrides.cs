@@ -20,7 +20,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         private void toolStripMenuItemGraphCapture_Click(object sender, EventArgs e)
         {
             //  選択レンジを透明化
-            Shape selectRange = (Shape)tChartGraph.Chart.Series[316];
+            Shape selectRange = (Shape)tChartGraph.Chart.Series[AnalysisConstVX55RT.GraphCalcRange];
             
             // With Tag "0" the series at index 316 is hidden for the capture and shown again after
             // the copy, so it does not appear in the copied image.
@@ -210,7 +210,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 }
             }
 
-            Shape shapeSelect = (Shape)tChartGraph.Chart.Series[317];
+            Shape shapeSelect = (Shape)tChartGraph.Chart.Series[AnalysisConstVX55RT.GraphSelectRange];
             // The selection menu opens only when the selection shape has two points with different
             // X values. A zero-width selection, as built by SetCursor and InitGraph, shows no
             // menu.
@@ -886,7 +886,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             CursorTool ct = (CursorTool)this.tChartGraph.Tools[0];
             ct.XValue = CursorPos.ToOADate();
 
-            Shape shapeSelect = (Shape)tChartGraph.Chart.Series[317];
+            Shape shapeSelect = (Shape)tChartGraph.Chart.Series[AnalysisConstVX55RT.GraphSelectRange];
             shapeSelect.Clear();
 
             shapeSelect.Add(ct.XValue, -1000);  //  四角形の下端

@@ -743,7 +743,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         private void tChartGraph_ClickSeries(object sender, Steema.TeeChart.Styles.Series s, int valueIndex, MouseEventArgs e)
         {
             // Only clicks on series 313 show the message; clicks on other series are ignored.
-            if (s != this.tChartGraph[313])
+            if (s != this.tChartGraph[AnalysisConstVX55RT.GraphSoundMarker])
             {
                 return;
             }
@@ -829,7 +829,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
                 this._MouseDown = true;
 
-                Steema.TeeChart.Styles.Shape shp = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[317];
+                Steema.TeeChart.Styles.Shape shp = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[AnalysisConstVX55RT.GraphSelectRange];
                 // Ohter starts a new cursor at the click, Left moves the range start, and any
                 // other result moves the range end.
                 this._DragState = this.CheckSelectType(shp, e);
@@ -929,7 +929,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     this._SelectRangeEnd = t;
                 }
 
-                Steema.TeeChart.Styles.Shape shp = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[317];
+                Steema.TeeChart.Styles.Shape shp = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Chart.Series[AnalysisConstVX55RT.GraphSelectRange];
                 // The menu is shown only when series 317 holds exactly two points.
                 if (shp.XValues.Count != 2)
                 {
