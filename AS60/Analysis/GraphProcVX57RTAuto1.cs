@@ -141,7 +141,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			chart.Axes.Right.Minimum = chart.Axes.Right.Maximum - (chart.Axes.Right.Maximum * scale);
 			// Series 312 is the invalid-area Gantt drawn by DrawInvalidArea. Its bar height
 			// depends on the chart size, so it is recomputed here.
-			Gantt ganttInvalid = (Gantt)(chart[312]);
+			Gantt ganttInvalid = (Gantt)(chart[AnalysisConstVX57RT.GraphInvalidArea]);
 			ganttInvalid.Pointer.VertSize = GetInvalidAreaGanttChartSize(chart);
 			((Control)chart).Refresh();        
 		}
@@ -356,7 +356,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			// Gantt series are read at fixed indexes: 300..302 for under X/Y/Z and 303..305 for
 			// over X/Y/Z. These positions rely on the creation order in InitGraph and
 			// InitGraphValue.
-			Gantt ganttOverX = (Gantt)(chart[303]);
+			Gantt ganttOverX = (Gantt)(chart[AnalysisConstVX57RT.GraphOverXMarker]);
 			ganttOverX.Clear();
 			for (int index = 0; index < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.X).Count; index++)
 			{
@@ -365,7 +365,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 					project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.X)[index].EndDate,
 					91, ColorInfo.Instance().OverAreaColor);
 			}
-			Gantt ganttOverY = (Gantt)(chart[304]);
+			Gantt ganttOverY = (Gantt)(chart[AnalysisConstVX57RT.GraphOverYMarker]);
 			ganttOverY.Clear();
 			for (int index = 0; index < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Y).Count; index++)
 			{
@@ -374,7 +374,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 					project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Y)[index].EndDate,
 					91, ColorInfo.Instance().OverAreaColor);
 			}
-			Gantt ganttOverZ = (Gantt)(chart[305]);
+			Gantt ganttOverZ = (Gantt)(chart[AnalysisConstVX57RT.GraphOverZMarker]);
 			ganttOverZ.Clear();
 			for (int index = 0; index < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Z).Count; index++)
 			{
@@ -383,7 +383,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 					project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Z)[index].EndDate,
 					91, ColorInfo.Instance().OverAreaColor);
 			}
-			Gantt ganttUnderX = (Gantt)(chart[300]);
+			Gantt ganttUnderX = (Gantt)(chart[AnalysisConstVX57RT.GraphUnderXMarker]);
 			ganttUnderX.Clear();
 			for (int index = 0; index < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.X).Count; index++)
 			{
@@ -392,7 +392,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 					project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.X)[index].EndDate,
 					91, ColorInfo.Instance().UnderAreaColor);
 			}
-			Gantt ganttUnderY = (Gantt)(chart[301]);
+			Gantt ganttUnderY = (Gantt)(chart[AnalysisConstVX57RT.GraphUnderYMarker]);
 			ganttUnderY.Clear();
 			for (int index = 0; index < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Y).Count; index++)
 			{
@@ -401,7 +401,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 					project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Y)[index].EndDate,
 					91, ColorInfo.Instance().UnderAreaColor);
 			}
-			Gantt ganttUnderZ = (Gantt)(chart[302]);
+			Gantt ganttUnderZ = (Gantt)(chart[AnalysisConstVX57RT.GraphUnderZMarker]);
 			ganttUnderZ.Clear();
 			for (int index = 0; index < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Z).Count; index++)
 			{
@@ -416,7 +416,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		{
 			// The mapping runs in reverse. Marker4List goes to series 306 with color 3, down to
 			// Marker1List on series 309 with color 0.
-			Gantt ganttMarkerF1 = (Gantt)(chart[306]);
+			Gantt ganttMarkerF1 = (Gantt)(chart[AnalysisConstVX57RT.GraphMarker4]);
 			ganttMarkerF1.Clear();
 			for (int index = 0; index < project[graphIndex].Data.InformationData.Marker4List.Count; index++)
 			{
@@ -426,7 +426,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 					85,
 					ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[3]);
 			}
-			Gantt ganttMarkerF2 = (Gantt)(chart[307]);
+			Gantt ganttMarkerF2 = (Gantt)(chart[AnalysisConstVX57RT.GraphMarker3]);
 			ganttMarkerF2.Clear();
 			for (int index = 0; index < project[graphIndex].Data.InformationData.Marker3List.Count; index++)
 			{
@@ -436,7 +436,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 					85,
 					ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[2]);
 			}
-			Gantt ganttMarkerF3 = (Gantt)(chart[308]);
+			Gantt ganttMarkerF3 = (Gantt)(chart[AnalysisConstVX57RT.GraphMarker2]);
 			ganttMarkerF3.Clear();
 			for (int index = 0; index < project[graphIndex].Data.InformationData.Marker2List.Count; index++)
 			{
@@ -446,7 +446,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 					85,
 					ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[1]);
 			}
-			Gantt ganttMarkerF4 = (Gantt)(chart[309]);
+			Gantt ganttMarkerF4 = (Gantt)(chart[AnalysisConstVX57RT.GraphMarker1]);
 			ganttMarkerF4.Clear();
 			for (int index = 0; index < project[graphIndex].Data.InformationData.Marker1List.Count; index++)
 			{
@@ -456,7 +456,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 					85,
 					ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[0]);
 			}
-			Gantt ganttMarkerPause = (Gantt)(chart[310]);
+			Gantt ganttMarkerPause = (Gantt)(chart[AnalysisConstVX57RT.GraphPauseMarker]);
 			ganttMarkerPause.Clear();
 			for (int index = 0; index < project[graphIndex].Data.InformationData.PauseDataList.Count; index++)
 			{
@@ -465,7 +465,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 					project[graphIndex].Data.InformationData.PauseDataList[index].EndDate,
 					85, ColorInfo.Instance().PauseMarkerColor);
 			}
-			Gantt ganttMarkerUser = (Gantt)(chart[311]);
+			Gantt ganttMarkerUser = (Gantt)(chart[AnalysisConstVX57RT.GraphUserMarker]);
 			ganttMarkerUser.Clear();
 			for (int index = 0; index < project[graphIndex].Data.InformationData.UserMarkerList.Count; index++)
 			{
@@ -478,7 +478,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
 		public override void DrawSoundMarker(TChart chart, AS60ConversionProject project, int graphIndex)
 		{
-			Gantt ganttSound = (Gantt)(chart[313]);
+			Gantt ganttSound = (Gantt)(chart[AnalysisConstVX57RT.GraphSoundMarker]);
 			ganttSound.Clear();
 			for (int index = 0; index < project[graphIndex].Data.InformationData.SoundList.Count; index++)
 			{
@@ -492,7 +492,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		
 		public override void DrawInvalidArea(TChart chart, AS60ConversionProject project, int graphIndex)
 		{
-			Gantt ganttInvalid = (Gantt)(chart[312]);
+			Gantt ganttInvalid = (Gantt)(chart[AnalysisConstVX57RT.GraphInvalidArea]);
 			ganttInvalid.Clear();
 			for (int index = 0; index < project[graphIndex].Data.InformationData.InvalidList.Count; index++)
 			{

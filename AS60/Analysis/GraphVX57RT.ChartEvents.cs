@@ -36,14 +36,14 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 if (!_MouseDown)
                 {
                     // マーカー・再生マークを見つける
-                    if (tChartGraph.Series.Count < 317)
+                    if (tChartGraph.Series.Count < AnalysisConstVX57RT.GraphSelectRange)
                     {
                         return;
                     }
                     // Series 317 is read as the shape that marks the selected range. The guard
                     // above returns early when the chart has 317 or fewer series, so hover
                     // handling does nothing until that series exists.
-                    Steema.TeeChart.Styles.Shape seriesShape = (Steema.TeeChart.Styles.Shape)tChartGraph.Series[317];
+                    Steema.TeeChart.Styles.Shape seriesShape = (Steema.TeeChart.Styles.Shape)tChartGraph.Series[AnalysisConstVX57RT.GraphSelectRange];
 
                     // 範囲外なら終了
                     if ((x < _AS60Project[_GraphIndex].Analysis.ReviewSelectStartDate.ToOADate()) ||

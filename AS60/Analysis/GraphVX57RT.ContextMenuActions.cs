@@ -26,7 +26,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// <param name="cursor">カーソルオブジェクト</param>
         private void ClearSelectShape(CursorTool cursor)
         {
-            Shape shapeSelect = (Shape)tChartGraph.Chart.Series[317];
+            Shape shapeSelect = (Shape)tChartGraph.Chart.Series[AnalysisConstVX57RT.GraphSelectRange];
             // The shape always holds exactly two points. CheckSelectType reads them back through
             // MinXValue and MaxXValue as the left and right edges.
             shapeSelect.Clear();
@@ -43,7 +43,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// </summary>
         private void DrawSelectRange()
         {
-            Shape shapeSelect = (Shape)tChartGraph.Chart.Series[317];
+            Shape shapeSelect = (Shape)tChartGraph.Chart.Series[AnalysisConstVX57RT.GraphSelectRange];
             shapeSelect.Clear();
             // Start and end are not ordered here. Because the edges are read with MinXValue and
             // MaxXValue, either order draws the same band.
@@ -57,7 +57,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// </summary>
         private void DrawCalcRange()
         {
-            Shape shapeCalc = (Shape)tChartGraph.Chart.Series[316];
+            Shape shapeCalc = (Shape)tChartGraph.Chart.Series[AnalysisConstVX57RT.GraphCalcRange];
             shapeCalc.Clear();
             // This uses the range stored with the statistics data, not _SelectRangeStart and
             // _SelectRangeEnd, so it shows where the last calculation ran.

@@ -109,7 +109,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     Lvi.SubItems.Add(StringAdapter.LongTimeToStringHHMMSSFFF(CursorInfo.EventDateTime));
                     // Series 315 must be a Line. It is emptied on every redraw, so it only holds
                     // points for the current cursor position.
-                    Line Lines = (Line)tChartGraph[315];
+                    Line Lines = (Line)tChartGraph[AnalysisConstVX57RT.GraphSelectSymbol];
                     Lines.Clear();
                     var enc = new System.Globalization.CultureInfo(System.Globalization.CultureInfo.CurrentCulture.Name, false);
                     NumberFormatInfo numfmt = enc.NumberFormat;

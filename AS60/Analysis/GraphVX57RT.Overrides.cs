@@ -58,7 +58,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// </summary>
         private void toolStripMenuItemGraphCapture_Click(object sender, EventArgs e)
 		{
-            Shape serie = (Shape)this.tChartGraph.Chart.Series[316];
+            Shape serie = (Shape)this.tChartGraph.Chart.Series[AnalysisConstVX57RT.GraphCalcRange];
 
             if ((string)((ToolStripMenuItem)sender).Tag == "0")
             {
@@ -201,7 +201,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
 			// The selection menu opens only when series 317 holds a real range, meaning two points
 			// with different X values. A single cursor point shows no menu.
-			Shape TempLine = (Shape)this.tChartGraph.Chart.Series[317];
+			Shape TempLine = (Shape)this.tChartGraph.Chart.Series[AnalysisConstVX57RT.GraphSelectRange];
 			if (TempLine.XValues.Count != 2)
 				return;
 			if (TempLine.XValues[0] == TempLine.XValues[1])
@@ -792,7 +792,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			CursorTool cursor = (CursorTool)this.tChartGraph.Tools[0];
 			cursor.XValue = CursorPos.ToOADate();
 
-			Shape line = (Shape)this.tChartGraph.Chart.Series[317];
+			Shape line = (Shape)this.tChartGraph.Chart.Series[AnalysisConstVX57RT.GraphSelectRange];
 			line.Clear();
 			line.Add(cursor.XValue, -1000.0);
 			line.Add(cursor.XValue, 1000.0);

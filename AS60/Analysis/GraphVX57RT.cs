@@ -659,7 +659,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         private void tChartGraph_ClickSeries(object sender, Series s, int valueIndex, MouseEventArgs e)
         {
             // Only series 313 reacts to a click. It shows an information message and nothing else.
-            if (s != this.tChartGraph[313])
+            if (s != this.tChartGraph[AnalysisConstVX57RT.GraphSoundMarker])
             {
                 return;
             }
@@ -773,7 +773,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
                 // Series 317 is the shape that holds the cursor line or selected range. MouseUp
                 // reads the same series.
-                Shape series_1 = (Shape)tChartGraph.Chart.Series[317];
+                Shape series_1 = (Shape)tChartGraph.Chart.Series[AnalysisConstVX57RT.GraphSelectRange];
 
                 // The result decides which end of the range the click updates: a new cursor, the
                 // start, or the end.
@@ -894,7 +894,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     _SelectRangeEnd = tmpDT;
                 }
 
-                Shape series_1 = (Shape)tChartGraph.Chart.Series[317];
+                Shape series_1 = (Shape)tChartGraph.Chart.Series[AnalysisConstVX57RT.GraphSelectRange];
 
                 // The range menu needs exactly two points in the selection shape.
                 if (series_1.XValues.Count != 2)
