@@ -569,7 +569,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // Series 1011 is left out of the image only when the menu item's Tag is "0". It must
             // be hidden before exp.Save, and it is shown again once the clipboard is set.
-            Shape selectPoint = (Shape)tChartGraph.Chart.Series[1011];
+            Shape selectPoint = (Shape)tChartGraph.Chart.Series[AnalysisConstRT.GraphCalcRange];
             string ts = (string)((ToolStripMenuItem)sender).Tag;
 
             if (ts == "0")

@@ -51,7 +51,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		/// </summary>
 		private void DrawCalcRange()
 		{
-			Steema.TeeChart.Styles.Shape calcShape = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart[1011];
+			Steema.TeeChart.Styles.Shape calcShape = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart[AnalysisConstRT.GraphCalcRange];
 			calcShape.Clear();
 			calcShape.Add(_AnalysisiStatisticsData.SelectStartDate, -1000d);
 			calcShape.Add(_AnalysisiStatisticsData.SelectEndDate, 1000d);

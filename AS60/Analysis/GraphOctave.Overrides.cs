@@ -679,7 +679,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     // Series 1010 is cleared on every call and gets a point only when exactly one
                     // enabled item exists (length == 1), so with two or more enabled items nothing
                     // is marked at the cursor.
-                    Steema.TeeChart.Styles.Line shape2 = (Steema.TeeChart.Styles.Line)this.tChartGraph[1010];
+                    Steema.TeeChart.Styles.Line shape2 = (Steema.TeeChart.Styles.Line)this.tChartGraph[AnalysisConstRT.GraphSelectSymbol];
                     shape2.Clear();
 					DataKind measKind;
 					//NumberFormatのカルチャ情報を取得

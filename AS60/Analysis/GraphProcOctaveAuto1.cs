@@ -63,7 +63,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
             // The cast requires chart[1007] to be the Gantt series that DrawInvalidArea fills,
             // since the line series take indices 0-999.
-            Gantt g = (Gantt)chart[1007];
+            Gantt g = (Gantt)chart[AnalysisConstRT.GraphInvalidArea];
             g.Pointer.VertSize = GetInvalidAreaGanttChartSize(chart);
             chart.Refresh();
         }
@@ -237,7 +237,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             int i;
 
             //マーカ描画（OVER）
-            g = (Gantt)chart[1001];
+            g = (Gantt)chart[AnalysisConstRT.GraphOverMarker];
             // Over areas live in series 1001 and under areas in 1000, both at Y 91. Each call
             // replaces all bars.
             g.Clear();
@@ -247,7 +247,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //マーカ描画（UNDER）
-            g = (Gantt)chart[1000];
+            g = (Gantt)chart[AnalysisConstRT.GraphUnderMarker];
             g.Clear();
             for (i = 0; i < project[graphIndex].Data.InformationData.UnderDataList.Count; i++)
             {
@@ -266,7 +266,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             Gantt g;
             int i;
             //Marker描画（T4）
-            g = (Gantt)chart[1002];
+            g = (Gantt)chart[AnalysisConstRT.GraphMarker4];
             // Measurement markers T4-T1 use series 1002-1005 and user markers use 1006, all at Y
             // 85, so they share one band. Each list replaces its bars on every call.
             g.Clear();
@@ -276,7 +276,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //Marker描画（T3）
-            g = (Gantt)chart[1003];
+            g = (Gantt)chart[AnalysisConstRT.GraphMarker3];
             g.Clear();
             for (i = 0; i < project[graphIndex].Data.InformationData.Marker3List.Count; i++)
             {
@@ -284,7 +284,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //Marker描画（T2）
-            g = (Gantt)chart[1004];
+            g = (Gantt)chart[AnalysisConstRT.GraphMarker2];
             g.Clear();
             for (i = 0; i < project[graphIndex].Data.InformationData.Marker2List.Count; i++)
             {
@@ -292,7 +292,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //Marker描画（T1）
-            g = (Gantt)chart[1005];
+            g = (Gantt)chart[AnalysisConstRT.GraphMarker1];
             g.Clear();
             for (i = 0; i < project[graphIndex].Data.InformationData.Marker1List.Count; i++)
             {
@@ -300,7 +300,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //マーカ描画（User）
-            g = (Gantt)chart[1006];
+            g = (Gantt)chart[AnalysisConstRT.GraphUserMarker];
             g.Clear();
             for (i = 0; i < project[graphIndex].Data.InformationData.UserMarkerList.Count; i++)
             {
@@ -316,7 +316,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// <param name="graphIndex">Graphのindex</param>
         public override void DrawSoundMarker(TChart chart, AS60ConversionProject project, int graphIndex)
         {
-            Gantt TextMarkerG = (Gantt)chart[1008];
+            Gantt TextMarkerG = (Gantt)chart[AnalysisConstRT.GraphSoundMarker];
             TextMarkerG.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.SoundList.Count; i++)
             {
@@ -334,7 +334,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// <param name="graphIndex">Graphのindex</param>
         public override void DrawInvalidArea(TChart chart, AS60ConversionProject project, int graphIndex)
         {
-            Gantt g = (Gantt)chart[1007];
+            Gantt g = (Gantt)chart[AnalysisConstRT.GraphInvalidArea];
             g.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.InvalidList.Count; i++)
             {

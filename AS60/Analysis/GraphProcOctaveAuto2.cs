@@ -65,7 +65,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
             // Series 1007 is the invalid-area Gantt filled by DrawInvalidArea. Its bar height
             // follows the resized chart.
-            Gantt gant = (Gantt)chart[1007];
+            Gantt gant = (Gantt)chart[AnalysisConstRT.GraphInvalidArea];
             gant.Pointer.VertSize = (int)this.GetInvalidAreaGanttChartSize(chart);
 
             chart.Refresh();
@@ -398,7 +398,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // Series 1001 holds over-range periods and 1000 under-range ones, both on row 91. Each
             // Gantt is cleared first, so repeated calls replace bars instead of adding more. An
             // empty list leaves the Gantt empty.
-            Gantt gant = (Gantt)chart[1001];
+            Gantt gant = (Gantt)chart[AnalysisConstRT.GraphOverMarker];
             gant.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataList.Count; i++)
             {
@@ -407,7 +407,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     91D, ColorInfo.Instance().OverAreaColor);
             }
 
-            gant = (Gantt)chart[1000];
+            gant = (Gantt)chart[AnalysisConstRT.GraphUnderMarker];
             gant.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataList.Count; i++)
             {
@@ -427,7 +427,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // Series 1002 to 1005 take Marker4 to Marker1 with marker colours 3 to 0, and 1006
             // takes user markers. All sit on row 85.
-            Gantt gant = (Gantt)chart[1002];
+            Gantt gant = (Gantt)chart[AnalysisConstRT.GraphMarker4];
             gant.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker4List.Count; i++)
             {
@@ -436,7 +436,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     85D, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[3]);
             }
 
-            gant = (Gantt)chart[1003];
+            gant = (Gantt)chart[AnalysisConstRT.GraphMarker3];
             gant.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker3List.Count; i++)
             {
@@ -445,7 +445,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     85D, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[2]);
             }
 
-            gant = (Gantt)chart[1004];
+            gant = (Gantt)chart[AnalysisConstRT.GraphMarker2];
             gant.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker2List.Count; i++)
             {
@@ -454,7 +454,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     85D, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[1]);
             }
 
-            gant = (Gantt)chart[1005];
+            gant = (Gantt)chart[AnalysisConstRT.GraphMarker1];
             gant.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker1List.Count; i++)
             {
@@ -462,7 +462,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     project[graphIndex].Data.InformationData.Marker1List[i].EndDate,
                     85D, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[0]);
             }
-            gant = (Gantt)chart[1006];
+            gant = (Gantt)chart[AnalysisConstRT.GraphUserMarker];
             gant.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UserMarkerList.Count; i++)
             {
@@ -481,7 +481,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void DrawSoundMarker(TChart chart, AS60ConversionProject project, int graphIndex)
         {
             // Sound recordings use series 1008 on row 106.5.
-            Gantt gant = (Gantt)chart[1008];
+            Gantt gant = (Gantt)chart[AnalysisConstRT.GraphSoundMarker];
             gant.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.SoundList.Count; i++)
             {
@@ -500,7 +500,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void DrawInvalidArea(TChart chart, AS60ConversionProject project, int graphIndex)
         {
             // Invalid periods use series 1007 on row 50. ResetGanttSize sets its bar height.
-            Gantt gant = (Gantt)chart[1007];
+            Gantt gant = (Gantt)chart[AnalysisConstRT.GraphInvalidArea];
             gant.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.InvalidList.Count; i++)
             {
