@@ -1381,13 +1381,13 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // Tools[0] is the cursor tool added in InitGraph.
             CursorTool cursor = (CursorTool)this.tChartGraph.Tools[0];
 
-            this.tChartGraph.Chart[0].XScreenToValue(e.X);
+            this.tChartGraph.Chart[(int)GraphSeries.Power].XScreenToValue(e.X);
 
             try
 			{
                 if (e.Button == MouseButtons.Right)
                 {
-                    DateTime mouse_pos = DateTime.FromOADate(this.tChartGraph.Chart[0].XScreenToValue(e.X));
+                    DateTime mouse_pos = DateTime.FromOADate(this.tChartGraph.Chart[(int)GraphSeries.Power].XScreenToValue(e.X));
                     // The bottom axis starts at ReviewSelectStartDate, so a position left of it is
                     // outside the plot area, over the left axis. There, a right click opens the
                     // Y-scale settings instead of the action menu.
@@ -1436,7 +1436,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
 				// The clicked time is clamped to the displayed range, so the selection can never
 				// start or end outside the axis.
-				DateTime date_time = DateTime.FromOADate(this.tChartGraph.Chart[0].XScreenToValue(e.X));
+				DateTime date_time = DateTime.FromOADate(this.tChartGraph.Chart[(int)GraphSeries.Power].XScreenToValue(e.X));
 				if (date_time < this._AS60Project[this._GraphIndex].Analysis.ReviewSelectStartDate)
 				{
 					date_time = this._AS60Project[this._GraphIndex].Analysis.ReviewSelectStartDate;
@@ -1579,8 +1579,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
             CursorTool cursor = (CursorTool)this.tChartGraph.Tools[(int)GraphTools.CursorTool];
 
             // X軸は日付をOADateに変換して取得する
-            double xValue = this.tChartGraph.Chart[0].XScreenToValue(e.X);
-            double yValue = this.tChartGraph.Chart[0].YScreenToValue(e.Y);
+            double xValue = this.tChartGraph.Chart[(int)GraphSeries.Power].XScreenToValue(e.X);
+            double yValue = this.tChartGraph.Chart[(int)GraphSeries.Power].YScreenToValue(e.Y);
 
             try
             {
@@ -1658,7 +1658,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 {
                     try
                     {
-                        DateTime date_time = DateTime.FromOADate(this.tChartGraph.Chart[0].XScreenToValue(e.X));
+                        DateTime date_time = DateTime.FromOADate(this.tChartGraph.Chart[(int)GraphSeries.Power].XScreenToValue(e.X));
                         if (date_time < this._AS60Project[this._GraphIndex].Analysis.ReviewSelectStartDate)
                         {
                             date_time = this._AS60Project[this._GraphIndex].Analysis.ReviewSelectStartDate;
@@ -3870,13 +3870,13 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // by moving its end.
             int range = 5; //判定幅(Pixel)
 
-            int min = this.tChartGraph.Chart[0].CalcXPosValue(shape.MinXValue()) + range;
-            int max = this.tChartGraph.Chart[0].CalcXPosValue(shape.MaxXValue()) - range;
-            if (e.X >= max && e.X <= this.tChartGraph.Chart[0].CalcXPosValue(shape.MaxXValue()))
+            int min = this.tChartGraph.Chart[(int)GraphSeries.Power].CalcXPosValue(shape.MinXValue()) + range;
+            int max = this.tChartGraph.Chart[(int)GraphSeries.Power].CalcXPosValue(shape.MaxXValue()) - range;
+            if (e.X >= max && e.X <= this.tChartGraph.Chart[(int)GraphSeries.Power].CalcXPosValue(shape.MaxXValue()))
             {
                 return GraphSelectType.Right;
             }
-            else if (e.X <= min && e.X >= this.tChartGraph.Chart[0].CalcXPosValue(shape.MinXValue()))
+            else if (e.X <= min && e.X >= this.tChartGraph.Chart[(int)GraphSeries.Power].CalcXPosValue(shape.MinXValue()))
             {
                 return GraphSelectType.Left;
             }
