@@ -1379,7 +1379,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		private void tChartGraph_MouseDown(object sender, MouseEventArgs e)
         {
             // Tools[0] is the cursor tool added in InitGraph.
-            CursorTool cursor = (CursorTool)this.tChartGraph.Tools[0];
+            CursorTool cursor = (CursorTool)this.tChartGraph.Tools[(int)GraphTools.CursorTool];
 
             this.tChartGraph.Chart[(int)GraphSeries.Power].XScreenToValue(e.X);
 
@@ -2260,7 +2260,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 this.checkBoxSync.Checked = true;
 
-                CursorTool cursor = (CursorTool)this.tChartGraph.Tools[0];
+                CursorTool cursor = (CursorTool)this.tChartGraph.Tools[(int)GraphTools.CursorTool];
                 cursor.Active = true;
 
                 this.buttonRangeUpdate.Enabled = true;
@@ -2284,7 +2284,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 // follows, its own range controls and cursor tool are turned off.
                 this._AS60Project[this._GraphIndex].Analysis.Sync = this.checkBoxSync.Checked;
 
-                CursorTool cursor = (CursorTool)this.tChartGraph.Tools[0];
+                CursorTool cursor = (CursorTool)this.tChartGraph.Tools[(int)GraphTools.CursorTool];
                 cursor.Active = !this._AS60Project[this._GraphIndex].Analysis.Sync;
 
                 this.buttonRangeUpdate.Enabled = !this._AS60Project[this._GraphIndex].Analysis.Sync;
@@ -2541,7 +2541,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             this.SelectGraphProc().InitGraph(this.tChartGraph, this._AS60Project, this._GraphIndex);
 
             // The cursor tool is added after the graph processor has set up the chart. Tools[0]
-            // and Tools[(int)GraphTools.CursorTool] are both read as this tool throughout the
+            // is read as this tool, as Tools[(int)GraphTools.CursorTool], throughout the
             // class.
             CursorTool cursor = new CursorTool(this.tChartGraph.Chart);
             cursor.Series = this.tChartGraph.Series[(int)GraphSeries.Power];
@@ -2974,7 +2974,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			this._SelectRangeStart = CursorPos;
 			this._SelectRangeEnd = CursorPos;
 
-			CursorTool cursor = (CursorTool)this.tChartGraph.Tools[0];
+			CursorTool cursor = (CursorTool)this.tChartGraph.Tools[(int)GraphTools.CursorTool];
             cursor.XValue = CursorPos.ToOADate();
 
             Shape cursorShape = (Shape)this.tChartGraph.Chart.Series[(int)GraphSeries.RangeShape];
@@ -3493,7 +3493,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		//------------------------------------------------------------------
 		private void ClearCursor()
         {
-            CursorTool cursor = (CursorTool)this.tChartGraph.Tools[0];
+            CursorTool cursor = (CursorTool)this.tChartGraph.Tools[(int)GraphTools.CursorTool];
             cursor.XValue = this._AS60Project[this._GraphIndex].Analysis.ReviewSelectStartDate.ToOADate();
             this.ClearSelectShape(cursor);
 			this.DrawCursorInfo(this._AS60Project[this._GraphIndex].Analysis.ReviewSelectStartDate);
