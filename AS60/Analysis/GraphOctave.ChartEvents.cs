@@ -689,7 +689,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
             // Series 1012 holds the selection as two X values. The menu opens only when both exist
             // and differ.
-            Shape shape = (Shape)tChartGraph.Chart.Series[1012];
+            Shape shape = (Shape)tChartGraph.Chart.Series[(int)GraphSeriesIndex.Mark];
 
             if (shape.XValues.Count != 2)
                 return;

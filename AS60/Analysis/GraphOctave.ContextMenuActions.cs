@@ -21,7 +21,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		/// <param name="cursor"></param>
 		private void ClearSelectShape(Steema.TeeChart.Tools.CursorTool cursor)
 		{
-			Steema.TeeChart.Styles.Shape selectShape = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart[1012];
+			Steema.TeeChart.Styles.Shape selectShape = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart[(int)GraphSeriesIndex.Mark];
 			selectShape.Clear();
 			// The Y values -1000 and 1000 give the shape its vertical extent, and only X carries
 			// position. Here both points sit at the cursor's X value.
@@ -37,7 +37,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		/// </summary>
 		private void DrawSelectRange()
 		{
-			Steema.TeeChart.Styles.Shape selectShape = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart[1012];
+			Steema.TeeChart.Styles.Shape selectShape = (Steema.TeeChart.Styles.Shape)tChartGraph.Chart[(int)GraphSeriesIndex.Mark];
 			selectShape.Clear();
 			// Start and end are used as stored, without being ordered, so SelectTimeZoom swaps
 			// them later if they are reversed.
@@ -132,7 +132,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			selectSpan = _AS60Project[_GraphIndex].Analysis.ReviewSelectEndDate - _AS60Project[_GraphIndex].Analysis.ReviewSelectStartDate;
 
 			//Data1処理
-			if (_AS60Project[_GraphIndex].Data.InformationData.CheckCutData1LimitMinute(selectSpan, tChartGraph.Series[0].Count))
+			if (_AS60Project[_GraphIndex].Data.InformationData.CheckCutData1LimitMinute(selectSpan, tChartGraph.Series[(int)GraphSeriesIndex.Octave].Count))
 			{
 				_VisibleCutDownType = CutDownType.CutDown1;
 				GraphSeriesVisible(CutDownType.CutDown1, true);
@@ -238,17 +238,17 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		/// <returns>選択位置</returns>
 		private GraphSelectType CheckSelectType(Steema.TeeChart.Styles.Shape shape, MouseEventArgs e)
 		{
-			int xPixelMin = 5 + tChartGraph.Chart[0].CalcXPosValue(shape.MinXValue());
-			int xPixelMax = -5 + tChartGraph.Chart[0].CalcXPosValue(shape.MaxXValue());
+			int xPixelMin = 5 + tChartGraph.Chart[(int)GraphSeriesIndex.Octave].CalcXPosValue(shape.MinXValue());
+			int xPixelMax = -5 + tChartGraph.Chart[(int)GraphSeriesIndex.Octave].CalcXPosValue(shape.MaxXValue());
 
 			// Each edge has a 5 pixel grab zone on its inner side. For edges at 100 and 300 px,
 			// Left is 100 to 105 and Right is 295 to 300. Right is tested first, so on a shape
 			// narrower than 10 px an overlapping position counts as Right.
-			if (e.X >= xPixelMax && e.X <= tChartGraph.Chart[0].CalcXPosValue(shape.MaxXValue()))
+			if (e.X >= xPixelMax && e.X <= tChartGraph.Chart[(int)GraphSeriesIndex.Octave].CalcXPosValue(shape.MaxXValue()))
 			{
 				return GraphSelectType.Right;
 			}
-			else if (e.X <= xPixelMin && e.X >= tChartGraph.Chart[0].CalcXPosValue(shape.MinXValue()))
+			else if (e.X <= xPixelMin && e.X >= tChartGraph.Chart[(int)GraphSeriesIndex.Octave].CalcXPosValue(shape.MinXValue()))
 			{
 				return GraphSelectType.Left;
 			}

@@ -71,7 +71,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             CursorTool cursor1 = new CursorTool(tChartGraph.Chart);
             // Cursor moves and snaps along the first series; SetCursorPos and SetCursor reach this
             // tool as Tools[0].
-            cursor1.Series = tChartGraph.Series[0];
+            cursor1.Series = tChartGraph.Series[(int)GraphSeriesIndex.Octave];
             cursor1.Style = CursorToolStyles.Vertical;
             cursor1.Pen.Color = ColorInfo.Instance().CursorColor;
             cursor1.Pen.Width = 1;
@@ -602,7 +602,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             cursor.XValue = CursorPos.ToOADate();
 
             //データ可視化におけるカーソル位置の再描画(2つめの矩形(というか線))
-            Shape shape = (Shape)tChartGraph.Chart.Series[1012];
+            Shape shape = (Shape)tChartGraph.Chart.Series[(int)GraphSeriesIndex.Mark];
             // The old line is cleared first so only one vertical line stays at the new cursor.
             shape.Clear();
             shape.Add(cursor.XValue, -1000);
