@@ -217,15 +217,15 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			// covers series 500 to 749. Slots at or beyond the list view's item count are always
 			// hidden. The rest show only when the block is shown and CalcItem for that item is
 			// set.
-			for (Int32 line = (Int32)type * 250; line < (Int32)type * 250 + 250; line++)
+			for (Int32 line = (Int32)type * (int)ValueCount.ValuePlotMAX; line < (Int32)type * (int)ValueCount.ValuePlotMAX + (int)ValueCount.ValuePlotMAX; line++)
 			{
-				if (line % 250 >= listViewDisp.Items.Count)
+				if (line % (int)ValueCount.ValuePlotMAX >= listViewDisp.Items.Count)
 				{
 					tChartGraph.Series[line].Visible = false;
 				}
 				else
 				{
-					tChartGraph.Series[line].Visible = value && _AS60Project[_GraphIndex].Analysis.CalcItem[line % 250];
+					tChartGraph.Series[line].Visible = value && _AS60Project[_GraphIndex].Analysis.CalcItem[line % (int)ValueCount.ValuePlotMAX];
 				}
 			}
 		}
