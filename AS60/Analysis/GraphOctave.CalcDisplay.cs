@@ -246,7 +246,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 #region ƒJ[ƒ\ƒ‹•`‰æ
                 // Tools[0] of tChartCalc must be a CursorTool. The cursor snaps to Series[0],
                 // which also holds the overall-level bars.
-                Steema.TeeChart.Tools.CursorTool cursor = (Steema.TeeChart.Tools.CursorTool)tChartCalc.Tools[0];
+                Steema.TeeChart.Tools.CursorTool cursor = (Steema.TeeChart.Tools.CursorTool)tChartCalc.Tools[CursorToolIndex];
            
                 cursor.Series = tChartCalc.Series[0];
                 cursor.Active = true;
@@ -525,7 +525,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// </summary>
         private void DoCursorChangeEventHandler(object sender, Steema.TeeChart.Tools.CursorChangeEventArgs e)
         {
-            Steema.TeeChart.Tools.CursorTool cursor = (Steema.TeeChart.Tools.CursorTool)tChartCursor.Tools[0];
+            Steema.TeeChart.Tools.CursorTool cursor = (Steema.TeeChart.Tools.CursorTool)tChartCursor.Tools[CursorToolIndex];
 
             DataAdditionKind key = DataAdditionKind.Main;   // ŠÖŒW‚È‚¢Žüg”
             // Rounds the cursor x to the nearest position. For example, 1.6 + 0.5 = 2.1 gives 2
@@ -653,7 +653,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
         private void SetGraphCursor()
         {
-            Steema.TeeChart.Tools.CursorTool cursor = (Steema.TeeChart.Tools.CursorTool)tChartCursor.Tools[0];
+            Steema.TeeChart.Tools.CursorTool cursor = (Steema.TeeChart.Tools.CursorTool)tChartCursor.Tools[CursorToolIndex];
             // The handler is detached while XValue is set, so a move made in code does not come
             // back as a user selection. The finally block always reattaches it, even if setting
             // XValue throws.

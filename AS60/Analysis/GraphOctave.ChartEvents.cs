@@ -65,7 +65,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 // A left click moves the cursor only once a calculation exists.
                 if (_CalcAlready == false)
                     return;
-                CursorTool cursorTool = (CursorTool)tChartCalc.Tools[0];
+                CursorTool cursorTool = (CursorTool)tChartCalc.Tools[CursorToolIndex];
                 double cur = tChartCalc.Chart[0].XScreenToValue(e.X);
                 // The flag is set only while the cursor is moved in code, the same way
                 // timerCursor_Tick does it.
@@ -177,7 +177,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 checkBoxSync.Checked = true;
                 //タイマー動作
-                CursorTool cursorTool = (CursorTool)tChartGraph.Tools[0];
+                CursorTool cursorTool = (CursorTool)tChartGraph.Tools[CursorToolIndex];
                 cursorTool.Active = true;
                 buttonRangeUpdate.Enabled = true;
                 //スパン
@@ -197,7 +197,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 //解析情報に設定
                 _AS60Project[_GraphIndex].Analysis.Sync = checkBoxSync.Checked;
                 //タイマー動作
-                CursorTool cursorTool = (CursorTool)tChartGraph.Tools[0];
+                CursorTool cursorTool = (CursorTool)tChartGraph.Tools[CursorToolIndex];
                 // While synced, the cursor tool and all range and cursor controls are disabled,
                 // because these values follow the parent graph.
                 cursorTool.Active = !_AS60Project[_GraphIndex].Analysis.Sync;

@@ -781,7 +781,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 				//1番目のデータをアクティブにする
 				if (tChartCursor.Tools.Count > 0 && tChartCursor.Series.Count > 0)
 				{
-					Steema.TeeChart.Tools.CursorTool cursor = (Steema.TeeChart.Tools.CursorTool)tChartCursor.Tools[0];
+					Steema.TeeChart.Tools.CursorTool cursor = (Steema.TeeChart.Tools.CursorTool)tChartCursor.Tools[CursorToolIndex];
 					cursor.Series = tChartCursor.Series[0];
 					// _CursorControl is raised only around this SetGraphCursor call and lowered
 					// right after it.

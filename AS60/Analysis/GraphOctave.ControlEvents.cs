@@ -16,7 +16,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// <param name="e">イベント引数</param>
         private void DoCursorCalcChangeEventHandler(object sender, CursorChangeEventArgs e)
         {
-            CursorTool triggerTool = (CursorTool)this.tChartCalc.Tools[0];
+            CursorTool triggerTool = (CursorTool)this.tChartCalc.Tools[CursorToolIndex];
             DataAdditionKind select = DataAdditionKind.Main;
 
             // Rounds the cursor X to the nearest band slot, e.g. 3.6 + 0.5 = 4.1 gives 4 and 1.4 +
@@ -164,7 +164,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // Inverse of the mapping in DoCursorCalcChangeEventHandler. NoData, or a kind found in
             // neither table, leaves the cursor where it is.
-            CursorTool triggerTool = (CursorTool)this.tChartCalc.Tools[0];
+            CursorTool triggerTool = (CursorTool)this.tChartCalc.Tools[CursorToolIndex];
 
             switch (_SelectCursorOctaveCalc)
             {

@@ -664,7 +664,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             this.checkBoxSync.Checked = value;
 
             // Tools[0] must be the CursorTool; the cast throws InvalidCastException otherwise.
-            CursorTool ct = (CursorTool)tChartGraph.Tools[0];
+            CursorTool ct = (CursorTool)tChartGraph.Tools[CursorToolIndex];
             if (value)
             {
                 labelGraphNo.Font = new System.Drawing.Font(labelGraphNo.Font.Name, 10f, System.Drawing.FontStyle.Bold);
@@ -835,7 +835,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// </summary>
         private void ClearCursor()
         {
-            CursorTool ct = (CursorTool)tChartGraph.Tools[0];
+            CursorTool ct = (CursorTool)tChartGraph.Tools[CursorToolIndex];
             // The cursor jumps to the review range start, and the info and list below are drawn
             // for that same date instead of being read back from the tool.
             ct.XValue = _AS60Project[_GraphIndex].Analysis.ReviewSelectStartDate.ToOADate();

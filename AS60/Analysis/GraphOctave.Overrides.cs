@@ -317,7 +317,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // This assumes the vertical CursorTool created first in InitGraph is the first tool on
             // tChartGraph; adding any tool before it breaks this cast.
-            CursorTool tool = (CursorTool)this.tChartGraph.Tools[0];
+            CursorTool tool = (CursorTool)this.tChartGraph.Tools[CursorToolIndex];
             tool.XValue = cursorPos.ToOADate();
         }
 
@@ -598,7 +598,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             _SelectRangeEnd = CursorPos;
 
             //データ可視化におけるカーソル位置の再描画(1つめの線)
-            CursorTool cursor = (CursorTool)this.tChartGraph.Tools[0];
+            CursorTool cursor = (CursorTool)this.tChartGraph.Tools[CursorToolIndex];
             cursor.XValue = CursorPos.ToOADate();
 
             //データ可視化におけるカーソル位置の再描画(2つめの矩形(というか線))
