@@ -150,7 +150,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // For example, with a height of 276, c = 2, the maximum is 103 and the minimum is 103
             // - 103 * 2 = -103. With a height of 138, c = 1 and the range is 0–100, as set in
             // InitGraph.
-            double c = chart.Height / 138.0;
+            double c = chart.Height / (double)AnalysisConst.ChartDefaultSize;
             chart.Axes.Right.Maximum = 97 + 3 * c;
             chart.Axes.Right.Minimum = chart.Axes.Right.Maximum - (chart.Axes.Right.Maximum) * c;
 

@@ -242,7 +242,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // The right axis grows with the chart height. At 138 px, x = 1 and the range is
             // 0..100, as set in InitGraph. At 276 px, x = 2, the maximum is 97 + 6 = 103 and the
             // minimum is 103 - 206 = -103.
-            double x = chart.Height / 138d;
+            double x = chart.Height / (double)AnalysisConstNL43.ChartDefaultSize;
             chart.Axes.Right.Maximum = 97 + 3 * x;
             chart.Axes.Right.Minimum = chart.Axes.Right.Maximum - chart.Axes.Right.Maximum * x;
 

@@ -416,7 +416,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		{
 			// At a height of 276 px, size is 2, so Maximum = 97 + 6 = 103 and Minimum = 103 - 206
 			// = -103. At 138 px the range is exactly 0-100, as set in InitGraph.
-			double size = chart.Height / 138d;
+			double size = chart.Height / (double)AnalysisConstNX43RT.ChartDefaultSize;
 
 			chart.Axes.Right.Maximum = 97 + 3 * size;
 			chart.Axes.Right.Minimum = chart.Axes.Right.Maximum - chart.Axes.Right.Maximum * size;

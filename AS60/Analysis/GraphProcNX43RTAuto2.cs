@@ -537,7 +537,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // values near the top (106.5, 91, 85) therefore keep nearly the same distance in
             // pixels from the top edge, whatever the height. A height of 0 makes Minimum equal
             // Maximum.
-            double ratioWithScale = chart.Height / 138.0;
+            double ratioWithScale = chart.Height / (double)AnalysisConstNX43RT.ChartDefaultSize;
 
             // 縦軸のスケールを差し替える
             chart.Axes.Right.Maximum = 97.0 + (3.0 * ratioWithScale);

@@ -57,7 +57,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // Scales the right axis by chart height in steps of 138 px. At 138 px i is 1, giving
             // 100 down to 0. At 276 px i is 2, giving 103 down to -103. At 69 px i is 0.5, giving
             // 98.5 down to 49.25.
-            double i = chart.Height / 138d;
+            double i = chart.Height / (double)AnalysisConst.ChartDefaultSize;
             chart.Axes.Right.Maximum = 97d + (3d * i);
             chart.Axes.Right.Minimum = chart.Axes.Right.Maximum - (chart.Axes.Right.Maximum * i);
 

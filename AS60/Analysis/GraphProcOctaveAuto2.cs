@@ -55,8 +55,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void ResetGanttSize(TChart chart)
         {
             //グラフサイズから、右の軸を調整する。
-            double height = (chart.Height / 138D);
-            // Height is an int, so 138D keeps the division in double. A 138-pixel chart gives
+            double height = (chart.Height / (double)AnalysisConst.ChartDefaultSize);
+            // Height is an int, so the (double) cast keeps the division in double. A 138-pixel chart gives
             // height 1.0, Maximum 100 and Minimum 0. A 276-pixel chart gives height 2.0, Maximum
             // 103 and Minimum -103. The Gantt rows in this class use y values 50, 85, 91 and
             // 106.5.

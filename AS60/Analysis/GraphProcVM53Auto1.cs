@@ -93,7 +93,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			// 138 is the chart height that gives a factor of 1. A height of 138 gives the Right
 			// axis range 100 to 0 set in InitGraph, 276 gives 103 to -103, and 69 gives 98.5 to
 			// 49.25.
-			double percent_value = (((double)chart.Height) / 138.0f);
+			double percent_value = (((double)chart.Height) / AnalysisConstVM.ChartDefaultSize);
 
 			chart.Axes.Right.Maximum = 97 + (3 * percent_value);
 			// Minimum = Maximum × (1 - factor), so the bars at fixed values 50, 85, 91 and 106.5

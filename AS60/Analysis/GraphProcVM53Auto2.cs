@@ -119,7 +119,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // Worked example: height 138 gives 1.0, so Max = 100 and Min = 0, which matches
             // InitGraph. Height 276 gives 2.0, so Max = 103 and Min = 103 - 206 = -103. Min is Max
             // * (1 - ganttSize), so it goes negative once the height exceeds 138.
-            double ganttSize = chart.Height / 138.0;
+            double ganttSize = chart.Height / (double)AnalysisConstVM.ChartDefaultSize;
 
             // Max rises by 3 for every 138 pixels of height. The sound marker row at 106.5 falls
             // inside the range only from a ganttSize of about 3.17 (height about 438) upward.

@@ -142,7 +142,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void ResetGanttSize(TChart chart)
         {
             // Scale factor relative to a chart height of 138 pixels.
-            double chartheight = chart.Height / 138.0;
+            double chartheight = chart.Height / (double)AnalysisConstVM55.ChartDefaultSize;
 
             chart.Axes.Right.Maximum = 97 + 3 * chartheight;
             // Since minimum = maximum × (1 − factor), any chart taller than 138 pixels gets a

@@ -146,7 +146,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // Rescales the right axis from the chart height, with 138 pixels giving the 0 to 100
             // range set in InitGraph. Example: Height 138 gives dPerPixel 1, Maximum 100, Minimum
             // 0. Height 276 gives dPerPixel 2, Maximum 103, Minimum -103.
-            double dPerPixel = chart.Height / 138.0;
+            double dPerPixel = chart.Height / (double)AnalysisConstVM55.ChartDefaultSize;
 
             chart.Axes.Right.Maximum = 97 + (3 * dPerPixel);
             chart.Axes.Right.Minimum = chart.Axes.Right.Maximum - (chart.Axes.Right.Maximum * dPerPixel);

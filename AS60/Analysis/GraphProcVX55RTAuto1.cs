@@ -185,7 +185,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
             // For example, a height of 138 gives val 1, so the axis runs 0–100. A height of 276
             // gives val 2, so the maximum is 103 and the minimum is 103 − 206 = −103.
-            val = chart.Height / (double)138;
+            val = chart.Height / (double)AnalysisConst.ChartDefaultSize;
             chart.Axes.Right.Maximum = 97 + (3 * val);
             chart.Axes.Right.Minimum = chart.Axes.Right.Maximum - (chart.Axes.Right.Maximum * val);
 

@@ -196,7 +196,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // The right-axis range scales with chart height. With Height 138, plotOffset is 1, so
             // the axis runs 0 to 100, as in InitGraph. With Height 69, plotOffset is 0.5, so max =
             // 97 + 1.5 = 98.5 and min = 98.5 − 49.25 = 49.25.
-            double plotOffset = chart.Height / 138.0;
+            double plotOffset = chart.Height / (double)AnalysisConst.ChartDefaultSize;
             chart.Axes.Right.Maximum = (double)(97.0F + (3.0F * plotOffset));
             chart.Axes.Right.Minimum = chart.Axes.Right.Maximum - (chart.Axes.Right.Maximum * plotOffset);
 
