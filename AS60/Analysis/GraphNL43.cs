@@ -2536,7 +2536,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			// Redraw stays off while the chart is rebuilt, so adding many series and points does
 			// not repaint each time. The matching SetRedraw 1 at the end is what lets the chart
 			// paint again.
-			SendMessage(this.tChartGraph.Handle, WM_SETREDRAW, 0, 0);
+			SendMessage(this.tChartGraph.Handle, WM_SETREDRAW, Win32False, 0);
 
             this.SelectGraphProc().InitGraph(this.tChartGraph, this._AS60Project, this._GraphIndex);
 
@@ -2586,7 +2586,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             AS60Config.Instance().CommonConfig.LN.CopyTo(this._CursorLN);
             AS60Config.Instance().CommonConfig.LN.CopyTo(this._CalcLN);
 			// Turns redraw back on. The Refresh after it paints everything once.
-			SendMessage(this.tChartGraph.Handle, WM_SETREDRAW, 1, 0);
+			SendMessage(this.tChartGraph.Handle, WM_SETREDRAW, Win32True, 0);
 			this.tChartGraph.Refresh();
 		}
 		

@@ -253,7 +253,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // Redraw stays off until the matching WM_SETREDRAW 1 below. Every step in between
             // draws without repainting the chart.
-            SendMessage(tChartGraph.Handle, WM_SETREDRAW, 0, 0);//スクロール中の再描画抑止
+            SendMessage(tChartGraph.Handle, WM_SETREDRAW, Win32False, 0);//スクロール中の再描画抑止
             _CursorScale.Assign(_AS60Project[_GraphIndex].Analysis.AnalysisScale);
             _CalcScale.Assign(_AS60Project[_GraphIndex].Analysis.AnalysisScale);
 
@@ -319,7 +319,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             _CursorControlCalc = false;
             this.ComboboxSetting();
 
-            SendMessage(tChartGraph.Handle, WM_SETREDRAW, 1, 0);//再描画抑止解除
+            SendMessage(tChartGraph.Handle, WM_SETREDRAW, Win32True, 0);//再描画抑止解除
             this.tChartGraph.Refresh();
 
             // The octave range combo is enabled only for NX63RT data. When the lower frequencies

@@ -47,7 +47,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void InitGraph()
         {
             //再描画を開始する前にグラフの描画を止める
-            SendMessage(tChartGraph.Handle, WM_SETREDRAW, 0, 0);
+            SendMessage(tChartGraph.Handle, WM_SETREDRAW, Win32False, 0);
 
             #region 初期化/フィールドのセット
 
@@ -185,7 +185,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             ComboboxSetting();
 
             //再描画を切り替え
-            SendMessage(tChartGraph.Handle, WM_SETREDRAW, 1, 0);
+            SendMessage(tChartGraph.Handle, WM_SETREDRAW, Win32True, 0);
             // Every step since the first WM_SETREDRAW ran with painting suppressed; turning redraw
             // back on does not repaint by itself, hence the explicit Refresh.
             tChartGraph.Refresh();

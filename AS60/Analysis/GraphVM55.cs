@@ -2580,7 +2580,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void InitGraph()
         {
             //描画停止
-            SendMessage(this.tChartGraph.Handle, WM_SETREDRAW, 0, 0);
+            SendMessage(this.tChartGraph.Handle, WM_SETREDRAW, Win32False, 0);
 
             // Repainting is suspended with WM_SETREDRAW while the series are built. It is turned
             // back on at the end together with an explicit Refresh.
@@ -2639,7 +2639,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             AS60Config.Instance().CommonConfig.LN.CopyTo(_CalcLN);
 
             //描画再開
-            SendMessage(this.tChartGraph.Handle, WM_SETREDRAW, 1, 0);
+            SendMessage(this.tChartGraph.Handle, WM_SETREDRAW, Win32True, 0);
             this.tChartGraph.Refresh();
         }
 

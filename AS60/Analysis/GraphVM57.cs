@@ -2099,7 +2099,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void InitGraph()
         {
             // 更新抑止
-            SendMessage(this.tChartGraph.Handle, WM_SETREDRAW, 0, 0);
+            SendMessage(this.tChartGraph.Handle, WM_SETREDRAW, Win32False, 0);
 
             SelectGraphProc().InitGraph(tChartGraph, _AS60Project, _GraphIndex);
             // This cursor is added before any other tool, so every later cast of Tools[0] finds
@@ -2158,7 +2158,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             AS60Config.Instance().CommonConfig.LN.CopyTo(_CalcLN);
 
             // 更新有効
-            SendMessage(this.tChartGraph.Handle, WM_SETREDRAW, 1, 0);
+            SendMessage(this.tChartGraph.Handle, WM_SETREDRAW, Win32True, 0);
             this.tChartGraph.Refresh();
         }
 

@@ -396,7 +396,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void InitGraph()
         {
             //  再描画停止
-            GraphBase.SendMessage(this.tChartGraph.Handle, WM_SETREDRAW, 0, 0);
+            GraphBase.SendMessage(this.tChartGraph.Handle, WM_SETREDRAW, Win32False, 0);
 
             //  カーソル情報取得
             _CursorScale.Assign(_AS60Project[_GraphIndex].Analysis.AnalysisScale);
@@ -585,7 +585,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             _SelCh = _AS60Project[_GraphIndex].Analysis.OctaveCursorCh;
 
             //  再描画
-            GraphBase.SendMessage(this.tChartGraph.Handle, WM_SETREDRAW, 1, 0);
+            GraphBase.SendMessage(this.tChartGraph.Handle, WM_SETREDRAW, Win32True, 0);
             // Redraw was turned off at the top of this method. This re-enables it, so the two
             // calls must stay paired.
             this.tChartGraph.Refresh();
