@@ -353,11 +353,11 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     _AS60Project[Index].Analysis.ReviewEndDate = _AS60Project[Index].Analysis.ReviewStartDate.AddSeconds(_AS60Project[Index].MinimumRange);
                     _AS60Project[Index].Analysis.ReviewSelectEndDate = _AS60Project[Index].Analysis.ReviewEndDate;
                 }
-                // 3,600,000 seconds equals 1000 hours, the same limit that AddHours(1000) applies.
+                // 3,600,000 seconds equals 1000 hours, the MaxOverviewHour limit that AddHours applies.
                 if (t.TotalSeconds > 3600000.0)
                 {
                     //設定できる最大の時間
-                    _AS60Project[Index].Analysis.ReviewEndDate = _AS60Project[Index].Analysis.ReviewStartDate.AddHours(1000);
+                    _AS60Project[Index].Analysis.ReviewEndDate = _AS60Project[Index].Analysis.ReviewStartDate.AddHours(AnalysisConst.MaxOverviewHour);
                     _AS60Project[Index].Analysis.ReviewSelectEndDate = _AS60Project[Index].Analysis.ReviewEndDate;
                 }
             }

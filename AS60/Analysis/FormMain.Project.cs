@@ -625,11 +625,11 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 endTime = startTime.AddSeconds(this._AS60Project[this._AS60Project.SelectGraphIndex].MinimumRange);
             }
-            else if (sa.TotalSeconds > 1000 * 3600)
+            else if (sa.TotalSeconds > AnalysisConst.MaxOverviewHour * 3600)
             {
                 // The upper limit is 1000 hours, which is 3,600,000 seconds. A 1200-hour span is
                 // cut to start plus 1000 hours, and the start is always kept.
-                endTime = startTime.AddHours(1000);
+                endTime = startTime.AddHours(AnalysisConst.MaxOverviewHour);
             }
 
             // Both pickers are always written back, even when nothing changed. DateTimePicker

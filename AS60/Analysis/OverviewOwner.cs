@@ -1170,13 +1170,13 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 // 3,600,000 seconds is 1000 hours, so longer selections are cut to 1000 hours from
                 // the start. This check uses the span measured before the minimum-length step.
-                endDt = startDt.AddHours(1000);
+                endDt = startDt.AddHours(AnalysisConst.MaxOverviewHour);
 
                 // 調整したら端点を超えそうな場合
                 if (endDt > this._AS60Project[_GraphIndex].Analysis.ReviewEndDate)
                 {
                     endDt = this._AS60Project[_GraphIndex].Analysis.ReviewEndDate;
-                    startDt = endDt.AddHours(-1000);
+                    startDt = endDt.AddHours(-AnalysisConst.MaxOverviewHour);
                 }
             }
 
