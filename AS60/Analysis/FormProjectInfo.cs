@@ -557,7 +557,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // At most 32 entries. Below that, one more row is appended to hold the add and copy
             // buttons. For example, Count 5 gives 6 rows with the add row at index 5. At 32 no add
             // row is appended, so nothing more can be added.
-            if (this._AS60Project.Count < 32)
+            if (this._AS60Project.Count < CommonConst.GraphMaxCount)
             {
                 this.dataGridViewProject.RowCount = this._AS60Project.Count + 1;
                 this.dataGridViewProject.Rows[i].Cells[2].Value = "...";
