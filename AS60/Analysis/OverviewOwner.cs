@@ -445,7 +445,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 return;
             }
 
-            Steema.TeeChart.Styles.Shape shape = (Steema.TeeChart.Styles.Shape)this.tChartAll.Series[4];
+            Steema.TeeChart.Styles.Shape shape = (Steema.TeeChart.Styles.Shape)this.tChartAll.Series[AnalysisConst.OverviewSelectRangeSeriesIndex];
             double xValue = this.tChartAll.Chart[0].XScreenToValue(e.X);
 
             // 左以外のクリックは何もしない
@@ -525,7 +525,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 return;
             }
 
-            Steema.TeeChart.Styles.Shape shape = (Steema.TeeChart.Styles.Shape)this.tChartAll.Series[4];
+            Steema.TeeChart.Styles.Shape shape = (Steema.TeeChart.Styles.Shape)this.tChartAll.Series[AnalysisConst.OverviewSelectRangeSeriesIndex];
             double xValue = this.tChartAll.Chart[0].XScreenToValue(e.X);
             double yValue = this.tChartAll.Chart[0].YScreenToValue(e.Y);
 
@@ -1328,7 +1328,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// </summary>
         protected void DrawSelectRange()
         {
-            Steema.TeeChart.Styles.Shape shape = (Steema.TeeChart.Styles.Shape)this.tChartAll.Series[4];
+            Steema.TeeChart.Styles.Shape shape = (Steema.TeeChart.Styles.Shape)this.tChartAll.Series[AnalysisConst.OverviewSelectRangeSeriesIndex];
             shape.Clear();
             // The two points are opposite corners: X runs from the selection start to its end, and
             // Y from 0 to 1000 on the right axis.
