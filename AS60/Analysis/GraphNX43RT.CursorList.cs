@@ -76,12 +76,12 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     if (in_item == null) return;
 
                     // 年月日
-                    ListViewItem probably;
-                    probably = listViewCursorRight.Items.Add(Resources.GraphOwner_Date);
-                    probably.SubItems.Add(StringAdapter.DateToString(in_item.EventDateTime));
+                    ListViewItem row;
+                    row = listViewCursorRight.Items.Add(Resources.GraphOwner_Date);
+                    row.SubItems.Add(StringAdapter.DateToString(in_item.EventDateTime));
                     // 時刻
-                    probably = listViewCursorRight.Items.Add(Resources.GraphOwner_Time);
-                    probably.SubItems.Add(StringAdapter.LongTimeToStringHHMMSSFFF(in_item.EventDateTime));
+                    row = listViewCursorRight.Items.Add(Resources.GraphOwner_Time);
+                    row.SubItems.Add(StringAdapter.LongTimeToStringHHMMSSFFF(in_item.EventDateTime));
 
                     int ArrayIndex = 0;
 
@@ -191,8 +191,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
                                             // The header row gets an empty value column so it has
                                             // the same shape as the data rows.
-                                            probably = listViewCursorRight.Items.Add(rt1_str);
-                                            probably.SubItems.Add(string.Empty);
+                                            row = listViewCursorRight.Items.Add(rt1_str);
+                                            row.SubItems.Add(string.Empty);
                                         }
                                     }
                                     else if (Common.IsRT2(item.Octave))
@@ -202,8 +202,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                         {
                                             bOctave = item.Octave;
 
-                                            probably = listViewCursorRight.Items.Add(rt2_str);
-                                            probably.SubItems.Add(string.Empty);
+                                            row = listViewCursorRight.Items.Add(rt2_str);
+                                            row.SubItems.Add(string.Empty);
                                         }
                                     }
                                     else
@@ -216,8 +216,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
                                 //---------
 
-                                probably = listViewCursorRight.Items.Add(_sCalcItem + StringAdapterDataKind.DataKindToListStr43RT(targetKind, item.Octave, StoreMeasurementMode.Lp));
-                                probably.SubItems.Add(SelectGraphProc().CursorValueToString(item.Value));
+                                row = listViewCursorRight.Items.Add(_sCalcItem + StringAdapterDataKind.DataKindToListStr43RT(targetKind, item.Octave, StoreMeasurementMode.Lp));
+                                row.SubItems.Add(SelectGraphProc().CursorValueToString(item.Value));
 
                                 ArrayIndex++;
                             }
@@ -251,7 +251,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                             // change, an RT1 or RT2 item, or a POA group clears it again. Example:
                             // Main A, B, C, then Sub1 D, E, then RT1 F, G gives the rows A, D, the
                             // RT1 header, F, G.
-                            bool suida = false;
+                            bool groupRowListed = false;
 
                             // OCT区分リスト
                             List<DataAdditionKind> octList = new List<DataAdditionKind>();
@@ -287,7 +287,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                 }
 
                                 // Same group tracking as in Lp mode, except that each accepted
-                                // group change also clears suida, so the first item of the new
+                                // group change also clears groupRowListed, so the first item of the new
                                 // group is listed.
                                 if (item.Octave != bOctave)
                                 {
@@ -297,7 +297,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                     {
                                         // 最初のoctの場合、処理対象
                                         bOctave = item.Octave;
-                                        suida = false;
+                                        groupRowListed = false;
                                     }
                                     else if (Common.IsRT1(item.Octave))
                                     {
@@ -310,10 +310,10 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                         {
                                             bOctave = item.Octave;
 
-                                            probably = listViewCursorRight.Items.Add(rt1_str);
-                                            probably.SubItems.Add(string.Empty);
+                                            row = listViewCursorRight.Items.Add(rt1_str);
+                                            row.SubItems.Add(string.Empty);
 
-                                            suida = false;
+                                            groupRowListed = false;
                                         }
                                     }
                                     else if (Common.IsRT2(item.Octave))
@@ -323,16 +323,16 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                         {
                                             bOctave = item.Octave;
 
-                                            probably = listViewCursorRight.Items.Add(rt2_str);
-                                            probably.SubItems.Add(string.Empty);
+                                            row = listViewCursorRight.Items.Add(rt2_str);
+                                            row.SubItems.Add(string.Empty);
 
-                                            suida = false;
+                                            groupRowListed = false;
                                         }
                                     }
                                     else
                                     {
                                         bOctave = item.Octave;
-                                        suida = false;
+                                        groupRowListed = false;
                                     }
                                 }
 
@@ -340,24 +340,24 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                 // the flag is cleared before the check below.
                                 if (Common.IsRT1(item.Octave) || Common.IsRT2(item.Octave))
                                 {
-                                    suida = false;
+                                    groupRowListed = false;
                                 }
                                 else if (DataAdditionKind.POA == bOctave)
                                 {
-                                    suida = false;
+                                    groupRowListed = false;
                                 }
 
                                 // Only one row per Main or Sub group reaches the list here.
                                 // ArrayIndex below still advances for every item, so the CalcItem
                                 // flags stay aligned with the enumerated sequence.
-                                if (!suida)
+                                if (!groupRowListed)
                                 {
                                     //項目名を出力
-                                    probably = listViewCursorRight.Items.Add(_sCalcItem + StringAdapterDataKind.DataKindToListStr43RT(targetKind, item.Octave, StoreMeasurementMode.Leq));
+                                    row = listViewCursorRight.Items.Add(_sCalcItem + StringAdapterDataKind.DataKindToListStr43RT(targetKind, item.Octave, StoreMeasurementMode.Leq));
                                     //データ値を出力
-                                    probably.SubItems.Add(SelectGraphProc().CursorValueToString(item.Value));
+                                    row.SubItems.Add(SelectGraphProc().CursorValueToString(item.Value));
 
-                                    suida = true;
+                                    groupRowListed = true;
                                 }
 
                                 ArrayIndex++;
