@@ -21,21 +21,21 @@ namespace Drameza.ELVERIX.AS60.Analysis
             tChartCursor.Export.Image.Bitmap.Width = tChartCursor.Width;
             tChartCursor.Export.Image.Bitmap.Height = tChartCursor.Height;
 
-            MemoryStream stm = new MemoryStream();
-            tChartCursor.Export.Image.Bitmap.Save(stm);
-            Image img = System.Drawing.Image.FromStream(stm);
+            MemoryStream bmpStream = new MemoryStream();
+            tChartCursor.Export.Image.Bitmap.Save(bmpStream);
+            Image img = System.Drawing.Image.FromStream(bmpStream);
             BITMAPFILEHEADER bitmapFileHeader = new BITMAPFILEHEADER();
             // A BMP stream is a BITMAPFILEHEADER followed by a DIB, so skipping the header's
             // marshalled size leaves the bytes that CF_DIB expects.
             int offset = Marshal.SizeOf(bitmapFileHeader);
-            MemoryStream mstem = new MemoryStream();
+            MemoryStream dibStream = new MemoryStream();
             // GetBuffer can return a buffer longer than the data written, so the copy length comes
-            // from stm.Length, not from data.Length.
-            byte[] data = stm.GetBuffer();
-            mstem.Write(data, offset, (int)stm.Length - offset);
+            // from bmpStream.Length, not from data.Length.
+            byte[] data = bmpStream.GetBuffer();
+            dibStream.Write(data, offset, (int)bmpStream.Length - offset);
             DataObject dataObj = new DataObject();
             dataObj.SetData(DataFormats.Bitmap, img);
-            dataObj.SetData(DataFormats.Dib, mstem);
+            dataObj.SetData(DataFormats.Dib, dibStream);
             // Passing true keeps the data on the clipboard after this process exits. Both the
             // Bitmap and Dib formats are offered so that receivers can use either one.
             Clipboard.SetDataObject(dataObj, true);
@@ -45,17 +45,17 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             tChartCalc.Export.Image.Bitmap.Width = tChartCalc.Width;
             tChartCalc.Export.Image.Bitmap.Height = tChartCalc.Height;
-            MemoryStream stm = new MemoryStream();
-            tChartCalc.Export.Image.Bitmap.Save(stm);
-            Image img = System.Drawing.Image.FromStream(stm);
+            MemoryStream bmpStream = new MemoryStream();
+            tChartCalc.Export.Image.Bitmap.Save(bmpStream);
+            Image img = System.Drawing.Image.FromStream(bmpStream);
             BITMAPFILEHEADER bitmapFileHeader = new BITMAPFILEHEADER();
             int offset = Marshal.SizeOf(bitmapFileHeader);
-            MemoryStream mstem = new MemoryStream();
-            byte[] data = stm.GetBuffer();
-            mstem.Write(data, offset, (int)stm.Length - offset);
+            MemoryStream dibStream = new MemoryStream();
+            byte[] data = bmpStream.GetBuffer();
+            dibStream.Write(data, offset, (int)bmpStream.Length - offset);
             DataObject dataObj = new DataObject();
             dataObj.SetData(DataFormats.Bitmap, img);
-            dataObj.SetData(DataFormats.Dib, mstem);
+            dataObj.SetData(DataFormats.Dib, dibStream);
             Clipboard.SetDataObject(dataObj, true);
         }
 

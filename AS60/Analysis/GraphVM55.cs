@@ -2078,19 +2078,19 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
             Image img = Image.FromStream(ms);
 
-            MemoryStream dip = new MemoryStream();
+            MemoryStream dib = new MemoryStream();
             // GetBuffer returns the stream's whole internal array, which can be longer than the
             // data written, so the copy is bounded by ms.Length. Skipping the BITMAPFILEHEADER
             // leaves the header-less device-independent bitmap that the Dib clipboard format
             // carries.
             byte[] memData = ms.GetBuffer();
-            dip.Write(memData, System.Runtime.InteropServices.Marshal.SizeOf(bfh), (int)ms.Length - System.Runtime.InteropServices.Marshal.SizeOf(bfh));
+            dib.Write(memData, System.Runtime.InteropServices.Marshal.SizeOf(bfh), (int)ms.Length - System.Runtime.InteropServices.Marshal.SizeOf(bfh));
 
             DataObject obj = new DataObject();
             // The image is offered both as a Bitmap and as a DIB, so a receiving application can
             // take whichever format it reads.
             obj.SetData(DataFormats.Bitmap, img);
-            obj.SetData(DataFormats.Dib, dip);
+            obj.SetData(DataFormats.Dib, dib);
 
             // Passing true keeps the data on the clipboard after this program exits.
             Clipboard.SetDataObject(obj, true);
