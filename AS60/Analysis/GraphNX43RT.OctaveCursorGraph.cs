@@ -178,7 +178,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 					}
 				}
 
-				DataKind orbKind = DataKind.NoData; 
+				DataKind barKind = DataKind.NoData; 
 				System.Globalization.NumberFormatInfo octNumberFormatInfo = new System.Globalization.CultureInfo(System.Globalization.CultureInfo.CurrentCulture.Name, false).NumberFormat;
 				octNumberFormatInfo.NumberDecimalSeparator = ".";
 
@@ -203,9 +203,9 @@ namespace Drameza.ELVERIX.AS60.Analysis
 						{
 							// The same channel string goes to both conversions, so the data kind
 							// and the value lookup refer to the same channel.
-							orbKind = GetKindCursor(Common.ChgNormDataAdditionKind(octCh1List[i], "RT1"));
+							barKind = GetKindCursor(Common.ChgNormDataAdditionKind(octCh1List[i], "RT1"));
 							
-							channel1Item.Add(octCh1Pos[octCh1List[i]], item.GetCalcItems(orbKind, Common.ChgNormDataAdditionKind(octCh1List[i], "RT1")), barRT1Color[i]);
+							channel1Item.Add(octCh1Pos[octCh1List[i]], item.GetCalcItems(barKind, Common.ChgNormDataAdditionKind(octCh1List[i], "RT1")), barRT1Color[i]);
 						}
 
 						for (int i = 0; i < channel1Item.Count; i++)
@@ -227,9 +227,9 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
 						for (int i = 0; i < octCh1List.Length; i++)
 						{
-							orbKind = GetKindCursor(Common.ChgNormDataAdditionKind(octCh1List[i], "RT2"));
+							barKind = GetKindCursor(Common.ChgNormDataAdditionKind(octCh1List[i], "RT2"));
 
-							channel1Item.Add(octCh1Pos[octCh1List[i]], item.GetCalcItems(orbKind, Common.ChgNormDataAdditionKind(octCh1List[i], "RT2")), barRT2Color[i]);
+							channel1Item.Add(octCh1Pos[octCh1List[i]], item.GetCalcItems(barKind, Common.ChgNormDataAdditionKind(octCh1List[i], "RT2")), barRT2Color[i]);
 						}
 
 						for (int i = 0; i < channel1Item.Count; i++)
@@ -252,8 +252,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
 						for (int i = 0; i < octCh3List.Length; i++)
 						{
-							orbKind = GetKindCursor(Common.ChgNormDataAdditionKind(octCh3List[i], "RT1"));
-							channel3Item.Add(octCh3Pos[octCh3List[i]], item.GetCalcItems(orbKind, Common.ChgNormDataAdditionKind(octCh3List[i], "RT1")), barRT1Color[i]);
+							barKind = GetKindCursor(Common.ChgNormDataAdditionKind(octCh3List[i], "RT1"));
+							channel3Item.Add(octCh3Pos[octCh3List[i]], item.GetCalcItems(barKind, Common.ChgNormDataAdditionKind(octCh3List[i], "RT1")), barRT1Color[i]);
 						}
 
 						for (int i = 0; i < channel3Item.Count; i++)
@@ -273,9 +273,9 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
 						for (int i = 0; i < octCh3List.Length; i++)
 						{
-							orbKind = GetKindCursor(Common.ChgNormDataAdditionKind(octCh3List[i], "RT2"));
+							barKind = GetKindCursor(Common.ChgNormDataAdditionKind(octCh3List[i], "RT2"));
 
-							channel3Item.Add(octCh3Pos[octCh3List[i]], item.GetCalcItems(orbKind, Common.ChgNormDataAdditionKind(octCh3List[i], "RT2")), barRT2Color[i]);
+							channel3Item.Add(octCh3Pos[octCh3List[i]], item.GetCalcItems(barKind, Common.ChgNormDataAdditionKind(octCh3List[i], "RT2")), barRT2Color[i]);
 						}
 
 						for (int i = 0; i < channel3Item.Count; i++)
@@ -299,9 +299,9 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
 						for (int i = 0; i < octCh1List.Length; i++)
 						{
-							orbKind = GetKindCursor(Common.ChgNormDataAdditionKind(octCh1List[i], "RT1"));
+							barKind = GetKindCursor(Common.ChgNormDataAdditionKind(octCh1List[i], "RT1"));
 
-							channel1Item.Add(octCh1Pos[octCh1List[i]], item.GetCalcItems(orbKind, Common.ChgNormDataAdditionKind(octCh1List[i], "RT1")), barRT1Color[i]);
+							channel1Item.Add(octCh1Pos[octCh1List[i]], item.GetCalcItems(barKind, Common.ChgNormDataAdditionKind(octCh1List[i], "RT1")), barRT1Color[i]);
 
 						}
 
@@ -322,9 +322,9 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
 						for (int i = 0; i < octCh3List.Length; i++)
 						{
-							orbKind = GetKindCursor(Common.ChgNormDataAdditionKind(octCh3List[i], "RT2"));
+							barKind = GetKindCursor(Common.ChgNormDataAdditionKind(octCh3List[i], "RT2"));
 
-							channel3Item.Add(octCh3Pos[octCh3List[i]], item.GetCalcItems(orbKind, Common.ChgNormDataAdditionKind(octCh3List[i], "RT2")), barRT2Color[i]);
+							channel3Item.Add(octCh3Pos[octCh3List[i]], item.GetCalcItems(barKind, Common.ChgNormDataAdditionKind(octCh3List[i], "RT2")), barRT2Color[i]);
 						}
 
 						for (int i = 0; i < channel3Item.Count; i++)
@@ -335,41 +335,41 @@ namespace Drameza.ELVERIX.AS60.Analysis
 				}
 
 				int barCount = 0;
-				orbKind = GetKindCursor(DataAdditionKind.Main);
+				barKind = GetKindCursor(DataAdditionKind.Main);
 
 				// Series was cleared at the start, so Series[0] is the first channel series
 				// created above. The main, sub and P bars are appended to it after its band bars.
 				// If no channel series was created, this cast throws and the catch ends drawing.
 				BarSize mainItem = (BarSize)tChartCursor.Series[0];
-				mainItem.Add(0, item.GetCalcItems(orbKind, DataAdditionKind.Main), ColorInfo.Instance().OctMainColor);
+				mainItem.Add(0, item.GetCalcItems(barKind, DataAdditionKind.Main), ColorInfo.Instance().OctMainColor);
 				barCount++;
 
 				if (item.IsValid(DataAdditionKind.Sub1))
 				{
-					orbKind = GetKindCursor(DataAdditionKind.Sub1);
-					mainItem.Add(1.2,  item.GetCalcItems(orbKind, DataAdditionKind.Sub1), ColorInfo.Instance().OctSub1Color);
+					barKind = GetKindCursor(DataAdditionKind.Sub1);
+					mainItem.Add(1.2,  item.GetCalcItems(barKind, DataAdditionKind.Sub1), ColorInfo.Instance().OctSub1Color);
 					barCount++;
 				}
 
 				if (item.IsValid(DataAdditionKind.Sub2))
 				{
-					orbKind = GetKindCursor(DataAdditionKind.Sub2);
-					mainItem.Add(2.4, item.GetCalcItems(orbKind, DataAdditionKind.Sub2), ColorInfo.Instance().OctSub2Color);
+					barKind = GetKindCursor(DataAdditionKind.Sub2);
+					mainItem.Add(2.4, item.GetCalcItems(barKind, DataAdditionKind.Sub2), ColorInfo.Instance().OctSub2Color);
 					barCount++;
 				}
 
 				if (item.IsValid(DataAdditionKind.Sub3))
 				{
-					orbKind = GetKindCursor(DataAdditionKind.Sub3);
-					mainItem.Add(3.6, item.GetCalcItems(orbKind, DataAdditionKind.Sub3), ColorInfo.Instance().OctSub3Color);
+					barKind = GetKindCursor(DataAdditionKind.Sub3);
+					mainItem.Add(3.6, item.GetCalcItems(barKind, DataAdditionKind.Sub3), ColorInfo.Instance().OctSub3Color);
 					barCount++;
 				}
 
                 if (item.IsValid(DataAdditionKind.POA) &&
                     "On" == _AS60Project[_GraphIndex].Data.InformationData.Dis_Partial_Over_All)
                 {
-					orbKind = GetKindCursor(DataAdditionKind.POA);
-					mainItem.Add(4.8, item.GetCalcItems(orbKind, DataAdditionKind.POA), ColorInfo.Instance().OctPOAColor43);
+					barKind = GetKindCursor(DataAdditionKind.POA);
+					mainItem.Add(4.8, item.GetCalcItems(barKind, DataAdditionKind.POA), ColorInfo.Instance().OctPOAColor43);
 					barCount++;
 				}
 
