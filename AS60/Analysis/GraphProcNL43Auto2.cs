@@ -330,8 +330,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
             // This cast relies on series 221 being the Gantt created in InitGraph. Its bar size is
             // recomputed from the resized chart.
-            Gantt serIndex221 = (Gantt)chart[AnalysisConstNL43.GraphInvalidArea];    //!< Series221 Invalid
-            serIndex221.Pointer.VertSize = GetInvalidAreaGanttChartSize(chart);
+            Gantt invalidAreaGantt = (Gantt)chart[AnalysisConstNL43.GraphInvalidArea];    //!< Series221 Invalid
+            invalidAreaGantt.Pointer.VertSize = GetInvalidAreaGanttChartSize(chart);
 
             ((Control)chart).Refresh();
         }

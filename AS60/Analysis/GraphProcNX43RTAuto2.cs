@@ -48,133 +48,133 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // main
 
             //ｵｰﾊﾞｰ区間
-            Gantt shapeo_over = new Gantt(chart.Chart);
-            shapeo_over.Pointer.VertSize = 3;
+            Gantt overMainGantt = new Gantt(chart.Chart);
+            overMainGantt.Pointer.VertSize = 3;
 
-            shapeo_over.VertAxis = VerticalAxis.Right;
-            shapeo_over.XValues.DateTime = true;
+            overMainGantt.VertAxis = VerticalAxis.Right;
+            overMainGantt.XValues.DateTime = true;
 
             // sub1
 
             //ｵｰﾊﾞｰ区間
-            Gantt shape8_over = new Gantt(chart.Chart);
-            shape8_over.Pointer.VertSize = 3;
+            Gantt overSub1Gantt = new Gantt(chart.Chart);
+            overSub1Gantt.Pointer.VertSize = 3;
 
-            shape8_over.VertAxis = VerticalAxis.Right;
-            shape8_over.XValues.DateTime = true;
+            overSub1Gantt.VertAxis = VerticalAxis.Right;
+            overSub1Gantt.XValues.DateTime = true;
 
             // sub2
 
             //ｵｰﾊﾞｰ区間
-            Gantt shape15_over = new Gantt(chart.Chart);
-            shape15_over.Pointer.VertSize = 3;
+            Gantt overSub2Gantt = new Gantt(chart.Chart);
+            overSub2Gantt.Pointer.VertSize = 3;
 
-            shape15_over.VertAxis = VerticalAxis.Right;
-            shape15_over.XValues.DateTime = true;
+            overSub2Gantt.VertAxis = VerticalAxis.Right;
+            overSub2Gantt.XValues.DateTime = true;
 
             // sub3
 
             //ｵｰﾊﾞｰ区間
-            Gantt shape22_over = new Gantt(chart.Chart);
-            shape22_over.Pointer.VertSize = 3;
+            Gantt overSub3Gantt = new Gantt(chart.Chart);
+            overSub3Gantt.Pointer.VertSize = 3;
 
-            shape22_over.VertAxis = VerticalAxis.Right;
-            shape22_over.XValues.DateTime = true;
+            overSub3Gantt.VertAxis = VerticalAxis.Right;
+            overSub3Gantt.XValues.DateTime = true;
 
             // band
 
             //ｵｰﾊﾞｰ区間
-            Gantt shape29_over = new Gantt(chart.Chart);
-            shape29_over.Pointer.VertSize = 3;
+            Gantt overBandGantt = new Gantt(chart.Chart);
+            overBandGantt.Pointer.VertSize = 3;
 
-            shape29_over.VertAxis = VerticalAxis.Right;
-            shape29_over.XValues.DateTime = true;
+            overBandGantt.VertAxis = VerticalAxis.Right;
+            overBandGantt.XValues.DateTime = true;
 
             // 判定表示は下に
 
             // main
 
             //ｱﾝﾀﾞｰ区間
-            Gantt shapeo_under = new Gantt(chart.Chart);
-            shapeo_under.Pointer.VertSize = 3;
+            Gantt underMainGantt = new Gantt(chart.Chart);
+            underMainGantt.Pointer.VertSize = 3;
 
-            shapeo_under.VertAxis = VerticalAxis.Right;
-            shapeo_under.XValues.DateTime = true;
+            underMainGantt.VertAxis = VerticalAxis.Right;
+            underMainGantt.XValues.DateTime = true;
 
             // sub1
 
             //ｱﾝﾀﾞｰ区間
-            Gantt shape8_under = new Gantt(chart.Chart);
-            shape8_under.Pointer.VertSize = 3;
+            Gantt underSub1Gantt = new Gantt(chart.Chart);
+            underSub1Gantt.Pointer.VertSize = 3;
 
-            shape8_under.VertAxis = VerticalAxis.Right;
-            shape8_under.XValues.DateTime = true;
+            underSub1Gantt.VertAxis = VerticalAxis.Right;
+            underSub1Gantt.XValues.DateTime = true;
 
             // sub2
 
             //ｱﾝﾀﾞｰ区間
-            Gantt shape15_under = new Gantt(chart.Chart);
-            shape15_under.Pointer.VertSize = 3;
+            Gantt underSub2Gantt = new Gantt(chart.Chart);
+            underSub2Gantt.Pointer.VertSize = 3;
 
-            shape15_under.VertAxis = VerticalAxis.Right;
-            shape15_under.XValues.DateTime = true;
+            underSub2Gantt.VertAxis = VerticalAxis.Right;
+            underSub2Gantt.XValues.DateTime = true;
 
             // sub3
 
             //ｱﾝﾀﾞｰ区間
-            Gantt shape22_under = new Gantt(chart.Chart);
-            shape22_under.Pointer.VertSize = 3;
+            Gantt underSub3Gantt = new Gantt(chart.Chart);
+            underSub3Gantt.Pointer.VertSize = 3;
 
-            shape22_under.VertAxis = VerticalAxis.Right;
-            shape22_under.XValues.DateTime = true;
+            underSub3Gantt.VertAxis = VerticalAxis.Right;
+            underSub3Gantt.XValues.DateTime = true;
 
             /// ここから判定マーカー
 
-            Gantt shape = new Gantt(chart.Chart);
-            shape.Pointer.VertSize = 3;
+            Gantt marker4Gantt = new Gantt(chart.Chart);
+            marker4Gantt.Pointer.VertSize = 3;
 
-            shape.VertAxis = VerticalAxis.Right;
-            shape.XValues.DateTime = true;
+            marker4Gantt.VertAxis = VerticalAxis.Right;
+            marker4Gantt.XValues.DateTime = true;
 
-            Gantt shape1 = new Gantt(chart.Chart);
-            shape1.Pointer.VertSize = 3;
+            Gantt marker3Gantt = new Gantt(chart.Chart);
+            marker3Gantt.Pointer.VertSize = 3;
 
-            shape1.VertAxis = VerticalAxis.Right;
-            shape1.XValues.DateTime = true;
+            marker3Gantt.VertAxis = VerticalAxis.Right;
+            marker3Gantt.XValues.DateTime = true;
 
-            Gantt shape2 = new Gantt(chart.Chart);
-            shape2.Pointer.VertSize = 3;
+            Gantt marker2Gantt = new Gantt(chart.Chart);
+            marker2Gantt.Pointer.VertSize = 3;
 
-            shape2.VertAxis = VerticalAxis.Right;
-            shape2.XValues.DateTime = true;
+            marker2Gantt.VertAxis = VerticalAxis.Right;
+            marker2Gantt.XValues.DateTime = true;
 
-            Gantt shape3 = new Gantt(chart.Chart);
-            shape3.Pointer.VertSize = 3;
+            Gantt marker1Gantt = new Gantt(chart.Chart);
+            marker1Gantt.Pointer.VertSize = 3;
 
-            shape3.VertAxis = VerticalAxis.Right;
-            shape3.XValues.DateTime = true;
+            marker1Gantt.VertAxis = VerticalAxis.Right;
+            marker1Gantt.XValues.DateTime = true;
 
-            Gantt shape7 = new Gantt(chart.Chart);
-            shape7.Pointer.VertSize = 3;
+            Gantt userMarkerGantt = new Gantt(chart.Chart);
+            userMarkerGantt.Pointer.VertSize = 3;
 
-            shape7.VertAxis = VerticalAxis.Right;
-            shape7.XValues.DateTime = true;
+            userMarkerGantt.VertAxis = VerticalAxis.Right;
+            userMarkerGantt.XValues.DateTime = true;
 
             // 欠落区間
-            Gantt shape29 = new Gantt(chart.Chart);
+            Gantt invalidAreaGantt = new Gantt(chart.Chart);
             // Sized from the chart, not a fixed 3 pixels; ResetGanttSize recomputes it when the
             // height changes.
-            shape29.Pointer.VertSize = this.GetInvalidAreaGanttChartSize(chart);
+            invalidAreaGantt.Pointer.VertSize = this.GetInvalidAreaGanttChartSize(chart);
 
-            shape29.VertAxis = VerticalAxis.Right;
-            shape29.XValues.DateTime = true;
+            invalidAreaGantt.VertAxis = VerticalAxis.Right;
+            invalidAreaGantt.XValues.DateTime = true;
 
             // 音声区間
-            Gantt shape20 = new Gantt(chart.Chart);
-            shape20.Pointer.VertSize = 12;
+            Gantt soundGantt = new Gantt(chart.Chart);
+            soundGantt.Pointer.VertSize = 12;
 
-            shape20.VertAxis = VerticalAxis.Right;
-            shape20.XValues.DateTime = true;
+            soundGantt.VertAxis = VerticalAxis.Right;
+            soundGantt.XValues.DateTime = true;
 
             FastLine shape16 = new FastLine(chart.Chart);
             // Alpha 0 makes this line fully transparent.
@@ -791,79 +791,79 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
 
             // ｵｰﾊﾞｰ区間
-            Gantt shape = (Gantt)chart[AnalysisConstNX43RT.GraphOverMainMarker];
+            Gantt markerGantt = (Gantt)chart[AnalysisConstNX43RT.GraphOverMainMarker];
             // Positions 3768-3772 hold the over spans for main, sub1, sub2, sub3 and band in
             // InitGraph's creation order. Over and under spans of every channel share row 91 on
             // the right axis.
-            shape.Clear();
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Main).Count; i++)
             {
-                shape.Add(project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Main)[i].StartDate, project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Main)[i].EndDate, 91.0, ColorInfo.Instance().OverAreaColor);
+                markerGantt.Add(project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Main)[i].StartDate, project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Main)[i].EndDate, 91.0, ColorInfo.Instance().OverAreaColor);
             }
 
             // sub1
-            shape = (Gantt)chart[AnalysisConstNX43RT.GraphOverSub1Marker];
-            shape.Clear();
+            markerGantt = (Gantt)chart[AnalysisConstNX43RT.GraphOverSub1Marker];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Sub1).Count; i++)
             {
-                shape.Add(project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Sub1)[i].StartDate, project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Sub1)[i].EndDate, 91.0, ColorInfo.Instance().OverAreaColor);
+                markerGantt.Add(project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Sub1)[i].StartDate, project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Sub1)[i].EndDate, 91.0, ColorInfo.Instance().OverAreaColor);
             }
 
             // sub2
-            shape = (Gantt)chart[AnalysisConstNX43RT.GraphOverSub2Marker];
-            shape.Clear();
+            markerGantt = (Gantt)chart[AnalysisConstNX43RT.GraphOverSub2Marker];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Sub2).Count; i++)
             {
-                shape.Add(project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Sub2)[i].StartDate, project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Sub2)[i].EndDate, 91.0, ColorInfo.Instance().OverAreaColor);
+                markerGantt.Add(project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Sub2)[i].StartDate, project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Sub2)[i].EndDate, 91.0, ColorInfo.Instance().OverAreaColor);
             }
 
             // sub3
-            shape = (Gantt)chart[AnalysisConstNX43RT.GraphOverSub3Marker];
-            shape.Clear();
+            markerGantt = (Gantt)chart[AnalysisConstNX43RT.GraphOverSub3Marker];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Sub3).Count; i++)
             {
-                shape.Add(project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Sub3)[i].StartDate, project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Sub3)[i].EndDate, 91.0, ColorInfo.Instance().OverAreaColor);
+                markerGantt.Add(project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Sub3)[i].StartDate, project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Sub3)[i].EndDate, 91.0, ColorInfo.Instance().OverAreaColor);
             }
 
             // band
-            shape = (Gantt)chart[AnalysisConstNX43RT.GraphOverBandMarker];
-            shape.Clear();
+            markerGantt = (Gantt)chart[AnalysisConstNX43RT.GraphOverBandMarker];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Band).Count; i++)
             {
-                shape.Add(project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Band)[i].StartDate, project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Band)[i].EndDate, 91.0, ColorInfo.Instance().OverAreaColor);
+                markerGantt.Add(project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Band)[i].StartDate, project[graphIndex].Data.InformationData.OverDataSoundList(SoundChannelRT.Band)[i].EndDate, 91.0, ColorInfo.Instance().OverAreaColor);
             }
 
             // ｱﾝﾀﾞｰ区間
-            shape = (Gantt)chart[AnalysisConstNX43RT.GraphUnderMainMarker];
+            markerGantt = (Gantt)chart[AnalysisConstNX43RT.GraphUnderMainMarker];
             // Under spans have no band series; positions 3773-3776 cover main to sub3 only.
-            shape.Clear();
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Main).Count; i++)
             {
-                shape.Add(project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Main)[i].StartDate, project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Main)[i].EndDate, 91.0, ColorInfo.Instance().UnderAreaColor);
+                markerGantt.Add(project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Main)[i].StartDate, project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Main)[i].EndDate, 91.0, ColorInfo.Instance().UnderAreaColor);
             }
 
             // sub1
-            shape = (Gantt)chart[AnalysisConstNX43RT.GraphUnderSub1Marker];
-            shape.Clear();
+            markerGantt = (Gantt)chart[AnalysisConstNX43RT.GraphUnderSub1Marker];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Sub1).Count; i++)
             {
-                shape.Add(project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Sub1)[i].StartDate, project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Sub1)[i].EndDate, 91.0, ColorInfo.Instance().UnderAreaColor);
+                markerGantt.Add(project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Sub1)[i].StartDate, project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Sub1)[i].EndDate, 91.0, ColorInfo.Instance().UnderAreaColor);
             }
 
             // sub2
-            shape = (Gantt)chart[AnalysisConstNX43RT.GraphUnderSub2Marker];
-            shape.Clear();
+            markerGantt = (Gantt)chart[AnalysisConstNX43RT.GraphUnderSub2Marker];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Sub2).Count; i++)
             {
-                shape.Add(project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Sub2)[i].StartDate, project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Sub2)[i].EndDate, 91.0, ColorInfo.Instance().UnderAreaColor);
+                markerGantt.Add(project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Sub2)[i].StartDate, project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Sub2)[i].EndDate, 91.0, ColorInfo.Instance().UnderAreaColor);
             }
 
             // sub3
-            shape = (Gantt)chart[AnalysisConstNX43RT.GraphUnderSub3Marker];
-            shape.Clear();
+            markerGantt = (Gantt)chart[AnalysisConstNX43RT.GraphUnderSub3Marker];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Sub3).Count; i++)
             {
-                shape.Add(project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Sub3)[i].StartDate, project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Sub3)[i].EndDate, 91.0, ColorInfo.Instance().UnderAreaColor);
+                markerGantt.Add(project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Sub3)[i].StartDate, project[graphIndex].Data.InformationData.UnderDataSoundList(SoundChannelRT.Sub3)[i].EndDate, 91.0, ColorInfo.Instance().UnderAreaColor);
             }
 
         }
@@ -880,39 +880,39 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // Positions 3777-3781 hold Marker4, Marker3, Marker2, Marker1 and the user markers,
             // all on row 85. MeasMarkerColor is indexed by marker number minus one, so Marker4
             // takes entry 3.
-            Gantt shape = (Gantt)chart[AnalysisConstNX43RT.GraphMarker4];
-            shape.Clear();
+            Gantt markerGantt = (Gantt)chart[AnalysisConstNX43RT.GraphMarker4];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker4List.Count; i++)
             {
-                shape.Add(project[graphIndex].Data.InformationData.Marker4List[i].StartDate, project[graphIndex].Data.InformationData.Marker4List[i].EndDate, 85.0, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[3]);
+                markerGantt.Add(project[graphIndex].Data.InformationData.Marker4List[i].StartDate, project[graphIndex].Data.InformationData.Marker4List[i].EndDate, 85.0, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[3]);
             }
 
-            shape = (Gantt)chart[AnalysisConstNX43RT.GraphMarker3];
-            shape.Clear();
+            markerGantt = (Gantt)chart[AnalysisConstNX43RT.GraphMarker3];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker3List.Count; i++)
             {
-                shape.Add(project[graphIndex].Data.InformationData.Marker3List[i].StartDate, project[graphIndex].Data.InformationData.Marker3List[i].EndDate, 85.0, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[2]);
+                markerGantt.Add(project[graphIndex].Data.InformationData.Marker3List[i].StartDate, project[graphIndex].Data.InformationData.Marker3List[i].EndDate, 85.0, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[2]);
             }
 
-            shape = (Gantt)chart[AnalysisConstNX43RT.GraphMarker2];
-            shape.Clear();
+            markerGantt = (Gantt)chart[AnalysisConstNX43RT.GraphMarker2];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker2List.Count; i++)
             {
-                shape.Add(project[graphIndex].Data.InformationData.Marker2List[i].StartDate, project[graphIndex].Data.InformationData.Marker2List[i].EndDate, 85.0, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[1]);
+                markerGantt.Add(project[graphIndex].Data.InformationData.Marker2List[i].StartDate, project[graphIndex].Data.InformationData.Marker2List[i].EndDate, 85.0, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[1]);
             }
 
-            shape = (Gantt)chart[AnalysisConstNX43RT.GraphMarker1];
-            shape.Clear();
+            markerGantt = (Gantt)chart[AnalysisConstNX43RT.GraphMarker1];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker1List.Count; i++)
             {
-                shape.Add(project[graphIndex].Data.InformationData.Marker1List[i].StartDate, project[graphIndex].Data.InformationData.Marker1List[i].EndDate, 85.0, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[0]);
+                markerGantt.Add(project[graphIndex].Data.InformationData.Marker1List[i].StartDate, project[graphIndex].Data.InformationData.Marker1List[i].EndDate, 85.0, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[0]);
             }
 
-            shape = (Gantt)chart[AnalysisConstNX43RT.GraphUserMarker];
-            shape.Clear();
+            markerGantt = (Gantt)chart[AnalysisConstNX43RT.GraphUserMarker];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UserMarkerList.Count; i++)
             {
-                shape.Add(project[graphIndex].Data.InformationData.UserMarkerList[i].StartDate, project[graphIndex].Data.InformationData.UserMarkerList[i].EndDate, 85.0, ColorInfo.Instance().UserMarkerColor);
+                markerGantt.Add(project[graphIndex].Data.InformationData.UserMarkerList[i].StartDate, project[graphIndex].Data.InformationData.UserMarkerList[i].EndDate, 85.0, ColorInfo.Instance().UserMarkerColor);
             }
 
         }
@@ -927,12 +927,12 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // Row 106.5 is above the right-axis Maximum unless the chart is at least about 437
             // pixels tall (97 + 3 * 3.17 = 106.5).
-            Gantt shape20 = (Gantt)chart[AnalysisConstNX43RT.GraphSoundMarker];
-            shape20.Clear();
+            Gantt soundGantt = (Gantt)chart[AnalysisConstNX43RT.GraphSoundMarker];
+            soundGantt.Clear();
 
             for (int i = 0; i < project[graphIndex].Data.InformationData.SoundList.Count; i++)
             {
-                shape20.Add(project[graphIndex].Data.InformationData.SoundList[i].StartDate, project[graphIndex].Data.InformationData.SoundList[i].EndDate, 106.5, ColorInfo.Instance().SoundAreaColor);
+                soundGantt.Add(project[graphIndex].Data.InformationData.SoundList[i].StartDate, project[graphIndex].Data.InformationData.SoundList[i].EndDate, 106.5, ColorInfo.Instance().SoundAreaColor);
             }
         }
 
@@ -945,13 +945,13 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void DrawInvalidArea(TChart chart, AS60ConversionProject project, int graphIndex)
         {
             // 欠落区間
-            Gantt shape29 = (Gantt)chart[AnalysisConstNX43RT.GraphInvalidArea];
+            Gantt invalidAreaGantt = (Gantt)chart[AnalysisConstNX43RT.GraphInvalidArea];
             // Row 50 is the middle of the default 0 to 100 scale. The bar height comes from
             // GetInvalidAreaGanttChartSize, not from this method.
-            shape29.Clear();
+            invalidAreaGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.InvalidList.Count; i++)
             {
-                shape29.Add(project[graphIndex].Data.InformationData.InvalidList[i].StartDate, project[graphIndex].Data.InformationData.InvalidList[i].EndDate, 50.0, ColorInfo.Instance().InvalidAreaColor);
+                invalidAreaGantt.Add(project[graphIndex].Data.InformationData.InvalidList[i].StartDate, project[graphIndex].Data.InformationData.InvalidList[i].EndDate, 50.0, ColorInfo.Instance().InvalidAreaColor);
             }
         }
 
@@ -1106,10 +1106,10 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 }
             }
 
-            // aoi counts only calculation-item rows, so CalcItem[n] sets the check of the n-th
+            // calcItemIndex counts only calculation-item rows, so CalcItem[n] sets the check of the n-th
             // item row from the top; spacers and headers take no entry. CalcItem must hold at
             // least as many entries as there are item rows.
-            int aoi = 0;
+            int calcItemIndex = 0;
 
             // 上からListのチェック項目を操作
             for (int ii = 0; ii < listView.Items.Count; ii++)
@@ -1146,8 +1146,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 else
                 {
                     // 計算項目
-                    listView.Items[ii].Checked = project[graphIndex].Analysis.CalcItem[aoi];
-                    aoi++;
+                    listView.Items[ii].Checked = project[graphIndex].Analysis.CalcItem[calcItemIndex];
+                    calcItemIndex++;
                 }
             }
         }

@@ -44,95 +44,95 @@ namespace Drameza.ELVERIX.AS60.Analysis
             InitGraphValue(chart, project, graphIndex);
 
             // SeriesData(アンダー X)
-            Gantt ganttMax = new Gantt(chart.Chart);
+            Gantt gantt = new Gantt(chart.Chart);
             // The order of the Gantts below fixes their indices. Under X/Y/Z are 300–302 and over
             // X/Y/Z are 303–305. MARKER4 to MARKER1 are 306–309, pause is 310, user marker 311,
             // invalid area 312 and sound 313. The Draw* methods and ResetGanttSize read these by
             // number, so reordering breaks them.
-            ganttMax.Pointer.VertSize = 3;
-            ganttMax.VertAxis = VerticalAxis.Right;
-            ganttMax.XValues.DateTime = true;
+            gantt.Pointer.VertSize = 3;
+            gantt.VertAxis = VerticalAxis.Right;
+            gantt.XValues.DateTime = true;
 
             // SeriesData(アンダー Y)
-            ganttMax = new Gantt(chart.Chart);
-            ganttMax.Pointer.VertSize = 3;
-            ganttMax.VertAxis = VerticalAxis.Right;
-            ganttMax.XValues.DateTime = true;
+            gantt = new Gantt(chart.Chart);
+            gantt.Pointer.VertSize = 3;
+            gantt.VertAxis = VerticalAxis.Right;
+            gantt.XValues.DateTime = true;
 
             // SeriesData(アンダー Z)
-            ganttMax = new Gantt(chart.Chart);
-            ganttMax.Pointer.VertSize = 3;
-            ganttMax.VertAxis = VerticalAxis.Right;
-            ganttMax.XValues.DateTime = true;
+            gantt = new Gantt(chart.Chart);
+            gantt.Pointer.VertSize = 3;
+            gantt.VertAxis = VerticalAxis.Right;
+            gantt.XValues.DateTime = true;
 
             // SeriesData(オーバー X)
-            ganttMax = new Gantt(chart.Chart);
-            ganttMax.Pointer.VertSize = 3;
-            ganttMax.VertAxis = VerticalAxis.Right;
-            ganttMax.XValues.DateTime = true;
+            gantt = new Gantt(chart.Chart);
+            gantt.Pointer.VertSize = 3;
+            gantt.VertAxis = VerticalAxis.Right;
+            gantt.XValues.DateTime = true;
 
             // SeriesData(オーバー Y)
-            ganttMax = new Gantt(chart.Chart);
-            ganttMax.Pointer.VertSize = 3;
-            ganttMax.VertAxis = VerticalAxis.Right;
-            ganttMax.XValues.DateTime = true;
+            gantt = new Gantt(chart.Chart);
+            gantt.Pointer.VertSize = 3;
+            gantt.VertAxis = VerticalAxis.Right;
+            gantt.XValues.DateTime = true;
 
             // SeriesData(オーバー Z)
-            ganttMax = new Gantt(chart.Chart);
-            ganttMax.Pointer.VertSize = 3;
-            ganttMax.VertAxis = VerticalAxis.Right;
-            ganttMax.XValues.DateTime = true;
+            gantt = new Gantt(chart.Chart);
+            gantt.Pointer.VertSize = 3;
+            gantt.VertAxis = VerticalAxis.Right;
+            gantt.XValues.DateTime = true;
 
             // SeriesData(MARKER4)
-            ganttMax = new Gantt(chart.Chart);
-            ganttMax.Pointer.VertSize = 3;
-            ganttMax.VertAxis = VerticalAxis.Right;
-            ganttMax.XValues.DateTime = true;
+            gantt = new Gantt(chart.Chart);
+            gantt.Pointer.VertSize = 3;
+            gantt.VertAxis = VerticalAxis.Right;
+            gantt.XValues.DateTime = true;
 
             // SeriesData(MARKER3)
-            ganttMax = new Gantt(chart.Chart);
-            ganttMax.Pointer.VertSize = 3;
-            ganttMax.VertAxis = VerticalAxis.Right;
-            ganttMax.XValues.DateTime = true;
+            gantt = new Gantt(chart.Chart);
+            gantt.Pointer.VertSize = 3;
+            gantt.VertAxis = VerticalAxis.Right;
+            gantt.XValues.DateTime = true;
 
             // SeriesData(MARKER2)
-            ganttMax = new Gantt(chart.Chart);
-            ganttMax.Pointer.VertSize = 3;
-            ganttMax.VertAxis = VerticalAxis.Right;
-            ganttMax.XValues.DateTime = true;
+            gantt = new Gantt(chart.Chart);
+            gantt.Pointer.VertSize = 3;
+            gantt.VertAxis = VerticalAxis.Right;
+            gantt.XValues.DateTime = true;
 
             // SeriesData(MARKER1)
-            ganttMax = new Gantt(chart.Chart);
-            ganttMax.Pointer.VertSize = 3;
-            ganttMax.VertAxis = VerticalAxis.Right;
-            ganttMax.XValues.DateTime = true;
+            gantt = new Gantt(chart.Chart);
+            gantt.Pointer.VertSize = 3;
+            gantt.VertAxis = VerticalAxis.Right;
+            gantt.XValues.DateTime = true;
 
             // SeriesData(一時停止)
-            ganttMax = new Gantt(chart.Chart);
-            ganttMax.Pointer.VertSize = 3;
-            ganttMax.VertAxis = VerticalAxis.Right;
-            ganttMax.XValues.DateTime = true;
+            gantt = new Gantt(chart.Chart);
+            gantt.Pointer.VertSize = 3;
+            gantt.VertAxis = VerticalAxis.Right;
+            gantt.XValues.DateTime = true;
 
             // SeriesData(ユーザーマーカー)
-            ganttMax = new Gantt(chart.Chart);
-            ganttMax.Pointer.VertSize = 3;
-            ganttMax.VertAxis = VerticalAxis.Right;
-            ganttMax.XValues.DateTime = true;
+            gantt = new Gantt(chart.Chart);
+            gantt.Pointer.VertSize = 3;
+            gantt.VertAxis = VerticalAxis.Right;
+            gantt.XValues.DateTime = true;
 
             // SeriesData(一時停止無効エリア)
-            ganttMax = new Gantt(chart.Chart);
+            gantt = new Gantt(chart.Chart);
             // This row's height is recomputed from the chart size in ResetGanttSize, unlike the
             // fixed heights of the other rows.
-            ganttMax.Pointer.VertSize = GetInvalidAreaGanttChartSize(chart);
-            ganttMax.VertAxis = VerticalAxis.Right;
-            ganttMax.XValues.DateTime = true;
+            gantt.Pointer.VertSize = GetInvalidAreaGanttChartSize(chart);
+            gantt.VertAxis = VerticalAxis.Right;
+            gantt.XValues.DateTime = true;
 
 
             // SeriesData(サウンド区間)
-            ganttMax = new Gantt(chart.Chart);
-            ganttMax.Pointer.VertSize = 12;
-            ganttMax.VertAxis = VerticalAxis.Right;
-            ganttMax.XValues.DateTime = true;
+            gantt = new Gantt(chart.Chart);
+            gantt.Pointer.VertSize = 12;
+            gantt.VertAxis = VerticalAxis.Right;
+            gantt.XValues.DateTime = true;
 
 
             // CutDownSeries
@@ -201,8 +201,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
             chart.Axes.Right.Minimum = chart.Axes.Right.Maximum - (chart.Axes.Right.Maximum * plotOffset);
 
             // Index 312 is the invalid-area Gantt. Its bar height follows the new chart size.
-            Gantt getting = (Gantt)chart[AnalysisConstVX55RT.GraphInvalidArea];
-            getting.Pointer.VertSize = GetInvalidAreaGanttChartSize(chart);
+            Gantt invalidAreaGantt = (Gantt)chart[AnalysisConstVX55RT.GraphInvalidArea];
+            invalidAreaGantt.Pointer.VertSize = GetInvalidAreaGanttChartSize(chart);
             chart.Refresh();
         }
         public override void DrawGraph(TChart chart, AS60ConversionProject project, int graphIndex, DataDisplayKind kind)
@@ -512,53 +512,53 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void DrawOverUnderMarker(TChart chart, AS60ConversionProject project, int graphIndex)
         {
             //OverMarker描画
-            Gantt getting = (Gantt)chart[AnalysisConstVX55RT.GraphOverXMarker];
-            getting.Clear();
+            Gantt markerGantt = (Gantt)chart[AnalysisConstVX55RT.GraphOverXMarker];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.X).Count; i++)
             {
-                getting.Add(project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.X)[i].StartDate,
+                markerGantt.Add(project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.X)[i].StartDate,
                             project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.X)[i].EndDate,
                             91, ColorInfo.Instance().OverAreaColor);
             }
-            getting = (Gantt)chart[AnalysisConstVX55RT.GraphOverYMarker];
-            getting.Clear();
+            markerGantt = (Gantt)chart[AnalysisConstVX55RT.GraphOverYMarker];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Y).Count; i++)
             {
-                getting.Add(project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Y)[i].StartDate,
+                markerGantt.Add(project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Y)[i].StartDate,
                             project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Y)[i].EndDate,
                             91, ColorInfo.Instance().OverAreaColor);
             }
-            getting = (Gantt)chart[AnalysisConstVX55RT.GraphOverZMarker];
-            getting.Clear();
+            markerGantt = (Gantt)chart[AnalysisConstVX55RT.GraphOverZMarker];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Z).Count; i++)
             {
-                getting.Add(project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Z)[i].StartDate,
+                markerGantt.Add(project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Z)[i].StartDate,
                             project[graphIndex].Data.InformationData.OverDataVibrationList(VibrationChannel.Z)[i].EndDate,
                             91, ColorInfo.Instance().OverAreaColor);
             }
 
             //UnderMarker描画
-            getting = (Gantt)chart[AnalysisConstVX55RT.GraphUnderXMarker];
-            getting.Clear();
+            markerGantt = (Gantt)chart[AnalysisConstVX55RT.GraphUnderXMarker];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.X).Count; i++)
             {
-                getting.Add(project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.X)[i].StartDate,
+                markerGantt.Add(project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.X)[i].StartDate,
                             project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.X)[i].EndDate,
                             91, ColorInfo.Instance().UnderAreaColor);
             }
-            getting = (Gantt)chart[AnalysisConstVX55RT.GraphUnderYMarker];
-            getting.Clear();
+            markerGantt = (Gantt)chart[AnalysisConstVX55RT.GraphUnderYMarker];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Y).Count; i++)
             {
-                getting.Add(project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Y)[i].StartDate,
+                markerGantt.Add(project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Y)[i].StartDate,
                             project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Y)[i].EndDate,
                             91, ColorInfo.Instance().UnderAreaColor);
             }
-            getting = (Gantt)chart[AnalysisConstVX55RT.GraphUnderZMarker];
-            getting.Clear();
+            markerGantt = (Gantt)chart[AnalysisConstVX55RT.GraphUnderZMarker];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Z).Count; i++)
             {
-                getting.Add(project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Z)[i].StartDate,
+                markerGantt.Add(project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Z)[i].StartDate,
                             project[graphIndex].Data.InformationData.UnderDataVibrationList(VibrationChannel.Z)[i].EndDate,
                             91, ColorInfo.Instance().UnderAreaColor);
             }
@@ -570,56 +570,56 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// </summary>
         public override void DrawMarker(TChart chart, AS60ConversionProject project, int graphIndex)
         {
-            Gantt getting = (Gantt)chart[AnalysisConstVX55RT.GraphMarker4];
-            getting.Clear();
+            Gantt markerGantt = (Gantt)chart[AnalysisConstVX55RT.GraphMarker4];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker4List.Count; i++)
             {
-                getting.Add(project[graphIndex].Data.InformationData.Marker4List[i].StartDate,
+                markerGantt.Add(project[graphIndex].Data.InformationData.Marker4List[i].StartDate,
                     project[graphIndex].Data.InformationData.Marker4List[i].EndDate,
                     85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[3]);
             }
 
-            getting = (Gantt)chart[AnalysisConstVX55RT.GraphMarker3];
-            getting.Clear();
+            markerGantt = (Gantt)chart[AnalysisConstVX55RT.GraphMarker3];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker3List.Count; i++)
             {
-                getting.Add(project[graphIndex].Data.InformationData.Marker3List[i].StartDate,
+                markerGantt.Add(project[graphIndex].Data.InformationData.Marker3List[i].StartDate,
                     project[graphIndex].Data.InformationData.Marker3List[i].EndDate,
                     85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[2]);
             }
 
-            getting = (Gantt)chart[AnalysisConstVX55RT.GraphMarker2];
-            getting.Clear();
+            markerGantt = (Gantt)chart[AnalysisConstVX55RT.GraphMarker2];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker2List.Count; i++)
             {
-                getting.Add(project[graphIndex].Data.InformationData.Marker2List[i].StartDate,
+                markerGantt.Add(project[graphIndex].Data.InformationData.Marker2List[i].StartDate,
                     project[graphIndex].Data.InformationData.Marker2List[i].EndDate,
                     85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[1]);
             }
 
-            getting = (Gantt)chart[AnalysisConstVX55RT.GraphMarker1];
-            getting.Clear();
+            markerGantt = (Gantt)chart[AnalysisConstVX55RT.GraphMarker1];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.Marker1List.Count; i++)
             {
-                getting.Add(project[graphIndex].Data.InformationData.Marker1List[i].StartDate,
+                markerGantt.Add(project[graphIndex].Data.InformationData.Marker1List[i].StartDate,
                     project[graphIndex].Data.InformationData.Marker1List[i].EndDate,
                     85, ColorInfo.Instance().MeasMarkerColorList.MeasMarkerColor[0]);
             }
 
-            getting = (Gantt)chart[AnalysisConstVX55RT.GraphPauseMarker];
-            getting.Clear();
+            markerGantt = (Gantt)chart[AnalysisConstVX55RT.GraphPauseMarker];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.PauseDataList.Count; i++)
             {
-                getting.Add(project[graphIndex].Data.InformationData.PauseDataList[i].StartDate,
+                markerGantt.Add(project[graphIndex].Data.InformationData.PauseDataList[i].StartDate,
                     project[graphIndex].Data.InformationData.PauseDataList[i].EndDate,
                     85, ColorInfo.Instance().PauseMarkerColor);
             }
 
-            getting = (Gantt)chart[AnalysisConstVX55RT.GraphUserMarker];
-            getting.Clear();
+            markerGantt = (Gantt)chart[AnalysisConstVX55RT.GraphUserMarker];
+            markerGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.UserMarkerList.Count; i++)
             {
-                getting.Add(project[graphIndex].Data.InformationData.UserMarkerList[i].StartDate,
+                markerGantt.Add(project[graphIndex].Data.InformationData.UserMarkerList[i].StartDate,
                     project[graphIndex].Data.InformationData.UserMarkerList[i].EndDate,
                     85, ColorInfo.Instance().UserMarkerColor);
 
@@ -630,11 +630,11 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // The sound row sits at 106.5, above the 0–100 range set in InitGraph, with a 12-pixel
             // bar.
-            Gantt getting = (Gantt)chart[AnalysisConstVX55RT.GraphSoundMarker];
-            getting.Clear();
+            Gantt soundGantt = (Gantt)chart[AnalysisConstVX55RT.GraphSoundMarker];
+            soundGantt.Clear();
             for (int i = 0; i < project[graphIndex].Data.InformationData.SoundList.Count; i++)
             {
-                getting.Add(project[graphIndex].Data.InformationData.SoundList[i].StartDate,
+                soundGantt.Add(project[graphIndex].Data.InformationData.SoundList[i].StartDate,
                     project[graphIndex].Data.InformationData.SoundList[i].EndDate,
                     106.5, ColorInfo.Instance().SoundAreaColor);
             }
@@ -645,12 +645,12 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // Drawn at 50, the midpoint of the 0–100 right axis set in InitGraph, with a bar
             // height from GetInvalidAreaGanttChartSize.
-            Gantt getting = (Gantt)chart[AnalysisConstVX55RT.GraphInvalidArea];
-            getting.Clear();
+            Gantt invalidAreaGantt = (Gantt)chart[AnalysisConstVX55RT.GraphInvalidArea];
+            invalidAreaGantt.Clear();
 
             for (int i = 0; i < project[graphIndex].Data.InformationData.InvalidList.Count; i++)
             {
-                getting.Add(project[graphIndex].Data.InformationData.InvalidList[i].StartDate,
+                invalidAreaGantt.Add(project[graphIndex].Data.InformationData.InvalidList[i].StartDate,
                             project[graphIndex].Data.InformationData.InvalidList[i].EndDate
                             , 50, ColorInfo.Instance().InvalidAreaColor);
             }
