@@ -26,7 +26,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			// Builds one line per output item, label and value separated by a tab, and joins them
 			// into the clipboard text. Every lookup uses _CursorPointInfo[0], so at least one
 			// cursor entry whose GraphIndex is valid in _AS60Project is required.
-			List<string> tTaxt = new List<string>();
+			List<string> lines = new List<string>();
 			// These two flags are used only in the NX42/62/RT branch. They let the "oct." and "1/3
 			// oct." header lines be written once each, labelled with the kind of the first band
 			// item that reaches them.
@@ -112,7 +112,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 										if (!pOA1)
 										{
 											pOA1 = true;
-											tTaxt.Add(tmpstr1);
+											lines.Add(tmpstr1);
 										}
 										outputData = item.Index;
 									}
@@ -121,7 +121,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 										if (!pOA2)
 										{
 											pOA2 = true;
-											tTaxt.Add(tmpstr2);
+											lines.Add(tmpstr2);
 										}
 										outputData = item.Index;
 									}
@@ -141,7 +141,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 										if (!pOA1)
 										{
 											pOA1 = true;
-											tTaxt.Add(tmpstr1);
+											lines.Add(tmpstr1);
 										}
 										outputData = item.Index;
 									}
@@ -150,7 +150,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 										if (!pOA2)
 										{
 											pOA2 = true;
-											tTaxt.Add(tmpstr2);
+											lines.Add(tmpstr2);
 										}
 										outputData = item.Index;
 									}
@@ -159,7 +159,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
 							}
 							// 出力する文字列を組み立て
-							tTaxt.Add(StringAdapterDataKind.DataKindToOutputStr(outputData, item.Octave)
+							lines.Add(StringAdapterDataKind.DataKindToOutputStr(outputData, item.Octave)
 									  + '\t'
 									  + StringAdapter.MeasDataToString(item.Value));
 						}
@@ -202,7 +202,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 										if (!pOA1)
 										{
 											pOA1 = true;
-											tTaxt.Add(tmpstr1);
+											lines.Add(tmpstr1);
 										}
 
 										outputData = item.Index;
@@ -212,13 +212,13 @@ namespace Drameza.ELVERIX.AS60.Analysis
 										if (!pOA2)
 										{
 											pOA2 = true;
-											tTaxt.Add(tmpstr2);
+											lines.Add(tmpstr2);
 										}
 
 										outputData = item.Index;
 									}
 									// 出力する文字列を組み立て
-									tTaxt.Add(StringAdapterDataKind.DataKindToOutputStr(outputData, item.Octave)
+									lines.Add(StringAdapterDataKind.DataKindToOutputStr(outputData, item.Octave)
 											  + '\t'
 											  + StringAdapter.MeasDataToString(item.Value));
 								}
@@ -248,7 +248,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 										if (!pOA1)
 										{
 											pOA1 = true;
-											tTaxt.Add(tmpstr1);
+											lines.Add(tmpstr1);
 										}
 
 										outputData = item.Index;
@@ -258,13 +258,13 @@ namespace Drameza.ELVERIX.AS60.Analysis
 										if (!pOA2)
 										{
 											pOA2 = true;
-											tTaxt.Add(tmpstr2);
+											lines.Add(tmpstr2);
 										}
 
 										outputData = item.Index;
 									}
 									// 出力する文字列を組み立て
-									tTaxt.Add(StringAdapterDataKind.DataKindToOutputStr(outputData, item.Octave)
+									lines.Add(StringAdapterDataKind.DataKindToOutputStr(outputData, item.Octave)
 											  + '\t'
 											  + StringAdapter.MeasDataToString(item.Value));
 								}
@@ -336,7 +336,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 										bFirstData = false;
 										// The header takes its label from the first band item, and
 										// later items are not checked against it.
-										tTaxt.Add("oct." + '\t' + StringAdapter.DataKindString2(tmpData));
+										lines.Add("oct." + '\t' + StringAdapter.DataKindString2(tmpData));
 									}
 								}
 								// 第三オクターブ帯域の場合
@@ -345,12 +345,12 @@ namespace Drameza.ELVERIX.AS60.Analysis
 									if (bFirstData1)
 									{
 										bFirstData1 = false;
-										tTaxt.Add("1/3 oct." + '\t' + StringAdapter.DataKindString2(tmpData));
+										lines.Add("1/3 oct." + '\t' + StringAdapter.DataKindString2(tmpData));
 									}
 								}
 
 								// 出力する文字列を組み立て
-								tTaxt.Add(StringAdapterDataKind.DataKindToOutputStr(tmpData, item.Octave)
+								lines.Add(StringAdapterDataKind.DataKindToOutputStr(tmpData, item.Octave)
 										  + '\t'
 										  + StringAdapter.MeasDataToString(item.Value));
 								//RTの場合は、Lp,Lepだけ表示　START
@@ -420,7 +420,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 									if (bFirstData)
 									{
 										bFirstData = false;
-										tTaxt.Add("oct." + '\t' + StringAdapter.DataKindString2(tmpData));
+										lines.Add("oct." + '\t' + StringAdapter.DataKindString2(tmpData));
 									}
 								}
 									// 第三オクターブ帯域の場合
@@ -429,10 +429,10 @@ namespace Drameza.ELVERIX.AS60.Analysis
 									if (bFirstData1)
 									{
 										bFirstData1 = false;
-										tTaxt.Add("1/3 oct." + '\t' + StringAdapter.DataKindString2(tmpData));
+										lines.Add("1/3 oct." + '\t' + StringAdapter.DataKindString2(tmpData));
 									}
 								}
-								tTaxt.Add(StringAdapterDataKind.DataKindToOutputStr(tmpData, item.Octave)
+								lines.Add(StringAdapterDataKind.DataKindToOutputStr(tmpData, item.Octave)
 										  + '\t'
 										  + StringAdapter.MeasDataToString(item.Value));
 							}
@@ -479,7 +479,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                             if (bFirstData)
                                             {
                                                 bFirstData = false;
-                                                tTaxt.Add("oct." + '\t' + StringAdapter.DataKindString2(tmpData));
+                                                lines.Add("oct." + '\t' + StringAdapter.DataKindString2(tmpData));
                                             }
                                         }
                                         // 第三オクターブ帯域の場合
@@ -488,12 +488,12 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                             if (bFirstData1)
                                             {
                                                 bFirstData1 = false;
-                                                tTaxt.Add("1/3 oct." + '\t' + StringAdapter.DataKindString2(tmpData));
+                                                lines.Add("1/3 oct." + '\t' + StringAdapter.DataKindString2(tmpData));
                                             }
                                         }
 
 										// 出力する文字列を組み立て
-										tTaxt.Add(StringAdapterDataKind.DataKindToOutputStr(tmpData, item.Octave)
+										lines.Add(StringAdapterDataKind.DataKindToOutputStr(tmpData, item.Octave)
 												  + '\t'
 												  + StringAdapter.MeasDataToString(item.Value));
 										//RTの場合は、Lp,Lepだけ表示　START
@@ -513,12 +513,12 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			{
 				StringBuilder sb = new StringBuilder();
 				// Lines are joined with CRLF and there is no trailing line break.
-				for (int i = 0; i < tTaxt.Count; ++i)
+				for (int i = 0; i < lines.Count; ++i)
 				{
 					if (i != 0)
 						sb.Append("\r\n");
 
-					sb.Append(tTaxt[i]);
+					sb.Append(lines[i]);
 				}
 
 				strClipboard = sb.ToString();

@@ -1391,34 +1391,34 @@ namespace Drameza.ELVERIX.AS60.Analysis
             bool temStamp = _AS60Project[GraphIndex].Data.InformationData.IsLp10msCycle();
 
             // A blank row separates the computed values from the range and flag rows.
-            ListViewItem lhtm = listViewCalc.Items.Add("");
+            ListViewItem row = listViewCalc.Items.Add("");
             
             // 開始日付
-            lhtm = listViewCalc.Items.Add(Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_CalcStartDate);
-            lhtm.SubItems.Add(StringAdapter.DateToString(_AnalysisiStatisticsData.SelectStartDate));
+            row = listViewCalc.Items.Add(Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_CalcStartDate);
+            row.SubItems.Add(StringAdapter.DateToString(_AnalysisiStatisticsData.SelectStartDate));
             // 開始時刻
-            lhtm = listViewCalc.Items.Add(Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_CalcStartTime);
-            lhtm.SubItems.Add(StringAdapter.LongTimeToString2(_AnalysisiStatisticsData.SelectStartDate, temStamp));
+            row = listViewCalc.Items.Add(Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_CalcStartTime);
+            row.SubItems.Add(StringAdapter.LongTimeToString2(_AnalysisiStatisticsData.SelectStartDate, temStamp));
             // 終了日付
-            lhtm = listViewCalc.Items.Add(Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_CalcEndDate);
-            lhtm.SubItems.Add(StringAdapter.DateToString(_AnalysisiStatisticsData.SelectEndDate));
+            row = listViewCalc.Items.Add(Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_CalcEndDate);
+            row.SubItems.Add(StringAdapter.DateToString(_AnalysisiStatisticsData.SelectEndDate));
             // 終了時刻
-            lhtm = listViewCalc.Items.Add(Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_CalcEndTime);
-            lhtm.SubItems.Add(StringAdapter.LongTimeToString2(_AnalysisiStatisticsData.SelectEndDate, temStamp));
+            row = listViewCalc.Items.Add(Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_CalcEndTime);
+            row.SubItems.Add(StringAdapter.LongTimeToString2(_AnalysisiStatisticsData.SelectEndDate, temStamp));
             // 無効フラグ
-            lhtm = listViewCalc.Items.Add(Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_Invalid);
+            row = listViewCalc.Items.Add(Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_Invalid);
             result = Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_OFF;
             if (_AnalysisiStatisticsData[0].InvalidData == true) { result = Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_ON; }
-            lhtm.SubItems.Add(result);
+            row.SubItems.Add(result);
             // 過大過小
-            lhtm = listViewCalc.Items.Add(Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_CalcOver);
+            row = listViewCalc.Items.Add(Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_CalcOver);
             result = Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_OFF;
             if (_AnalysisiStatisticsData[0].OverCalcData == true) { result = Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_ON; }
-            lhtm.SubItems.Add(result);
-            lhtm = listViewCalc.Items.Add(Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_CalcUnder);
+            row.SubItems.Add(result);
+            row = listViewCalc.Items.Add(Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_CalcUnder);
             result = Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_OFF;
             if (_AnalysisiStatisticsData[0].UnderCalcData == true) { result = Drameza.ELVERIX.AS60.Analysis.Properties.Resources.GraphOwner_ON; }
-            lhtm.SubItems.Add(result);
+            row.SubItems.Add(result);
             
 
             // Copying the results is allowed only after a calculation has filled the statistics

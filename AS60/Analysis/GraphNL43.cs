@@ -3651,15 +3651,15 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 return;
             }
 
-            List<string> bank = new List<string>();
+            List<string> lines = new List<string>();
 
             // グラフ番号
-            bank.Add(StringAdapterAnalysis.GraphIndexToGraphName(_GraphIndex));
+            lines.Add(StringAdapterAnalysis.GraphIndexToGraphName(_GraphIndex));
 
             // 集計開始日付
             string str = Resources.GraphOwner_CalcStartDate + '\t' +
                 StringAdapter.DateToString(this._AnalysisiStatisticsData.SelectStartDate);
-            bank.Add(str);
+            lines.Add(str);
 
             this._AS60Project[GraphIndex].Data.InformationData.IsLp10msCycle();
 
@@ -3667,19 +3667,19 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // 集計開始時刻
             str = Resources.GraphOwner_CalcStartTime + '\t' +
                 StringAdapter.LongTimeToStringHHMMSSFFF(this._AnalysisiStatisticsData.SelectStartDate);
-            bank.Add(str);
+            lines.Add(str);
 
             // 集計終了日付
             str = Resources.GraphOwner_CalcEndDate + '\t' +
                 StringAdapter.DateToString(this._AnalysisiStatisticsData.SelectEndDate);
-            bank.Add(str);
+            lines.Add(str);
 
             // 集計終了時刻
             str = Resources.GraphOwner_CalcEndTime + '\t' +
                 StringAdapter.LongTimeToStringHHMMSSFFF(this._AnalysisiStatisticsData.SelectEndDate);
-            bank.Add(str);
+            lines.Add(str);
 
-            bank.Add("");
+            lines.Add("");
 
             // 各演算結果データ
             foreach (AS60ConversionItems kind in this._AnalysisiStatisticsData[0].CalcItems)
@@ -3688,7 +3688,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 // describe the data as it was calculated.
                 str = StringAdapter.DataKindToStrDisp(kind.Index, kind.Octave, false, this._CalcLN) + '\t' +
                     this.SelectGraphProc().CalcValueToString(kind.Value);
-                bank.Add(str);
+                lines.Add(str);
             }
 
             // 無効データ処理結果データ
@@ -3701,7 +3701,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 str += Resources.GraphOwner_OFF;
             }
-            bank.Add(str);
+            lines.Add(str);
 
             // NoData as the starting value makes the first item emit its rows. After that,
             // over/under rows are emitted once each time the Octave value changes from the item
@@ -3742,7 +3742,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     {
                         str += Resources.GraphOwner_OFF;
                     }
-                    bank.Add(str);
+                    lines.Add(str);
 
                     str = StringAdapter.SoundToStr(nOpt);
                     str += Resources.GraphOwner_CalcUnder + '\t';
@@ -3754,7 +3754,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     {
                         str += Resources.GraphOwner_OFF;
                     }
-                    bank.Add(str);
+                    lines.Add(str);
                 }
             }
 
@@ -3762,14 +3762,14 @@ namespace Drameza.ELVERIX.AS60.Analysis
             StringBuilder sb = new StringBuilder();
             // Output has one label and value per line, separated by a tab, with lines joined by
             // CRLF and no trailing line break.
-            for (int i = 0; i < bank.Count; i++)
+            for (int i = 0; i < lines.Count; i++)
             {
                 if (i != 0)
                 {
                     sb.Append("\r\n");
 
                 }
-                sb.Append(bank[i]);
+                sb.Append(lines[i]);
             }
             str = sb.ToString();
 
