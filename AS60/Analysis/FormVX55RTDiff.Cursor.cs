@@ -45,22 +45,22 @@ namespace Drameza.ELVERIX.AS60.Analysis
             tChartDiffBand.Axes.Bottom.Labels.Items.Clear();
             foreach (KeyValuePair<int, string> it in AnalysisConstVX55RT.GetOctaveLabel())
             {
-                Steema.TeeChart.AxisLabelItem lihtm = tChartDiffBand.Axes.Bottom.Labels.Items.Add(it.Key, it.Value);
-                lihtm.Font.Name = "Courier New";
-                lihtm.Font.Size = 8;
-                lihtm.Font.SizeFloat = 8;
+                Steema.TeeChart.AxisLabelItem labelItem = tChartDiffBand.Axes.Bottom.Labels.Items.Add(it.Key, it.Value);
+                labelItem.Font.Name = "Courier New";
+                labelItem.Font.Size = 8;
+                labelItem.Font.SizeFloat = 8;
             }
 
             //1/3オクターブのデータがなくても固定でグラフ表示する
-            FastLine sdht = new FastLine(tChartDiffBand.Chart);
+            FastLine placeholderLine = new FastLine(tChartDiffBand.Chart);
             // Alpha 0 makes the placeholder invisible. It keeps the band chart drawn with its axes
             // and labels when no channel line is added, and it always occupies Series[0].
-            sdht.Color = Color.FromArgb(0, Color.Red);
+            placeholderLine.Color = Color.FromArgb(0, Color.Red);
             // float.MinValue is the no-data marker throughout this form. GetDakCursorValue returns
             // it, DiffAutoScaleCheck skips it, and chart points holding it are treated as null.
-            sdht.DefaultNullValue = float.MinValue;
-            sdht.Active = true;
-            sdht.Title = "";
+            placeholderLine.DefaultNullValue = float.MinValue;
+            placeholderLine.Active = true;
+            placeholderLine.Title = "";
 
             //日（等価平均） Lp/Leqの場合、「Lp」、「Leq」
             DataKind dk = DataKind.Lv;
@@ -134,11 +134,11 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     // (placeholder only) to 4.
                     if (IsValidCh(index, vch, _DispChDiff))
                     {
-                        Line foad = new Line(tChartDiffBand.Chart);
-                        foad.DefaultNullValue = float.MinValue;
-                        foad.LinePen.Width = 1;
-                        foad.Color = lineColorAcceleration;
-                        foad.Title = title;
+                        Line channelLine = new Line(tChartDiffBand.Chart);
+                        channelLine.DefaultNullValue = float.MinValue;
+                        channelLine.LinePen.Width = 1;
+                        channelLine.Color = lineColorAcceleration;
+                        channelLine.Title = title;
 
                         // Constructing a Line with the chart appends it to the series collection,
                         // so the last index is the line just created.
