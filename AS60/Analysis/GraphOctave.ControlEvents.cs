@@ -318,13 +318,12 @@ namespace Drameza.ELVERIX.AS60.Analysis
             if (next >= this._AS60Project[_GraphIndex].Analysis.ReviewSelectStartDate
                 && next < this._SelectRangeEnd)
             {
-                // Despite its name, start holds the current range end and is passed as the end
-                // argument.
-                DateTime start = this._SelectRangeEnd;
+                // The range end stays as it is; only the start moves.
+                DateTime rangeEnd = this._SelectRangeEnd;
 
                 // The range is set first so the redraws that follow use the new bounds. The cursor
                 // is placed on the moved edge.
-                this.SetSelectRange(next, start);
+                this.SetSelectRange(next, rangeEnd);
                 this.DrawCursorInfo(next);
                 this.SetCursorPos(next);
                 this.DrawCursorGraphList(next);
@@ -351,8 +350,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
             if (next >= this._AS60Project[_GraphIndex].Analysis.ReviewSelectStartDate
                 && next < this._SelectRangeEnd)
             {
-                DateTime start = this._SelectRangeEnd;
-                this.SetSelectRange(next, start);
+                DateTime rangeEnd = this._SelectRangeEnd;
+                this.SetSelectRange(next, rangeEnd);
                 this.DrawCursorInfo(next);
                 this.SetCursorPos(next);
                 this.DrawCursorGraphList(next);

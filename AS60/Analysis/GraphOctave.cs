@@ -306,7 +306,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             Rectangle rc;
-            SolidBrush pen;
+            SolidBrush brush;
             Rectangle rcTemp = e.Bounds;
 
             // A 2-pixel colour bar centred vertically: top = Top + Height/2 - 1. Bounds at top 20
@@ -314,8 +314,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
             rc = new System.Drawing.Rectangle(rcTemp.Left, e.Bounds.Top + (e.Bounds.Height / 2 - 1), e.Bounds.Width, 2);
             // Colours wrap modulo ValuePlotgroupMAX, so rows past the palette size reuse colours
             // from the start.
-            pen = new SolidBrush(ColorInfo.Instance().ValueColorList.ValueColor[e.ItemIndex % (int)ValueCount.ValuePlotgroupMAX]);
-            e.Graphics.FillRectangle(pen, rc);
+            brush = new SolidBrush(ColorInfo.Instance().ValueColorList.ValueColor[e.ItemIndex % (int)ValueCount.ValuePlotgroupMAX]);
+            e.Graphics.FillRectangle(brush, rc);
         }
 
         private void listViewDisp_ItemCheck(object sender, ItemCheckEventArgs e)

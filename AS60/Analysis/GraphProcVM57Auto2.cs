@@ -320,13 +320,13 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     // Every item of the LastData result is taken here without an Addition check.
                     // Their order must therefore match the per-record order above, or values land
                     // in other series.
-                    foreach (AS60ConversionItems test in item.CalcItems)
+                    foreach (AS60ConversionItems calcItem in item.CalcItems)
                     {
-                        if (test.Index == DataKind.NoData)
+                        if (calcItem.Index == DataKind.NoData)
                         {
                             break;
                         }
-                        LineList[j].Add(item.EventDateTime, (double)test.Value);
+                        LineList[j].Add(item.EventDateTime, (double)calcItem.Value);
                         j++;
                     }
                 }
@@ -397,24 +397,24 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 for (i = 0; i < project[graphIndex].Data.CutDown[cIndex].Count; i++)
                 {
                     j = (ColorCount);
-                    foreach (AS60ConversionItems test in project[graphIndex].Data.CutDown[cIndex][i].CalcItems)
+                    foreach (AS60ConversionItems calcItem in project[graphIndex].Data.CutDown[cIndex][i].CalcItems)
                     {
-                        if (test.Index == DataKind.NoData)
+                        if (calcItem.Index == DataKind.NoData)
                         {
                             break;
                         }
-                        if (test.Addition == dak)
+                        if (calcItem.Addition == dak)
                         {
                             // For example, cIndex 2 with Lvy (ColorCount 9) and the third matching
                             // item gives series 2×54 + 9 + 2 = 119.
                             LineSeries = (Steema.TeeChart.Styles.FastLine)chart.Series[((int)cIndex * 54) + j];
-                            if (test.Value == Single.MinValue)
+                            if (calcItem.Value == Single.MinValue)
                             {
                                 LineSeries.Add(project[graphIndex].Data.CutDown[cIndex][i].EventDateTime, Single.MinValue);
                             }
                             else
                             {
-                                LineSeries.Add(project[graphIndex].Data.CutDown[cIndex][i].EventDateTime, (double)test.Value);
+                                LineSeries.Add(project[graphIndex].Data.CutDown[cIndex][i].EventDateTime, (double)calcItem.Value);
                                 // This applies only when records are spaced wider than one
                                 // sampling cycle, and GetSamplingCycle is taken as milliseconds
                                 // here. A value at time t with a 100 ms cycle gets a second point
@@ -439,14 +439,14 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     // The LastData points get no gap point and no Addition check, so the item
                     // order must match the records above.
                     j = (ColorCount);
-                    foreach (AS60ConversionItems test in item.CalcItems)
+                    foreach (AS60ConversionItems calcItem in item.CalcItems)
                     {
-                        if (test.Index == DataKind.NoData)
+                        if (calcItem.Index == DataKind.NoData)
                         {
                             break;
                         }
                         LineSeries = (Steema.TeeChart.Styles.FastLine)chart.Series[((int)cIndex * 54) + j];
-                        LineSeries.Add(item.EventDateTime, (double)test.Value);
+                        LineSeries.Add(item.EventDateTime, (double)calcItem.Value);
                         j++;
                     }
                 }

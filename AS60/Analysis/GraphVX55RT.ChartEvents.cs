@@ -59,7 +59,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     // Series[317] is cast to a Shape and serves as the hit-test target for the
                     // selection edges. The count check just above returns early when the chart has
                     // fewer series, so this index is never read out of range.
-                    Steema.TeeChart.Styles.Shape sphere = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Series[AnalysisConstVX55RT.GraphSelectRange];
+                    Steema.TeeChart.Styles.Shape shapeSelect = (Steema.TeeChart.Styles.Shape)this.tChartGraph.Series[AnalysisConstVX55RT.GraphSelectRange];
 
                     // 範囲外か
                     if (dComponentXScreenPoint < _AS60Project[_GraphIndex].Analysis.ReviewSelectStartDate.ToOADate()
@@ -78,7 +78,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     // Only the Left and Right edge results change the pointer, to VSplit. Any
                     // other result leaves the pointer as it already is, so it is restored only by
                     // the out-of-range branches above or by MouseLeave.
-                    switch (CheckSelectType(sphere, e))
+                    switch (CheckSelectType(shapeSelect, e))
                     {
                         case GraphSelectType.Left:
                         case GraphSelectType.Right:

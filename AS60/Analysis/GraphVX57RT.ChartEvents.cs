@@ -758,9 +758,9 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // The height is split into 18 parts, 10 for the top panel and 8 for the bottom. For
             // example, a height of 720 gives 40 per part, so the top panel is 400 and the bottom
             // panel is 320.
-            double one = (this.ClientRectangle.Height) / 18.0;
-            panelTop.Height = (int)(one * 10);
-            panelBottom.Height = (int)(one * 8);
+            double partHeight = (this.ClientRectangle.Height) / 18.0;
+            panelTop.Height = (int)(partHeight * 10);
+            panelBottom.Height = (int)(partHeight * 8);
         }
         private void panelCenterBottm_Resize(object sender, System.EventArgs e)
         {

@@ -758,8 +758,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 {
                     dk = CommonConst.dictDataDispKind[_AS60Project[_GraphIndex].Analysis.OctaveCursorKind];
                 }
-                // λ
-                int lambdaCount = 3;
+                int channelCount = 3;
                 Color VibLvColor;
                 string VibLvTitle;
                 VibrationChannel validChenel = VibrationChannel.Non;
@@ -769,11 +768,11 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 tChartCursorOct.Chart.AutoRepaint = false;
 
                 // 線データを追加
-                for (int lambda = 0; lambda < lambdaCount; lambda++)
+                for (int ch = 0; ch < channelCount; ch++)
                 {
                     // Passes 0, 1 and 2 stand for X, Y and Z. The default label shares the Z case,
                     // but the loop never reaches it.
-                    switch (lambda)
+                    switch (ch)
                     {
                         case 0:
                             // A Band_Frequency of "Lva" changes only the colour and the title. The

@@ -25,10 +25,10 @@ namespace Drameza.ELVERIX.AS60.Analysis
             if (_AS60Project[_GraphIndex].Data.InformationData.IsVM55ChannelValid(ch))
             {
                 string disp;
-                foreach (var dlsl in CursorInfo.VX55RTOctaveData(_AS60Project[_GraphIndex].Data.InformationData, _AS60Project[_GraphIndex].Analysis.TimeLevelKind))
+                foreach (var octaveItem in CursorInfo.VX55RTOctaveData(_AS60Project[_GraphIndex].Data.InformationData, _AS60Project[_GraphIndex].Analysis.TimeLevelKind))
                 {
                     disp = "";
-                    if (dlsl.Addition == dak)
+                    if (octaveItem.Addition == dak)
                     {
                         // dk is overwritten here, so the caller's dk never affects the row label;
                         // only dak selects the entry.
@@ -36,7 +36,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
                         // Hidden items are still listed, with a "#" in front of the label to mark
                         // them.
-                        if (CheckDisplayItem(dlsl.Octave) == false)
+                        if (CheckDisplayItem(octaveItem.Octave) == false)
                         {
                             // 表示対象外
                             disp = "#";
@@ -48,14 +48,14 @@ namespace Drameza.ELVERIX.AS60.Analysis
                             // is plotted.
                             if (DispCount == 1)
                             {
-                                Lines.Add(cursorPos, dlsl.Value); // カーソルグラフ描画
+                                Lines.Add(cursorPos, octaveItem.Value); // カーソルグラフ描画
                             }
                         }
                         // Lvi is a by-value parameter, so these assignments never change the
                         // caller's Lvi.
-                        Lvi = this.listViewCursorRight.Items.Add(disp + StringAdapter.VibrationToStr(dk, dlsl.Octave));
+                        Lvi = this.listViewCursorRight.Items.Add(disp + StringAdapter.VibrationToStr(dk, octaveItem.Octave));
 
-                        Lvi.SubItems.Add(SelectGraphProc().CursorValueToString(dlsl.Value));
+                        Lvi.SubItems.Add(SelectGraphProc().CursorValueToString(octaveItem.Value));
                         // Only the first entry with a matching Addition is listed; later entries
                         // with the same Addition are ignored.
                         break;
