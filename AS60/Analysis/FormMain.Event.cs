@@ -584,11 +584,11 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		/// <summary>
 		/// 再生中は操作不可にする
 		/// </summary>
-		/// <param name="command"></param>
-		private void DoGraphRun(bool command)
+		/// <param name="running"></param>
+		private void DoGraphRun(bool running)
 		{
 			// Disabling the whole form blocks all input while playback runs.
-			if (command)
+			if (running)
 			{
 				this.Enabled = false;
 			}

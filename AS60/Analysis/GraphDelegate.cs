@@ -27,7 +27,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
     // グラフ 無効範囲変更
     public delegate void InvalidChanged(int graphIndex);
     // グラフ 処理中(true:開始 false:終了)
-    public delegate void GraphRun(bool command);
+    public delegate void GraphRun(bool running);
     // プロジェクト変更
     public delegate void ProjectAction();
     // メイン画面アクティブ化
