@@ -295,7 +295,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             this._Overview = new OverviewOwner();
             this._Overview.OnGraphSelectRangeChanged = new OverviewSelectRangeChanged(DoGraphSelectRangeChangedOverview);
             this._Overview.OnReportButtonClick = new ReportButtonClick(DoReportButtonClick);
-            this._Overview.Parent = (Control)this.panelOverView;
+            this._Overview.Parent = this.panelOverView;
             this._Overview.Dock = DockStyle.Fill;
             // The overview must receive the new project instance. The old one has just been
             // cleaned up.

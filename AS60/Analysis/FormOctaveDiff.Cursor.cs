@@ -700,11 +700,11 @@ namespace Drameza.ELVERIX.AS60.Analysis
 				{
 					if (max < calcItem.Value)
 					{
-						max = (float)calcItem.Value;
+						max = calcItem.Value;
 					}
 					if (min > calcItem.Value)
 					{
-						min = (float)calcItem.Value;
+						min = calcItem.Value;
 					}
 				}
 			}

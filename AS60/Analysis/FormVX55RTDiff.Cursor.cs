@@ -393,7 +393,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 {
                     if (it.Addition == dak)
                     {
-                        returnResult = (float)it.Value;
+                        returnResult = it.Value;
                         break;
                     }
                 }
@@ -581,16 +581,16 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 {
                     if( max < it.Value)
                     {
-                        max = (float)it.Value;
+                        max = it.Value;
                     }
                     if(min > it.Value)
                     {
-                        min = (float)it.Value;
+                        min = it.Value;
                     }
                 }
             }
-            this._AutoYMax = (float)max;
-            this._AutoYMin = (float)min;
+            this._AutoYMax = max;
+            this._AutoYMin = min;
 
         }
 

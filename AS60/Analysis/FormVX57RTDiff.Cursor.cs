@@ -553,8 +553,8 @@ namespace Drameza.ELVERIX.AS60.Analysis {
 			}
 			// These keep their values until this runs again. SetOctaveGraphScaleDiff reads them in
 			// auto-scale mode.
-			_AutoYMax = (float)maxValue;
-			_AutoYMin = (float)minValue;
+			_AutoYMax = maxValue;
+			_AutoYMin = minValue;
 
 		}
 

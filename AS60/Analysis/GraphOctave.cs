@@ -562,7 +562,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 // valueIndex doubles as the SoundList index, so the SoundIcon points must stay in
                 // SoundList order.
                 TimeSpan timeSpan = DateTime.FromOADate(s.XScreenToValue(e.X)) - _AS60Project[_GraphIndex].Data.InformationData.SoundList[valueIndex].StartDate;
-                this.OnPlaySound(_GraphIndex, (int)valueIndex, (Int32)Math.Floor(timeSpan.TotalSeconds));
+                this.OnPlaySound(_GraphIndex, valueIndex, (Int32)Math.Floor(timeSpan.TotalSeconds));
             }
 
         }

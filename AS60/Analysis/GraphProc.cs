@@ -492,7 +492,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 // The invalid band is centred at 50, mid-way in the 0–100 range. Its large pointer
                 // height stretches it vertically.
                 gantt.Add(project[graphIndex].Data.InformationData.InvalidList[i].StartDate
-                    , project[graphIndex].Data.InformationData.InvalidList[i].EndDate, (int)50
+                    , project[graphIndex].Data.InformationData.InvalidList[i].EndDate, 50
                     , ColorInfo.Instance().InvalidAreaColor);
             }
         }

@@ -324,7 +324,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // InitGraph. At 276 px, magnification is 2, the maximum is 103 and the minimum is 103
             // - 206 = -103. The axis span is the maximum times the magnification, so it grows with
             // the chart height.
-            double magnification = ((Control)chart).Height / (double)AnalysisConstNL43.ChartDefaultSize;
+            double magnification = chart.Height / (double)AnalysisConstNL43.ChartDefaultSize;
             chart.Axes.Right.Maximum = 97.0 + (3.0 * magnification);
             chart.Axes.Right.Minimum = chart.Axes.Right.Maximum - (chart.Axes.Right.Maximum * magnification);
 
@@ -333,7 +333,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             Gantt invalidAreaGantt = (Gantt)chart[AnalysisConstNL43.GraphInvalidArea];    //!< Series221 Invalid
             invalidAreaGantt.Pointer.VertSize = GetInvalidAreaGanttChartSize(chart);
 
-            ((Control)chart).Refresh();
+            chart.Refresh();
         }
 
         /// <summary>

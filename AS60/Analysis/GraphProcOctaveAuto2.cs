@@ -66,7 +66,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // Series 1007 is the invalid-area Gantt filled by DrawInvalidArea. Its bar height
             // follows the resized chart.
             Gantt gant = (Gantt)chart[AnalysisConstRT.GraphInvalidArea];
-            gant.Pointer.VertSize = (int)this.GetInvalidAreaGanttChartSize(chart);
+            gant.Pointer.VertSize = this.GetInvalidAreaGanttChartSize(chart);
 
             chart.Refresh();
         }

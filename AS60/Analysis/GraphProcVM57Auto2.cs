@@ -167,7 +167,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         public override void ResetGanttSize(TChart chart)
         {
             // グラフの高さによって違和感のない感じにするためにGanttを広げる。
-            double size = ((TChart)chart).Height / (double)AnalysisConstVM57.ChartDefaultSize;
+            double size = chart.Height / (double)AnalysisConstVM57.ChartDefaultSize;
             // size is Height/138. A 138-pixel chart gives size 1 and the 0-100 range InitGraph
             // sets. At 276 pixels, size is 2, Maximum is 103 and Minimum is 103 − 103×2 = −103.
             chart.Axes.Right.Maximum = 97 + 3 * size;
@@ -179,7 +179,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // every other hard-coded one from 216 to 229.
             Gantt g = (Gantt)chart[AnalysisConstVM57.GraphInvalidArea];
             g.Pointer.VertSize = GetInvalidAreaGanttChartSize( chart );
-            ((TChart)chart).Refresh();
+            chart.Refresh();
     }
         #endregion
 

@@ -136,14 +136,14 @@ namespace Drameza.ELVERIX.AS60.Analysis
 			// range of 0..100, the same as InitGraph. A height of 276 gives scale 2, so the
 			// maximum is 103 and the minimum is 103 - 206 = -103. A height of 69 gives
 			// 49.25..98.5.
-			double scale = ((Control)chart).Height / (double)AnalysisConst.ChartDefaultSize;
+			double scale = chart.Height / (double)AnalysisConst.ChartDefaultSize;
 			chart.Axes.Right.Maximum = 97 + 3 * scale;
 			chart.Axes.Right.Minimum = chart.Axes.Right.Maximum - (chart.Axes.Right.Maximum * scale);
 			// Series 312 is the invalid-area Gantt drawn by DrawInvalidArea. Its bar height
 			// depends on the chart size, so it is recomputed here.
 			Gantt ganttInvalid = (Gantt)(chart[AnalysisConstVX57RT.GraphInvalidArea]);
 			ganttInvalid.Pointer.VertSize = GetInvalidAreaGanttChartSize(chart);
-			((Control)chart).Refresh();        
+			chart.Refresh();        
 		}
 		
 		protected override void InitGraphValue(TChart chart, AS60ConversionProject project, int graphIndex)

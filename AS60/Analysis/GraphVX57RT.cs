@@ -680,7 +680,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
 
             //再描画する
-            ((Control)tChartGraph).Refresh();
+            tChartGraph.Refresh();
 
             //ここでガントチャートのサイズを設定します
             SelectGraphProc().ResetGanttSize(tChartGraph);
