@@ -545,9 +545,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // and then the digit 1, so index 0 would give "01" instead of "1". The index is
             // zero-based and the name one-based. No separator is inserted between the resource
             // text and the number.
-            string name = Properties.Resources.StringAdapter_Graph + (index + 1);
-
-            return name;
+            return Properties.Resources.StringAdapter_Graph + (index + 1);
         }
     }
 

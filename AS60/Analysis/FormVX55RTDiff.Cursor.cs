@@ -76,12 +76,11 @@ namespace Drameza.ELVERIX.AS60.Analysis
             tChartDiffBand.Chart.AutoRepaint = false;
             for (int k = 0; k < 3; k++)
             {
-                int intk = k;
                 Color lineColorAcceleration;
                 string title;
                 VibrationChannel vch = VibrationChannel.Non;
                 DataAdditionKind[] dak;
-                switch (intk)
+                switch (k)
                 {
                     case 0:
                         // The line colour depends on the axis and on whether the cursor's project
