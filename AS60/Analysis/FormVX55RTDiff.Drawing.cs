@@ -22,16 +22,14 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             ListViewItem list;
 
-            //FVT-476対応
             foreach (AS60ConversionItems csi in ConvItem.VX55RTOctaveData(_AS60Project[GraphIndex].Data.InformationData, _SelectKind))
             {
                 // The channel check does not depend on the item. For a hidden or invalid channel
                 // the loop therefore adds nothing.
                 if (IsValidCh(GraphIndex, ch, dispCh) && (csi.Addition == dak))
                 {
-                    //FVT-396対応
                     list = listView.Items.Add(StringAdapter.VibrationToStr(DataKind.Lv, csi.Octave));
-                    //FVT-446対応 編集を選択できるように
+                    //編集を選択できるように
                     list.SubItems.Add(StringAdapter.MeasDataToString(csi.Value));
 
                     // Data rows carry the octave as Tag. The heading rows in DrawDiffList carry
@@ -43,7 +41,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 }
             }
         }
-        //ADD_S 2018.08.25 #11737
+        //ADD_S 2018.08.25
         private bool IsValidCh(int GraphIndex, VibrationChannel Ch, VibrationChannel DispCh)
         {
             // True only when the measurement marks the channel as valid and every bit of Ch is
@@ -57,7 +55,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             }
             return ret;
         }
-        //ADD_E 2018.08.25 #11737
+        //ADD_E 2018.08.25
         /// <summary>
         /// Fコウチのカーソル位置の値を表にセット
         /// </summary>
@@ -66,7 +64,6 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// <param name="GraphIndex"></param>
         /// <param name="ch"></param>
         /// <param name="dak"></param>
-        //FVT-25対応
         protected void AddCursorListView(ListView listView, AS60ConversionItem ConvItem, int GraphIndex, VibrationChannel ch, DataAdditionKind dak, VibrationChannel dispCh)
         {
             if (IsValidCh(GraphIndex, ch, dispCh))
@@ -79,19 +76,18 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     // becomes its own row.
                     if (((csi.Addition == dak) && (csi.Index == DataKind.Lv)))
                     {
-                        //FVT-396対応
                         list = listView.Items.Add(StringAdapter.VibrationToStr(csi.Index, csi.Octave));
                         list.SubItems.Add(StringAdapter.MeasDataToString(csi.Value));
 
-                        ///ADD_S 2018.08.25 #11737                        
+                        ///ADD_S 2018.08.25
                         list.Tag = csi.Octave;
-                        ///ADD_E 2018.08.25 #11737                        
+                        ///ADD_E 2018.08.25
                     }
                 }
             }
         }
         //VXの振すだけ使うListView用
-        protected void AddCursorListViewLeq(ListView listView, AS60ConversionItem ConvItem, int GraphIndex, VibrationChannel ch, DataAdditionKind dak, VibrationChannel dispCh)//ADD 2018.08.25 #11737
+        protected void AddCursorListViewLeq(ListView listView, AS60ConversionItem ConvItem, int GraphIndex, VibrationChannel ch, DataAdditionKind dak, VibrationChannel dispCh)//ADD 2018.08.25
         {
             // This works like AddCalcListView, but the channel is checked once before the loop. It
             // still adds at most one row per call.
@@ -103,9 +99,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 {
                     if ((csi.Addition == dak))
                     {
-                        //FVT-396対応
                         list = listView.Items.Add(StringAdapter.VibrationToStr(DataKind.Lv, csi.Octave));
-                        //FVT-446対応 編集を選択できるように
+                        //編集を選択できるように
                         list.SubItems.Add(StringAdapter.MeasDataToString(csi.Value));
 
                         list.Tag = csi.Octave;
@@ -117,7 +112,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// <summary>
         /// 1/3オクターブバンド分析データの描画
         /// </summary>
-        //ADD_S 2018/05/22 #11302
+        //ADD_S 2018/05/22
         private void DrawOverWriteGraph()
         {
             // Drawing is skipped while the form is initialising. The band chart is drawn first,
@@ -126,10 +121,10 @@ namespace Drameza.ELVERIX.AS60.Analysis
             {
                 return;
             }
-            //ADD_E 2018/05/22 #11302
-            DrawOverWriteBandGraph();//ADD 2018/05/22 #11301
+            //ADD_E 2018/05/22
+            DrawOverWriteBandGraph();//ADD 2018/05/22
 
-            //FVT-458 軸、スケールの自動設定ON/OFF
+            //軸、スケールの自動設定ON/OFF
             tChartOverWriteLvLva.Chart.Series.Clear();
             tChartOverWriteLvLva.Chart.Tools.Clear();
             // Automatic scaling is off on all four axes. The scale set next and the fixed X range
@@ -142,7 +137,6 @@ namespace Drameza.ELVERIX.AS60.Analysis
             //X軸サイズ変更
             tChartOverWriteLvLva.Chart.Axes.Bottom.Minimum = -1;
             tChartOverWriteLvLva.Chart.Axes.Bottom.Maximum = 7;
-            //FVT-22対応
             tChartOverWriteLvLva.Axes.Bottom.Labels.Items.Clear();
             Steema.TeeChart.AxisLabelItem item = tChartOverWriteLvLva.Axes.Bottom.Labels.Items.Add(1, "Lva");
             item.Font.Name = "Courier New";
@@ -192,7 +186,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     dk2 = CommonConst.dictDataDispKind[CommonConst.VX55RTCmbIdx2DispKind(this.comboBoxTLCalc.SelectedIndex)];
                 }
 
-                //FVT-458 MODEL160 Lvaのとき
+                //MODEL160 Lvaのとき
                 Color cx = AS60Config.Instance().AnalysisConfig.VX55RTOctGraphColorLvX;
                 // ch and the colour are only reassigned for the six keys handled in the switch.
                 // Any other key keeps the previous channel and colour.
@@ -268,7 +262,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// </summary>
         private void DrawOverWriteBandGraph()
         {
-            //FVT-458 軸、スケールの自動設定ON/OFF
+            //軸、スケールの自動設定ON/OFF
             tChartOverWriteBand.Chart.Series.Clear();
             // Automatic scaling is off so the octave scale and the fixed band range below stay as
             // set.
@@ -306,16 +300,16 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 // measurement in this loop. It stays Lv unless that measurement was stored in Leq
                 // mode or a cursor range (EndDate set) was chosen; then it follows comboBoxTLCalc.
                 DataKind dk = DataKind.Lv;
-                ///ADD_S 2018.08.25 #11737
+                ///ADD_S 2018.08.25
                 ///Leq　のときは、Lvのデータを使用するようにする
                 if ((_AS60Project[_CursorPointInfo[0].GraphIndex].Data.InformationData.MeasurementMode == StoreMeasurementMode.Leq)//Leqのとき
                     || (_CursorPointInfo[0].EndDate != DateTime.MinValue))//Cursor指定されているとき
                 {
                     dk = CommonConst.dictDataDispKind[CommonConst.VX55RTCmbIdx2DispKind(this.comboBoxTLCalc.SelectedIndex)];
                 }
-                ///ADD_E 2018.08.25 #11737
+                ///ADD_E 2018.08.25
 
-                //FVT-458項目数変更
+                //項目数変更
                 for (int i = 0; i < 3; i++)
                 {
                     // Repainting stays off while the series are built. It is turned back on only
@@ -347,7 +341,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                 DataList = CommonConst.Oct3_VX55RTList_X;
                                 ch = VibrationChannel.X;
                                 break;
-                            case 1://FVT-458
+                            case 1:
                                 if (gidx == 0)
                                 {
                                     c = AS60Config.Instance().AnalysisConfig.VX55RTCompareGraphColorA_Y;
@@ -378,7 +372,6 @@ namespace Drameza.ELVERIX.AS60.Analysis
                                 break;
                         }
 
-                        //FVT-25対応
                         if (IsValidCh(_CursorPointInfo[gidx].GraphIndex, ch, _DispCh))
                         {
                             Steema.TeeChart.Styles.Line LineSeries = new Steema.TeeChart.Styles.Line(tChartOverWriteBand.Chart);
@@ -436,7 +429,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
         }
         #region "LineSeries"
-        //MODIFY_S 2018/05/16 #11301
+        //MODIFY_S 2018/05/16
         private void AddLineSeries(TChart chart, VibrationChannel ch, VibrationChannel dispCh, DataAdditionKind[] dakList, Steema.TeeChart.Styles.Series LineSeries, DataKind dk, int GraphIndex, AS60ConversionItem ConvItem, int maxCount)
         {
             if (IsValidCh(GraphIndex, ch, dispCh))
@@ -450,21 +443,21 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 }
             }
         }
-        //MODIFY_E 2018/05/16 #11301
+        //MODIFY_E 2018/05/16
         #endregion
 
         /// <summary>
         /// バンドデータの差分リストを描く
         /// </summary>
         /// 
-        //ADD_S 2018/05/22 #11301
+        //ADD_S 2018/05/22
         private void DrawDiffList()
         {
             if (_Initalizing)
             {
                 return;
             }
-            //ADD_E 2018/05/22 #11301
+            //ADD_E 2018/05/22
             ListViewItem list;
 
             System.Globalization.NumberFormatInfo nfi = new System.Globalization.CultureInfo(CultureInfo.CurrentCulture.Name, false).NumberFormat;
@@ -485,13 +478,12 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 if (_CursorPointInfo[0].EndDate != DateTime.MinValue)
                 {
                     //バンド分析で選択したデータ表示（FFTで計算した値）
-                    //FVT-25対応
-                    AddCalcListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.X, DataAdditionKind.Lvx, _DispChDiff);//MOD 2018.08.25 #11737
-                    AddCalcListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Y, DataAdditionKind.Lvy, _DispChDiff);//MOD 2018.08.25 #11737
-                    AddCalcListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Z, DataAdditionKind.Lvz, _DispChDiff);//MOD 2018.08.25 #11737
-                    AddCalcListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.X, DataAdditionKind.Lvax, _DispChDiff);//MOD 2018.08.25 #11737
-                    AddCalcListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Y, DataAdditionKind.Lvay, _DispChDiff);//MOD 2018.08.25 #11737
-                    AddCalcListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Z, DataAdditionKind.Lvaz, _DispChDiff);//MOD 2018.08.25 #11737
+                    AddCalcListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.X, DataAdditionKind.Lvx, _DispChDiff);//MOD 2018.08.25
+                    AddCalcListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Y, DataAdditionKind.Lvy, _DispChDiff);//MOD 2018.08.25
+                    AddCalcListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Z, DataAdditionKind.Lvz, _DispChDiff);//MOD 2018.08.25
+                    AddCalcListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.X, DataAdditionKind.Lvax, _DispChDiff);//MOD 2018.08.25
+                    AddCalcListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Y, DataAdditionKind.Lvay, _DispChDiff);//MOD 2018.08.25
+                    AddCalcListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Z, DataAdditionKind.Lvaz, _DispChDiff);//MOD 2018.08.25
 
                     //オクターブ
                     list = listViewDiff.Items.Add("1/3 oct.");
@@ -509,8 +501,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
                     foreach (KeyValuePair<DataAdditionKind, VibrationChannel> kvp in dict)
                     {
-                        //FVT-25対応
-                        AddCalcListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, kvp.Value, kvp.Key, _DispChDiff);//MOD 2018.08.25 #11737
+                        AddCalcListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, kvp.Value, kvp.Key, _DispChDiff);//MOD 2018.08.25
                     }
                 }
                 else
@@ -522,13 +513,12 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     {
                         case StoreMeasurementMode.Lp:
                             //バンド分析で選択した時間のデータ
-                            //FVT-25対応
-                            AddCursorListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.X, DataAdditionKind.Lvx, _DispChDiff);//MOD 2018.08.25 #11737
-                            AddCursorListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Y, DataAdditionKind.Lvy, _DispChDiff);//MOD 2018.08.25 #11737
-                            AddCursorListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Z, DataAdditionKind.Lvz, _DispChDiff);//MOD 2018.08.25 #11737
-                            AddCursorListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.X, DataAdditionKind.Lvax, _DispChDiff);//MOD 2018.08.25 #11737
-                            AddCursorListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Y, DataAdditionKind.Lvay, _DispChDiff);//MOD 2018.08.25 #11737
-                            AddCursorListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Z, DataAdditionKind.Lvaz, _DispChDiff);//MOD 2018.08.25 #11737
+                            AddCursorListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.X, DataAdditionKind.Lvx, _DispChDiff);//MOD 2018.08.25
+                            AddCursorListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Y, DataAdditionKind.Lvy, _DispChDiff);//MOD 2018.08.25
+                            AddCursorListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Z, DataAdditionKind.Lvz, _DispChDiff);//MOD 2018.08.25
+                            AddCursorListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.X, DataAdditionKind.Lvax, _DispChDiff);//MOD 2018.08.25
+                            AddCursorListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Y, DataAdditionKind.Lvay, _DispChDiff);//MOD 2018.08.25
+                            AddCursorListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Z, DataAdditionKind.Lvaz, _DispChDiff);//MOD 2018.08.25
 
                             list = listViewDiff.Items.Add("1/3 oct.");
                             list.SubItems.Add("");
@@ -544,19 +534,17 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
                             foreach (KeyValuePair<DataAdditionKind, VibrationChannel> kvp in dict)
                             {
-                                //FVT-25対応
-                                AddCursorListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, kvp.Value, kvp.Key, _DispChDiff);//MOD 2018.08.25 #11737
+                                AddCursorListView(listViewDiff, _OctaveDataDelta.Items, GraphIndex, kvp.Value, kvp.Key, _DispChDiff);//MOD 2018.08.25
                             }
                             break;
                         case StoreMeasurementMode.Leq:
                             //バンド分析で選択した時間のデータ
-                            //FVT-25対応
-                            AddCursorListViewLeq(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.X, DataAdditionKind.Lvx, _DispChDiff);//MOD 2018.08.25 #11737
-                            AddCursorListViewLeq(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Y, DataAdditionKind.Lvy, _DispChDiff);//MOD 2018.08.25 #11737
-                            AddCursorListViewLeq(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Z, DataAdditionKind.Lvz, _DispChDiff);//MOD 2018.08.25 #11737
-                            AddCursorListViewLeq(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.X, DataAdditionKind.Lvax, _DispChDiff);//MOD 2018.08.25 #11737
-                            AddCursorListViewLeq(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Y, DataAdditionKind.Lvay, _DispChDiff);//MOD 2018.08.25 #11737
-                            AddCursorListViewLeq(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Z, DataAdditionKind.Lvaz, _DispChDiff);//MOD 2018.08.25 #11737
+                            AddCursorListViewLeq(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.X, DataAdditionKind.Lvx, _DispChDiff);//MOD 2018.08.25
+                            AddCursorListViewLeq(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Y, DataAdditionKind.Lvy, _DispChDiff);//MOD 2018.08.25
+                            AddCursorListViewLeq(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Z, DataAdditionKind.Lvz, _DispChDiff);//MOD 2018.08.25
+                            AddCursorListViewLeq(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.X, DataAdditionKind.Lvax, _DispChDiff);//MOD 2018.08.25
+                            AddCursorListViewLeq(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Y, DataAdditionKind.Lvay, _DispChDiff);//MOD 2018.08.25
+                            AddCursorListViewLeq(listViewDiff, _OctaveDataDelta.Items, GraphIndex, VibrationChannel.Z, DataAdditionKind.Lvaz, _DispChDiff);//MOD 2018.08.25
 
                             list = listViewDiff.Items.Add("1/3 oct.");
                             list.SubItems.Add("");
@@ -572,8 +560,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 
                             foreach (KeyValuePair<DataAdditionKind, VibrationChannel> kvp in dictLeq)
                             {
-                                //FVT-25対応
-                                AddCursorListViewLeq(listViewDiff, _OctaveDataDelta.Items, GraphIndex, kvp.Value, kvp.Key, _DispChDiff);//MOD 2018.08.25 #11737
+                                AddCursorListViewLeq(listViewDiff, _OctaveDataDelta.Items, GraphIndex, kvp.Value, kvp.Key, _DispChDiff);//MOD 2018.08.25
                             }
                             break;
                     }
@@ -595,17 +582,17 @@ namespace Drameza.ELVERIX.AS60.Analysis
         /// <summary>
         /// 分析データの差分のグラフの描画
         /// </summary>
-        //ADD_S 2018/05/22 #11301
+        //ADD_S 2018/05/22
         private void DrawDiffGraph()
         {
             if (_Initalizing)
             {
                 return;
             }
-            //ADD_E 2018/05/22 #11301
-            DrawDiffBandGraph();//ADD 2018/05/22 #11301
+            //ADD_E 2018/05/22
+            DrawDiffBandGraph();//ADD 2018/05/22
 
-            //MOD_S 2018/05/22 #11302
+            //MOD_S 2018/05/22
             tChartDiffLvLva.Chart.Series.Clear();
             tChartDiffLvLva.Chart.Axes.Left.Automatic = false;
             tChartDiffLvLva.Chart.Axes.Bottom.Automatic = false;
@@ -627,7 +614,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
             item.Font.Name = "Courier New";
             item.Font.Size = 8;
             item.Font.SizeFloat = 8f;
-            //MOD_E 2018/05/22 #11302
+            //MOD_E 2018/05/22
 
             try
             {
@@ -651,7 +638,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 //AccumulateでStackと同じねだん
                 BarSeries.MultiBar = Steema.TeeChart.Styles.MultiBars.None;
 
-                //FVT-458 MODEL160 Lvaのとき
+                //MODEL160 Lvaのとき
                 int GraphIndex = _CursorPointInfo[0].GraphIndex;
                 Color c = AS60Config.Instance().AnalysisConfig.VX55RTOctGraphColorLvX;
                 VibrationChannel ch = VibrationChannel.Non;

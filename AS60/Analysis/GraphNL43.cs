@@ -1784,7 +1784,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 return;
             }
 
-            //「(JM060)C-AM-036-006(27):グラフ表示部分がクリックされた時の処理」
+            //「グラフ表示部分がクリックされた時の処理」
             if (this.OnPlaySound != null)
             {
                 // The offset passed on is whole seconds from the start of the clicked clip,
@@ -4209,7 +4209,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
 		//------------------------------------------------------------------
         private void SetListViewDispItemsOfButton(string i_Channel)
         {
-            //「(JM060)C-AM-035-017(7):NL-43：ボタンをクリックした時の処理について」
+            //「NL-43：ボタンをクリックした時の処理について」
             if (this._IsCheckBoxSetting)
             {
                 return;
