@@ -236,40 +236,18 @@ namespace Drameza.ELVERIX.AS60.Analysis
                     NumberFormatInfo nfi = ci.NumberFormat;
                     nfi.NumberDecimalSeparator = ".";
 
-                    if (_AS60Project[_GraphIndex].Data.InformationData.MachineName == MachineType.SXA1RT)
+                    for (int i = 0; i < _SortItemListCursor.FirstList.Count; i++)
                     {
-                        //XA-40ではLpを有効にしても以下の2項目でのみ値を表示する
-                        // Main
-                        // Every FirstList entry is rewritten, matching the rows the rebuild
-                        // branch added.
-                        for (int listIndex = 0; listIndex < _SortItemListCursor.FirstList.Count; listIndex++)
+                        dataKindBuf = GetKindCursor(_SortItemListCursor.FirstList[i].Octave);
+                        if (_AS60Project[_GraphIndex].Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp && _SortItemListCursor.FirstList[i].Octave == DataAdditionKind.Main)
                         {
-                            dataKindBuf = GetKindCursor(_SortItemListCursor.FirstList[listIndex].Octave);
-                            if (_AS60Project[_GraphIndex].Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp && _SortItemListCursor.FirstList[listIndex].Octave == DataAdditionKind.Main)
-                            {
-                                dataKindBuf = _SortItemListCursor.FirstList[listIndex].Index;
-                            }
-                            ListViewItem lvItemBuf = this.listViewCursor.Items[itemIndex++];
-                            lvItemBuf.Text = StringAdapterDataKind.DataKindToListStr(dataKindBuf, _SortItemListCursor.FirstList[listIndex].Octave, _AS60Project[_GraphIndex].Data.InformationData.MeasurementMode);
-                            lvItemBuf.SubItems[1].Text = SelectGraphProc().CursorValueToString(_SortItemListCursor.FirstList[listIndex].Value);
-                            lvItemBuf.Tag = _SortItemListCursor.FirstList[listIndex].Octave;
+                            dataKindBuf = _SortItemListCursor.FirstList[i].Index;
                         }
-                    }
-                    else
-                    {
-                        for (int i = 0; i < _SortItemListCursor.FirstList.Count; i++)
-                        {
-                            dataKindBuf = GetKindCursor(_SortItemListCursor.FirstList[i].Octave);
-                            if (_AS60Project[_GraphIndex].Data.InformationData.MeasurementMode == StoreMeasurementMode.Lp && _SortItemListCursor.FirstList[i].Octave == DataAdditionKind.Main)
-                            {
-                                dataKindBuf = _SortItemListCursor.FirstList[i].Index;
-                            }
 
-                            ListViewItem lvItemBuf = this.listViewCursor.Items[itemIndex++];
-                            lvItemBuf.Text = StringAdapterDataKind.DataKindToListStr(dataKindBuf, _SortItemListCursor.FirstList[i].Octave, _AS60Project[_GraphIndex].Data.InformationData.MeasurementMode);
-                            lvItemBuf.SubItems[1].Text = SelectGraphProc().CursorValueToString(_SortItemListCursor.FirstList[i].Value);
-                            lvItemBuf.Tag = _SortItemListCursor.FirstList[i].Octave;
-                        }
+                        ListViewItem lvItemBuf = this.listViewCursor.Items[itemIndex++];
+                        lvItemBuf.Text = StringAdapterDataKind.DataKindToListStr(dataKindBuf, _SortItemListCursor.FirstList[i].Octave, _AS60Project[_GraphIndex].Data.InformationData.MeasurementMode);
+                        lvItemBuf.SubItems[1].Text = SelectGraphProc().CursorValueToString(_SortItemListCursor.FirstList[i].Value);
+                        lvItemBuf.Tag = _SortItemListCursor.FirstList[i].Octave;
                     }
 
                     if (_SortItemListCursor.Oct1List.Count != 0)
