@@ -248,6 +248,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
             // lies before _CursorPos, the cursor was between points, so the item itself is one
             // step back. Otherwise the search steps to the point before it.
             AS60ConversionItem nowCursor = _AS60Project.CursorLocation(_GraphIndex, _VisibleCutDownType, _CursorPos, true);
+            if (nowCursor == null)
+                return;
             if (nowCursor.EventDateTime < _CursorPos)
                 nextCursor = nowCursor.EventDateTime;
             else
@@ -284,6 +286,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
         private void buttonCursorNext_Click(object sender, EventArgs e)
         {
             AS60ConversionItem nowCursor = _AS60Project.CursorLocation(_GraphIndex, _VisibleCutDownType, _CursorPos, true);
+            if (nowCursor == null)
+                return;
             // Unlike the left button, this always steps from the located item. A move past
             // ReviewSelectEndDate is ignored.
             DateTime nextCursor = _AS60Project.NextCursorLocation(_GraphIndex, nowCursor.EventDateTime);

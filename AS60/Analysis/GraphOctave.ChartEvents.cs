@@ -106,6 +106,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
         private void buttonCursorPrev_Click(object sender, EventArgs e)
         {
             AS60ConversionItem ccItem = _AS60Project.CursorLocation(_GraphIndex, _VisibleCutDownType, _CursorPos, true);
+            if (ccItem == null)
+                return;
             DateTime prevDateTime;
             // If the item found for the cursor lies before it, that item already is the previous
             // step. Example: if the cursor is at 10:00:05 and the item returned is at 10:00:00,
@@ -139,6 +141,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
         private void buttonCursorNext_Click(object sender, EventArgs e)
         {
             AS60ConversionItem ccItem = _AS60Project.CursorLocation(_GraphIndex, _VisibleCutDownType, _CursorPos, true);
+            if (ccItem == null)
+                return;
             DateTime nextDateTime = _AS60Project.NextCursorLocation(_GraphIndex, ccItem.EventDateTime);
 
             // Likewise, the cursor never moves past the review range end.

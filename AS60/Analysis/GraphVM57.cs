@@ -3608,6 +3608,10 @@ namespace Drameza.ELVERIX.AS60.Analysis
             DateTime newCursor;
 
             AS60ConversionItem CursorInfo = _AS60Project.CursorLocation(this._GraphIndex, this._VisibleCutDownType, _CursorPos, false);
+            if (CursorInfo == null)
+            {
+                return;
+            }
             // CursorLocation returns a sample near _CursorPos. If that sample lies before the
             // cursor it is already the step back; otherwise the previous sample is fetched.
             // Stepping stops at the displayed start.
@@ -3640,6 +3644,10 @@ namespace Drameza.ELVERIX.AS60.Analysis
         private void buttonCursorNext_Click(object sender, EventArgs e)
         {
             AS60ConversionItem CursorInfo = _AS60Project.CursorLocation(this._GraphIndex, this._VisibleCutDownType, _CursorPos, false);
+            if (CursorInfo == null)
+            {
+                return;
+            }
             // The step is taken from the sample at the cursor, not the raw cursor time, and stops
             // at the displayed end.
             DateTime newCursor = _AS60Project.NextCursorLocation(this._GraphIndex, CursorInfo.EventDateTime);

@@ -726,6 +726,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
             DateTime curDate;
             AS60ConversionItem item = _AS60Project.CursorLocation(_GraphIndex,
                 _VisibleCutDownType, _CursorPos, true);
+            if (item == null)
+                return;
 
             // CursorLocation returns the item at or around the current cursor. If that item is
             // already earlier than the cursor it becomes the target. Otherwise the previous
@@ -773,6 +775,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             AS60ConversionItem item = _AS60Project.CursorLocation(_GraphIndex,
                 _VisibleCutDownType, _CursorPos, true);
+            if (item == null)
+                return;
 
             // Next always steps from the located item's time. Stepping stops once the result
             // passes the review end.

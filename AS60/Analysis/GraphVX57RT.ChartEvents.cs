@@ -557,6 +557,9 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // 前の位置（同期の場合）
             AS60ConversionItem useAs60 = _AS60Project.CursorLocation(_GraphIndex, _VisibleCutDownType, _CursorPos, true);
+            if (useAs60 == null) {
+                return;
+            }
             DateTime newTim;
             // If the located item is already earlier than the cursor, it is the previous position.
             // Otherwise the search steps back one more from it.
@@ -612,6 +615,9 @@ namespace Drameza.ELVERIX.AS60.Analysis
         {
             // 次の位置（同期の場合）
             AS60ConversionItem useAs60 = _AS60Project.CursorLocation(_GraphIndex, _VisibleCutDownType, _CursorPos, true);
+            if (useAs60 == null) {
+                return;
+            }
             // Next always steps forward from the located item. The cursor does not move when the
             // result lies after the review end.
             DateTime newTim = _AS60Project.NextCursorLocation(_GraphIndex, useAs60.EventDateTime);
