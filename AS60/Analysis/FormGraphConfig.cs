@@ -856,8 +856,8 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 _AS60ConversionProject[i].Analysis.AnalysisScale.YScaleMode = (YScaleModeCode)_ComboBoxScaleList[i].SelectedIndex;
                 if (_ComboBoxScaleList[i].SelectedIndex == 1)
                 {
-                    _AS60ConversionProject[i].Analysis.AnalysisScale.YScaleUpper = float.Parse(_TextBoxUpperLimitList[i].Text);
-                    _AS60ConversionProject[i].Analysis.AnalysisScale.YScaleLower = float.Parse(_TextBoxLowerLimitList[i].Text);
+                    _AS60ConversionProject[i].Analysis.AnalysisScale.YScaleUpper = (float)Math.Max(float.MinValue, Math.Min(float.MaxValue, double.Parse(_TextBoxUpperLimitList[i].Text)));
+                    _AS60ConversionProject[i].Analysis.AnalysisScale.YScaleLower = (float)Math.Max(float.MinValue, Math.Min(float.MaxValue, double.Parse(_TextBoxLowerLimitList[i].Text)));
                 }
             }
 
