@@ -234,7 +234,7 @@ namespace Drameza.ELVERIX.AS60
                     // naming used in SaveToXML.
                     _DisplayType[i] = (DisplayType)int.Parse(nav.SelectSingleNode(NodeDisplayType + (i + 1).ToString()).InnerXml);
                 }
-                _OutputContext = nav.SelectSingleNode(NodeOutputContext).InnerXml;
+                _OutputContext = nav.SelectSingleNode(NodeOutputContext).Value;
 
 
                 // The groups below depend on the ordering of the LoadUpdate values: each group is
