@@ -860,7 +860,7 @@ namespace Drameza.ELVERIX.AS60.Report
                             // The closing point at endTimeItem's time gives the last stair step
                             // its width; it is added only when at least one record exists.
                             if (dataList.Count > 0)
-                                fastLine2.Add(endTimeItem.EventDateTime.ToOADate(), endTimeItem.GetCalcItems(_AS60ConversionProjectItem.Report.ReportDisplay[index].DataIndex), "");
+                                fastLine2.Add(endTimeItem.EventDateTime.ToOADate(), endTimeItem.GetCalcItems(_AS60ConversionProjectItem.Report.ReportDisplay[index].DataIndex, dataAddition), "");
                         }
                     }
                 }
