@@ -148,6 +148,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 // example, i = 66 is block 2, Y, slot 3 (LN1).
                 FastLine fastLine = new FastLine(chart.Chart);
                 fastLine.LinePen.Width = 1;
+                fastLine.DefaultNullValue = float.MinValue;
                 fastLine.TreatNulls = TreatNullsStyle.Ignore;
                 fastLine.Stairs = true;
                 fastLine.XValues.DateTime = true;

@@ -200,6 +200,7 @@ namespace Drameza.ELVERIX.AS60.Analysis
                 // For example, series 100 is block 1 (100/54), offset 46, so it belongs to Lvaz.
                 FastLine line = new FastLine(chart.Chart);
                 line.LinePen.Width = 1;
+                line.DefaultNullValue = float.MinValue;
                 line.TreatNulls = TreatNullsStyle.DoNotPaint;
                 line.Stairs = true;
                 line.XValues.DateTime = true;
