@@ -1196,9 +1196,6 @@ namespace Steema.TeeChart.Drawing.GL
         {
             if (this.Brush.Visible)
             {
-                Imports.glBegin(Imports.GL_QUADS);
-                TeeNormal(0, 1, 0);
-
                 Color c = this.Brush.Color;
 
                 if (c.A < 255)
@@ -1206,11 +1203,14 @@ namespace Steema.TeeChart.Drawing.GL
 
                 SetColor(this.Brush.Color);
                 SetBrushBitmap();
+                Imports.glBegin(Imports.GL_QUADS);
+                TeeNormal(0, 1, 0);
                 TeeVertex3D(p1.X, p1.Y, z0);
                 TeeVertex3D(p2.X, p2.Y, z0);
                 TeeVertex3D(p2.X, p2.Y, z1);
                 TeeVertex3D(p1.X, p1.Y, z1);
                 Imports.glEnd();
+                EndBrushBitmap();
             }
 
             if (this.Pen.Visible)
@@ -3017,9 +3017,9 @@ namespace Steema.TeeChart.Drawing.GL
             int tmpCX = 0;
             int tmpCY = 0;
 
-            Imports.glBegin(Imports.GL_QUAD_STRIP);
             SetColor(Brush.Color);
             SetBrushBitmap();
+            Imports.glBegin(Imports.GL_QUAD_STRIP);
             TeeNormal(0, 1, 0);
             
             for (i = 0; i <= numSliceParts; i++)
@@ -3099,9 +3099,9 @@ namespace Steema.TeeChart.Drawing.GL
 
             if (this.Brush.Visible)
             {
-                Imports.glBegin(Imports.GL_TRIANGLE_FAN);
                 SetColor(Brush.Color);
                 SetBrushBitmap();
+                Imports.glBegin(Imports.GL_TRIANGLE_FAN);
                 TeeNormal(0, aNormal, 0);
                 DrawSlice(z, z1, numSliceParts, tmpYRadius, tmpXRadius, startAngle, piStep);
                 Imports.glEnd();
