@@ -1237,11 +1237,9 @@ namespace Drameza.ELVERIX.AS60.Report
         /// <param name="chartIndex">chartリストのインデックス</param>
         private void PasteGraph(IWorksheet worksheet, int chartIndex)
         {
-            ColorLine limitLine = new ColorLine(_ChartList[chartIndex].Chart);
-
             //時刻倍率表示用の17ms線印刷(ExcelOutputでは表示しない処理にする)
 
-            limitLine = (ColorLine)_ChartList[chartIndex].Tools[0];
+            ColorLine limitLine = (ColorLine)_ChartList[chartIndex].Tools[0];
 
             // Tools[0] must be a ColorLine, or the cast above throws InvalidCastException. Hiding
             // it keeps the line out of the pasted picture.
@@ -1322,11 +1320,9 @@ namespace Drameza.ELVERIX.AS60.Report
                         continue;
                     }
                 }
-                ColorLine limitLine = new ColorLine(_ChartListChannel[chartIndex + i].Chart);
-
                 //時刻倍率表示用の17ms線印刷(ExcelOutputでは表示しない処理にする)
 
-                limitLine = (ColorLine)_ChartListChannel[chartIndex + i].Tools[0];
+                ColorLine limitLine = (ColorLine)_ChartListChannel[chartIndex + i].Tools[0];
 
                 // Tools[0] must be a ColorLine, or the cast above throws InvalidCastException. The
                 // line is hidden so it stays out of the picture and is switched back on after the
@@ -1414,11 +1410,9 @@ namespace Drameza.ELVERIX.AS60.Report
                         continue;
                     }
                 }
-                ColorLine limitLine = new ColorLine(_ChartListChannel[chartIndex + i].Chart);
-
                 //時刻倍率表示用の17ms線印刷(ExcelOutputでは表示しない処理にする)
 
-                limitLine = (ColorLine)_ChartListChannel[chartIndex + i].Tools[0];
+                ColorLine limitLine = (ColorLine)_ChartListChannel[chartIndex + i].Tools[0];
 
                 limitLine.Active = false;
 
@@ -1524,11 +1518,9 @@ namespace Drameza.ELVERIX.AS60.Report
                     }
                 }
 
-                ColorLine limitLine = new ColorLine(_ChartListChannel[i].Chart);
-
                 //時刻倍率表示用の17ms線印刷(ExcelOutputでは表示しない処理にする)
 
-                limitLine = (ColorLine)_ChartListChannel[i].Tools[0];
+                ColorLine limitLine = (ColorLine)_ChartListChannel[i].Tools[0];
 
                 limitLine.Active = false;
 
@@ -1660,11 +1652,9 @@ namespace Drameza.ELVERIX.AS60.Report
                         continue;
                     }
                 }
-                ColorLine limitLine = new ColorLine(_ChartListChannel[chartIndex + i].Chart);
-
                 //時刻倍率表示用の17ms線印刷(ExcelOutputでは表示しない処理にする)
 
-                limitLine = (ColorLine)_ChartListChannel[chartIndex + i].Tools[0];
+                ColorLine limitLine = (ColorLine)_ChartListChannel[chartIndex + i].Tools[0];
 
                 limitLine.Active = false;
 

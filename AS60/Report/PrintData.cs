@@ -3040,8 +3040,7 @@ namespace Drameza.ELVERIX.AS60.Report {
             // Tools[0] of the chart must be a ColorLine; otherwise the as-cast gives null and
             // setting Active throws. The line is switched off for the printed image and back on
             // afterwards, and Refresh runs after each switch so the on-screen chart follows.
-            ColorLine clUnderLine = new ColorLine(_ChartList[_DateIndex].Chart);
-            clUnderLine = _ChartList[_DateIndex].Tools[0] as ColorLine;
+            ColorLine clUnderLine = _ChartList[_DateIndex].Tools[0] as ColorLine;
             clUnderLine.Active = false;
             _ChartList[_DateIndex].Refresh();
             Rectangle r = new Rectangle();
@@ -3075,8 +3074,7 @@ namespace Drameza.ELVERIX.AS60.Report {
             // Same as the overload above, but the chart is _ChartList[idx] instead of
             // _ChartList[_DateIndex]. The daily channel handlers pass the key from
             // _ValidDataChartIdxAryDaily.
-            ColorLine clUnderLine = new ColorLine(_ChartList[idx].Chart);
-            clUnderLine = _ChartList[idx].Tools[0] as ColorLine;
+            ColorLine clUnderLine = _ChartList[idx].Tools[0] as ColorLine;
             clUnderLine.Active = false;
             _ChartList[idx].Refresh();
             Rectangle r = new Rectangle();

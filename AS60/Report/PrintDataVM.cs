@@ -1141,8 +1141,7 @@ namespace Drameza.ELVERIX.AS60.Report
             }
             // Tools[0] is cast to ColorLine, so that chart must carry a ColorLine as its first
             // tool, or the cast throws.
-            ColorLine tool = new ColorLine(_ChartList[chartNo].Chart);
-            tool = (ColorLine)_ChartList[chartNo].Tools[0];
+            ColorLine tool = (ColorLine)_ChartList[chartNo].Tools[0];
             // The line tool is switched off so it does not appear on paper. It is switched back on
             // and the chart refreshed after drawing, so the on-screen chart keeps it.
             tool.Active = false;

@@ -900,8 +900,6 @@ namespace Drameza.ELVERIX.AS60.Report {
                     break;
             }
 
-            colorLine = new Steema.TeeChart.Tools.ColorLine(_ChartList[ct].Chart);
-
             // The chart's first tool must be a ColorLine; any other tool type at index 0 throws
             // InvalidCastException here.
             colorLine = (Steema.TeeChart.Tools.ColorLine)_ChartList[ct].Tools[0];

@@ -1183,11 +1183,10 @@ namespace Drameza.ELVERIX.AS60.Report
                     break;
             }
             //グラフの先頭ツール（ColorLine）を取得
-            Steema.TeeChart.Tools.ColorLine colorLine = new Steema.TeeChart.Tools.ColorLine(_ChartList[RecordingGroup].Chart);
             // Tools[0] of the chart must be a ColorLine, or this cast throws InvalidCastException.
             // The line is switched off and the chart refreshed so that the marker is not drawn on
             // paper.
-            colorLine = (Steema.TeeChart.Tools.ColorLine)_ChartList[RecordingGroup].Tools[0];
+            Steema.TeeChart.Tools.ColorLine colorLine = (Steema.TeeChart.Tools.ColorLine)_ChartList[RecordingGroup].Tools[0];
             colorLine.Active = false;
             _ChartList[RecordingGroup].Refresh();
 

@@ -41,8 +41,7 @@ namespace Drameza.ELVERIX.AS60.Report
 
             DateTime dt = Common.DateTimeParse(dataGridViewCalcValue.SelectedCells[0].Value.ToString(), false);
 
-            ColorLine cLineH = new ColorLine(tChartCalcValue.Chart);
-            cLineH = (ColorLine)tChartCalcValue.Tools[0];
+            ColorLine cLineH = (ColorLine)tChartCalcValue.Tools[0];
             cLineH.Active = true;
             // The bottom axis holds OLE Automation dates, so the row time is converted the same
             // way.
@@ -56,8 +55,7 @@ namespace Drameza.ELVERIX.AS60.Report
 
             DateTime dt = Common.DateTimeParse(dataGridViewAveragePerHour.SelectedCells[0].Value.ToString(), false);
 
-            ColorLine cLineH = new ColorLine(tChartAverageValue.Chart);
-            cLineH = (ColorLine)tChartAverageValue.Tools[0];
+            ColorLine cLineH = (ColorLine)tChartAverageValue.Tools[0];
             cLineH.Active = true;
             cLineH.Value = dt.ToOADate();
         }
