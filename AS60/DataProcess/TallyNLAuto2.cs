@@ -37,11 +37,13 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     case DataKind.Leq:
                     case DataKind.LE:
                         // エネルギー平均値を計算
-                        PowerStatistics powerStatistics = new PowerStatistics();
-                        // Energy kinds are added without a ContainsKey check, unlike the default
-                        // branch, so each of these kinds must appear only once in the display
-                        // settings.
-                        PStatistics.Add(id, powerStatistics);
+                        // A repeated energy kind, such as LCeq of a C-weighted store whose Ly is
+                        // LCeq, keeps its first entry, as in the default branch.
+                        if (!PStatistics.ContainsKey(id))
+                        {
+                            PowerStatistics powerStatistics = new PowerStatistics();
+                            PStatistics.Add(id, powerStatistics);
+                        }
                         break;
                     default:
                         // 算術平均値を計算

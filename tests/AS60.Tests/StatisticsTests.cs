@@ -284,6 +284,28 @@ namespace AS60.Tests
         }
 
         [Fact]
+        public void Nl20StoreWhoseLyRepeatsItsLCeqGivesTheLCeqOverTheCursorRange()
+        {
+            // NL-2x Leq data, C-weighted with Ly LCeq, so the store lists LCeq twice: as its
+            // level and as Ly. Two 10-minute records of 60.1 and 61.2 dB.
+            DateTime start = new DateTime(2024, 1, 2, 10, 0, 0);
+            string folder = Nl20Store("NL2DATC",
+                "1,2024/01/02 10:00:00,00:10:00,60.1,87.9,75.2,40.3,70.0,65.5,58.0,50.0,45.0,66.0,,,",
+                "2,2024/01/02 10:10:00,00:10:00,61.2,89.0,76.4,41.0,71.0,66.0,59.0,51.0,46.0,67.0,,,");
+            string header = Path.Combine(folder, "NL2DATC.RNH");
+            File.WriteAllLines(header, File.ReadAllLines(header).Select(l => l == "Frequency-weight,A" ? "Frequency-weight,C" : l == "Ly,*" ? "Ly,LCeq" : l));
+            AS60ConversionProject p = Open(folder);
+
+            AnalysisiStatisticsData stat = new AnalysisiStatisticsData();
+            stat.InformationData.Assign(p[0].Data.InformationData);
+            stat.ReportDisplay.Assign(p[0].Report.ReportDisplay);
+            stat.Execute(start, start.AddMinutes(20), DataFile(p, 0));
+
+            // 10 lg((10^6.01 + 10^6.12) / 2) = 60.7
+            Assert.Equal(60.7f, stat[0].GetCalcItems(DataKind.LCeq));
+        }
+
+        [Fact]
         public void OctaveBandLeqOverTheCursorRangeCombinesEachBand()
         {
             // NX-42RT Leq data: three 10-minute records with Z-weighted band levels.
