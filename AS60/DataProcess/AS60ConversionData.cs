@@ -1139,7 +1139,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             DateTime Date, XDate;         // 日付一時保存用
             int date2FillCnt = 0;           // 埋めるデータ件数
             double schedule;
-            AS60ConversionReadFile readFile;
+            AS60ConversionReadFile readFile = null;
             AS60ConversionWriteFile writeFile = new AS60ConversionWriteFile();
 
             tempFileName = Path.GetDirectoryName(sourcefileName) + @"\";
@@ -1147,6 +1147,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             destFileName = sourcefileName;
 
             System.IO.File.Move(destFileName, tempFileName);
+            bool completed = false;
 
             // One record per schedule milliseconds: the interval length when intervals are used,
             // otherwise the sampling cycle.
@@ -1257,11 +1258,26 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 writeFile.DataCountReWrite(date1cnt + date2FillCnt);
                 readFile.Close();
                 writeFile.Close();
+                completed = true;
             }
             finally
             {
-                if (File.Exists(tempFileName))
-                    File.Delete(tempFileName);
+                // On success the .da_ copy is deleted; otherwise it is moved back under the
+                // original name.
+                if (completed)
+                {
+                    if (File.Exists(tempFileName))
+                        File.Delete(tempFileName);
+                }
+                else if (File.Exists(tempFileName))
+                {
+                    if (readFile != null)
+                        readFile.Close();
+                    writeFile.Close();
+                    if (File.Exists(destFileName))
+                        File.Delete(destFileName);
+                    File.Move(tempFileName, destFileName);
+                }
             }
 
         }
@@ -1288,7 +1304,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             DateTime[] nChannelEndDate = new DateTime[3];
             bool[] over = new bool[3];
             bool[] under = new bool[3];
-            AS60ConversionReadFile readFile;
+            AS60ConversionReadFile readFile = null;
             AS60ConversionWriteFile writeFile = new AS60ConversionWriteFile();
 
             tempFileName = Path.GetDirectoryName(sourcefileName) + @"\";
@@ -1296,6 +1312,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             destFileName = sourcefileName;
 
             System.IO.File.Move(destFileName, tempFileName);
+            bool completed = false;
 
             if (this._Information.GetIntervalTime > 0)
                 schedule = this._Information.GetIntervalTime;
@@ -1453,11 +1470,26 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 writeFile.DataCountReWrite(date1cnt + date2FillCnt);
                 readFile.Close();
                 writeFile.Close();
+                completed = true;
             }
             finally
             {
-                if (File.Exists(tempFileName))
-                    File.Delete(tempFileName);
+                // On success the .da_ copy is deleted; otherwise it is moved back under the
+                // original name.
+                if (completed)
+                {
+                    if (File.Exists(tempFileName))
+                        File.Delete(tempFileName);
+                }
+                else if (File.Exists(tempFileName))
+                {
+                    if (readFile != null)
+                        readFile.Close();
+                    writeFile.Close();
+                    if (File.Exists(destFileName))
+                        File.Delete(destFileName);
+                    File.Move(tempFileName, destFileName);
+                }
             }
         }
         /// <summary>
@@ -1480,7 +1512,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             DateTime[] subEndDate = new DateTime[4];
             bool[] over = new bool[4];
             bool[] under = new bool[4];
-            AS60ConversionReadFile readFile;
+            AS60ConversionReadFile readFile = null;
             AS60ConversionWriteFile writeFile = new AS60ConversionWriteFile();
 
             tempFileName = Path.GetDirectoryName(sourcefileName) + @"\";
@@ -1488,6 +1520,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             destFileName = sourcefileName;
 
             System.IO.File.Move(destFileName, tempFileName);
+            bool completed = false;
 
             if (this._Information.GetIntervalTime > 0)
                 schedule = this._Information.GetIntervalTime;
@@ -1641,11 +1674,26 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 writeFile.DataCountReWrite(date1cnt + date2FillCnt);
                 readFile.Close();
                 writeFile.Close();
+                completed = true;
             }
             finally
             {
-                if (File.Exists(tempFileName))
-                    File.Delete(tempFileName);
+                // On success the .da_ copy is deleted; otherwise it is moved back under the
+                // original name.
+                if (completed)
+                {
+                    if (File.Exists(tempFileName))
+                        File.Delete(tempFileName);
+                }
+                else if (File.Exists(tempFileName))
+                {
+                    if (readFile != null)
+                        readFile.Close();
+                    writeFile.Close();
+                    if (File.Exists(destFileName))
+                        File.Delete(destFileName);
+                    File.Move(tempFileName, destFileName);
+                }
             }
         }
         /// <summary>
@@ -1665,11 +1713,12 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             DateTime Date1, Date, TmpDate;
             int date2FillCnt = 0;
             double schedule;
-            AS60ConversionReadFile readFile;
+            AS60ConversionReadFile readFile = null;
             AS60ConversionWriteFile writeFile = new AS60ConversionWriteFile();
             tempFileName = Path.GetDirectoryName(sourcefileName) + @"\";
             tempFileName = tempFileName + Path.GetFileNameWithoutExtension(sourcefileName) + ".da_";
             System.IO.File.Move(sourcefileName, tempFileName);
+            bool completed = false;
             if (this._Information.GetIntervalTime > 0)
                 schedule = this._Information.GetIntervalTime;
             else
@@ -1773,11 +1822,26 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 writeFile.DataCountReWrite(date1Cnt + date2FillCnt);
                 readFile.Close();
                 writeFile.Close();
+                completed = true;
             }
             finally
             {
-                if (File.Exists(tempFileName))
-                    File.Delete(tempFileName);
+                // On success the .da_ copy is deleted; otherwise it is moved back under the
+                // original name.
+                if (completed)
+                {
+                    if (File.Exists(tempFileName))
+                        File.Delete(tempFileName);
+                }
+                else if (File.Exists(tempFileName))
+                {
+                    if (readFile != null)
+                        readFile.Close();
+                    writeFile.Close();
+                    if (File.Exists(sourcefileName))
+                        File.Delete(sourcefileName);
+                    File.Move(tempFileName, sourcefileName);
+                }
             }
         }
         /// <summary>
@@ -1796,11 +1860,12 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             double schedule;
             bool[] over = new bool[3];
             bool[] under = new bool[3];
-            AS60ConversionReadFile readFile;
+            AS60ConversionReadFile readFile = null;
             AS60ConversionWriteFile writeFile = new AS60ConversionWriteFile();
             tempFileName = Path.GetDirectoryName(sourcefileName) + @"\";
             tempFileName = tempFileName + Path.GetFileNameWithoutExtension(sourcefileName) + ".da_";
             System.IO.File.Move(sourcefileName, tempFileName);
+            bool completed = false;
             if (this._Information.GetIntervalTime > 0)
                 schedule = this._Information.GetIntervalTime;
             else
@@ -1906,11 +1971,26 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 writeFile.DataCountReWrite(date1Cnt + date2FillCnt);
                 readFile.Close();
                 writeFile.Close();
+                completed = true;
             }
             finally
             {
-                if (File.Exists(tempFileName))
-                    File.Delete(tempFileName);
+                // On success the .da_ copy is deleted; otherwise it is moved back under the
+                // original name.
+                if (completed)
+                {
+                    if (File.Exists(tempFileName))
+                        File.Delete(tempFileName);
+                }
+                else if (File.Exists(tempFileName))
+                {
+                    if (readFile != null)
+                        readFile.Close();
+                    writeFile.Close();
+                    if (File.Exists(sourcefileName))
+                        File.Delete(sourcefileName);
+                    File.Move(tempFileName, sourcefileName);
+                }
             }
         }
         /// <summary>
@@ -1928,11 +2008,12 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             double schedule;
             bool[] over = new bool[4];
             bool[] under = new bool[4];
-            AS60ConversionReadFile readFile;
+            AS60ConversionReadFile readFile = null;
             AS60ConversionWriteFile writeFile = new AS60ConversionWriteFile();
             tempFileName = Path.GetDirectoryName(sourcefileName) + @"\";
             tempFileName = tempFileName + Path.GetFileNameWithoutExtension(sourcefileName) + ".da_";
             System.IO.File.Move(sourcefileName, tempFileName);
+            bool completed = false;
             if (this._Information.GetIntervalTime > 0)
                 schedule = this._Information.GetIntervalTime;
             else
@@ -2040,11 +2121,26 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 writeFile.DataCountReWrite(date1Cnt + date2FillCnt);
                 readFile.Close();
                 writeFile.Close();
+                completed = true;
             }
             finally
             {
-                if (File.Exists(tempFileName))
-                    File.Delete(tempFileName);
+                // On success the .da_ copy is deleted; otherwise it is moved back under the
+                // original name.
+                if (completed)
+                {
+                    if (File.Exists(tempFileName))
+                        File.Delete(tempFileName);
+                }
+                else if (File.Exists(tempFileName))
+                {
+                    if (readFile != null)
+                        readFile.Close();
+                    writeFile.Close();
+                    if (File.Exists(sourcefileName))
+                        File.Delete(sourcefileName);
+                    File.Move(tempFileName, sourcefileName);
+                }
             }
         }
         /// <summary>
