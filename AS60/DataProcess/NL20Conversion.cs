@@ -486,11 +486,11 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 if (Count > 0)
                 {
                     //最初のストアの場合
-                    if (fIndex == 0)
+                    if (_NL20DataCount == 0)
                     {
-                        // The first file sets StartDate from its first item and creates the temp
-                        // file with this file's count. Later files only append. The total is
-                        // rewritten in DataConversion, and a failure to create the file is
+                        // The first file with rows sets StartDate from its first item and creates
+                        // the temp file with this file's count. Later files only append. The total
+                        // is rewritten in DataConversion, and a failure to create the file is
                         // reported as NonFile.
                         InformationData.StartDate = this[0].EventDateTime;
                         if(!_AS60NL20File.SaveToFile(this.TemporaryFileName,
@@ -736,7 +736,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 if (Count > 0)
                 {
                     //最初のストアの場合
-                    if (fIndex == 0)
+                    if (_NL20DataCount == 0)
                     {
                         InformationData.StartDate = this[0].EventDateTime;
 

@@ -92,6 +92,23 @@ namespace AS60.Tests
         }
 
         [Fact]
+        public void Nl20StoreWhoseFirstFileHasNoRowsOpensWithTheRowsOfTheNext()
+        {
+            // The two records of Nl20Store move to the second data file; the first keeps its
+            // column line only.
+            string folder = Nl20Store("NL2NEXT");
+            string header = Path.Combine(folder, "NL2NEXT.RNH");
+            File.WriteAllLines(header, File.ReadAllLines(header).Select(l => l == "File number,1" ? "File number,2" : l));
+            File.Move(Path.Combine(folder, "NL2_0000.rnd"), Path.Combine(folder, "NL2_0001.rnd"));
+            Write(Path.Combine(folder, "NL2_0000.rnd"), "No.,Date,Time,Leq,SEL,Max,Min,Lx1,Lx2,Lx3,Lx4,Lx5,Ly,Over,Under,Pause");
+
+            AS60ConversionProject project = Open(folder);
+
+            Assert.Equal(T0, project[0].Data.InformationData.StartDate);
+            Assert.Equal(new[] { 60.1f, 61.2f }, Records(project, 0).Select(r => Values(r)[0]).ToArray());
+        }
+
+        [Fact]
         public void Nl20LpStoreOpensAsOneLevelPerRecord()
         {
             string folder = Folder("NL2LEVL");
