@@ -163,6 +163,7 @@ namespace AS60.Tests
                 config.ReportConfig.Auto1SpecifiedCalcSecond = 30;
                 config.ReportConfig.Auto2CalcTime = CalcTime.Min15;
                 config.ReportConfig.OutputFile = Path.Combine(_root, "R&D reports");
+                config.AnalysisConfig.OutputContext = Path.Combine(_root, "R&D data");
                 config.SaveToXML();
 
                 config.ApplicationConfig.CutDown1 = 1;
@@ -176,6 +177,7 @@ namespace AS60.Tests
                 Assert.Equal(30, config.ReportConfig.Auto1SpecifiedCalcSecond);
                 Assert.Equal(CalcTime.Min15, config.ReportConfig.Auto2CalcTime);
                 Assert.Equal(Path.Combine(_root, "R&D reports"), config.ReportConfig.OutputFile);
+                Assert.Equal(Path.Combine(_root, "R&D data"), config.AnalysisConfig.OutputContext);
             }
             finally
             {
