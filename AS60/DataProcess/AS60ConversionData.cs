@@ -1084,24 +1084,33 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             }
             finally
             {
-                // On success the .da_ copy is deleted; otherwise it is moved back under the
-                // original name.
-                if (completed)
-                {
-                    if (File.Exists(tempFileName))
-                        File.Delete(tempFileName);
-                }
-                else if (File.Exists(tempFileName))
-                {
-                    readFile.Close();
-                    writeFile.Close();
-                    if (File.Exists(destFileName))
-                        File.Delete(destFileName);
-                    File.Move(tempFileName, destFileName);
-                }
+                EndRewrite(completed, tempFileName, destFileName, readFile, writeFile);
             }
 
         }
+        /// <summary>
+        /// Ends a rewrite of fileName whose original was moved to tempFileName. On success the .da_
+        /// copy is deleted; otherwise both files are closed and the copy is moved back under the
+        /// original name.
+        /// </summary>
+        private static void EndRewrite(bool completed, string tempFileName, string fileName, AS60ConversionReadFile readFile, AS60ConversionWriteFile writeFile)
+        {
+            if (completed)
+            {
+                if (File.Exists(tempFileName))
+                    File.Delete(tempFileName);
+            }
+            else if (File.Exists(tempFileName))
+            {
+                if (readFile != null)
+                    readFile.Close();
+                writeFile.Close();
+                if (File.Exists(fileName))
+                    File.Delete(fileName);
+                File.Move(tempFileName, fileName);
+            }
+        }
+
         /// <summary>
         /// The header declares one data item and dataCount records, but every item in the list is
         /// written. dataCount should therefore equal Count.
@@ -1262,22 +1271,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             }
             finally
             {
-                // On success the .da_ copy is deleted; otherwise it is moved back under the
-                // original name.
-                if (completed)
-                {
-                    if (File.Exists(tempFileName))
-                        File.Delete(tempFileName);
-                }
-                else if (File.Exists(tempFileName))
-                {
-                    if (readFile != null)
-                        readFile.Close();
-                    writeFile.Close();
-                    if (File.Exists(destFileName))
-                        File.Delete(destFileName);
-                    File.Move(tempFileName, destFileName);
-                }
+                EndRewrite(completed, tempFileName, destFileName, readFile, writeFile);
             }
 
         }
@@ -1474,22 +1468,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             }
             finally
             {
-                // On success the .da_ copy is deleted; otherwise it is moved back under the
-                // original name.
-                if (completed)
-                {
-                    if (File.Exists(tempFileName))
-                        File.Delete(tempFileName);
-                }
-                else if (File.Exists(tempFileName))
-                {
-                    if (readFile != null)
-                        readFile.Close();
-                    writeFile.Close();
-                    if (File.Exists(destFileName))
-                        File.Delete(destFileName);
-                    File.Move(tempFileName, destFileName);
-                }
+                EndRewrite(completed, tempFileName, destFileName, readFile, writeFile);
             }
         }
         /// <summary>
@@ -1678,22 +1657,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             }
             finally
             {
-                // On success the .da_ copy is deleted; otherwise it is moved back under the
-                // original name.
-                if (completed)
-                {
-                    if (File.Exists(tempFileName))
-                        File.Delete(tempFileName);
-                }
-                else if (File.Exists(tempFileName))
-                {
-                    if (readFile != null)
-                        readFile.Close();
-                    writeFile.Close();
-                    if (File.Exists(destFileName))
-                        File.Delete(destFileName);
-                    File.Move(tempFileName, destFileName);
-                }
+                EndRewrite(completed, tempFileName, destFileName, readFile, writeFile);
             }
         }
         /// <summary>
@@ -1826,22 +1790,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             }
             finally
             {
-                // On success the .da_ copy is deleted; otherwise it is moved back under the
-                // original name.
-                if (completed)
-                {
-                    if (File.Exists(tempFileName))
-                        File.Delete(tempFileName);
-                }
-                else if (File.Exists(tempFileName))
-                {
-                    if (readFile != null)
-                        readFile.Close();
-                    writeFile.Close();
-                    if (File.Exists(sourcefileName))
-                        File.Delete(sourcefileName);
-                    File.Move(tempFileName, sourcefileName);
-                }
+                EndRewrite(completed, tempFileName, sourcefileName, readFile, writeFile);
             }
         }
         /// <summary>
@@ -1975,22 +1924,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             }
             finally
             {
-                // On success the .da_ copy is deleted; otherwise it is moved back under the
-                // original name.
-                if (completed)
-                {
-                    if (File.Exists(tempFileName))
-                        File.Delete(tempFileName);
-                }
-                else if (File.Exists(tempFileName))
-                {
-                    if (readFile != null)
-                        readFile.Close();
-                    writeFile.Close();
-                    if (File.Exists(sourcefileName))
-                        File.Delete(sourcefileName);
-                    File.Move(tempFileName, sourcefileName);
-                }
+                EndRewrite(completed, tempFileName, sourcefileName, readFile, writeFile);
             }
         }
         /// <summary>
@@ -2125,22 +2059,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             }
             finally
             {
-                // On success the .da_ copy is deleted; otherwise it is moved back under the
-                // original name.
-                if (completed)
-                {
-                    if (File.Exists(tempFileName))
-                        File.Delete(tempFileName);
-                }
-                else if (File.Exists(tempFileName))
-                {
-                    if (readFile != null)
-                        readFile.Close();
-                    writeFile.Close();
-                    if (File.Exists(sourcefileName))
-                        File.Delete(sourcefileName);
-                    File.Move(tempFileName, sourcefileName);
-                }
+                EndRewrite(completed, tempFileName, sourcefileName, readFile, writeFile);
             }
         }
         /// <summary>
