@@ -77,9 +77,9 @@ namespace Drameza.ELVERIX.AS60.Report
                 FormGraphConfigBasic fGraphConfigBasic = new FormGraphConfigBasic();
 
                 if(_ReportType == ReportType.Daily)
-                    fGraphConfigBasic.YScaleItem = _AS60ConversionProjectItem.Report.PeriodScale;
-                else
                     fGraphConfigBasic.YScaleItem = _AS60ConversionProjectItem.Report.DailyScale;
+                else
+                    fGraphConfigBasic.YScaleItem = _AS60ConversionProjectItem.Report.PeriodScale;
 
                 fGraphConfigBasic.SetAnotherUnit("");
 

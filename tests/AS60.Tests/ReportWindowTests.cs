@@ -83,6 +83,12 @@ namespace AS60.Tests
         /// <summary>Chooses a menu item and works the modal dialog it opens.</summary>
         void Menu<T>(string menu, string item, Action<T> work) where T : Form
         {
+            Modal(work, () => ((ToolStripMenuItem)((ToolStripMenuItem)_form.MainMenuStrip.Items[menu]).DropDownItems[item]).PerformClick());
+        }
+
+        /// <summary>Works the modal dialog that open shows.</summary>
+        static void Modal<T>(Action<T> work, Action open) where T : Form
+        {
             EventHandler idle = null;
             idle = (s, e) =>
             {
@@ -94,7 +100,7 @@ namespace AS60.Tests
                 }
             };
             Application.Idle += idle;
-            ((ToolStripMenuItem)((ToolStripMenuItem)_form.MainMenuStrip.Items[menu]).DropDownItems[item]).PerformClick();
+            open();
         }
 
         Control Report(string tabs)
@@ -145,6 +151,39 @@ namespace AS60.Tests
             // The day ends with the record before the next day's start (05:50): 144 rows.
             Assert.Equal(144, dailyCalc.Rows.Count);
             Assert.Equal("2024/01/03 05:50:00", dailyCalc.Rows[143].Cells[0].Value);
+        }
+
+        /// <summary>Right-clicks a report's interval chart and works the scale dialog it opens.</summary>
+        static void ChartMenu(Control report, Action<FormGraphConfigBasic> work)
+        {
+            Modal(work, () => Private(Find<Steema.TeeChart.TChart>(report, "tChartCalcValue"), "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0)));
+        }
+
+        [Fact]
+        public void EachReportsChartMenuEditsItsOwnScale()
+        {
+            Control period = Report("tabControlPeriodFileName");
+            Display(period);
+            Control daily = DailyReportOfFirstDay();
+            Display(daily);
+
+            // The period chart's menu sets the period scale to 0-111 dB ...
+            ChartMenu(period, dialog =>
+            {
+                Find<ComboBox>(dialog, "comboBoxScale").SelectedIndex = (int)YScaleModeCode.Manual;
+                Find<TextBox>(dialog, "textBoxLowerLimit").Text = "0";
+                Find<TextBox>(dialog, "textBoxUpperLimit").Text = "111";
+                Click(Find<Button>(dialog, "buttonOK"));
+            });
+            // ... and the daily chart's menu still shows the daily one.
+            string dailyUpper = null;
+            ChartMenu(daily, dialog =>
+            {
+                dailyUpper = Find<TextBox>(dialog, "textBoxUpperLimit").Text;
+                Click(Find<Button>(dialog, "buttonCancel"));
+            });
+            Assert.NotNull(dailyUpper);
+            Assert.NotEqual("111", dailyUpper);
         }
 
         [Fact]
