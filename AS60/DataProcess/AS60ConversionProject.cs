@@ -1513,7 +1513,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     attr = System.IO.File.GetAttributes(projectFileName);
 
                     // projectFileName may be the project folder or a file inside it, such as the
-                    // .rnp. Either way _ProjectFolderName becomes the folder.
+                    // .rnp. Either way _ProjectFolderName, and projectFileName from here on,
+                    // become the folder.
                     if ((attr & FileAttributes.Directory) == FileAttributes.Directory)
                     {
                         _ProjectFolderName = projectFileName;
@@ -1521,6 +1522,7 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     else
                     {
                         _ProjectFolderName = Path.GetDirectoryName(projectFileName);
+                        projectFileName = _ProjectFolderName;
                     }
                 }
                 catch

@@ -123,18 +123,22 @@ namespace AS60.Tests
                 project.Cleanup();
                 Assert.True(File.Exists(Path.Combine(folder, "Site1.rnp")));
 
-                opened.LoadProjectFile(folder);
-
-                Assert.Equal(2, opened.Count);
-                Assert.Equal("Site1", opened.ProjectName);
-                for (int i = 0; i < 2; i++)
+                // The project opens from its folder, and again from its project file.
+                foreach (string path in new[] { folder, Path.Combine(folder, "Site1.rnp") })
                 {
-                    AS60ConversionData data = opened[i].Data;
-                    Assert.Equal(MachineType.NL2X, data.InformationData.MachineName);
-                    Assert.Equal(new DateTime(2024, 1, 2, 10, 0, 0), data.InformationData.StartDate);
-                    AS60CutDownList records = data.CutDown[CutDownType.CutDown4];
-                    Assert.Equal(2, records.Count);
-                    Assert.Equal(61.2f, records[1].GetCalcItems(DataKind.LAeq, DataAdditionKind.NoData));
+                    opened.LoadProjectFile(path);
+
+                    Assert.Equal(2, opened.Count);
+                    Assert.Equal("Site1", opened.ProjectName);
+                    for (int i = 0; i < 2; i++)
+                    {
+                        AS60ConversionData data = opened[i].Data;
+                        Assert.Equal(MachineType.NL2X, data.InformationData.MachineName);
+                        Assert.Equal(new DateTime(2024, 1, 2, 10, 0, 0), data.InformationData.StartDate);
+                        AS60CutDownList records = data.CutDown[CutDownType.CutDown4];
+                        Assert.Equal(2, records.Count);
+                        Assert.Equal(61.2f, records[1].GetCalcItems(DataKind.LAeq, DataAdditionKind.NoData));
+                    }
                 }
             }
             finally
