@@ -1079,7 +1079,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                     }
                 }
                 readFile.Close();
-                writeFile.Close();
+                if (!writeFile.Close())
+                    throw new StoreDataException(StoreError.NonFile);
                 completed = true;
             }
             finally
@@ -1266,7 +1267,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 this._Information.EndDate = Date.AddMilliseconds(schedule);
                 writeFile.DataCountReWrite(date1cnt + date2FillCnt);
                 readFile.Close();
-                writeFile.Close();
+                if (!writeFile.Close())
+                    throw new StoreDataException(StoreError.NonFile);
                 completed = true;
             }
             finally
@@ -1463,7 +1465,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 this._Information.EndDate = Date.AddMilliseconds(schedule);
                 writeFile.DataCountReWrite(date1cnt + date2FillCnt);
                 readFile.Close();
-                writeFile.Close();
+                if (!writeFile.Close())
+                    throw new StoreDataException(StoreError.NonFile);
                 completed = true;
             }
             finally
@@ -1652,7 +1655,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 this._Information.EndDate = Date.AddMilliseconds(schedule);
                 writeFile.DataCountReWrite(date1cnt + date2FillCnt);
                 readFile.Close();
-                writeFile.Close();
+                if (!writeFile.Close())
+                    throw new StoreDataException(StoreError.NonFile);
                 completed = true;
             }
             finally
@@ -1785,7 +1789,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 // written, including the fill.
                 writeFile.DataCountReWrite(date1Cnt + date2FillCnt);
                 readFile.Close();
-                writeFile.Close();
+                if (!writeFile.Close())
+                    throw new StoreDataException(StoreError.NonFile);
                 completed = true;
             }
             finally
@@ -1919,7 +1924,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 this._Information.EndDate = Date.AddMilliseconds(schedule);
                 writeFile.DataCountReWrite(date1Cnt + date2FillCnt);
                 readFile.Close();
-                writeFile.Close();
+                if (!writeFile.Close())
+                    throw new StoreDataException(StoreError.NonFile);
                 completed = true;
             }
             finally
@@ -2054,7 +2060,8 @@ namespace Drameza.ELVERIX.AS60.DataProcess
                 this._Information.EndDate = Date.AddMilliseconds(schedule);
                 writeFile.DataCountReWrite(date1Cnt + date2FillCnt);
                 readFile.Close();
-                writeFile.Close();
+                if (!writeFile.Close())
+                    throw new StoreDataException(StoreError.NonFile);
                 completed = true;
             }
             finally

@@ -1874,9 +1874,13 @@ namespace Drameza.ELVERIX.AS60.DataProcess
 			}
 
 			//ファイルを閉じる
-			Data.Close();
+			if (!Data.Close())
+			{
+				throw new StoreDataException(StoreError.NonFile);
+			}
 			// The name is stored without ".dat", and only after every record has been written and
-			// the file closed. An exception while writing leaves the previous name in place.
+			// the file closed. An exception while writing or closing leaves the previous name in
+			// place.
 			_StoreDataFileName = fileName;
 		}
 		#endregion

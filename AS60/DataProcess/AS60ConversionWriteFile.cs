@@ -158,7 +158,10 @@ namespace Drameza.ELVERIX.AS60.DataProcess
         #endregion
 
         #region ストリームを閉じます。
-        public void Close()
+        /// <summary>
+        /// Returns false when the last flush or the release fails, as when the disk is full.
+        /// </summary>
+        public bool Close()
         {
             try
             {
@@ -177,7 +180,9 @@ namespace Drameza.ELVERIX.AS60.DataProcess
             }
             catch
             {
+                return false;
             }
+            return true;
         }
         #endregion
 
